@@ -1,0 +1,6 @@
+namespace Monster.Animation;
+
+/// <summary>
+/// Callback that runs for an animation node.
+/// </summary>
+public delegate void AnimationProcess(AnimationNode node);

@@ -1,0 +1,32 @@
+using Monster.Engine.Input;
+
+namespace Monster.Engine.UI
+{
+    /// <summary>
+    /// A struct, so a handler receives a copy. Flags a handler sets are only seen by the caller if
+    /// the value is passed back by reference or returned.
+    /// </summary>
+    public struct UIEventArgs
+    {
+        /// <summary>
+        /// Name of the event being reported.
+        /// </summary>
+        public string eventName;
+
+        /// <summary>
+        /// Instance of input state that is used to report the event.
+        /// The action using this event generally receives the same instance of input state, so the values not reported in this struct can be accessed there.
+        /// </summary>
+        public InputState input;
+
+        /// <summary>
+        /// Is set to true if the event was handled by the subscriber.
+        /// </summary>
+        public bool isActionPerformed;
+
+        /// <summary>
+        /// Is set to true if the processing of the input should stop after this event.
+        /// </summary>
+        public bool isEventHandled;
+    }
+}

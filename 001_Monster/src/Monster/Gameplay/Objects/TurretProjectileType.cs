@@ -1,0 +1,13 @@
+namespace Monster.Gameplay.Objects
+{
+    /// <summary>
+    /// Kind of projectile a turret fires.
+    /// </summary>
+    public enum TurretProjectileType
+    {
+        BULLET,
+        FLAME,
+        ROCKET,
+        SCOUT_PROBE
+    }
+}

@@ -1,0 +1,27 @@
+using Monster.IO;
+using SharedTypes;
+using Monster.Drawing;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Monster.Engine;
+using Monster.Drawing.Effects;
+using Monster.Math;
+using SharedMonogameTypes;
+using Monster.SaveState;
+
+namespace Monster.Scene
+{
+    /// <summary>
+    /// Values are set explicitly, so reordering members does not change the number each mode stands
+    /// for.
+    /// </summary>
+    public enum SpriteLayerDrawMode
+    {
+        NORMAL = 0,
+        MASK_BY_ALPHA = 1,
+        MASK_DESTRUCTION = 2,
+        MULTIPLICATIVE = 3,
+        ADDITIVE = 4
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace CarrionJson
+{
+    public class Resource : _Microsoft.Android.Resource.Designer.Resource
+    {
+        public Resource()
+        {
+        }
+    }
+}
