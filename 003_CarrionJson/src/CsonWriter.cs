@@ -258,6 +258,20 @@ namespace CarrionJson
             bufferPosition += valueLength;
         }
 
+        /// <summary>
+        /// Writes the string token with the narrowest length field and makes room for the bytes.
+        /// </summary>
+        private void BeginUTF8String(int valueLength)
+        {
+            if (valueLength <= byte.MaxValue)
+                Write(0x20, (byte)valueLength);
+            else if (valueLength <= ushort.MaxValue)
+                Write(0x21, (ushort)valueLength);
+            else
+                Write(0x22, valueLength);
+            RequireSpace(valueLength);
+        }
+
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void Write(byte b)
         {

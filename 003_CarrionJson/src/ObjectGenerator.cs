@@ -220,11 +220,11 @@ namespace CarrionJson
                 }
                 else
                 {
-                    do
+                    while (reader.NextObjectValue())
                     {
                         memberName = reader.ReadMemberName();
                         AddMemberToObject(reader, instance, type, memberName);
-                    } while (reader.NextObjectValue());
+                    }
                 }
             }
 

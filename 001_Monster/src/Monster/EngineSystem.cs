@@ -24,7 +24,6 @@ using Monster.Gameplay.Overworld;
 using Monster.Graphics;
 using Monster.GameConsole;
 using Monster.HotReload;
-using Monster.Log;
 using Monster.Postprocessing;
 using Monster.Scene;
 using Monster.Scripting;
@@ -372,6 +371,45 @@ namespace Monster {
                 currentMod = ModConfig.LoadModData(this, new ModPath { path = modDir });
             }
             this.loadingScreen = new LoadingScreen(this);
+        }
+
+        private readonly object host;
+
+        /// <summary>
+        /// Start under a host that owns the window, such as the Android activity. It is typed as
+        /// object so that this build names no host type; the framework finds its host by itself,
+        /// so it is only kept to tell that the game runs hosted (which shows the purchase screen).
+        /// </summary>
+        public EngineSystem(object host) : this() {
+            this.host = host;
+        }
+
+        /// <summary>
+        /// While the host is in the background (Android's pause), music and sounds are muted;
+        /// ResumeAudio sets the volumes from the settings again.
+        /// </summary>
+        public void SuspendAudio() {
+            if(soundSystem == null) return;
+            soundSystem.SoundVolume = 0;
+            soundSystem.MusicVolume = 0;
+        }
+
+        public void ResumeAudio() {
+            if(soundSystem == null) return;
+            soundSystem.SoundVolume = settings.audioSoundVolume.Value * 0.01f;
+            soundSystem.MusicVolume = settings.audioMusicVolume.Value * 0.01f;
+        }
+
+        /// <summary>
+        /// Made while loading, only when hosted; null until then.
+        /// </summary>
+        public PurchaseScreen PurchaseScreen { get; private set; }
+
+        /// <summary>
+        /// Up only while the mod is being chosen during loading.
+        /// </summary>
+        public ModSelector ModSelector {
+            get { return modSelector; }
         }
 
         protected override void Dispose(bool disposing) {
@@ -977,6 +1015,10 @@ namespace Monster {
             } else {
                 LoadSpritesheet(sprites, "MenuJaw", BatchSpriteUse.DISPLAYED);
             }
+            if(host != null) {
+                LoadSpritesheet(sprites, "Touch", BatchSpriteUse.DISPLAYED);
+                PurchaseScreen = new PurchaseScreen(this);
+            }
 
             yield return new LoadingProgress(localization.Translate(UILocalization.SPLASH_LOADING_CHARACTER_ANIMS));
 
@@ -1517,6 +1559,7 @@ namespace Monster {
         public bool isGraphVisible;
         public bool isMusicDebugInfo;
         public bool isHUDEnabled = true;
+        public bool virtualJoystickVisible = true;
 
         ReloadableContentManager reloadableContentManager;
         LevelHotReload levelHotReload;

@@ -24,6 +24,15 @@ public enum ModMenuMode
 }
 
 /// <summary>
+/// A colour as a mod's configuration writes it, 0 to 255 a channel.
+/// </summary>
+[LuaExclude]
+public struct ModColor
+{
+    public byte r, g, b, a;
+}
+
+/// <summary>
 /// The colours used for the normal, click and selected states.
 /// </summary>
 [LuaExclude]

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Monster.Sounds;
-using SharedMonogameTypes;
 
 namespace Monster
 {

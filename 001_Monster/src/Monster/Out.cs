@@ -97,7 +97,7 @@ namespace Monster
             stopwatch.Restart();
             lastMS = 0;
             if (values != null)
-                Log(ConColor.Get(ConColor.White, ConColor.Black).ToString() + string.Join(" ", values));
+                Log(ConColor.Get(System.ConsoleColor.White, System.ConsoleColor.Black).ToString() + string.Join(" ", values));
         }
 
         public static void InitLine(string param, params object[] values)
@@ -126,10 +126,10 @@ namespace Monster
             else lastElapsed = 0;
 
             if (lineMode == LogLineMode.REPORT_LAST_MS)
-                Log(string.Format(" |  {0}{1:0.0000} ms", ConColor.Get(ConColor.DarkGray, ConColor.Black), lastElapsed));
+                Log(string.Format(" |  {0}{1:0.0000} ms", ConColor.Get(System.ConsoleColor.DarkGray, System.ConsoleColor.Black), lastElapsed));
 
             if (values != null && values.Length != 0)
-                Log(string.Format(" |- {0}: {1}{2}", param, ConColor.Get(ConColor.LightGray, ConColor.Black), string.Join(" ", values)));
+                Log(string.Format(" |- {0}: {1}{2}", param, ConColor.Get(System.ConsoleColor.Gray, System.ConsoleColor.Black), string.Join(" ", values)));
             else
                 Log(string.Format(" |- {0}", param));
         }
@@ -141,7 +141,7 @@ namespace Monster
         public static void InitDone()
         {
             stopwatch.Stop();
-            Log(string.Format(" '- {0}Done. Total elapsed time: {1:0.0000} ms", ConColor.Get(ConColor.White, ConColor.Black), stopwatch.Elapsed.TotalMilliseconds));
+            Log(string.Format(" '- {0}Done. Total elapsed time: {1:0.0000} ms", ConColor.Get(System.ConsoleColor.White, System.ConsoleColor.Black), stopwatch.Elapsed.TotalMilliseconds));
             Log("");
         }
         #endregion

@@ -12,7 +12,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Monster.Common;
 using Monster.Engine;
-using Monster.Engine.Audio;
+using Monster.Sounds;
 using Monster.Engine.Input;
 using Monster.Engine.UI;
 using Monster.Graphics;
@@ -484,7 +484,7 @@ namespace Monster
             if (IsProcessing)
                 return;
 
-            engine.Input.UpdateInPhysicsFrame(GamePadDeadZone.Circular, true);
+            engine.Input.UpdateInPhysicsFrame(Microsoft.Xna.Framework.Input.GamePadDeadZone.Circular, true);
             engine.KeyCombinationManager.Update();
             controlScheme.Poll();
 
@@ -780,6 +780,38 @@ namespace Monster
                 await billing.DisconnectAsync();
 
                 IsProcessing = false;
+            }
+        }
+
+        /// <summary>
+        /// Asks the store whether the game is owned; if so it is stored as purchased. No connection,
+        /// no answer or an error counts as not owned, so the game stays locked.
+        /// </summary>
+        public async Task<bool> CheckIfGameUnlocked()
+        {
+            IInAppBilling billing = CrossInAppBilling.Current;
+
+            try
+            {
+                if (!await billing.ConnectAsync(true))
+                    return false;
+
+                IEnumerable<InAppBillingPurchase> items = await billing.GetPurchasesAsync(ItemType.InAppPurchase);
+                if (items?.Any(p => p.ProductId == skuName) != true)
+                    return false;
+
+                engine.Settings.gamePurchased.Value = true;
+                engine.Settings.gamePurchased.Apply();
+                engine.Settings.Apply();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            finally
+            {
+                await billing.DisconnectAsync();
             }
         }
 
@@ -1495,7 +1527,12 @@ namespace Monster
 
             private Google.Apis.Auth.OAuth2.GoogleCredential credential;
 
-            public RemoteConfig()
+            /// <summary>
+            /// The credential is made on first use, inside GetRemoteConfig's try: its service
+            /// account key is a placeholder that can't be read, which then gives no discount
+            /// instead of failing the screen.
+            /// </summary>
+            private void CreateCredential()
             {
                 credential = GoogleCredential
                     .FromJson("{\r\n  \"type\": \"service_account\",\r\n  \"project_id\": \"your-firebase-project-id\",\r\n  \"private_key_id\": \"<private-key-id>\",\r\n  \"private_key\": \"<private-key>\",\r\n  \"client_email\": \"<client-email>\",\r\n  \"client_id\": \"<client-id>\",\r\n  \"auth_uri\": \"https://accounts.google.com/o/oauth2/auth\",\r\n  \"token_uri\": \"https://oauth2.googleapis.com/token\",\r\n  \"auth_provider_x509_cert_url\": \"https://www.googleapis.com/oauth2/v1/certs\",\r\n  \"client_x509_cert_url\": \"<client-x509-cert-url>\",\r\n  \"universe_domain\": \"googleapis.com\"\r\n}\r\n")
@@ -1508,6 +1545,8 @@ namespace Monster
                 {
 
                     int discount = 0;
+                    if (credential == null)
+                        CreateCredential();
 
                     string accessToken = await ((ITokenAccess) credential.UnderlyingCredential)
                         .GetAccessTokenForRequestAsync();

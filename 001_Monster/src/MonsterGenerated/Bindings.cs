@@ -11,10 +11,6 @@ namespace MonsterGenerated
     {
         partial class Bindings
         {
-            readonly KeraLua.Lua                 lua;
-            readonly Monster.Engine.LuaApi       api;
-            readonly LuaFunction                 gcFunc;
-            readonly LuaFunction                 closeFunc;
             /// <summary>
             /// Registers the Lua metatable for HivePlace arrays under metaName and publishes it as
             /// the global shortName. The genMeta, elementMeta and elementArrMeta parameters are not

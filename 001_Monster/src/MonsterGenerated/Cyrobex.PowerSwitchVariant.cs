@@ -3,12 +3,8 @@ using Monster.Scene;
 using KeraLua;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Physics.Collision;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Objects.Trap;
 using Monster.Physics.Bodies;
-using EasingFunctions;
-using Monster.Gameplay.Objects.AI;
 
 namespace MonsterGenerated
 {

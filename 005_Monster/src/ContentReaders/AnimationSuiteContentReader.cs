@@ -38,5 +38,5 @@ public class AnimationSuiteContentReader : ContentTypeReader<AnimationSuite>
         return new AnimationSuite(tex, file, entries);
     }
 
-    private readonly JsonSerializer serializer = new JsonSerializer(JsonOptions.AutoSerializeFields);
+    private readonly JsonSerializer serializer = new JsonSerializer(JsonOptions.NONE);
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
+using PlatformAPI;
 
 namespace Monster.Engine;
 
@@ -216,6 +217,11 @@ public class Localization : IEnumerable<string>
             default: return "EN";
         }
     }
+
+    /// <summary>
+    /// The platform's languages come in the same order as LocalizationLanguage.
+    /// </summary>
+    public static string PlatformLanguageToString(PlatformLanguage language) => PlatformLanguageToString((LocalizationLanguage)language);
 
     private readonly Dictionary<string, LocaleEntry> locales = new Dictionary<string, LocaleEntry>();
 

@@ -1,5 +1,4 @@
 using Monster.Engine;
-using Monster.Engine.Extensions;
 using Microsoft.Xna.Framework;
 
 namespace Monster.Extensions

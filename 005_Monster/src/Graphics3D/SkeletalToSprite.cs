@@ -70,9 +70,9 @@ namespace Monster.Graphics3D
 			intermediateOutput = new RenderTarget2D(device, 2 * width, 2 * height, false, SurfaceFormat.Color, DepthFormat.Depth16, 0, RenderTargetUsage.PreserveContents);
 			channels = new ChannelContext[]
 			{
-				new ChannelContext(new Color(1f, 0f, 0f), new Vector2(0, 0), MaterialType.MirrorWater),
-				new ChannelContext(new Color(0f, 1f, 0f), new Vector2(width, 0), MaterialType.MirrorGround),
-				new ChannelContext(new Color(0f, 0f, 1f), new Vector2(0, height), MaterialType.MirrorSky),
+				new ChannelContext(new Color(1f, 0f, 0f), new Vector2(0, 0), MaterialType.MULTICHANNEL_R),
+				new ChannelContext(new Color(0f, 1f, 0f), new Vector2(width, 0), MaterialType.MULTICHANNEL_G),
+				new ChannelContext(new Color(0f, 0f, 1f), new Vector2(0, height), MaterialType.MULTICHANNEL_B),
 			};
 		}
 

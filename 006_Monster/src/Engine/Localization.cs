@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace Monster.Engine;
 
 /// <summary>
-/// Token names mapped to indices, read once from an Android asset the first time they are used.
+/// Token names mapped to indices, read once from the content folder (an asset on Android) the first time they are used.
 /// </summary>
 public static class LocalizationTokens {
 	private const string tokenFile = "General/LocalizationTokens.bin";
@@ -73,7 +73,7 @@ public static class LocalizationTokens {
 		// Not locked, so the first use from two threads at once could load twice and throw on a
 		// duplicate key.
 		if (!isLoaded) {
-			using (Stream s = Android.App.Application.Context.Assets.Open(
+			using (Stream s = Microsoft.Xna.Framework.TitleContainer.OpenStream(
 					Path.Combine(EngineSettings.contentRootFS, tokenFile))) {
 				using BinaryReader reader = new BinaryReader(s);
 				{

@@ -152,5 +152,15 @@ public enum TileType {
 	/// MAX follows the last real kind and works as a count.
 	/// </summary>
 	GENERATED,
-	MAX
+	MAX,
+	/// <summary>
+	/// Kinds with no counterpart above; they lie past MAX, so no generator sheet exists for them.
+	/// </summary>
+	GROUND = MAX + 1,
+	VERTICAL_PLATFORM_UP,
+	DASHABLE,
+	SUPER_BLOCK,
+	CASTLE,
+	ILLEGAL_TO_USE,
+	GROUND_FILTH_5
 }

@@ -13,6 +13,13 @@ namespace Monster.Animation
     /// </summary>
     public class AnimationNode : AnimationState
     {
+#if DEBUG
+        public AnimationNode SetDebugName(string name)
+        {
+            debugName = name;
+            return this;
+        }
+#endif
         private Color color;
         /// <summary>
         /// Engine time when this node was last entered; the cross-fade is measured from it.
@@ -91,6 +98,14 @@ namespace Monster.Animation
 
                 return default(SpriteAttachment);
             }
+        }
+
+        /// <summary>
+        /// A white node lasting correctDuration seconds.
+        /// </summary>
+        public AnimationNode(GameSystem game, float correctDuration = 1f)
+            : this(game, Color.White, correctDuration)
+        {
         }
 
         public AnimationNode(GameSystem game, Color color, float duration,
@@ -290,7 +305,7 @@ namespace Monster.Animation
         }
 
         public override void Draw(BatchManager batches, Vector2 position, Vector2 direction,
-                                  float scaleX, float scaleY)
+                                  float scaleX = 1, float scaleY = 1)
         {
             PerformDraw(batches, position, direction, color, scaleX, scaleY);
         }

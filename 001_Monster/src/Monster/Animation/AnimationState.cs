@@ -23,6 +23,12 @@ namespace Monster.Animation
         /// The minimum seconds in a state before any connection is tested.
         /// </summary>
         public double stateChangeDelay = .1;
+#if DEBUG
+        /// <summary>
+        /// Names the state for debugging (Door names its nodes and system).
+        /// </summary>
+        public string debugName;
+#endif
 
         public bool isNewCycle, syncTimeScaleWithPrevious, syncTimeScaleWithNext, syncTimeOffsetWithPrevious,
                     syncTimeOffsetWithNext;

@@ -1,4 +1,3 @@
-using Logging;
 using Microsoft.Xna.Framework;
 using Monster.Animation.Curves;
 using Monster.Engine;
@@ -10,8 +9,14 @@ namespace Monster.Animation
     /// A state machine that is itself a state, so systems can nest: it forwards update, draw, skin
     /// and flag queries to whichever child state is current.
     /// </summary>
-    public class AnimationSystem : AnimationState
+    public partial class AnimationSystem : AnimationState
     {
+#if DEBUG
+        public void SetDebugName(string name)
+        {
+            debugName = name;
+        }
+#endif
         public static readonly AnimationConnection.Condition AnimationHasEndedCondition = AnimationHasEnded;
         public static readonly AnimationConnection.Condition ReversedAnimationHasEndedCondition = ReversedAnimationHasEnded;
         

@@ -28,5 +28,20 @@ namespace Monster.Common
         {
             stateFrames++;
         }
+
+        /// <summary>
+        /// Enters newState and restarts its frame count and start time; the same state again is
+        /// ignored unless force is set.
+        /// </summary>
+        public void SetState(T newState, bool force = false)
+        {
+            if (!force && System.Collections.Generic.EqualityComparer<T>.Default.Equals(CurrentState, newState))
+                return;
+            T oldState = CurrentState;
+            CurrentState = newState;
+            stateFrames = 0;
+            stateTime = engine.time;
+            OnStateChange?.Invoke(oldState, newState);
+        }
     }
 }

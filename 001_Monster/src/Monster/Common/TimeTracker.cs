@@ -13,10 +13,10 @@ namespace Monster.Common
         private double time;
         private float period;
 
-        public TimeTracker(EngineSystem engine, float period = 0.2f)
+        public TimeTracker(EngineSystem engine, float periodInSeconds = 0.2f)
         {
             this.engine = engine;
-            this.period = period;
+            this.period = periodInSeconds;
             Reset();
         }
 

@@ -73,7 +73,7 @@ namespace Monster.Engine {
                     aabb = default(AABB);
                     // Points without an object get an 8-unit box around the position so the
                     // chamber overlap test still has an area.
-                    aabb.Update(camera.sweepInitPosition, margin: 8);
+                    aabb.Update(camera.sweepInitPosition, radius: 8);
                     return camera.sweepInitPosition;
                 }
 
@@ -84,7 +84,7 @@ namespace Monster.Engine {
                         return go._Followable_ChamberPosition;
                     }
                     aabb = default(AABB);
-                    aabb.Update(target, margin: 8);
+                    aabb.Update(target, radius: 8);
                     return target;
                 }
 
@@ -94,7 +94,7 @@ namespace Monster.Engine {
                     return go2._Followable_ChamberPosition;
                 }
                 aabb = default(AABB);
-                aabb.Update(camera.WorldPosition, margin: 8);
+                aabb.Update(camera.WorldPosition, radius: 8);
                 return camera.WorldPosition;
             }
 

@@ -1,5 +1,4 @@
 using Monster.Graphics;
-using Monster.Maths;
 
 namespace Monster.Engine {
     /// <summary>

@@ -73,7 +73,7 @@ namespace Monster.Engine
         [LuaExclude]
         public virtual Scene.ObjectSystem CreateParentObjectSystem(GameSystem game, uint subtype = 0) => null;
 
-        public virtual uint Affiliation => (uint)Gameplay.Affiliation.NONE;
+        public virtual uint Affiliation => (uint)Gameplay.AffiliationType.NONE;
 
         // BombTarget
         public virtual bool _BombTarget_IsTeleporting

@@ -208,6 +208,11 @@ namespace Monster.Engine
             screenBatch.End();
         }
 
+        public void DrawInactiveBuffer(RenderTarget2D buffer, Point offset = default, Color? color = null, BlendState shadowInput = null)
+        {
+            DrawInactiveBuffer(buffer, offset, color ?? Color.White, null, shadowInput);
+        }
+
         /// <summary>
         /// Binding a target also clears it to transparent, so anything drawn there earlier is lost.
         /// </summary>

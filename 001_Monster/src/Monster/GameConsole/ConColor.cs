@@ -6,7 +6,7 @@ namespace Monster.GameConsole
     {
         public const byte prefix = 0xE0;
 
-        public static char Get(ConsoleColor fg, ConsoleColor bg) => Get((int)fg, (int)bg);
+        public static char Get(ConsoleColor fg, ConsoleColor bg = ConsoleColor.Black) => Get((int)fg, (int)bg);
         /// <summary>
         /// Encodes a color pair in the private-use range, foreground in the high nibble; e.g.
         /// DarkGray (8) on Black (0) gives 0xE080.

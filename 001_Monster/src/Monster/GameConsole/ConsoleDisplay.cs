@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Monster.Engine;
 using Monster.Engine.Input;
-using Monster.Log;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;

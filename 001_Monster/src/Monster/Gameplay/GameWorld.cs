@@ -16,17 +16,13 @@ using Monster.Gameplay.Objects;
 using Monster.Gameplay.Objects.InGameMenu;
 using Monster.Gameplay.Overworld;
 using Monster.Graphics;
-using Monster.Math;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Postprocessing;
-using Monster.Save;
 using Monster.SaveState;
 using Monster.Scene;
 using Monster.Scripting;
 using Monster.Sounds;
-using Monster.Sprites;
-using Monster.Strings;
 
 namespace Monster.Gameplay
 {
@@ -328,7 +324,7 @@ namespace Monster.Gameplay
                     engineSystem.Input.isMouseCaptured = true;
                     level.Players.SetInitialPosition(cameraPosition);
                     camera.Followed = level.Players;
-                    camera.CenterPosition = level.Players._Followable_Position();
+                    camera.CenterPosition = level.Players._Followable_Position(1f);
                 }
 
                 allParticles = new ParticleSystemSet(this);
@@ -517,7 +513,7 @@ namespace Monster.Gameplay
                 }
                 else
                 {
-                    if (body.userData?.interfaces.HasIntersection(GameObject.INTERFACE_HURT) == true)
+                    if (body.userData != null && (body.userData.interfaces & Interface.HURTABLE) != 0)
                     {
                         body.userData._Hurtable_Hurt(HurtType.EXPLOSION, null, 10 * force.Length(), force, body.center.Position);
                     }
@@ -538,7 +534,7 @@ namespace Monster.Gameplay
         /// </summary>
         public static bool SpeedHurt(bool canHurt, Vector2 positionDifference, Vector2 velocityChange, GameObject aggressor, Body targetedBody, float momentumModifier = 1)
         {
-            if (targetedBody.userData == null || targetedBody.userData.interfaces.HasIntersection(GameObject.INTERFACE_HURT) == false)
+            if (targetedBody.userData == null || (targetedBody.userData.interfaces & Interface.HURTABLE) == 0)
                 return false;
             var gobj = targetedBody.userData;
             float speed = velocityChange.Length();
@@ -674,7 +670,7 @@ namespace Monster.Gameplay
 
 
             engineSystem.SoundSystem.ListenerPosition = camera.CenterPosition;
-            engineSystem.SoundSystem.mufflingPosition = camera.Followed._Followable_Position();
+            engineSystem.SoundSystem.mufflingPosition = camera.Followed._Followable_Position(1f);
             musicState.Update();
             lighting.UpdateMeshes();
             camera.PostUpdate();
@@ -744,7 +740,7 @@ namespace Monster.Gameplay
                         {
                             if (level.Players.Player.allNodes.Count > 1)
                             {
-                                level.Players.Player.allNodes.GetRandom(random)?._Hurtable_Hurt(HurtType.MACHINE_GUN, null, 100, Vector2.Zero, level.Players.Player.Position());
+                                level.Players.Player.allNodes.GetRandom(random)?._Hurtable_Hurt(HurtType.MACHINE_GUN, null, 100, Vector2.Zero, level.Players.Player.Position(1f));
                             }
                         }
                         if (current.IsKeyDown(Keys.PageUp))

@@ -467,7 +467,7 @@ namespace Monster.Gameplay
                         if (possiblyThreat)
                         {
                             // Set hostile alert if hostile count is enough
-                            if (hostileCount >= 2 || tempThreat > ThreatLevel.LOW)
+                            if (hostileCount >= 2 || tempThreat > ThreatLevel.GENERIC_DANGER)
                             {
                                 // Select max threat level
                                 if (threatLevel < tempThreat)

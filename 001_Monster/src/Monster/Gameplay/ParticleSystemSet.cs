@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using Monster.Animation.Curves;
+using SpriteCurveMode = Monster.Animation.Curves.SpriteCurveMode;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Engine.Materials;
@@ -13,10 +13,13 @@ using Monster.Graphics;
 using Monster.Gameplay.Objects;
 using Monster.Particles;
 using Monster.Particles.Curves;
+using LerpColor = Monster.Particles.Curves.LerpColor;
+using LerpVector2 = Monster.Particles.Curves.LerpVector2;
+using SpriteAnimation = Monster.Particles.Curves.SpriteAnimation;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay
@@ -649,7 +652,7 @@ namespace Monster.Gameplay
 
 				if ( result.sqrDistance < intersectLengthSquared ) {
 					if ( result.body == null || Affiliations.CanInflictDamage( parent, result.body.userData ) ) {
-						if ( result.body != null && result.body.userData != null && (result.body.userData.interfaces & GameObjectInterfaces.Hurtable) == GameObjectInterfaces.Hurtable ) {
+						if ( result.body != null && result.body.userData != null && (result.body.userData.interfaces & Interface.HURTABLE) == Interface.HURTABLE ) {
 							result.body.userData._Hurtable_Hurt( HurtType.FLAME, parent, 0.1f, result.normal * 0.001f, result.body.center.Position, result.body );
 
 							if ( !result.body.userData._Hurtable_AbsorbsDamage( HurtType.FLAME, result.body ) )
@@ -777,7 +780,7 @@ namespace Monster.Gameplay
 						// carries one of the flameMask flags.
 						if ( body.userData != null && Affiliations.CanInflictDamage( parentType, body.userData.Affiliation ) && ((body.collisionFlags & flameMask) != 0) ) {
 							var o = body.userData;
-							if ( o != null && (o.interfaces & GameObjectInterfaces.Hurtable) == GameObjectInterfaces.Hurtable )
+							if ( o != null && (o.interfaces & Interface.HURTABLE) == Interface.HURTABLE )
 								o._Hurtable_Hurt( HurtType.FLAME, parent, 0.02f, Vector2.Zero, body.center.Position, body );
 						}
 					}
@@ -1312,7 +1315,7 @@ namespace Monster.Gameplay
 						var o = result.body.userData;
 
 						// See if it has collided with an object that is hurtable
-						if ( o != null && (o.interfaces & GameObjectInterfaces.Hurtable) == GameObjectInterfaces.Hurtable ) {
+						if ( o != null && (o.interfaces & Interface.HURTABLE) == Interface.HURTABLE ) {
 							var force = (result.normal * Vector2.Dot( result.normal, bullets.velocities[index] )).SafeNormalize() * 0.4f * forceMul;
 							o._Hurtable_Hurt( HurtType.MACHINE_GUN, parent, hurt, force, result.point, result.body );
 
@@ -1338,7 +1341,7 @@ namespace Monster.Gameplay
 								}
 
 								if ( normalizedTime < 0.06f ) {
-									if ( (o.interfaces & GameObjectInterfaces.Corpse) == GameObjectInterfaces.Corpse ) {
+									if ( (o.interfaces & Interface.CORPSE_PART) == Interface.CORPSE_PART ) {
 										// The Corpse flag is taken to mean the object is a
 										// Corpse.Part; the cast would throw for any other type
 										// carrying that flag.
@@ -1356,7 +1359,7 @@ namespace Monster.Gameplay
 										}
 									}
 
-									if ( (o.interfaces & GameObjectInterfaces.Character) == GameObjectInterfaces.Character ) {
+									if ( (o.interfaces & Interface.CHARACTER) == Interface.CHARACTER ) {
 										o._Character_FallDown( HurtType.MACHINE_GUN, force * 2 );
 									}
 								}
@@ -1364,7 +1367,7 @@ namespace Monster.Gameplay
 
 							if ( o._Hurtable_AbsorbsDamage( HurtType.MACHINE_GUN, result.body ) ) {
 								// hack to see if it has collided with an object that has a material
-								if ( (o.interfaces & GameObjectInterfaces.Material) == GameObjectInterfaces.Material ) {
+								if ( (o.interfaces & Interface.MATERIAL) == Interface.MATERIAL ) {
 									var material = o._Material_GetMaterial;
 									materials.PlayBulletImpactSound( result.point, material );
 									materials.SpawnBulletImpactParticles( result.point, result.normal, material );
@@ -1379,7 +1382,7 @@ namespace Monster.Gameplay
 							// unless they report their own material.
 							var material = MaterialType.METAL;
 
-							if ( o != null && (o.interfaces & GameObjectInterfaces.Material) == GameObjectInterfaces.Material )
+							if ( o != null && (o.interfaces & Interface.MATERIAL) == Interface.MATERIAL )
 								material = o._Material_GetMaterial;
 
 							materials.PlayBulletImpactSound( result.point, material );

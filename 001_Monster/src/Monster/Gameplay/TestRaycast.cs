@@ -5,11 +5,10 @@ using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine;
 using Monster.Engine.Input;
 using Monster.Graphics;
-using Monster.Graphics.Quads;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 using Monster.HotReload;
 
@@ -79,7 +78,7 @@ namespace Monster.Gameplay
                     
                 if (!system.Physics.Raycast(
                         new Segment(position, dest),
-                        CollisionMasks.LIGHT_DIRECT_ONLY, 
+                        CollisionMask.LEVEL_SHADOW, 
                         out results[i]))
                 {
                     // A miss leaves no hit point, so the ray end is stored instead and the line is

@@ -88,6 +88,7 @@ namespace Monster.Graphics
         /// Lower bound for a text line's height so short lines still advance by at least 16 pixels.
         /// </summary>
         private const float minLineHeight = 16;
+        public const int RECOMMENDED_LENGTH = 0x10;
         private float lineHeight;
         private readonly List<Part> parts;
         private Vector2 currentOffset = Vector2.Zero;
@@ -97,7 +98,7 @@ namespace Monster.Graphics
 
         public Vector2 Measurement { get => measurement; }
 
-        public GlyphedString(EngineSystem engine, int capacity = 0x10)
+        public GlyphedString(EngineSystem engine, int capacity = RECOMMENDED_LENGTH)
         {
             this.parts = new List<Part>(capacity);
             this.engine = engine;

@@ -94,6 +94,10 @@ namespace Monster.Graphics
         {
             PutRect(r.position.X, r.position.Y, r.size.X, r.size.Y, a, b, c, d);
         }
+        public void PutRect(AABB r, Color a)
+        {
+            PutRect(r.minX, r.minY, r.Width, r.Height, a, a, a, a);
+        }
         public void PutRect(Rectangle r, Color a)
         {
             PutRect(r.X, r.Y, r.Width, r.Height, a, a, a, a);
@@ -114,6 +118,10 @@ namespace Monster.Graphics
             PutLine(x + w, y + 1, x + w, y + h, b, c);
             PutLine(x + w, y + h, x + 1, y + h, c, d);
             PutLine(x + 1, y + h, x + 1, y, d, a);
+        }
+        public void DrawFrame(Rectangle r, Color c)
+        {
+            PutRect(r, c);
         }
         public void PutLine(float x, float y, float x2, float y2, Color c1, Color c2)
         {
@@ -182,6 +190,8 @@ namespace Monster.Graphics
         }
 
         public bool IsActive { get => isBatchActive; }
+
+        public int BatchID => batchID;
 
         /// <summary>
         /// Meant to be called once per frame to catch a Begin left without End.

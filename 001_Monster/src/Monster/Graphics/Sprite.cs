@@ -105,6 +105,10 @@ namespace Monster.Graphics
         {
             FastSpriteBatch.DrawSpriteClipped(spriteSheet, floatRect, position, pivot, clipRect, color, isFlipped);
         }
+        public void Draw(Vector2 position)
+        {
+            Draw(position, Color.White);
+        }
         public void Draw(Vector2 position, Color color)
         {
             FastSpriteBatch.DrawSprite(spriteSheet, floatRect, position, pivot, color);
@@ -121,6 +125,10 @@ namespace Monster.Graphics
         {
             FastSpriteBatch.DrawSprite(spriteSheet, floatRect, position, pivot, color, floatRect.size * new Vector2(scaleX, scaleY));
         }
+        public void DrawRotated(Vector2 position, Vector2 direction)
+        {
+            DrawRotated(position, direction, Color.White);
+        }
         public void DrawRotated(Vector2 position, Vector2 direction, Color color)
         {
             FastSpriteBatch.DrawSprite(spriteSheet, floatRect, position, pivot, direction, color);
@@ -134,9 +142,9 @@ namespace Monster.Graphics
         {
             FastSpriteBatch.DrawSprite(spriteSheet, floatRect, position, pivot, direction, color, size);
         }
-        public void DrawRotated(Vector2 position, Vector2 direction, Color color, float scale)
+        public void DrawRotated(Vector2 position, Vector2 direction, Color color, float extrudeDirection)
         {
-            FastSpriteBatch.DrawSprite(spriteSheet, floatRect, position, pivot, direction, color, floatRect.size * scale);
+            FastSpriteBatch.DrawSprite(spriteSheet, floatRect, position, pivot, direction, color, floatRect.size * extrudeDirection);
         }
         public void DrawRotated(Vector2 position, Vector2 direction, Color color, float scaleX, float scaleY)
         {

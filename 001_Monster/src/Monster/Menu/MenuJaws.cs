@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Monster.Bridges.Browser;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Engine.Input;
@@ -11,12 +10,9 @@ using Monster.Gameplay;
 using Monster.Graphics;
 using Monster.HotReload;
 using Monster.Menu.Panels;
-using Monster.Platforms;
 using Monster.Physics;
 using Monster.Scene;
-using Monster.Scene.Entities;
 using Monster.Sounds;
-using Monster.Text;
 
 namespace Monster.Menu
 {

@@ -1,4 +1,3 @@
-using Monster.Constants;
 using Monster.Engine.UI;
 using Monster.Menu.Panels;
 

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Engine.UI;
-using Monster.Audio;
 using Monster.Gameplay;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Overworld;

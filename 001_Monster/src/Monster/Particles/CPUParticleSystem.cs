@@ -11,22 +11,6 @@ using Monster.Physics;
 
 namespace Monster.Particles
 {
-    /// <summary>
-    /// Raised once per particle whose movement segment hit something this update. The list is a
-    /// shared buffer that is cleared right after the handler returns, so handlers must copy any
-    /// results they want to keep.
-    /// </summary>
-    public delegate void CPUParticleSystemRaycastEvent(int index, List<RaycastResult> raycast);
-    /// <summary>
-    /// Raised after the particle is fully written and counted, so the handler may read or overwrite
-    /// any array at this index.
-    /// </summary>
-    public delegate void CPUParticleSystemBirthEvent(int index);
-    /// <summary>
-    /// Raised before the particle is swapped out. The index still addresses the dying particle's
-    /// data at that point.
-    /// </summary>
-    public delegate void CPUParticleSystemDeathEvent(int index);
 
     /*
 
@@ -341,7 +325,7 @@ namespace Monster.Particles
             }
         }
 
-        public void Explode(Vector2 position, int amount, float velocityRandom, Vector2 velocityOffset, float lifeMul = 1, float angleRandom = 1)
+        public void Explode(Vector2 position, int amount, float velocityRandom, Vector2 velocityOffset = default, float lifeMul = 1, float angleRandom = 1)
         {
             Explode(position, amount, velocityRandom, velocityOffset, Color.White, lifeMul, angleRandom);
         }
@@ -495,7 +479,7 @@ namespace Monster.Particles
             {
                 // A life of zero gives infinity or NaN here; Clamp is relied on to keep the value
                 // in the 0..1 range curves expect.
-                normalizedTimes[i] = (ticks[i] * 1e-7f / lives[i]).Clamp(0, 1);
+                normalizedTimes[i] = EngineMath.Clamp(ticks[i] * 1e-7f / lives[i], 0, 1);
             }
 
             Color[] colors;

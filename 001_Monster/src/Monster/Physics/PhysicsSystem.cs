@@ -1,4 +1,3 @@
-using Carrion;
 using Monster.Engine;
 using Monster.Graphics;
 using Monster.Physics.Bodies;

@@ -16,6 +16,15 @@ namespace Monster.Physics
         /// <summary>
         /// Third raycast mode.
         /// </summary>
-        BOX_RAYCAST = 2
+        BOX_RAYCAST = 2,
+
+        /// <summary>
+        /// Names the callers use; each is a plain raycast.
+        /// </summary>
+        SINGLE = NORMAL,
+        CLOSEST_FIRST = NORMAL,
+        EXHAUSTING = NORMAL,
+        IGNORE_STARTING_INTERSECTIONS = NORMAL,
+        BLOCKED_CHECK_IT_FIRST = NORMAL
     }
 }

@@ -20,6 +20,17 @@ namespace Monster.SaveState
         /// <summary>
         /// Equals 0b11, both modes.
         /// </summary>
-        ANY = SAVE_ALL | SAVE_PROGRESS
+        ANY = SAVE_ALL | SAVE_PROGRESS,
+
+        /// <summary>
+        /// A whole-game save of the current level, loaded back with SAVE_ALL.
+        /// </summary>
+        SAVE_DYNAMIC = SAVE_ALL,
+
+        /// <summary>
+        /// A level's state kept in the overworld when the level is left, loaded back with
+        /// SAVE_PROGRESS when it is entered again.
+        /// </summary>
+        SAVE_ONLY_ON_LEVEL_EXIT = SAVE_PROGRESS
     }
 }

@@ -4,12 +4,11 @@ using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine;
-using Monster.Gameplay.Npc;
 using Monster.Gameplay.Objects;
 using Monster.Graphics;
-using Monster.Lighting;
 using Monster.Physics;
 using Monster.SaveState;
+using static Monster.Scene.Lighting;
 
 namespace Monster.Scene
 {
@@ -264,7 +263,7 @@ namespace Monster.Scene
 			return music;
 		}
 
-		public override ObjectSystem AddObject(GameObject obj, ObjectSystemAssignMode assignMode, uint subtype = 0)
+		public override ObjectSystem AddObject(GameObject obj, ObjectSystemAssignMode assignMode = ObjectSystemAssignMode.SORT_IMMEDIATELY, uint subtype = 0)
 		{
 			var assigned = base.AddObject(obj, assignMode, subtype);
 			// Objects added while this room is the camera's room are also queued on the level
@@ -610,7 +609,7 @@ namespace Monster.Scene
 
 		public void DrawLights()
 		{
-			Lighting.Lighting lighting = parentLevel.Lighting;
+			Lighting lighting = parentLevel.Lighting;
 			for (int i = 0, c = staticLights.Count; i < c; i++)
 			{
 				lighting.DrawLight(staticLights[i]);

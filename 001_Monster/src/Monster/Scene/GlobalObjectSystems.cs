@@ -1,6 +1,5 @@
 using Monster.SaveState;
 using Monster.Engine;
-using Monster.Data;
 using System.Collections.Generic;
 
 namespace Monster.Scene

@@ -19,7 +19,7 @@ namespace Monster.Scene
 
 		private static readonly RasterizerState rasterizerState = BatchManager.cullNoneScissorTestRasterizerState;
 		private static readonly int tilesPerTexture = textureSize >> Level.tileSizeBits;
-		public static int textureBits = (256).IntLog2();
+		public static int textureBits = EngineMath.IntLog2(256);
 
 		private readonly GraphicsDevice graphicsDevice;
 		private readonly TileSet tileSet;
@@ -116,7 +116,7 @@ namespace Monster.Scene
 			this.pixelBatch = pixelBatch;
 			this.occlusionLayer = occlusionLayer;
 			this.worldMatrix = screen.OrthographicMatrix;
-			worldMatrix.GLHalfTexelOffset();
+			EngineMath.GLHalfTexelOffset(ref worldMatrix);
 			this.zeroTranslation = worldMatrix.Translation;
 
 			this.PrepareEffect(system);
@@ -761,7 +761,7 @@ namespace Monster.Scene
 			var tile = tiles[tileIndex];
 			tile.Clear();
 
-			tile.typeInt = (int)TileType.BACKGROUND;
+			tile.typeInt = (int)TileType.OCCLUSION;
 
 			tile.isOccupied = true;
 			tile.occlusion = 255;
@@ -1545,8 +1545,8 @@ namespace Monster.Scene
 				// The detail layer is optional; with no details every tile gets detail 0 and only
 				// the physics GID counts.
 				uint detail = (details != null) ? details[parameters.index] : 0;
-				TileType layerTileType = TileType.EMPTY;
-				TileType overlayTileType = TileType.EMPTY;
+				TileType layerTileType = TileType.UNKNOWN;
+				TileType overlayTileType = TileType.UNKNOWN;
 
 				bool[] pixelCollisionMask = null;
 				bool canClimb = false;
@@ -1576,7 +1576,7 @@ namespace Monster.Scene
 				// overlay type; otherwise its record keeps its defaults.
 				if (parameters.isEmpty)
 				{
-					if (overlayTileType != TileType.EMPTY || layerTileType != TileType.EMPTY)
+					if (overlayTileType != TileType.UNKNOWN || layerTileType != TileType.UNKNOWN)
 					{
 						var tileData = tiles[parameters.index];
 
@@ -1605,7 +1605,7 @@ namespace Monster.Scene
 				{
 					// Background tiles are forced fully occluding, whatever their detail tile
 					// says.
-					if (tileSetData.type == TileType.BACKGROUND)
+					if (tileSetData.type == TileType.OCCLUSION)
 					{
 						occlusion = 255;
 					}
@@ -1624,7 +1624,7 @@ namespace Monster.Scene
 
 					// A layer type from the detail tile replaces the tile-set type; an overlay
 					// type is stored on its own.
-					tileData.typeInt = (int)(layerTileType != TileType.EMPTY ? layerTileType : tileSetData.type);
+					tileData.typeInt = (int)(layerTileType != TileType.UNKNOWN ? layerTileType : tileSetData.type);
 
 					tileData.isOccupied = true;
 					tileData.overlayTypeInt = (int)overlayTileType;
@@ -1727,6 +1727,18 @@ namespace Monster.Scene
 			tilePosX = (int)position.X >> Level.tileSizeBits;
 			tilePosY = (int)position.Y >> Level.tileSizeBits;
 			return GetTileFromTilePosition(tilePosX, tilePosY, out data);
+		}
+
+		/// <summary>
+		/// The material of the occupied tile at the given position; false when there is none.
+		/// </summary>
+		public bool GetMaterialAtPosition(Vector2 position, out MaterialType material, out int tilePosX, out int tilePosY)
+		{
+			material = MaterialType.NONE;
+			if (!GetTileFromPosition(position, out var tile, out tilePosX, out tilePosY) || tile == null || !tile.isOccupied)
+				return false;
+			material = tile.material;
+			return true;
 		}
 
 		public void GetLadders(Vector2 position, out int tilePosX, out int tilePosY, out bool isTop, out bool isMiddle,

@@ -76,6 +76,11 @@ namespace Monster.Scene {
 		// When changing the value of tile size, also consider changing the precomputed log2 function.
 		public const int tileSize = 16;
 		public const float invTileSize = 1f / tileSize;
+		public const int tileSizeInt = tileSize;
+		/// <summary>
+		/// Clears the three flip flags that Tiled keeps in a GID's top bits.
+		/// </summary>
+		public const uint GIDCoordinatesFilter = 0x1FFFFFFF;
 		public static readonly int tileSizeBits = EngineMath.IntLog2(tileSize);
 
 		// The expression is a constant and will be precomputed by the compiler, however, using a static readonly field gives better transparency
@@ -137,7 +142,7 @@ namespace Monster.Scene {
 		private Rectangle foregroundSize;
 		private Rectangle backgroundSize;
 
-		private GeneratorConfig generalBackgroundGeneratorConfig = null, generalForegroundGeneratorConfig = null;
+		private GeneratorConfig generalBackgroundGeneratorConfig, generalForegroundGeneratorConfig;
 		private LookGenerator generalBackgroundGenerator = null, generalForegroundGenerator = null;
 
 		private PathfinderLattice pathfinderLattice = null;
@@ -570,7 +575,7 @@ namespace Monster.Scene {
 		}
 
 		// ReSharper disable once OptionalParameterHierarchyMismatch
-		public override ObjectSystem AddObject(GameObject obj, ObjectSystemAssignMode assignMode, uint subtype = 0) {
+		public override ObjectSystem AddObject(GameObject obj, ObjectSystemAssignMode assignMode = ObjectSystemAssignMode.SORT_IMMEDIATELY, uint subtype = 0) {
 			ObjectSystem system = this.globalObjectSystems.AddObject(obj, assignMode, subtype);
 			this.AddPendingSystemIfAbsent(system);
 			return system;
@@ -788,7 +793,7 @@ namespace Monster.Scene {
 		/// <summary>
 		/// Any later call after completion is ignored, so the first next-level wins.
 		/// </summary>
-		public void CompleteWithoutBeating(string nextLevel, uint entrancePreference, bool transferMonster = true) {
+		public void CompleteWithoutBeating(string nextLevel, uint entrancePreference = 0, bool transferMonster = true) {
 			if (this.IsCompleted) { return; }
 			game.Overworld.SetLastLevel(this, entrancePreference, transferMonster);
 			this.IsCompleted = true;
@@ -796,7 +801,7 @@ namespace Monster.Scene {
 			this.NextLevel = nextLevel;
 		}
 
-		public void Beat(string nextLevel, uint entrancePreference, bool transferMonster = true) {
+		public void Beat(string nextLevel, uint entrancePreference = 0, bool transferMonster = true) {
 			if (this.IsCompleted) { return; }
 			game.Overworld.SetCurrentLevelBeaten(this, entrancePreference, transferMonster);
 			this.IsCompleted = true;
@@ -1805,7 +1810,7 @@ namespace Monster.Scene {
 					if (textureName.Length > 0) {
 						Rectangle pos = new Rectangle((int) o.position.X, (int) o.position.Y, (int) o.size.X, (int) o.size.Y);
 						AABB aabb = new AABB();
-						AABBUtils.Update(ref aabb, new FloatRect(pos.X, pos.Y, pos.Width, pos.Height), o.rotation * EngineMath.degreesToRadians, Vector2.Zero);
+						AABBUtils.Update(ref aabb, new FloatRect(pos.X, pos.Y, pos.Width, pos.Height), o.rotation * EngineMath.degToRad, Vector2.Zero);
 						level.GetOverlappingChambers(aabb, tmpChambers);
 						if (tmpChambers.Count > 0) {
 							Point originalSize = new Point(offsetX, offsetY);
@@ -2015,7 +2020,7 @@ namespace Monster.Scene {
 					                               new Vector2((float) (scale.X - 1.0) * o.size.X, (float) (scale.Y - 1.0) * o.size.Y) * 0.5f,
 						new Vector2(scale.X * o.size.X, scale.Y * o.size.Y));
 					Color color = o.GetProperty("Color").colorValue;
-					EternalFog fog = new EternalFog() { pivotPosition = o.Center, rectangle = rect, color = color, rotation = o.direction, rotationAngle = o.rotation * EngineMath.degreesToRadians };
+					EternalFog fog = new EternalFog() { pivotPosition = o.Center, rectangle = rect, color = color, rotation = o.direction, rotationAngle = o.rotation * EngineMath.degToRad };
 					chamber.eternalFogs.Add(fog);
 					chamber.eternalFogsRenderer.Add(fog);
 					break;
@@ -2132,7 +2137,7 @@ namespace Monster.Scene {
 					level.cocoons.CreateCocoon(o.position);
 					break;
 				case ObjectTypeOrder.STICKY_BOMB: {
-					float angle = o.rotation * EngineMath.degreesToRadians;
+					float angle = o.rotation * EngineMath.degToRad;
 					Vector2 up = new Vector2(MathF.Cos(angle), MathF.Sin(angle));
 					bool isOn = o.GetProperty("IsOn").boolValue;
 

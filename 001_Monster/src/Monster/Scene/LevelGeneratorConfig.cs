@@ -1,7 +1,6 @@
 using Monster.Engine;
 using Monster.Graphics;
 using Microsoft.Xna.Framework;
-using Monster.Engine.Entities;
 using Monster.SaveState;
 
 namespace Monster.Scene

@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using SimplexNoise;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -509,7 +508,7 @@ namespace Monster.Scene
                 lineMid.Z = (lineMid.Z + distance) * 0.5f;
             }
 
-            if (overlayType != (int)TileType.NONE)
+            if (overlayType != (int)TileType.UNKNOWN)
             {
                 GetOverlaySprite(overlayType, mainContext, ref isOverlay, ref overlaySpritesheet);
                 if (!sameContext)
@@ -573,65 +572,65 @@ namespace Monster.Scene
                 GenSpriteSheet subOverlay = null;
                 switch ((TileType)typeUp)
                 {
-                    case TileType.TOP_LEFT_WALL_SLIDE_27DEGREES:
+                    case TileType.PLATFORM_SLOPE_27_L_A:
                         // Marks the tile so neighbors and later passes see it as filled by an
                         // overlay.
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub27lSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub27lSprites;
                         break;
-                    case TileType.TOP_RIGHT_WALL_SLIDE_27DEGREES:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_27_R_A:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub27rSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub27rSprites;
                         break;
-                    case TileType.TOP_LEFT_WALL_SLIDE_45DEGREES:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_45_L:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub45lSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub45lSprites;
                         break;
-                    case TileType.TOP_RIGHT_WALL_SLIDE_45DEGREES:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_45_R:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub45rSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub45rSprites;
                         break;
                 }
                 switch ((TileType)typeDown)
                 {
-                    case TileType.FENCE:
-                    case TileType.FENCE_CORNER_1:
-                    case TileType.FENCE_CORNER_2:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_MID:
+                    case TileType.PLATFORM_LEFT:
+                    case TileType.PLATFORM_RIGHT:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fenceSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fenceSprites;
                         break;
-                    case TileType.TOP_LEFT_WALL_SLIDE_27DEGREES:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_27_L_A:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27laSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27laSprites;
                         break;
-                    case TileType.TOP_LEFT_WALL_SLIDE_27DEGREES_BIS:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_27_L_B:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27lbSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27lbSprites;
                         break;
-                    case TileType.TOP_RIGHT_WALL_SLIDE_27DEGREES:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_27_R_A:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27raSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27raSprites;
                         break;
-                    case TileType.TOP_RIGHT_WALL_SLIDE_27DEGREES_BIS:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_27_R_B:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27rbSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27rbSprites;
                         break;
-                    case TileType.TOP_LEFT_WALL_SLIDE_45DEGREES:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_45_L:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence45lSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence45lSprites;
                         break;
-                    case TileType.TOP_RIGHT_WALL_SLIDE_45DEGREES:
-                        data.typeInt = (int)TileType.GENERATED_OVERLAY;
+                    case TileType.PLATFORM_SLOPE_45_R:
+                        data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence45rSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence45rSprites;
                         break;
@@ -717,7 +716,7 @@ namespace Monster.Scene
             int pipeBlockSpriteIndex = -1;
             switch ((TileType)type)
             {
-                case TileType.PLAIN_PIPE_BLOCK_HORIZONTAL:
+                case TileType.PIPE_BLOCK_L:
                     pipeBlockTypeIndex = 0;
                     pipeBlockSpriteIndex = 4;
                     // Index 4 is the middle; a missing neighbor on one side moves a row, on the
@@ -732,7 +731,7 @@ namespace Monster.Scene
                     if (right == 0)
                         pipeBlockSpriteIndex++;
                     break;
-                case TileType.PLAIN_PIPE_BLOCK_INVERTED_HORIZONTAL:
+                case TileType.PIPE_BLOCK_R:
                     pipeBlockTypeIndex = 2;
                     pipeBlockSpriteIndex = 4;
                     if (above != type)
@@ -745,7 +744,7 @@ namespace Monster.Scene
                     if (right == 0)
                         pipeBlockSpriteIndex--;
                     break;
-                case TileType.PLAIN_PIPE_BLOCK_VERTICAL:
+                case TileType.PIPE_BLOCK_U:
                     pipeBlockTypeIndex = 1;
                     pipeBlockSpriteIndex = 4;
                     if (left != type)
@@ -758,7 +757,7 @@ namespace Monster.Scene
                     if (below == 0)
                         pipeBlockSpriteIndex++;
                     break;
-                case TileType.PLAIN_PIPE_BLOCK_INVERTED_VERTICAL:
+                case TileType.PIPE_BLOCK_D:
                     pipeBlockTypeIndex = 3;
                     pipeBlockSpriteIndex = 4;
                     if (left != type)
@@ -784,10 +783,10 @@ namespace Monster.Scene
         {
             switch (type)
             {
-                case (int)TileType.PLAIN_PIPE_BLOCK_HORIZONTAL:
-                case (int)TileType.PLAIN_PIPE_BLOCK_INVERTED_HORIZONTAL:
-                case (int)TileType.PLAIN_PIPE_BLOCK_VERTICAL:
-                case (int)TileType.PLAIN_PIPE_BLOCK_INVERTED_VERTICAL:
+                case (int)TileType.PIPE_BLOCK_L:
+                case (int)TileType.PIPE_BLOCK_R:
+                case (int)TileType.PIPE_BLOCK_U:
+                case (int)TileType.PIPE_BLOCK_D:
                     return true;
             }
             return false;
@@ -825,16 +824,16 @@ namespace Monster.Scene
                 typeLeft = GetTileType(tileX - 1, tileY);
                 typeUp = GetTileType(tileX, tileY - 1);
                 typeDown = GetTileType(tileX, tileY + 1);
-                if (typeRight == (int)TileType.RIGHT_WALL_EDGE)
-                    type = (int)TileType.RIGHT_WALL_EDGE_FILL;
-                if (typeLeft == (int)TileType.LEFT_WALL_EDGE)
-                    type = (int)TileType.LEFT_WALL_EDGE_FILL;
-                if (typeUp == (int)TileType.CEILING_EDGE)
-                    type = (int)TileType.CEILING_EDGE_FILL;
-                if (typeDown == (int)TileType.FLOOR_EDGE)
-                    type = (int)TileType.FLOOR_EDGE_FILL;
+                if (typeRight == (int)TileType.WALL_RIGHT)
+                    type = (int)TileType.WALL_RIGHT_DECALS;
+                if (typeLeft == (int)TileType.WALL_LEFT)
+                    type = (int)TileType.WALL_LEFT_DECALS;
+                if (typeUp == (int)TileType.CEILING)
+                    type = (int)TileType.CEILING_DECALS;
+                if (typeDown == (int)TileType.FLOOR)
+                    type = (int)TileType.FLOOR_DECALS;
             }
-            if (type != (int)TileType.NONE && ctx.cacheEntry.platformTypes[type].Count > 0)
+            if (type != (int)TileType.UNKNOWN && ctx.cacheEntry.platformTypes[type].Count > 0)
             {
                 spriteSheet = ctx.cacheEntry.platformTypes[type];
                 method = GeneratorTileSelectMethod.SIMPLEX_NOISE;
@@ -944,7 +943,7 @@ namespace Monster.Scene
         {
             layer.GetTileFromTilePosition(tileX, tileY, out var data);
             if (data == null)
-                return (int)TileType.NONE;
+                return (int)TileType.UNKNOWN;
             return data.typeInt;
         }
 
@@ -962,8 +961,8 @@ namespace Monster.Scene
             }
             else
             {
-                type = (int)TileType.NONE;
-                overlayType = (int)TileType.NONE;
+                type = (int)TileType.UNKNOWN;
+                overlayType = (int)TileType.UNKNOWN;
                 distance = 0;
             }
         }

@@ -57,7 +57,7 @@ namespace Monster.Scene
 		
 		static ObjectSystem()
 		{
-			layerDefinitions = new ObjectLayerDefinition[(int)ObjectLayers.LAYER_COUNT];
+			layerDefinitions = new ObjectLayerDefinition[(int)ObjectLayers.COUNT];
 
 			var values = (ObjectLayers[])Enum.GetValues(typeof(ObjectLayers));
 			// Stops one short of the end because the last enum value is LAYER_COUNT itself, which
@@ -79,7 +79,7 @@ namespace Monster.Scene
 			this.objectType = new ObjectTypeDescriptor(objectType, subtype);
 			this.mainOrder = mainOrder;
 
-			layerOrders = new ObjectTypeOrder[(int)ObjectLayers.LAYER_COUNT];
+			layerOrders = new ObjectTypeOrder[(int)ObjectLayers.COUNT];
 		}
 
 		/// <summary>

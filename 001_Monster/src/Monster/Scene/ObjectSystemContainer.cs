@@ -46,25 +46,25 @@ namespace Monster.Scene
 		{
 			// Each slot must point at the matching named list, since draw code and allLayers share
 			// the same list instances; an unset slot stays null and AssignAllSystems would throw.
-			allLayers = new List<ObjectSystem>[(int)ObjectLayers.LAYER_COUNT];
-			allLayers[(int)ObjectLayers.UPDATED] = updatedSystems;
-			allLayers[(int)ObjectLayers.CUSTOM_EFFECT_LEVEL_BACKGROUND] = customEffectLevelBackgroundSystems;
-			allLayers[(int)ObjectLayers.LEVEL_BACKGROUND] = levelBackgroundSystems;
+			allLayers = new List<ObjectSystem>[(int)ObjectLayers.COUNT];
+			allLayers[(int)ObjectLayers.UPDATE] = updatedSystems;
+			allLayers[(int)ObjectLayers.CUSTOM_LEVEL_BG] = customEffectLevelBackgroundSystems;
+			allLayers[(int)ObjectLayers.LEVEL_BG] = levelBackgroundSystems;
 			
-			allLayers[(int)ObjectLayers.CUSTOM_EFFECT] = customEffectSystems;
+			allLayers[(int)ObjectLayers.CUSTOM] = customEffectSystems;
 			
-			allLayers[(int)ObjectLayers.BACKGROUND1] = background1Systems;
-			allLayers[(int)ObjectLayers.CUSTOM_EFFECT_BACKGROUND1] = customEffectBackground1Systems;
-			allLayers[(int)ObjectLayers.BACKGROUND2] = background2Systems;
-			allLayers[(int)ObjectLayers.CUSTOM_EFFECT_BACKGROUND2] = customEffectBackground2Systems;
+			allLayers[(int)ObjectLayers.BG1] = background1Systems;
+			allLayers[(int)ObjectLayers.CUSTOM_BG1] = customEffectBackground1Systems;
+			allLayers[(int)ObjectLayers.BG2] = background2Systems;
+			allLayers[(int)ObjectLayers.CUSTOM_BG2] = customEffectBackground2Systems;
 
-			allLayers[(int)ObjectLayers.FOREGROUND1] = foreground1Systems;
-			allLayers[(int)ObjectLayers.CUSTOM_EFFECT_FOREGROUND1] = customEffectForeground1Systems;
-			allLayers[(int)ObjectLayers.FOREGROUND2] = foreground2Systems;
-			allLayers[(int)ObjectLayers.CUSTOM_EFFECT_FOREGROUND2] = customEffectForeground2Systems;
+			allLayers[(int)ObjectLayers.FG1] = foreground1Systems;
+			allLayers[(int)ObjectLayers.CUSTOM_FG1] = customEffectForeground1Systems;
+			allLayers[(int)ObjectLayers.FG2] = foreground2Systems;
+			allLayers[(int)ObjectLayers.CUSTOM_FG2] = customEffectForeground2Systems;
 
 			allLayers[(int)ObjectLayers.ENEMIES] = enemiesSystems;
-			allLayers[(int)ObjectLayers.CUSTOM_EFFECT_ENEMIES] = customEffectEnemiesSystems;
+			allLayers[(int)ObjectLayers.CUSTOM_ENEMIES] = customEffectEnemiesSystems;
 
 			allLayers[(int)ObjectLayers.LIGHT_MASK] = lightMaskSystems;
 			allLayers[(int)ObjectLayers.ADDITIVE] = additiveSystems;

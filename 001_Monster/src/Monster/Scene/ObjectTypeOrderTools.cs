@@ -7,22 +7,17 @@ namespace Monster.Scene
 		/// rather than kept in saved progress. Any order not listed, including new enum values, is
 		/// saved by default.
 		/// </summary>
-		public static bool IsSavedAsProgress(ObjectTypeOrder order)
+		public static bool IsSavedAsProgress(this ObjectTypeOrder order)
 		{
 			switch (order)
 			{
-				case ObjectTypeOrder.PLAYER:
-				case ObjectTypeOrder.UNKNOWN:
-				case ObjectTypeOrder.ENEMY:
-				case ObjectTypeOrder.BOSS:
-				case ObjectTypeOrder.PARTICLE:
-				case ObjectTypeOrder.PIT:
+				case ObjectTypeOrder.MONSTER:
+				case ObjectTypeOrder.NONE:
+				case ObjectTypeOrder.HUMAN:
 				case ObjectTypeOrder.TREE:
-				case ObjectTypeOrder.MIST:
-				case ObjectTypeOrder.WEATHER:
-				case ObjectTypeOrder.LIGHTNING:
-				case ObjectTypeOrder.RAIN:
-				case ObjectTypeOrder.SNOW:
+				case ObjectTypeOrder.FOG:
+				case ObjectTypeOrder.LIGHTNING_BOLT:
+				case ObjectTypeOrder.RAIN_SPLASHES:
 				case ObjectTypeOrder.ETERNAL_FOG:
 					return false;
 				default:

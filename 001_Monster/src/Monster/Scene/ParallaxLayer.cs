@@ -6,8 +6,6 @@ using Monster.Engine;
 using Monster.Graphics;
 using Monster.HotReload;
 using Monster.SaveState;
-using Monster.Mathematics;
-using Monster.Engine.Renderer;
 
 namespace Monster.Scene
 {
@@ -72,7 +70,7 @@ namespace Monster.Scene
 			this.offset = offset;
 			this.color = color;
 			// Stored in radians; the saved rotation is therefore already in radians.
-			this.rotation = rotation * Globals.DEG_TO_RAD;
+			this.rotation = MathHelper.ToRadians(rotation);
 			this.spriteEffects = spriteEffects;
 			this.sprite = sprite;
 			this.hasTransition = hasTransition;

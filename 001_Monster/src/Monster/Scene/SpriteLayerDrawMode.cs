@@ -1,12 +1,6 @@
-using Monster.IO;
-using SharedTypes;
-using Monster.Drawing;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine;
-using Monster.Drawing.Effects;
-using Monster.Math;
-using SharedMonogameTypes;
 using Monster.SaveState;
 
 namespace Monster.Scene

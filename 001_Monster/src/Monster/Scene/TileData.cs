@@ -49,10 +49,10 @@ namespace Monster.Scene
 		/// </summary>
 		public static bool IsPipe(TileType type)
 		{
-			// This relies on all pipe types lying next to each other in TileType, from PIPE to
-			// PIPE_CORNER_IN_N_S_W. A new pipe type placed outside that range is not treated as a
+			// This relies on all pipe types lying next to each other in TileType, from PIPES_LR to
+			// PIPES_ENDING. A new pipe type placed outside that range is not treated as a
 			// pipe.
-			return type >= TileType.PIPE && type <= TileType.PIPE_CORNER_IN_N_S_W;
+			return type >= TileType.PIPES_LR && type <= TileType.PIPES_ENDING;
 		}
 
 		/// <summary>
@@ -93,49 +93,49 @@ namespace Monster.Scene
 
 				// Linear pipes are easy, when incoming is nonzero, keep it going
 				// in the same direction as it's incoming.
-				case TileType.PIPE:
+				case TileType.PIPES_LR:
 					direction = new Vector3(incomingX, 0, 0);
 					return incomingX != 0;
 
-				case TileType.PIPE_V:
+				case TileType.PIPES_UD:
 					direction = new Vector3(0, incomingY, 0);
 					return incomingY != 0;
 
 				// 2x2 Corners that have 3 solids, only 1 path.
 				// Closed corners: try all 8 permutations.
-				case TileType.PIPE_CORNER_IN_N_W:
+				case TileType.PIPES_C1:
 					// If we're entering in the top
 					return PipeCorner(incomingX, incomingY, 0, -1, -1, 0, out direction);
 
-				case TileType.PIPE_CORNER_IN_N_E:
+				case TileType.PIPES_C2:
 					// If we're entering in the top
 					return PipeCorner(incomingX, incomingY, 0, 1, -1, 0, out direction);
 
-				case TileType.PIPE_CORNER_IN_S_E:
+				case TileType.PIPES_C3:
 					// If we're entering in the top
 					return PipeCorner(incomingX, incomingY, 0, 1, 1, 0, out direction);
 
-				case TileType.PIPE_CORNER_IN_S_W:
+				case TileType.PIPES_C4:
 					// If we're entering in the top
 					return PipeCorner(incomingX, incomingY, 0, -1, 1, 0, out direction);
 
 				//  3x3 Branching corners, these are the only pipes
 				//  in this category that are WTYG.
-				case TileType.PIPE_BRANCH_IN_N:
+				case TileType.PIPES_CR1:
 					return PipeJunction(incomingX, incomingY, 0, -1, 1, 0, out direction);
 
-				case TileType.PIPE_BRANCH_IN_W:
+				case TileType.PIPES_CR2:
 					return PipeJunction(incomingX, incomingY, -1, 0, 0, 1, out direction);
 
-				case TileType.PIPE_BRANCH_IN_S:
+				case TileType.PIPES_CR3:
 					return PipeJunction(incomingX, incomingY, 0, 1, 1, 0, out direction);
 
-				case TileType.PIPE_BRANCH_IN_E:
+				case TileType.PIPES_CR4:
 					return PipeJunction(incomingX, incomingY, 1, 0, 0, 1, out direction);
 
 				//  2x2 corners that are always open.
-				case TileType.PIPE_CORNER_IN_N_E_W:
-				case TileType.PIPE_CORNER_IN_N_S_W:
+				case TileType.PIPES_CROSS:
+				case TileType.PIPES_ENDING:
 					//  Map to direction, if the output's nonzero, then return true.
 					direction = new Vector3(incomingX, incomingY, 0);
 					return incomingX != 0 || incomingY != 0;

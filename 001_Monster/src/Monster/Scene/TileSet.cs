@@ -134,7 +134,7 @@ namespace Monster.Scene
 			var mask = CollisionMask.LEVEL_BLOCK;
 			if (isPlatform) mask = CollisionMask.LEVEL_PLATFORM;
 			if (isPipe) mask = CollisionMask.PIPE_BLOCK;
-			if (type == TileType.WATER) mask = CollisionMask.WATER_BLOCK;
+			if (type == TileType.WATER_BLOCK) mask = CollisionMask.WATER_BLOCK;
 
 			SetTileData(tX, tY, new TileData
 			{

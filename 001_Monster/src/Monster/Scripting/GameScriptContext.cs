@@ -3,12 +3,9 @@ using Monster.Engine;
 using System;
 using System.Collections.Generic;
 using Monster.Gameplay.Logic;
-using Monster.Gameplay.Logic.Nodes.Platforms;
-using Monster.Engine.Entities;
 using System.IO;
 using Monster.HotReload;
 using Monster.GameConsole;
-using SharedTypes;
 
 namespace Monster.Scripting
 {

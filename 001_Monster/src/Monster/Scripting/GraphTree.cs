@@ -3,7 +3,6 @@ using Monster.Engine;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.HotReload;
-using SharedTypes;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -143,7 +142,7 @@ namespace Monster.Scripting
                             // CircuitNode. Any other value must already be a CircuitNode, or
                             // GetValue<CircuitNode> fails.
                             GameObject gA = a.BoxedValue as GameObject;
-                            circA = (gA != null && gA.HasMonsterInterface(MonsterInterface.Circuitry))
+                            circA = (gA != null && (gA.interfaces & Interface.CIRCUIT_OBJECT) != 0)
                                     ? gA.CircuitNode
                                     : a.GetValue<CircuitNode>(this.position);
                         }
@@ -153,7 +152,7 @@ namespace Monster.Scripting
                         else
                         {
                             GameObject gB = b.BoxedValue as GameObject;
-                            circB = (gB != null && gB.HasMonsterInterface(MonsterInterface.Circuitry))
+                            circB = (gB != null && (gB.interfaces & Interface.CIRCUIT_OBJECT) != 0)
                                     ? gB.CircuitNode
                                     : b.GetValue<CircuitNode>(this.position);
                         }
@@ -196,7 +195,7 @@ namespace Monster.Scripting
 
                 // A game object is accepted only if it exposes Trackable. Markers arrive here as
                 // Vector2, because IdentifierNode boxes them that way.
-                if (targetObject is GameObject && (targetObject as GameObject).HasMonsterInterface(MonsterInterface.Trackable))
+                if (targetObject is GameObject && ((targetObject as GameObject).interfaces & Interface.FOLLOWABLE) != 0)
                 {
                     targetSweep.CameraSweep.SweepTo((GameObject)targetObject, (float)duration);
                 }

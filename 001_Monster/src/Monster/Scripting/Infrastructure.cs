@@ -25,7 +25,7 @@ namespace Monster.Scripting
     public class GraphInstructionTooLong : GraphException
     {
         public GraphInstructionTooLong(ScriptPosition errorPosition) 
-            : base(errorPosition, string.Format("The instruction exceeded {0} characters.", LanguageGraph.InstructionSize)) { }
+            : base(errorPosition, string.Format("The instruction exceeded {0} characters.", GraphParser.maxInstructionLength)) { }
         
     }
 

@@ -1,5 +1,4 @@
 using Monster.Engine;
-using Monster.Engine.Objects;
 
 namespace Monster.Sounds
 {
@@ -13,7 +12,9 @@ namespace Monster.Sounds
         ENVIRONMENT,
         TERRIFYING,
         TERRIFYING_TENTACLE,
-        SCARING_TAUNT
+        SCARING_TAUNT,
+        GUN,
+        CONVERSATION
     }
 
     public interface IAISoundSieve

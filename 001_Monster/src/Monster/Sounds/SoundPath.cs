@@ -41,7 +41,7 @@ namespace Monster.Sounds {
             return hash;
         }
 
-        static public explicit operator SoundPath(string src) {
+        static public implicit operator SoundPath(string src) {
             return new SoundPath(src);
         }
     }

@@ -13,10 +13,6 @@ namespace MonsterGenerated.Lua
     /// </summary>
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the script metatable for AnimationSystem. Methods take the object at stack index

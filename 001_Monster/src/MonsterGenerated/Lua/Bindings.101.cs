@@ -5,17 +5,13 @@ using Monster.Animation.Curves;
 using Monster.Engine;
 using Monster.Graphics;
 using Monster.Scene;
-using Monster.Scene.EternalFogEffect;
-using Monster.Sounds.SoundSystem;
+using static Monster.Scene.EternalFogEffect;
+using static Monster.Sounds.SoundSystem;
 
 namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
         /// <summary>
         /// Builds the script-side type for LerpVector2 and publishes it as a global under
         /// shortName. The method is unsafe because Vector2 arguments arrive as raw pointers from
@@ -560,7 +556,7 @@ namespace MonsterGenerated.Lua
 				{
 				// There are no constructor arguments, so only the meta in slot 1 is checked before
 				// the new renderer is stored at argBase.
-				int argBase;((api.CheckMeta(lua,1,out argBase)).SetObj(argBase,new EternalFogRenderer())); 
+				int argBase;(api.CheckMeta(lua,1,out argBase)).SetObj(argBase,new EternalFogRenderer()); 
 				}
 				catch(Exception e)
 				{HandleError(e);}

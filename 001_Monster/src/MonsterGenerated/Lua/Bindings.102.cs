@@ -12,10 +12,6 @@ namespace MonsterGenerated.Lua
 	unsafe partial class
 		Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
-		readonly KeraLua.LuaFunction gcFunc;
-		readonly KeraLua.LuaFunction closeFunc;
 
 		LuaApi.LuaMeta Generate_Monster_Scene_Level_TileToRemove(string metaName, string shortName,
 			LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
@@ -92,7 +88,7 @@ lua.PushInteger(__result);} catch(Exception e){HandleError(e);} return 1; }) },
 			// the end marker Lua's function-list registration stops at. Any new entry has to go
 			// before it. The flag values are passed through as numbers and are not interpreted
 			// here.
-			metaObj = api.AddGenType(typeof(Monster.Scene.Level.TileToRemove), metaName, funcTable, (LuaApi.TypeFlag)16);
+			metaObj = api.AddGenType(typeof(Monster.Scene.Level.TileToRemove), metaName, funcTable, 16);
 
 
 			// The type becomes reachable from scripts under shortName, while metaName is what
@@ -135,7 +131,7 @@ meta.SetObj(thisIdx, new Monster.Scene.Level.TileLinesToRemove(ln));} catch(Exce
 				new KeraLua.LuaRegister(){ name = "free", function = closeFunc },
 				new KeraLua.LuaRegister(),
 			};
-			metaObj = api.AddGenType(typeof(Monster.Scene.Level.TileLinesToRemove), metaName, funcTable, (LuaApi.TypeFlag)0);
+			metaObj = api.AddGenType(typeof(Monster.Scene.Level.TileLinesToRemove), metaName, funcTable, 0);
 
 
 
@@ -159,7 +155,7 @@ meta.SetObj(thisIdx, new Monster.Scene.Level.TileLinesToRemove(ln));} catch(Exce
 				new KeraLua.LuaRegister(){ name = "free", function = closeFunc },
 				new KeraLua.LuaRegister(),
 			};
-			metaObj = api.AddGenType(typeof(Monster.Scene.Lighting.LightCreateMode), metaName, funcTable, (LuaApi.TypeFlag)4);
+			metaObj = api.AddGenType(typeof(Monster.Scene.Lighting.LightCreateMode), metaName, funcTable, 4);
 
 
 			metaObj.SetGlobal(shortName);
@@ -318,7 +314,7 @@ __self.aabb = *value;} catch(Exception e){HandleError(e);} return 0;	}) },
 			// Light is a reference type, read with CheckObj rather than through a pointer, so
 			// getters and setters act on the shared object and every script reference sees the
 			// change.
-			metaObj = api.AddGenType(typeof(Monster.Scene.Lighting.Light), metaName, funcTable, (LuaApi.TypeFlag)0);
+			metaObj = api.AddGenType(typeof(Monster.Scene.Lighting.Light), metaName, funcTable, 0);
 
 
 

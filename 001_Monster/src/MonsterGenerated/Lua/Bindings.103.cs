@@ -9,17 +9,13 @@ using Monster;
 using Monster.Engine;
 using static Monster.Engine.LuaApi;
 using Monster.Scene;
-using Monster.Scene.LookGenerator;
+using static Monster.Scene.LookGenerator;
 using Microsoft.Xna.Framework;
 
 
 // Meta: 'Monster_Scene_LookGenerator_GeneratorState'
 internal partial class Bindings
 {
-	private readonly KeraLua.Lua lua;
-	private readonly LuaApi api;
-	private readonly LuaFunction gcFunc;
-	private readonly LuaFunction closeFunc;
 
 	private LuaRegister[] Get_Monster_Scene_LookGenerator_GeneratorState_MetaFunctions(Func<LuaMeta> @this)
 	{

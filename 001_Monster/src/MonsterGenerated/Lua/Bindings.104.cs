@@ -1,23 +1,16 @@
 using Microsoft.Xna.Framework;
-using Monster.Core;
 using Monster.Engine;
-using Monster.Input;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Physics.Constraints;
-using Monster.Platform;
 using Monster.Scene;
 using static Monster.Scene.Pathfinder;
 using System;
 using KeraLua;
 namespace MonsterGenerated.Lua
 {
-    class Bindings
+    partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
         /// <summary>
         /// Builds and registers the Lua metatable for PathfinderContext, then publishes it as a
         /// global under shortName. The genMeta, elementMeta and elementArrMeta parameters are not
@@ -529,7 +522,7 @@ namespace MonsterGenerated.Lua
             {
             // No Lua arguments are read. The call always uses ProcessWallCollisionTypedFunc as its
             // callback and pushes back the boolean result.
-            try { var retVal = Body.CollisionRoutines.ProcessWallCollision(ProcessWallCollisionTypedFunc); lua.PushBoolean(retVal); } catch (Exception ex) { HandleError(ex); }
+            try { var retVal = Body.CollisionRoutines.ProcessWallCollision(api.CheckObj<Body>(lua, 1), api.CheckObj<System.Collections.Generic.List<Monster.Physics.StaticWallCollider>>(lua, 2), api.CheckObj<System.Collections.Generic.List<Monster.Physics.Bodies.WallCollision>>(lua, 3), api.CheckObj<System.Collections.Generic.List<Monster.Physics.Bodies.WallCollision>>(lua, 4)); lua.PushBoolean(retVal); } catch (Exception ex) { HandleError(ex); }
             return 1;
             } },
             new LuaRegister()};

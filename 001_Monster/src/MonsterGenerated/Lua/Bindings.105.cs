@@ -8,10 +8,6 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
-		readonly LuaFunction gcFunc;
-		readonly LuaFunction closeFunc;
 		/// <summary>
 		/// Registers the Lua metatable for DummyFollowable and publishes it as a global under
 		/// shortName. Every method takes the object at stack slot 1; results that are structs are

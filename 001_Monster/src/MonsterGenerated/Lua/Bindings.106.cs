@@ -2,15 +2,13 @@ namespace MonsterGenerated.Lua
 {
 	using System;
 	using Monster;
+	using Engine = Monster.Engine;
+	using Gameplay = Monster.Gameplay;
 	using KeraLua;
 	using char_ptr = System.IntPtr;
 	using byte_ptr = System.IntPtr;
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Engine.LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 		/// <summary>
 		/// Registers AdBlueprint with Lua and exposes reserve, isType, Setup, OnDestroy and create,
 		/// plus __close, __gc and free. It takes no obstacle setup. The genMeta, elementMeta and

@@ -1,22 +1,13 @@
-using CarrionFileHandler;
 using System;
 using KeraLua;
 using Monster;
 using Monster.Engine;
-using CarrionHSLP;
-using CarrionNetLinkHandler;
-using SharedMonogameTypes.Serialization.Managed;
-using SharedMonogameTypes.Serialization.Managed.Wrapper;
 using MonsterGenerated.Lua;
 
 namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
         #region Values
         #endregion
         #region Generated Wrappers

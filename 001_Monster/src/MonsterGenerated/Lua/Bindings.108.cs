@@ -2,19 +2,15 @@ using System;
 using KeraLua;
 using Microsoft.Xna.Framework;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Objects.DestructibleProp;
+using static Monster.Gameplay.Objects.DestructibleProp;
 
 namespace MonsterGenerated.Lua;
 
 internal partial class Bindings
 {
-	private readonly KeraLua.Lua lua;
 
-	private readonly Monster.Engine.LuaApi api;
 
-	private readonly LuaFunction gcFunc;
 
-	private readonly LuaFunction closeFunc;
 
 	/// <summary>
 	/// Registers LockerBlueprint as a script type and publishes it as a global under shortName. The

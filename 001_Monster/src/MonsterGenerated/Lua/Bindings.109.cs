@@ -7,10 +7,6 @@ namespace MonsterGenerated.Lua {
 
  internal partial class Bindings {
 
-  private readonly KeraLua.Lua lua;
-  private readonly Monster.Engine.LuaApi api;
-  private readonly KeraLua.LuaFunction gcFunc;
-  private readonly KeraLua.LuaFunction closeFunc;
   /// <summary>
   /// Builds the script-facing table for RadioBlueprint: creation, type check, the Setup and destroy
   /// hooks, and cleanup. The built table is also published as a script global named by shortName.

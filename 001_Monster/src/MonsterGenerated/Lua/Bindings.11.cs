@@ -2,7 +2,7 @@ using System;
 using KeraLua;
 namespace MonsterGenerated.Lua
 {
-  internal class Bindings
+  internal partial class Bindings
   {
 /// <summary>
 /// Builds and registers the Lua metatable for Monster.Scene.Level. Scripts call every entry with

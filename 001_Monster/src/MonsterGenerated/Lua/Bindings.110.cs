@@ -1,6 +1,5 @@
 using System;
 using Monster.Engine;
-using MonsterGenerated.Lua.Templates;
 using KeraLua;
 using Lua = KeraLua.Lua;
 using LuaState = System.IntPtr;
@@ -11,22 +10,6 @@ namespace MonsterGenerated.Lua
 {
     unsafe partial class Bindings
     {
-        /// <summary>
-        /// Lua state every binding in this class reads its arguments from; the lambdas ignore their
-        /// own state parameter and use this one.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        /// <summary>
-        /// Shared __gc handler, registered on every generated type so collection of a Lua-side
-        /// handle goes through one path.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        /// <summary>
-        /// Shared close handler, registered both as __close and as "free", so a to-be-closed
-        /// variable and an explicit free call behave the same.
-        /// </summary>
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the Lua metatable for TVNoiseBlueprint and publishes it under shortName; the

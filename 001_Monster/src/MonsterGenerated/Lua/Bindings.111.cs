@@ -5,23 +5,6 @@ namespace MonsterGenerated.Lua
 	internal partial class Bindings
 	{
 		/// <summary>
-		/// Lua state every binding in this class reads arguments from and pushes results to. The
-		/// lambdas use this field and ignore the state argument they are handed.
-		/// </summary>
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		/// <summary>
-		/// One shared finalizer delegate used as "__gc" by every type registered here. Keeping it
-		/// in a readonly field holds a managed reference to the delegate, so it stays alive while
-		/// native Lua can still call it.
-		/// </summary>
-		private readonly KeraLua.LuaFunction gcFunc;
-		/// <summary>
-		/// Shared delegate used as both "__close" and "free" for every type, so scripts get the
-		/// same effect by calling free() or by leaving a to-be-closed scope.
-		/// </summary>
-		private readonly KeraLua.LuaFunction closeFunc;
-		/// <summary>
 		/// Registers VerletUserData as a script type named metaName and publishes it globally as
 		/// shortName. The trailing 0 passed to AddGenType is the value-storage size; these objects
 		/// are held by reference, unlike SpriteSkinConfig, which passes 8.

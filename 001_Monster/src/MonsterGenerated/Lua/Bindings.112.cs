@@ -11,10 +11,6 @@ namespace MonsterGenerated.Lua {
 
     internal partial class Bindings {
 
-      private readonly KeraLua.Lua lua;
-      private readonly LuaApi api;
-      private readonly LuaFunction gcFunc;
-      private readonly LuaFunction closeFunc;
 
       /// <summary>
       /// Builds and registers the Lua metatable for MissileTankBrain, then publishes it as a global

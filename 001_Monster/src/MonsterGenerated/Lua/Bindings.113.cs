@@ -14,10 +14,6 @@ namespace MonsterGenerated.Lua
 {
 	unsafe partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
-		readonly KeraLua.LuaFunction gcFunc;
-		readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers HiddenBrain under metaName and publishes it as the global shortName. The

@@ -8,13 +8,9 @@ using System;
 using Xna = Microsoft.Xna.Framework;
 
 partial class Bindings {
-private KeraLua.Lua lua;
 
-private Monster.Engine.LuaApi api;
 
-private KeraLua.LuaFunction gcFunc;
 
-private KeraLua.LuaFunction closeFunc;
 
 Monster.Engine.LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_Monster_ControllerAim(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
 {

@@ -6,22 +6,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        /// <summary>
-        /// Every callback below reads its arguments through this shared state field rather than
-        /// through the state pointer it is handed.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        /// <summary>
-        /// The __gc and __close entries of every bound skill type share one finalizer, so instance
-        /// release is handled the same way for all of them.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        /// <summary>
-        /// This function backs both the __close metamethod and the script-callable "free" entry, so
-        /// an explicit free does the same work as scope exit.
-        /// </summary>
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Registers Lua access to DashSkill, a type nested inside the Monster class. It is the

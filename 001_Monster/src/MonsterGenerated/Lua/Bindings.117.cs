@@ -13,10 +13,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Registers ImpersonationSkill with Lua. The table below maps each Lua-visible name to a

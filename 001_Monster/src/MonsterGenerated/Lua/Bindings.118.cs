@@ -4,10 +4,6 @@ using KeraLua;
 
 namespace MonsterGenerated.Lua {
   internal partial class Bindings {
-    private readonly KeraLua.Lua lua;
-    private readonly Monster.Engine.LuaApi api;
-    private readonly LuaFunction gcFunc;
-    private readonly LuaFunction closeFunc;
 
     /// <summary>
     /// Builds the script-side type table for Adhesive and publishes it under shortName. The

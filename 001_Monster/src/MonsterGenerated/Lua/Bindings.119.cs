@@ -9,10 +9,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
         private LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_Tadpole_TadpoleBrain(string metaName, string shortName, LuaApi.LuaMeta genMeta  = null, LuaApi.LuaMeta elementMeta  = null, LuaApi.LuaMeta elementArrMeta  = null)
         {
             // Assigned only once AddGenType returns, so anything built before that must read it

@@ -1,24 +1,15 @@
 using System;
 using Monster.Engine;
-using Monster.Engine.Commands;
-using Monster.Engine.Serialization;
-using Monster.Engine.Util;
 using Monster.Scene;
-using Monster.Scene.Saveable;
 using KeraLua;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
-using Monster.Engine.Audio;
 #nullable enable
 
 namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
         /// <summary>
         /// Builds the script-side type for Lighting. Every binding reads its receiver from stack
         /// slot 1 and its arguments from the slots after it. The method is unsafe because

@@ -9,11 +9,7 @@ namespace MonsterGenerated.Lua {
     [ExcludeFromCodeCoverage]
     partial class Bindings
     {
-        readonly Monster.Engine.LuaApi api;
-        readonly KeraLua.Lua lua;
 
-        readonly LuaFunction gcFunc;
-        readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Marked unsafe only because Get reads its position argument through a raw Vector2

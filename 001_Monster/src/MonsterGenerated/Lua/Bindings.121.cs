@@ -6,10 +6,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers DefaultIntComparer with the script runtime and publishes it as a global under

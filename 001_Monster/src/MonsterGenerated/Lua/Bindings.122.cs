@@ -1,31 +1,17 @@
 using KeraLua;
 using System;
+using Monster.Gameplay.Objects;
 
 namespace MonsterGenerated.Lua {
 	using Monster.Engine;
-	using Monster.Engine.Lighting;
-	using Monster.Gameplay.Objects;
-	using Monster.Gameplay.Objects.Monster.SpikeArmorSkill;
-	using Monster.Gameplay.Sequences.SequenceCode.Credits;
-	using Monster.Gameplay.Sequences.SequenceCode.Sequence0;
-	using Monster.Gameplay.Sequences.SequenceCode.Sequence1;
-	using Monster.Gameplay.Sequences.SequenceCode.Sequence2;
-	using Monster.Scene.Lighting.Light;
-	using Monster.Shared;
-	using Monster.Shared.PlatformAPI;
-	using Monster.Shared.Spine;
-	using SharedMonogameTypes;
+	using static Monster.Scene.Lighting.Light;
+	using static Monster.Gameplay.Objects.Monster.SpikeArmorSkill;
 	using System.Security.Cryptography;
 	using LuaMeta = Monster.Engine.LuaApi.LuaMeta;
-	using MS = MonsterGenerated.Shared;
 	using MGXNA = Microsoft.Xna.Framework;
 	using MGI = Microsoft.Xna.Framework.Input;
 	using MGG = Microsoft.Xna.Framework.Graphics;
 	unsafe partial class Bindings {
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
-		readonly LuaFunction gcFunc;
-		readonly LuaFunction closeFunc;
 		#region manual
 		LuaMeta Generate_Monster_Scene_Lighting_Light_LightVertex(string metaName, string shortName,
 			LuaMeta genMeta = null, LuaMeta elementMeta = null, LuaMeta elementArrMeta = null) {

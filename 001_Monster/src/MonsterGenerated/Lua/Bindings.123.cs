@@ -3,35 +3,20 @@ using KeraLua;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
-using neutrino.Attributes;
-using neutrino.Schema;
 using System.Numerics;
-using SpeedyECS.Util;
-using InComp = SpeedyECS.Groups.InclusiveComponentsGroup;
-using ExComp = SpeedyECS.Groups.ExclusiveComponentsGroup;
-using CompRef = Monster.Engine.SharedComponents.CompRef;
 using _Unit = System.ValueTuple;
 using _LuaCode = System.String;
 using _LuaPackageName = System.String;
 using _GenLuaInternalOut_IntPtr = System.IntPtr;
 using _HandIsEntity = System.Boolean;
-using _LuaFile = Monster.Engine.LuaFile;
-using The_Monster = Monster.The_Monster;
-using Monster.Engine.Renderers;
-using SpecialSpriteTypes = Monster.Engine.Globals.SpecialSpriteTypes;
 using _DebugMonoUpdateFunc = System.Action;
 
-using Monster.Gameplay.Objects.Monster.SpikeArmorSkill;
 #nullable enable
 namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
 
-        private readonly global::KeraLua.Lua lua;
-        private readonly global::Monster.Engine.LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
 
         /// <summary>

@@ -15,10 +15,6 @@ namespace MonsterGenerated.Lua;
 
 internal partial class Bindings
 {
-    private readonly KeraLua.Lua lua;
-    private readonly LuaApi api;
-    private readonly KeraLua.LuaFunction gcFunc;
-    private readonly KeraLua.LuaFunction closeFunc;
 
     /// <summary>
     /// Registers the script-side metatable for TentacleBodyUserData. The genMeta, elementMeta and

@@ -1,7 +1,7 @@
 using System;
+using static Monster.Engine.LuaApi;
 using KeraLua;
 using Monster.Scene;
-using Monster.Engine.LuaApi;
 
 namespace MonsterGenerated.Lua
 {

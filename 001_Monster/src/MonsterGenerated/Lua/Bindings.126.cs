@@ -15,10 +15,6 @@ using System.Collections.Generic;
 
 internal partial class Bindings
 {
-    private readonly KeraLua.Lua lua;
-    private readonly LuaApi api;
-    private readonly LuaFunction gcFunc;
-    private readonly LuaFunction closeFunc;
 
     /// <summary>
     /// Builds the script type for CompiledSpritesheetFile. It is a reference type, so it is
@@ -692,7 +688,7 @@ internal partial class Bindings
                         var obj_self = api.CheckObj<SingleSpriteFile>(lua, 1);
                         // The field then refers to the same MaterialFile the script holds, with no
                         // copy made.
-                        obj_self.material = api.CheckObj<MaterialFile>(lua, 2);
+                        obj_self.material = api.CheckObj<Monster.Engine.Materials.MaterialType>(lua, 2);
                     }
                     catch (Exception e)
                     {
@@ -758,7 +754,7 @@ internal partial class Bindings
                         Marshal.StructureToPtr(Returnvar, ptr, true);
                         // The size and type passed here must match the block just filled, because
                         // SetVal relies on them to hold the bytes.
-                        api.SetVal(lua, 2, ptr, Marshal.SizeOf<SpriteRect>(), typeof(SpriteRect));
+                        api.SetObj(lua, 2, Returnvar); Marshal.FreeHGlobal(ptr);
                     }
                     catch (Exception e)
                     {
@@ -801,7 +797,7 @@ internal partial class Bindings
                         SpritePoint Returnvar = obj_self.pivotPixels;
                         var ptr = Marshal.AllocHGlobal(Marshal.SizeOf<SpritePoint>());
                         Marshal.StructureToPtr(Returnvar, ptr, true);
-                        api.SetVal(lua, 2, ptr, Marshal.SizeOf<SpritePoint>(), typeof(SpritePoint));
+                        api.SetObj(lua, 2, Returnvar); Marshal.FreeHGlobal(ptr);
                     }
                     catch (Exception e)
                     {
@@ -843,7 +839,7 @@ internal partial class Bindings
                         SpriteAttachmentFile Returnvar = obj_self.attachment;
                         var ptr = Marshal.AllocHGlobal(Marshal.SizeOf<SpriteAttachmentFile>());
                         Marshal.StructureToPtr(Returnvar, ptr, true);
-                        api.SetVal(lua, 2, ptr, Marshal.SizeOf<SpriteAttachmentFile>(), typeof(SpriteAttachmentFile));
+                        api.SetObj(lua, 2, Returnvar); Marshal.FreeHGlobal(ptr);
                     }
                     catch (Exception e)
                     {

@@ -6,9 +6,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc, closeFunc;
 
         /// <summary>
         /// Builds and registers the script-side type for ArrangedSpritesFile. Each public field

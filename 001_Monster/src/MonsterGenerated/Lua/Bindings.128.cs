@@ -1,10 +1,8 @@
 using Monster.Scene;
 using Monster.Engine;
-using Monster.Game;
 using Monster;
 using Monster.Menu;
 using Microsoft.Xna.Framework;
-using Monster.Middle;
 using KeraLua;
 using System;
 using System.Collections.Generic;
@@ -13,10 +11,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		/// <summary>
 		/// Builds the Lua metatable for RawGeneratorTexture, registers it under metaName and

@@ -8,22 +8,6 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		/// <summary>
-		/// Every callback below reads and writes its arguments through this instance, not through
-		/// the state value it is handed.
-		/// </summary>
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		/// <summary>
-		/// One delegate instance, shared by every generated type as its __gc entry. Holding it in a
-		/// field keeps it referenced while Lua may still call it.
-		/// </summary>
-		private readonly LuaFunction gcFunc;
-		/// <summary>
-		/// Registered as both __close and free, so a to-be-closed variable and an explicit free
-		/// call run the same code.
-		/// </summary>
-		private readonly LuaFunction closeFunc;
 
 		/// <summary>
 		/// Builds and registers the script-side type for GeneratorTextureFile and publishes it as a
@@ -59,7 +43,7 @@ namespace MonsterGenerated.Lua
 			// This must run before any script calls reserve, or createMeta would still return
 			// null. The array ends with a null name and null function because Lua uses that as its
 			// end marker.
-			metaObj = api.AddGenType(typeof(Monster.Scene.GeneratorTextureFile), metaName, register, LuaApi.MetaFlags.None);
+			metaObj = api.AddGenType(typeof(Monster.Scene.GeneratorTextureFile), metaName, register, 0);
 			// metaName is the name registered with AddGenType, and shortName is the global that
 			// scripts see.
 			metaObj.SetGlobal(shortName);
@@ -97,7 +81,7 @@ namespace MonsterGenerated.Lua
 				new LuaRegister { name = null, function = null }
 			};
 
-			metaObj = api.AddGenType(typeof(Monster.Graphics.AnimationSuiteEntry), metaName, register, LuaApi.MetaFlags.None);
+			metaObj = api.AddGenType(typeof(Monster.Graphics.AnimationSuiteEntry), metaName, register, 0);
 			metaObj.SetGlobal(shortName);
 
 			return metaObj;
@@ -128,7 +112,7 @@ namespace MonsterGenerated.Lua
 				new LuaRegister { name = null, function = null }
 			};
 
-			metaObj = api.AddGenType(typeof(Monster.Graphics.AnimationSuite), metaName, register, LuaApi.MetaFlags.None);
+			metaObj = api.AddGenType(typeof(Monster.Graphics.AnimationSuite), metaName, register, 0);
 			metaObj.SetGlobal(shortName);
 
 			return metaObj;
@@ -160,7 +144,7 @@ namespace MonsterGenerated.Lua
 				new LuaRegister { name = null, function = null }
 			};
 
-			metaObj = api.AddGenType(typeof(Monster.Graphics3D.AnimatedModel), metaName, register, LuaApi.MetaFlags.None);
+			metaObj = api.AddGenType(typeof(Monster.Graphics3D.AnimatedModel), metaName, register, 0);
 			metaObj.SetGlobal(shortName);
 
 			return metaObj;
@@ -204,7 +188,7 @@ namespace MonsterGenerated.Lua
 			};
 
 			// Once this runs, reserve can resolve its meta. Before that, createMeta yields null.
-			metaObj = api.AddGenType(typeof(Monster.Graphics3D.AnimatedSkeleton), metaName, register, LuaApi.MetaFlags.None);
+			metaObj = api.AddGenType(typeof(Monster.Graphics3D.AnimatedSkeleton), metaName, register, 0);
 			metaObj.SetGlobal(shortName);
 
 			return metaObj;
@@ -240,7 +224,7 @@ namespace MonsterGenerated.Lua
 				new LuaRegister { name = null, function = null }
 			};
 
-			metaObj = api.AddGenType(typeof(Monster.Graphics3D.AnimationClipData), metaName, register, LuaApi.MetaFlags.None);
+			metaObj = api.AddGenType(typeof(Monster.Graphics3D.AnimationClipData), metaName, register, 0);
 			metaObj.SetGlobal(shortName);
 
 			return metaObj;

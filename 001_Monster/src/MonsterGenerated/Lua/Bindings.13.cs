@@ -10,10 +10,6 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		/// <summary>
 		/// genMeta, elementMeta and elementArrMeta are accepted for a uniform signature but are not

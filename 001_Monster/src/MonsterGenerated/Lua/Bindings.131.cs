@@ -5,10 +5,6 @@ using System;
 
 namespace MonsterGenerated.Lua {
     unsafe partial class Bindings {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         // Generated Methods for Monster.Engine.AABB
         private LuaApi.LuaMeta Generate_Monster_Engine_AABB(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null) {

@@ -8,9 +8,6 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
-		readonly LuaFunction gcFunc, closeFunc;
 		/// <summary>
 		/// Each Generate_ method builds one script-visible type: a table of named handlers
 		/// registered under metaName and published as the global shortName. The extra LuaMeta

@@ -4,20 +4,13 @@ using System.Linq;
 using System.Security.Cryptography;
 using KeraLua;
 using Monster;
-using MonsterFactory;
 using PlatformAPI;
-using SharedTypes;
-using SharedMonogameTypes;
 using Monster.Engine;
 
 namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-        KeraLua.Lua lua;
-        Monster.Engine.LuaApi api;
-        KeraLua.LuaFunction gcFunc;
-        KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Builds and registers the script-side type for Vector4. Scripts have no overloading, so
@@ -89,13 +82,13 @@ namespace MonsterGenerated.Lua
 			new LuaRegister { name = "get_UnitY", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 r; r = Microsoft.Xna.Framework.Vector4.UnitY; api.SetVector4(lua, 1, r); return 0; } catch (Exception e) { return HandleError(e); } } },
 			new LuaRegister { name = "get_UnitZ", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 r; r = Microsoft.Xna.Framework.Vector4.UnitZ; api.SetVector4(lua, 1, r); return 0; } catch (Exception e) { return HandleError(e); } } },
 			new LuaRegister { name = "get_UnitW", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 r; r = Microsoft.Xna.Framework.Vector4.UnitW; api.SetVector4(lua, 1, r); return 0; } catch (Exception e) { return HandleError(e); } } },
-			new LuaRegister { name = "set_X", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.X = value; return 0; } catch (Exception e) { return HandleError(e); } } },
+			new LuaRegister { name = "set_X", function = (nint state) => { try { ref Microsoft.Xna.Framework.Vector4 stack_arg_0 = ref api.CheckVal<Microsoft.Xna.Framework.Vector4>(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.X = value; return 0; } catch (Exception e) { return HandleError(e); } } },
 			new LuaRegister { name = "get_X", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float r; r = stack_arg_0.X; lua.PushNumber(r); return 1; } catch (Exception e) { return HandleError(e); } } },
-			new LuaRegister { name = "set_Y", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.Y = value; return 0; } catch (Exception e) { return HandleError(e); } } },
+			new LuaRegister { name = "set_Y", function = (nint state) => { try { ref Microsoft.Xna.Framework.Vector4 stack_arg_0 = ref api.CheckVal<Microsoft.Xna.Framework.Vector4>(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.Y = value; return 0; } catch (Exception e) { return HandleError(e); } } },
 			new LuaRegister { name = "get_Y", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float r; r = stack_arg_0.Y; lua.PushNumber(r); return 1; } catch (Exception e) { return HandleError(e); } } },
-			new LuaRegister { name = "set_Z", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.Z = value; return 0; } catch (Exception e) { return HandleError(e); } } },
+			new LuaRegister { name = "set_Z", function = (nint state) => { try { ref Microsoft.Xna.Framework.Vector4 stack_arg_0 = ref api.CheckVal<Microsoft.Xna.Framework.Vector4>(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.Z = value; return 0; } catch (Exception e) { return HandleError(e); } } },
 			new LuaRegister { name = "get_Z", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float r; r = stack_arg_0.Z; lua.PushNumber(r); return 1; } catch (Exception e) { return HandleError(e); } } },
-			new LuaRegister { name = "set_W", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.W = value; return 0; } catch (Exception e) { return HandleError(e); } } },
+			new LuaRegister { name = "set_W", function = (nint state) => { try { ref Microsoft.Xna.Framework.Vector4 stack_arg_0 = ref api.CheckVal<Microsoft.Xna.Framework.Vector4>(lua, 1); float value = (float)lua.CheckNumber(2); stack_arg_0.W = value; return 0; } catch (Exception e) { return HandleError(e); } } },
 			new LuaRegister { name = "get_W", function = (nint state) => { try { Microsoft.Xna.Framework.Vector4 stack_arg_0 = api.CheckVector4(lua, 1); float r; r = stack_arg_0.W; lua.PushNumber(r); return 1; } catch (Exception e) { return HandleError(e); } } },
 			new LuaRegister { name = "__close", function = closeFunc },
 			new LuaRegister { name = "__gc", function = gcFunc },

@@ -6,11 +6,7 @@ using LuaMeta = Monster.Engine.LuaApi.LuaMeta;
 namespace MonsterGenerated.Lua {
   partial class Bindings {
 
-    private readonly KeraLua.Lua lua;
-    private readonly LuaApi api;
 
-    private readonly LuaFunction gcFunc;
-    private readonly LuaFunction closeFunc;
 
     /// <summary>
     /// Registers the Lua array type for RenderTargetSlot[]: reserve, isType, Get, Set, create and

@@ -3,10 +3,6 @@ using KeraLua;
 using Monster.Engine;
 namespace MonsterGenerated.Lua {
 	internal partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 		/// <summary>
 		/// Builds and registers the script type for arrays of object-system lists. Scripts reach it
 		/// through the global named by shortName. The element and array metas are accepted but not

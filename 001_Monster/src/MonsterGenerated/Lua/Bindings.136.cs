@@ -5,17 +5,12 @@ using static Monster.Engine.LuaApi;
 using Monster.Gameplay.Objects;
 using Monster.Gameplay.Sequences.Credits;
 using Monster.Graphics;
-using Monster.Scene.Lighting;
 using KeraLua;
 using System.Collections.Generic;
 namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers the script type for SpriteCollection[] under metaName and publishes it as the

@@ -1,7 +1,5 @@
 using KeraLua;
 using Monster.Engine;
-using Monster.Engine.Callbacks;
-using Monster.Engine.ProtoInternal;
 using Monster.Gameplay.Objects;
 using System;
 using System.IO.Compression;
@@ -10,10 +8,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers the Lua array type for MalleableDistanceJoint[] under metaName and publishes

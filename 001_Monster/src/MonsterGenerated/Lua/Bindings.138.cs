@@ -5,16 +5,12 @@ using Monster.Engine;
 
 namespace MonsterGenerated.Lua {
     partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
-		private readonly LuaApi api;
 		/// <summary>
 		/// Builds and publishes the script type for an array of BodyObjectHandle. genMeta,
 		/// elementMeta and elementArrMeta are accepted but not read here; every Generate_* method
 		/// shares this signature.
 		/// </summary>
-		private LuaApi.LuaMeta Generate_Monster_Physics_BodyObjectHandle_Arr(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
+		private LuaApi.LuaMeta Generate_Monster_Engine_BodyObjectHandle_Arr(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
 		{
 			LuaApi.LuaMeta metaObj = null;
 			// metaObj is still null while the register list is being built, so reserve gets a
@@ -23,13 +19,13 @@ namespace MonsterGenerated.Lua {
 		
 			// The list ends with a null name and function entry, which marks the end of the table.
 			// Keep it last when adding functions.
-			metaObj = api.AddGenType(typeof(Monster.Physics.BodyObjectHandle[]), metaName, new LuaRegister[] {
+			metaObj = api.AddGenType(typeof(Monster.Engine.BodyObjectHandle[]), metaName, new LuaRegister[] {
 				new LuaRegister(){ name = "reserve", function = CreateReserve(getMeta) },
-				new LuaRegister(){ name = "isType", function = CreateIsType<Monster.Physics.BodyObjectHandle[]>() },
+				new LuaRegister(){ name = "isType", function = CreateIsType<Monster.Engine.BodyObjectHandle[]>() },
 				new LuaRegister(){ name = "Get", function = new LuaFunction((state) => { try {
 					// Argument 1 is the array, argument 2 a zero-based C# index. An index outside
 					// 0..Length-1 throws IndexOutOfRangeException, which HandleError receives.
-					var refArr_0 = api.CheckObj<Monster.Physics.BodyObjectHandle[]>(this.lua, 1);
+					var refArr_0 = api.CheckObj<Monster.Engine.BodyObjectHandle[]>(this.lua, 1);
 					var idx_1 = (int)lua.CheckInteger(2);
 					var elem_2 = refArr_0[idx_1];
 					// The element is written into the object the caller passes as argument 3
@@ -38,10 +34,10 @@ namespace MonsterGenerated.Lua {
 				}
 				catch (Exception e) { HandleError(e); } return 0; })},
 				new LuaRegister(){ name = "Set", function = new LuaFunction((state) => { try {
-					var refArr_0 = api.CheckObj<Monster.Physics.BodyObjectHandle[]>(this.lua, 1);
+					var refArr_0 = api.CheckObj<Monster.Engine.BodyObjectHandle[]>(this.lua, 1);
 					var idx_1 = (int)lua.CheckInteger(2);
-					var obj_2 = api.CheckObj<Monster.Physics.BodyObjectHandle>(lua, 3);
-					refArr_0[idx_1] = (Monster.Physics.BodyObjectHandle)obj_2;
+					var obj_2 = api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 3);
+					refArr_0[idx_1] = (Monster.Engine.BodyObjectHandle)obj_2;
 				}
 				catch (Exception e) { HandleError(e); } return 0; })},
 				new LuaRegister(){ name = "create", function = new LuaFunction((state) => { try {
@@ -52,7 +48,7 @@ namespace MonsterGenerated.Lua {
 					// A negative count makes the array allocation throw, and zero gives an empty
 					// array. The new array is stored through the meta found at argument 1, at slot
 					// n.
-					meta.SetObj(n, new Monster.Physics.BodyObjectHandle[count]);
+					meta.SetObj(n, new Monster.Engine.BodyObjectHandle[count]);
 				}
 				catch (Exception e) { HandleError(e); } return 0; })},
 				new LuaRegister(){ name = "__close", function = closeFunc },

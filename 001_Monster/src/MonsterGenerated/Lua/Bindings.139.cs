@@ -307,15 +307,5 @@ api.SetObj(lua,3,(object)item);}catch(Exception e){HandleError(e);}return 0;})},
                 metaObj.SetGlobal(shortName);
                 return metaObj;
             }
-            /// <summary>
-            /// All entry points use this stored state rather than the state argument passed to each
-            /// LuaFunction.
-            /// </summary>
-            readonly KeraLua.Lua lua;
-            readonly LuaApi api;
-            /// <summary>
-            /// One gc and one close handler are shared by every array type bound in this class.
-            /// </summary>
-            readonly KeraLua.LuaFunction gcFunc,closeFunc;
         }
 }

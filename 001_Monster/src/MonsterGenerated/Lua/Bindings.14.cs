@@ -12,20 +12,6 @@ namespace MonsterGenerated.Lua
     internal partial class Bindings
     {
         /// <summary>
-        /// State that every registered callback pushes to and reads from.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        /// <summary>
-        /// Shared finalizer registered as __gc on every generated type.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        /// <summary>
-        /// Shared handler registered both as __close and as the script-callable free, so both paths
-        /// run the same code.
-        /// </summary>
-        private readonly LuaFunction closeFunc;
-        /// <summary>
         /// Registers ObjectTypeOrder as a Lua type whose members are read-only get_ functions. Each
         /// function pushes one enum value as an integer, and the type is published as a global
         /// named shortName.
@@ -892,7 +878,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "IsSavedAsProgress", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        byte isSavedAsProgress = ((bool)api.CheckGeneric(1, metaObj)) ? (byte)1 : (byte)0; //Get check type of GENERIC and try to get primitive value;
+        byte isSavedAsProgress = ((bool)api.CheckObj<bool>(lua, 1)) ? (byte)1 : (byte)0; //Get check type of GENERIC and try to get primitive value;
         // Argument 1 is read as a Lua integer and cast straight to ObjectTypeOrder with no range
         // test. A number that matches no member still reaches IsSavedAsProgress as an undefined
         // enum value.

@@ -9,14 +9,6 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly Monster.Engine.LuaApi api;
-		readonly KeraLua.LuaFunction gcFunc;
-		/// <summary>
-		/// Used for both __close and free, so freeing an array explicitly runs the same handler as
-		/// closing it at scope exit.
-		/// </summary>
-		readonly KeraLua.LuaFunction closeFunc;
 		/// <summary>
 		/// Registers the script binding for TiledObject[]: reserve, isType, zero-based Get and Set,
 		/// create, and the __close, __gc and free handlers.
@@ -152,7 +144,7 @@ namespace MonsterGenerated.Lua
 		
 				// The returned meta is what reserve later reads through metaGetter. It must be
 				// assigned before any script can call reserve.
-				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.TiledObject[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.TiledObject[]), metaName, methods, 0);
 				
 				// Exposes the type to scripts under shortName as well as metaName.
 				metaObj.SetGlobal(shortName);
@@ -270,7 +262,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.RawTileSets[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.RawTileSets[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -387,7 +379,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.TiledTileLayer[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.TiledTileLayer[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -520,7 +512,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.RawTiledVector2[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.RawTiledVector2[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -637,7 +629,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.RawTiledTile[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Scene.Reader.RawTiledTile[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -756,7 +748,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Physics.StaticWallCollider[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Physics.StaticWallCollider[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -872,7 +864,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Physics.CollisionBucket.Edge[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Physics.CollisionBucket.Edge[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -988,7 +980,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Physics.Bodies.BodyCollision[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Physics.Bodies.BodyCollision[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -1104,7 +1096,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Physics.Bodies.WallCollision[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Physics.Bodies.WallCollision[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 
@@ -1224,7 +1216,7 @@ namespace MonsterGenerated.Lua
 				
 				};
 		
-				metaObj = api.AddGenType(typeof(Monster.Physics.RaycastResult[]), metaName, methods, MetaFlags.None);
+				metaObj = api.AddGenType(typeof(Monster.Physics.RaycastResult[]), metaName, methods, 0);
 				
 				metaObj.SetGlobal(shortName);
 

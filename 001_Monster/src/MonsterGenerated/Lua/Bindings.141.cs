@@ -6,10 +6,6 @@ using static MonsterGenerated.Lua.Bindings;
 namespace MonsterGenerated.Lua {
     #nullable enable
 	internal partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers the Lua type for CollisionPair[] and publishes it as the global shortName.

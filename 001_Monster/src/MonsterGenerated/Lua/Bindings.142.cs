@@ -7,11 +7,7 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
 
-		readonly KeraLua.LuaFunction gcFunc;
-		readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers the script-side type for SentryDrone arrays under metaName and publishes it as

@@ -1,7 +1,6 @@
 using KeraLua;
 using Monster.Engine;
 using Monster.Gameplay;
-using Monster.Gameplay.Interface;
 using Monster.Gameplay.Objects;
 using System;
 using System.Diagnostics.CodeAnalysis;
@@ -12,10 +11,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 		/// <summary>
 		/// Builds and registers the script type for Goal arrays, then publishes it as a global
 		/// under shortName. Every method below follows the same pattern for a different element

@@ -3,22 +3,13 @@ using Monster;
 using KeraLua;
 using Monster.Gameplay;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Entities.Characters.Hacks;
 using Monster.Engine;
-using SharedTypes;
-using Monster.Data;
-using LightInject;
-using Monster.Control;
 using System.Reflection.Emit;
 
 namespace MonsterGenerated.Lua
 {
     unsafe partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         private LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_NuclearGenerator_Arr(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
         {

@@ -1,28 +1,12 @@
 using System;
 using Monster.Gameplay;
 using Monster.Gameplay.Objects;
-using Monster.Scene.Level;
 using Monster.Engine;
 using KeraLua;
 namespace MonsterGenerated.Lua
 {
     unsafe partial class Bindings
     { 
-    /// <summary>
-    /// State of the embedded interpreter that every callback reads its arguments from; the
-    /// callbacks ignore their own state pointer and use this instead.
-    /// </summary>
-    private readonly KeraLua.Lua lua;
-    private readonly LuaApi api;
-    /// <summary>
-    /// Shared finalizer callback registered as __gc on every array type below.
-    /// </summary>
-    private readonly LuaFunction gcFunc;
-    /// <summary>
-    /// Shared callback registered under both __close and free, so a to-be-closed variable and an
-    /// explicit free call run the same release path.
-    /// </summary>
-    private readonly LuaFunction closeFunc;
 
     /// <summary>
     /// Registers the script-side type for TileToRemove arrays and publishes it as a global named

@@ -9,22 +9,6 @@ namespace MonsterGenerated.Lua
     internal partial class Bindings
     {
         /// <summary>
-        /// Every handler reads its arguments through this field, not through the state pointer
-        /// passed to the callback, so they rely on being called on this same state.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        /// <summary>
-        /// Shared by the __gc entry of every array type below; holding it in a field keeps the
-        /// delegate reachable while native Lua holds a pointer to it.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        /// <summary>
-        /// Shared by __close and free, so leaving a to-be-closed variable and calling free
-        /// explicitly run the same release path.
-        /// </summary>
-        private readonly LuaFunction closeFunc;
-        /// <summary>
         /// Registers KeyCombinationState[] under metaName, publishes it as the global shortName,
         /// and returns its metatable. Scripts reach elements only through Get and Set with
         /// zero-based indices, not through Lua table indexing.

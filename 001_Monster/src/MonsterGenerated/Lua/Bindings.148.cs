@@ -1,6 +1,5 @@
 using System;
 using KeraLua;
-using SharedTypes;
 using X3 = Monster.Scene.LayerTileData;
 using X4 = Monster.Scene.TileData;
 using X5 = Monster.Scene.Reader.TiledUtils;

@@ -1,6 +1,6 @@
 using System;
 using KeraLua;
-using Monster.Engine; using Monster.Engine.Geometry; using Monster.Engine.Scripting; using Monster.Graphics; using Monster.Gameplay; using Monster.Gameplay.Objects; using Monster.Scene; using Monster.Graphics.FastSpriteBatch; using Microsoft.Xna.Framework;
+using Monster.Engine; using Monster.Graphics; using Monster.Gameplay; using Monster.Gameplay.Objects; using Monster.Scene; using Microsoft.Xna.Framework;
 // THIS FILE IS AUTO GENERATED
 namespace MonsterGenerated.Lua
 {

@@ -8,24 +8,8 @@ namespace MonsterGenerated.Lua
 {
   partial class Bindings
   {
-    /// <summary>
-    /// Bindings holds on to a reference to the lua state object.
-    /// </summary>
-    private readonly KeraLua.Lua lua;
 
-    /// <summary>
-    /// Bindings also holds on to the LuaApi.
-    /// </summary>
-    private readonly LuaApi api;
 
-    /// <summary>
-    /// A Lua Function that can un-pin objects
-    /// </summary>
-    private readonly LuaFunction gcFunc;
-    /// <summary>
-    /// A Lua function that can close a handle
-    /// </summary>
-    private readonly LuaFunction closeFunc;
     #region Generate_Monster_Scene_Pathfinder
     #region Expansion
     /// <summary>

@@ -1,18 +1,14 @@
 // Generated File.
 
 using System;
+using static Monster.Engine.LuaApi;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
-using Monster.Engine.LuaApi;
-using Monster.Engine.LuaApi.Wrapper;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Objects.Satellite;
-using Monster.Gameplay.Objects.UI;
 using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.Scene.Timelinative;
 
 namespace MonsterGenerated.Lua {
   internal unsafe partial class Bindings {

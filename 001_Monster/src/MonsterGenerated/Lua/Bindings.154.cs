@@ -2428,7 +2428,5 @@ namespace MonsterGenerated.Lua
         /// Assigned from the setup object in the constructor and not read elsewhere in this file.
         /// </summary>
         Monster.Engine.LuaLib.ErrCb error;
-        KeraLua.Lua lua;
-        Monster.Engine.LuaApi api;
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection.Emit;
-using LZ4;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -13,22 +12,12 @@ using LuaDebug = KeraLua.LuaDebug;
 using LuaRegister = KeraLua.LuaRegister;
 
 using Monster.Engine;
-using Monster.Engine.GUI;
 using Monster.Physics;
-using Monster.Platform;
-using Monster.System;
 using Monster.Gameplay.Objects;
 
 using static Monster.Lua.LuaCommon;
 
-using Monster.Assets;
-using Monster.System.Path;
-using Monster.Engine.Rendering;
-using Monster.Gameplay.Objects.TransientEffects;
-using Monster.Gameplay.Rules;
-using Monster.Physics.Colliders;
 using Monster.Physics.Bodies;
-using Monster.Physics.Transform;
 using static Monster.Gameplay.Objects.TransientEffects.BlastDebrisVFX;
 
 #if !poop

@@ -1,9 +1,9 @@
 using System;
+using static Monster.Engine.LuaApi;
 using KeraLua;
 using Microsoft.Xna.Framework;
 using Monster;
 using Monster.Engine;
-using Monster.Engine.LuaApi;
 using Monster.Graphics;
 
 namespace MonsterGenerated.Lua

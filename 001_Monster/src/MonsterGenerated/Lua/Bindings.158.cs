@@ -1,6 +1,5 @@
 using System;
 using xna = Microsoft.Xna.Framework;
-using Monster.Components;
 using Monster.Engine;
 
 namespace MonsterGenerated.Lua

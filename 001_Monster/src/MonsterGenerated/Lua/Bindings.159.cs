@@ -1,6 +1,5 @@
 using System;
 using KeraLua;
-using Monster.Engine.LuaApi;
 using Monster.Engine;
 using Microsoft.Xna.Framework;
 using System.Runtime.CompilerServices;

@@ -3,8 +3,6 @@ using KeraLua;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine;
-using Monster.Engine.LuaApi;
-using Monster.Scripts;
 
 namespace MonsterGenerated.Lua {
     partial class Bindings {

@@ -11,7 +11,6 @@ using LuaNative = KeraLua.LuaNative;
 using NumberType = StaticLua.NumberType;
 using ConfigLuaType = StaticLua.ConfigLuaType;
 using Lua = StaticLua.Lua;
-using SharedTypes;
 using PlatformAPI;
 
 namespace MonsterGenerated.Lua

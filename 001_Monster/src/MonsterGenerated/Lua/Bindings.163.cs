@@ -1,6 +1,6 @@
 using System;
+using static Monster.Engine.LuaApi;
 using Monster;
-using Monster.Engine.LuaApi;
 using KeraLua;
 using Microsoft.Xna.Framework;
 

@@ -12,10 +12,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds and registers the Lua metatable for TiledTileLayer, then publishes it as a global

@@ -12,9 +12,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly unsafe KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc, closeFunc;
         /// <summary>
         /// Registers the Lua metatable for LayerProcessorConfig, a reference type, so the
         /// value-slot size passed to AddGenType is 0 and instances live behind an object handle.

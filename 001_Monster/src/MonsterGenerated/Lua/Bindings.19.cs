@@ -2,16 +2,10 @@ using KeraLua;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster;
-using Monster.Audio;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Graphics.Grid;
-using Monster.IO;
-using Monster.Map;
 using Monster.Scene;
-using Monster.Scene.Editor;
 using Monster.Scene.Reader;
-using Monster.Storage;
 using System;
 using System.Collections.Generic;
 namespace MonsterGenerated.Lua
@@ -610,7 +604,7 @@ namespace MonsterGenerated.Lua
 							var self = api.CheckObj<Monster.Scene.Reader.TiledTile>(lua, 1);
 							// Writes the collider into the slot-2 object; zero results are
 							// returned, so the script reads it from that object.
-							api.SetObj<Monster.Scene.Reader.TiledRecCollider>(lua, 2, self.collision);
+							api.SetObj(lua, 2, self.collision);
 						}
 						catch (Exception e)
 						{
@@ -808,9 +802,9 @@ namespace MonsterGenerated.Lua
 							// The color is taken as an object at slot 1, and the result goes into
 							// a string builder the script supplies at slot 2, so both must exist
 							// before the call.
-							var col = api.CheckObj<Microsoft.Xna.Framework.Color>(lua, 1);
+							var col = api.CheckObj<string>(lua, 1);
 							var ret = Monster.Scene.Reader.TiledUtils.ConvertFromTiledColor (col);
-							api.SetObj<System.Text.StringBuilder>(lua, 2, ret);
+							api.SetObj(lua, 2, ret);
 						}
 						catch (Exception e)
 						{

@@ -1,16 +1,9 @@
 using System;
 using KeraLua;
 using Monster.Animation;
-using Monster.Animation.BehaviorGraph;
 using Monster.Engine;
-using Monster.Platform;
-using Monster.Engine.Scripting;
 using Monster.Graphics;
-using Monster.Graphics2D;
-using Monster.IO;
 using Monster.Graphics3D;
-using Monster.Audio;
-using Monster.Game;
 using Microsoft.Xna.Framework;
 	
 namespace MonsterGenerated.Lua

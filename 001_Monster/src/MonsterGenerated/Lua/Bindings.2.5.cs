@@ -9,7 +9,7 @@ using Monster;
 using Monster.Engine;
 using static Monster.Engine.LuaApi;
 using Monster.Scene;
-using Monster.Scene.LookGenerator;
+using static Monster.Scene.LookGenerator;
 using Microsoft.Xna.Framework;
 
 

@@ -1,10 +1,9 @@
 using System;
 using Monster.Engine;
-using MonsterGenerated.Lua.Templates;
 using KeraLua;
 using Lua = KeraLua.Lua;
 using LuaState = System.IntPtr;
-using Monster.Gameplay.Objects.SimplePlant;
+using static Monster.Gameplay.Objects.SimplePlant;
 
 namespace MonsterGenerated.Lua
 {

@@ -2,10 +2,6 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 		/// <summary>
 		/// Registers the double[] type with scripts. Scripts can reserve, create, read, write and
 		/// type-check arrays, and the type is published as a global under shortName. The genMeta,

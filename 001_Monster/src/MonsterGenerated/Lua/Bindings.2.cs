@@ -8,12 +8,8 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
 
-        private readonly KeraLua.LuaFunction gcFunc;
 
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Registers the float helpers as a Lua metatable and publishes it under shortName.

@@ -11,21 +11,8 @@ namespace MonsterGenerated.Lua
     // Defines metatables and global functions to push them into _G.
     internal partial class Bindings
     {
-        /// <summary>
-        /// Every callback reads its arguments from, and pushes its results to, this one state. The
-        /// state parameter each callback receives is never used, so the callbacks rely on being
-        /// invoked on this same state.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
 
         // Generic finalizer that will be added to EVERY metatable.
-        private readonly LuaFunction gcFunc;
-        /// <summary>
-        /// Bound as both __close and free in every metatable, so a to-be-closed variable and an
-        /// explicit free() release an object the same way; only __gc uses gcFunc.
-        /// </summary>
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds and publishes the Lua metatable for BirthEffect. It is marked unsafe only because

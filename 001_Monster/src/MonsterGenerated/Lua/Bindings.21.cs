@@ -3,10 +3,6 @@ namespace MonsterGenerated.Lua
     // Wrapper class functions map C# interfaces to the world of Lua.
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Registers the Lua bindings for LensFlare under metaName and publishes them as the global
@@ -637,25 +633,25 @@ namespace MonsterGenerated.Lua
 		/// Binds BodyObjectHandle, with two Equals overloads, construction from a Body, and
 		/// accessors for its object, body, base value and NULL constant.
 		/// </summary>
-		private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Physics_BodyObjectHandle(string metaName,string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
+		private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Engine_BodyObjectHandle(string metaName,string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
         {
             Monster.Engine.LuaApi.LuaMeta metaObj = null;
             System.Func<Monster.Engine.LuaApi.LuaMeta> MetaObjFunc = () => { return metaObj; };
             KeraLua.LuaRegister[] registerFuncs = new  KeraLua.LuaRegister[]
             {
                 new KeraLua.LuaRegister { name = "reserve" , function = CreateReserve(MetaObjFunc) },
-                new KeraLua.LuaRegister { name = "isType", function = CreateIsType<Monster.Physics.BodyObjectHandle>() },
+                new KeraLua.LuaRegister { name = "isType", function = CreateIsType<Monster.Engine.BodyObjectHandle>() },
                 new KeraLua.LuaRegister
                 {
                     name = "Equals", function = (state) =>
                     {
                         try
                         {
-                            Monster.Physics.BodyObjectHandle instance;
-                            instance = (Monster.Physics.BodyObjectHandle) api.CheckObj<Monster.Physics.BodyObjectHandle>(lua, 1);
+                            Monster.Engine.BodyObjectHandle instance;
+                            instance = (Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
 
-                            Monster.Physics.BodyObjectHandle other;
-                            other = (Monster.Physics.BodyObjectHandle) api.CheckObj<Monster.Physics.BodyObjectHandle>(lua, 2);
+                            Monster.Engine.BodyObjectHandle other;
+                            other = (Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 2);
 
                             // This compares against another BodyObjectHandle in slot 2.
                             var result = instance.Equals(other);
@@ -672,8 +668,8 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            Monster.Physics.BodyObjectHandle instance;
-                            instance = (Monster.Physics.BodyObjectHandle) api.CheckObj<Monster.Physics.BodyObjectHandle>(lua, 1);
+                            Monster.Engine.BodyObjectHandle instance;
+                            instance = (Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
 
                             Monster.Engine.Handle other;
                             other = (Monster.Engine.Handle) api.CheckObj<Monster.Engine.Handle>(lua, 2);
@@ -700,7 +696,7 @@ namespace MonsterGenerated.Lua
                             // object.
                             var body = (Monster.Physics.Bodies.Body)api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
 
-                            metaObj.SetObj(thisPos, new Monster.Physics.BodyObjectHandle(body));
+                            metaObj.SetObj(thisPos, new Monster.Engine.BodyObjectHandle(body));
                         }
                         catch (System.Exception err) { HandleError(err); }
                         return 0;
@@ -712,7 +708,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Physics.BodyObjectHandle) api.CheckObj<Monster.Physics.BodyObjectHandle>(lua, 1);
+                            var instance =(Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
                             // The result is written into stack slot 2 through SetObj instead of
                             // being pushed. That is why this handler returns 0, and the caller
                             // must provide that slot.
@@ -727,7 +723,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Physics.BodyObjectHandle) api.CheckObj<Monster.Physics.BodyObjectHandle>(lua, 1);
+                            var instance =(Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
                             // As with get_Object, the value goes into slot 2 rather than onto the
                             // top of the stack.
                             api.SetObj(lua, 2,(object)instance.Body);
@@ -741,7 +737,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Physics.BodyObjectHandle) api.CheckObj<Monster.Physics.BodyObjectHandle>(lua, 1);
+                            var instance =(Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
                             // BaseValue is stored as an object, so a value type is boxed before
                             // SetObj.
                             api.SetObj(lua, 2,(object)instance.BaseValue);
@@ -757,7 +753,7 @@ namespace MonsterGenerated.Lua
                         {
                             // This is a static accessor with no receiver, so the constant is
                             // written into slot 1.
-                            api.SetObj(lua, 1,(object)Monster.Physics.BodyObjectHandle.NULL);
+                            api.SetObj(lua, 1,(object)Monster.Engine.BodyObjectHandle.NULL);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 0;
                     }
@@ -768,7 +764,7 @@ namespace MonsterGenerated.Lua
                 new KeraLua.LuaRegister { name = null , function = null }
             };
 
-            metaObj = api.AddGenType(typeof(Monster.Physics.BodyObjectHandle),
+            metaObj = api.AddGenType(typeof(Monster.Engine.BodyObjectHandle),
                metaName,
                registerFuncs, 0);
 
@@ -834,7 +830,7 @@ namespace MonsterGenerated.Lua
                         {
                             // The int cast keeps the low 32 bits of the Lua integer. Nothing here
                             // checks minX against maxX.
-                            api.CheckObj<Monster.Physics.BucketSpan>(lua, 1).minX = (int)lua.CheckInteger(2);
+                            api.CheckVal<Monster.Physics.BucketSpan>(lua, 1).minX = (int)lua.CheckInteger(2);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 0;
                     }
@@ -858,7 +854,7 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             // Nothing enforces that maxX is at least minX.
-                            api.CheckObj<Monster.Physics.BucketSpan>(lua, 1).maxX = (int)lua.CheckInteger(2);
+                            api.CheckVal<Monster.Physics.BucketSpan>(lua, 1).maxX = (int)lua.CheckInteger(2);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 0;
                     }
@@ -883,7 +879,7 @@ namespace MonsterGenerated.Lua
                         {
                             // The same truncation applies as in set_minX, with no ordering check
                             // against maxY.
-                            api.CheckObj<Monster.Physics.BucketSpan>(lua, 1).minY = (int)lua.CheckInteger(2);
+                            api.CheckVal<Monster.Physics.BucketSpan>(lua, 1).minY = (int)lua.CheckInteger(2);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 0;
                     }
@@ -907,7 +903,7 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             // Nothing enforces that maxY is at least minY.
-                            api.CheckObj<Monster.Physics.BucketSpan>(lua, 1).maxY = (int)lua.CheckInteger(2);
+                            api.CheckVal<Monster.Physics.BucketSpan>(lua, 1).maxY = (int)lua.CheckInteger(2);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 0;
                     }

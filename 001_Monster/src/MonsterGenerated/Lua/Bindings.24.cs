@@ -13,22 +13,6 @@ namespace MonsterGenerated.Lua
 
 	partial class Bindings
 	{
-        /// <summary>
-        /// Holds the single interpreter state that every hook below reads arguments from and pushes
-        /// results to. The state argument each hook receives is never used.
-        /// </summary>
-        private readonly global::KeraLua.Lua lua;
-        private readonly global::Monster.Engine.LuaApi api;
-        /// <summary>
-        /// This handler is shared by every generated type as its "__gc" entry, so all bound types
-        /// release objects the same way.
-        /// </summary>
-        private readonly global::KeraLua.LuaFunction gcFunc;
-        /// <summary>
-        /// This handler is shared as both "__close" and "free", so a script that frees an object
-        /// explicitly goes through the same path as a to-be-closed variable leaving scope.
-        /// </summary>
-        private readonly global::KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the script table for the RaycastMode enum. It exposes only read-only getters that

@@ -12,10 +12,6 @@ namespace MonsterGenerated.Lua
     /// </summary>
     unsafe partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the Lua metatable for FuzzyAngleJoint and publishes it as a global named

@@ -1,22 +1,9 @@
 using System;
 using KeraLua;
-using MonsterMath = Monster.Math.MonsterMath;
-using Color = Monster.Math.Color;
-using Color4 = Monster.Math.Color4;
-using Colors = Monster.Math.Colors;
-using Matrix2 = Monster.Math.Matrix2;
-using Matrix2x3 = Monster.Math.Matrix2x3;
-using Vector2 = Monster.Math.Vector2;
-using Vector3 = Monster.Math.Vector3;
-using Vector4 = Monster.Math.Vector4;
 namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 		private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Physics_Bodies_GrabPriority(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
 		{
 			Monster.Engine.LuaApi.LuaMeta metaObj = null;

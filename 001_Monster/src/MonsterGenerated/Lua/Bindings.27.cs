@@ -867,17 +867,5 @@ namespace MonsterGenerated.Lua {
             return metaObj;
         }
 
-        /// <summary>
-        /// These fields are shared by every generated binding in this partial class. The lambdas
-        /// use lua and api directly and ignore their own state argument, so they are tied to this
-        /// one interpreter instance.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        /// <summary>
-        /// close and free share one delegate, so an explicit free from a script and a to-be-closed
-        /// exit behave the same. Collection goes through gcFunc instead.
-        /// </summary>
-        private readonly KeraLua.LuaFunction gcFunc, closeFunc;
     }
 }

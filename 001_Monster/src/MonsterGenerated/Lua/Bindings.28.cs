@@ -5,25 +5,12 @@ using Monster.Engine;
 using Monster.Graphics;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
-using Monster.Sprites;
 using System.Runtime.CompilerServices;
 
 namespace MonsterGenerated.Lua
 {
 internal partial class Bindings
 {
-readonly KeraLua.Lua lua;
-readonly LuaApi api;
-/// <summary>
-/// This one function is shared by every bound type for "__gc". All types therefore release their
-/// objects the same way.
-/// </summary>
-readonly LuaFunction gcFunc;
-/// <summary>
-/// This is used for both "__close" and "free". An explicit free and a to-be-closed variable going
-/// out of scope run the same code.
-/// </summary>
-readonly LuaFunction closeFunc;
 /// <summary>
 /// Builds the Lua metatable for SegmentBody. It holds one entry per bound method and one get_/set_
 /// pair per field, and it is published as a global under shortName. genMeta, elementMeta and

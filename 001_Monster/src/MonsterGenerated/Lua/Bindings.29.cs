@@ -10,13 +10,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        /// <summary>
-        /// Every handler uses this shared state rather than the state pointer it receives.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// This method builds the Lua metatable for WallCollision, with comparison, construction,

@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using KeraLua;
 using System.Diagnostics;
 using Monster.Animation;
-using Monster.Animation.BehaviorGraph;
 using Monster.Engine;
-using Monster.Platform;
-using Monster.Engine.Scripting;
 using Monster.Graphics;
-using Monster.Graphics2D;
-using Monster.IO;
 using Monster.Graphics3D;
-using Monster.Audio;
-using Monster.Game;
 using Microsoft.Xna.Framework;
 	
 namespace MonsterGenerated.Lua

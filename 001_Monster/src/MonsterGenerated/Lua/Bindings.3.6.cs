@@ -1,6 +1,5 @@
 using System;
 using KeraLua;
-using SharedTypes;
 using X = Monster.Graphics.BatchConstants;
 namespace MonsterGenerated.Lua
 {

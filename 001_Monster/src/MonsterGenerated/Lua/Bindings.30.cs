@@ -6,13 +6,9 @@ namespace MonsterGenerated.Lua {
     
     internal partial class Bindings {
         
-        private readonly KeraLua.Lua lua;
         
-        private readonly Monster.Engine.LuaApi api;
         
-        private readonly KeraLua.LuaFunction gcFunc;
         
-        private readonly KeraLua.LuaFunction closeFunc;
         
         #region Monster.Particles.CPUParticleSystemBirthEvent
 		/// <summary>

@@ -6,7 +6,6 @@ using N = Monster.Engine;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using static Monster.Engine.Save;
 
 using PE = System.IntPtr;
 using PL = Monster.Engine.LuaApi;
@@ -14,10 +13,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        readonly KeraLua.Lua lua;
-        readonly S api;
-        readonly KeraLua.LuaFunction gcFunc;
-        readonly KeraLua.LuaFunction closeFunc;
         /// <summary>
         /// Registers the Lua metatable for Particle and publishes it as a global under shortName.
         /// Every bound function takes the particle as argument 1 and sets no field on failure,

@@ -1,9 +1,5 @@
 using System;
-using Carrion;
 using Monster.Engine;
-using Monster.Middle;
-using Monster.UI;
-using Monster.Attributes;
 using Monster.Particles.Curves;
 using KeraLua;
 
@@ -11,9 +7,6 @@ namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
-		readonly LuaFunction gcFunc, closeFunc;
 		/// <summary>
 		/// Registers RandomFloatCurves as a script type under metaName and publishes it as the
 		/// global shortName. The genMeta, elementMeta and elementArrMeta parameters are not read

@@ -1,26 +1,15 @@
 using System;
 using KeraLua;
 using Monster.Engine;
-using Monster.WindowSystem;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
-using Common;
-using Monster.Protocol.Encoder;
-using Monster.Map.Dungeons;
-using Monster.Pattern;
-using Monster.Protocol.Packets;
-using Monster.Engine.Audio.Sources;
 using PlatformAPI;
 
 namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        KeraLua.Lua lua;
-        Monster.Engine.LuaApi api;
-        LuaFunction gcFunc;
-        LuaFunction closeFunc;
         /// <summary>
         /// Builds the script-side type for SpriteAnimation and publishes it as a global under
         /// shortName. genMeta, elementMeta and elementArrMeta are not read in this body.

@@ -6,10 +6,6 @@ using static Monster.Engine.LuaApi;
 
 namespace MonsterGenerated.Lua {
 	internal partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 		/// <summary>
 		/// Builds the Lua metatable for the static depth constants. There are no reserve, create or
 		/// free entries because the type is never instantiated from Lua. The generic and element
@@ -991,7 +987,7 @@ namespace MonsterGenerated.Lua {
 							// The trailing 8 is the value size in bytes passed to SetVal, matching
 							// the 8 given to AddGenType for this type. Both must change together
 							// if the struct's layout changes.
-							luaMeta.SetVal(lua, new Monster.Graphics.DisplayResolution(width, height), 8);
+							luaMeta.SetObj(type_id, new Monster.Graphics.DisplayResolution(width, height));
 						}
 						catch (Exception ex)
 						{
@@ -1045,7 +1041,7 @@ namespace MonsterGenerated.Lua {
 							// result has no address, so PushVal gets a pointer to this copy rather
 							// than to the static itself.
 							Monster.Graphics.DisplayResolution* obj_ptr0 = &desktop;
-							api.PushVal(lua, obj_ptr0);
+							api.PushObj(*obj_ptr0);
 						}
 						catch (Exception ex)
 						{

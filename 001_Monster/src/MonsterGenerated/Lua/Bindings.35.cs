@@ -13,21 +13,6 @@ namespace MonsterGenerated.Lua
      */
     partial class Bindings
     {
-		/// <summary>
-		/// The single Lua state that every binding reads its arguments from. The state parameter
-		/// each LuaFunction receives is not used.
-		/// </summary>
-		private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        /// <summary>
-        /// Shared __gc handler for every generated type.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        /// <summary>
-        /// Shared handler bound to both __close and free, so a to-be-closed variable and an
-        /// explicit free run the same cleanup.
-        /// </summary>
-        private readonly LuaFunction closeFunc;
         
 
         /// <summary>

@@ -139,7 +139,7 @@ namespace MonsterGenerated.Lua{
         new KeraLua.LuaRegister(){name="CloneLastFrame",function=new KeraLua.LuaFunction((state)=>{
           try{
             Monster.Graphics.SpriteCollection v1=api.CheckObj<Monster.Graphics.SpriteCollection>(lua,1);
-            Monster.Graphics.Sprite v2=(v1.CloneLastFrame());
+            Monster.Graphics.SpriteCollection v2=(v1.CloneLastFrame());
             // With no arguments, the result holder moves up to slot 2.
             api.SetObj(lua,2,v2);
           }catch(Exception exc){
@@ -612,13 +612,5 @@ namespace MonsterGenerated.Lua{
       metaObj.SetGlobal(shortName);
       return metaObj;
     }
-    /// <summary>
-    /// The state and API are shared by every binding; closures above capture them rather than the
-    /// state argument each call receives.
-    /// </summary>
-    private readonly KeraLua.Lua lua;
-    private readonly Monster.Engine.LuaApi api;
-    private readonly KeraLua.LuaFunction gcFunc;
-    private readonly KeraLua.LuaFunction closeFunc;
   }
 }

@@ -10,11 +10,7 @@ namespace MonsterGenerated.Lua {
 	/// Central class that handles registering all Lua bindings.
 	/// </summary>
 	internal partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
 
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		private LuaApi.LuaMeta Generate_Monster_Graphics3D_Model3DToSpriteConverterWorld(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null) {
 			LuaApi.LuaMeta metaObj = null;

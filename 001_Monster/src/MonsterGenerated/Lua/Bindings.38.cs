@@ -3,10 +3,6 @@ using KeraLua;
 
 namespace MonsterGenerated.Lua {
     internal partial class Bindings {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Registers SequenceCode with the script engine and publishes its table under shortName.

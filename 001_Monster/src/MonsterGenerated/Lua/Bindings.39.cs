@@ -10,11 +10,7 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        KeraLua.Lua lua;
-        LuaApi api;
 
-        LuaFunction gcFunc;
-        LuaFunction closeFunc;
 
 #region generated Monster.Gameplay.Sequences.Credits.CreditsElement
         /// <summary>

@@ -10,10 +10,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the script-side type for MusicLayer. The finished table is published as the
@@ -755,7 +751,7 @@ namespace MonsterGenerated.Lua
                         string gen1 = lua.CheckString(2);
                         // This is the C# indexer, exposed as "get_Item" because Lua scripts cannot
                         // use the bracket syntax on this object directly.
-                        Monster.Graphics.Spritesheet gen2 = gen0[gen1];
+                        Monster.Graphics.SpriteCollection gen2 = gen0[gen1];
 
                         api.SetObj(lua, 3, gen2);
                     }

@@ -1,9 +1,6 @@
 namespace MonsterGenerated.Lua {
 	// This is an automatically generated code that provides the Lua generated bindings to Monster Engine
-	internal class Bindings {
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
+	internal partial class Bindings {
 		private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_HumanAnimationFlags( string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null ) {
 			Monster.Engine.LuaApi.LuaMeta metaObj = null;
 			// Each entry's name is the key under which scripts reach the value, and each getter

@@ -11,13 +11,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		/// <summary>
-		/// closeFunc serves both __close and the explicit "free" entry, so releasing an object by
-		/// hand and leaving a to-be-closed scope run the same code.
-		/// </summary>
-		private readonly LuaFunction gcFunc, closeFunc;
 		/// <summary>
 		/// Builds the metatable for DotMatrixDisplaySystem, registers it under metaName, and also
 		/// publishes it as the global shortName so scripts can reach it by that name.
@@ -281,7 +274,7 @@ namespace MonsterGenerated.Lua
 					{
 						// Enum-type tables expose their members only as integer getters; this
 						// table has no create or isType entry.
-						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.Layers);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.LAYERS);
 					}
 					catch (Exception e)
 					{
@@ -294,7 +287,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.Uniform);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.UNIFORM);
 					}
 					catch (Exception e)
 					{
@@ -306,7 +299,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.Rain);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.RAIN);
 					}
 					catch (Exception e)
 					{
@@ -318,7 +311,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.Clouds);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.CLOUDS);
 					}
 					catch (Exception e)
 					{
@@ -330,7 +323,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.Snow);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.FogType.SNOW);
 					}
 					catch (Exception e)
 					{
@@ -626,7 +619,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.LevelBackground);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.LEVEL_BACKGROUND);
 					}
 					catch (Exception e)
 					{
@@ -638,7 +631,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.CharacterLayerBack);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.CHARACTER_LAYER_BACK);
 					}
 					catch (Exception e)
 					{
@@ -650,7 +643,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.CharacterLayerFront);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.CHARACTER_LAYER_FRONT);
 					}
 					catch (Exception e)
 					{
@@ -662,7 +655,7 @@ namespace MonsterGenerated.Lua
 				{
 					try
 					{
-						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.LevelForeground);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.LEVEL_FOREGROUND);
 					}
 					catch (Exception e)
 					{
@@ -676,7 +669,7 @@ namespace MonsterGenerated.Lua
 					{
 						// _Count is exposed as COUNT so scripts can size loops or arrays over the
 						// layer values.
-						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer._Count);
+						lua.PushInteger ((long) Monster.Gameplay.Objects.DestructiblePropLayer.COUNT);
 					}
 					catch (Exception e)
 					{

@@ -182,7 +182,7 @@ new LuaRegister
 
             // props: 0 means this type exposes no static properties. Compare
             // SimplePlantSpriteClass, which passes 4.
-            metaObj = api.AddGenType(typeof(LightningBolt), metaName, meta, props: 0);
+            metaObj = api.AddGenType(typeof(LightningBolt), metaName, meta, 0);
             // Publishing the global comes after AddGenType, so metaObj is set before any script
             // can reach "reserve".
             metaObj.SetGlobal(shortName);
@@ -304,7 +304,7 @@ new LuaRegister
                 new LuaRegister { name = null, function = null },
             };
 
-            metaObj = api.AddGenType(typeof(RainSplashesSystem), metaName, meta, props: 0);
+            metaObj = api.AddGenType(typeof(RainSplashesSystem), metaName, meta, 0);
             metaObj.SetGlobal(shortName);
             return metaObj;
         }
@@ -468,7 +468,7 @@ new LuaRegister
                 new LuaRegister { name = null, function = null },
             };
 
-            metaObj = api.AddGenType(typeof(RainSplashes), metaName, meta, props: 0);
+            metaObj = api.AddGenType(typeof(RainSplashes), metaName, meta, 0);
             metaObj.SetGlobal(shortName);
             return metaObj;
         }
@@ -585,7 +585,7 @@ new LuaRegister{
             };
 
             // props: 4 sits here while six getters are registered. The count is passed as written.
-            metaObj = api.AddGenType(typeof(SimplePlantSpriteClass), metaName, meta, props: 4);
+            metaObj = api.AddGenType(typeof(SimplePlantSpriteClass), metaName, meta, 4);
             metaObj.SetGlobal(shortName);
             return metaObj;
         }
@@ -701,7 +701,7 @@ new LuaRegister
                 new LuaRegister { name = null, function = null },
             };
 
-            metaObj = api.AddGenType(typeof(SimplePlantSystem), metaName, meta, props: 0);
+            metaObj = api.AddGenType(typeof(SimplePlantSystem), metaName, meta, 0);
             metaObj.SetGlobal(shortName);
             return metaObj;
         }
@@ -853,21 +853,9 @@ new LuaRegister
                 new LuaRegister { name = null, function = null },
             };
 
-            metaObj = api.AddGenType(typeof(SimplePlant), metaName, meta, props: 0);
+            metaObj = api.AddGenType(typeof(SimplePlant), metaName, meta, 0);
             metaObj.SetGlobal(shortName);
             return metaObj;
         }
-        /// <summary>
-        /// Shared by every binding lambda. All calls go through this single Lua state, and the
-        /// state argument each lambda receives is ignored.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        /// <summary>
-        /// The same gc and close handlers are used for every type. "free" and "__close" both point
-        /// to closeFunc, so an explicit free runs the same logic as leaving scope.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
     }
 }

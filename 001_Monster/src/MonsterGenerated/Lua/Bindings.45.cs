@@ -6,10 +6,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        readonly KeraLua.Lua lua;
-        readonly Monster.Engine.LuaApi api;
-        readonly LuaFunction gcFunc;
-        readonly LuaFunction closeFunc;
 
         #region Type Generators
         /// <summary>

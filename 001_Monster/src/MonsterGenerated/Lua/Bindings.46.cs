@@ -6,10 +6,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		KeraLua.Lua lua;
-		LuaApi api;
-		LuaFunction gcFunc;
-		LuaFunction closeFunc;
 		/// <summary>
 		/// Registers the metatable for HumanConfig and publishes it as a global named shortName.
 		/// The last three parameters are accepted but not used in this method.

@@ -5,10 +5,6 @@ using Monster.Engine;
 
 namespace MonsterGenerated.Lua {
     internal partial class Bindings {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
         #region GenerateMeta
         /// <summary>
         /// Builds and registers the Lua metatable for HumanCorpse. Every entry below reads its

@@ -2,10 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using KeraLua;
 using Monster.Engine;
-using Monster.Engine.Editor.AssetTypes.Maps;
 using Monster.Graphics;
-using Monster.Maps;
-using Monster.Maps.WorldGen;
 using Monster.Physics.Bodies;
 using System;
 using System.Collections.Generic;
@@ -19,10 +16,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        KeraLua.Lua lua;
-        Monster.Engine.LuaApi api;
-        private LuaFunction gcFunc;
-        private LuaFunction closeFunc;
 
         #region Monster/Gameplay/Objects/HumanManager
         private unsafe LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_HumanManager(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)

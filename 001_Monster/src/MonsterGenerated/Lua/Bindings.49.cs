@@ -5,19 +5,7 @@ namespace MonsterGenerated.Lua;
 
 partial class Bindings
 {
-    /// <summary>
-    /// All handlers below read their arguments from this instance and push results to it.
-    /// </summary>
-    private readonly KeraLua.Lua lua;
-    private readonly Monster.Engine.LuaApi api;
 
-    /// <summary>
-    /// Keeping these delegates in fields keeps them reachable by the .NET collector while this
-    /// binding object lives. Lua itself holds only a native pointer to a delegate and does not keep
-    /// it alive.
-    /// </summary>
-    private readonly LuaFunction gcFunc;
-    private readonly LuaFunction closeFunc;
 
     /// <summary>
     /// Builds the Lua method table for HumanAnimationClass, registers it as a generated type under

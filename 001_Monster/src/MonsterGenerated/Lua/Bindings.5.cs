@@ -10,10 +10,6 @@ namespace MonsterGenerated.Lua
 
 	partial class Bindings
     {
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 		LuaApi.LuaMeta Generate_Monster_Sounds_SoundHandle(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
         {

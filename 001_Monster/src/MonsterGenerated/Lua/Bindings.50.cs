@@ -5,16 +5,9 @@ namespace MonsterGenerated.Lua
 using Monster.Engine;
 using Monster.Gameplay.Objects;
 using Monster.Graphics;
-using Monster.Graphics.Particles;
-using Monster.Graphics.Particles.Effects;
-using TVGL;
 
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 #region Monster.Gameplay.Objects
 #region MechSystem

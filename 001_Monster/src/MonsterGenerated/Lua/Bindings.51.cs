@@ -1,27 +1,14 @@
 using System;
 using System.Collections.Generic;
 using KeraLua;
-using Monster.Lua;
 using Monster.Engine;
 using Monster.Scene;
 using Monster.Gameplay.Objects;
-using Monster.Hud;
 using Monster.Menu;
-using Monster.Trading;
-using Monster.Vfx;
-using Monster.Vfx.Spawners;
 using Microsoft.Xna.Framework;
 using Monster.Physics.Bodies;
-using Monster.Computer;
-using Monster.Generic;
-using Monster.Maps;
 using Monster.Graphics;
-using Monster.Player;
-using Monster.Vfx.Custom;
-using Monster.Timeline;
-using Monster.Audio;
 using Real = System.Single;
-using Monster.Engine.Sockets;
 using LuaMeta = Monster.Engine.LuaApi.LuaMeta;
 using LuaFuncGetMeta = System.Func<Monster.Engine.LuaApi.LuaMeta>;
 

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 
 using Monster.Engine;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Objects.Loot;
 using Monster.Graphics;
-using Monster.Misc;
 using Monster.Scene;
 
 
@@ -15,14 +13,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        /// <summary>
-        /// Every binding reads its arguments and writes its results through this one state, not
-        /// through the state handle each callback receives.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Registers the script-facing metatable for SentryDrone and publishes it as a global under

@@ -9,10 +9,6 @@ namespace MonsterGenerated.Lua;
 
 internal partial class Bindings
 {
-    private readonly KeraLua.Lua lua;
-    private readonly Monster.Engine.LuaApi api;
-    private readonly KeraLua.LuaFunction gcFunc;
-    private readonly KeraLua.LuaFunction closeFunc;
     /// <summary>
     /// Builds the Lua metatable for Turret: one native function per exposed method or property,
     /// registers it under metaName, and publishes it as the global shortName. genMeta, elementMeta

@@ -1,33 +1,13 @@
 using System;
 using Monster.Engine;
 using KeraLua;
-using Monster.Engine.Geom;
-using Monster.Engine.Easing;
-using Monster.Engine.Xna;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Monster.Protos;
 
 namespace MonsterGenerated.Lua
 {
 	unsafe partial class Bindings
 	{
-		/// <summary>
-		/// Every callback reads its arguments from this shared state, not from the state pointer it
-		/// is passed, so both must refer to the same Lua stack.
-		/// </summary>
-		KeraLua.Lua lua;
-		LuaApi api;
-		/// <summary>
-		/// The same delegate is used for every type's __gc entry; keeping it in a field keeps one
-		/// instance that all registrations share.
-		/// </summary>
-		LuaFunction gcFunc;
-		/// <summary>
-		/// Serves both "__close" and "free", so an explicit free from a script and a to-be-closed
-		/// variable run the same release path.
-		/// </summary>
-		LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers the Lua type for ExitSignSystem. Argument 1 of each method is the receiver and

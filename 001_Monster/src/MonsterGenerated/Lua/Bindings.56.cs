@@ -1,15 +1,10 @@
 using Monster.Engine;
-using Monster.Util;
 using System;
 using KeraLua;
 using static Monster.Engine.LuaApi;
 using static MonsterGenerated.Lua.Bindings;
 namespace MonsterGenerated.Lua {
 	unsafe partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 		LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_GoalCommon(string metaName, string shortName, LuaApi.LuaMeta genMeta=null, LuaApi.LuaMeta elementMeta=null, LuaApi.LuaMeta elementArrMeta=null) {
 			LuaApi.LuaMeta metaObj = null;
 			// Reads metaObj lazily, because metaObj is only assigned after AddGenType returns,

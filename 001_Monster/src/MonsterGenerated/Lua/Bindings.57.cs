@@ -10,11 +10,7 @@ using System;
 namespace MonsterGenerated.Lua {
 	partial class Bindings {
 
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
 
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 		private unsafe LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_GrowingTentacleSystem(
 			string/*!*/ metaName,

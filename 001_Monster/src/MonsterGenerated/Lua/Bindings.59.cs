@@ -7,9 +7,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc, closeFunc;
 		/// <summary>
 		/// Builds the script-side table for LevelSummary and registers it as a global named
 		/// shortName. It is unsafe because the Vector2 position given to Initialize is copied out

@@ -8,10 +8,6 @@ namespace MonsterGenerated.Lua
 {
   internal partial class Bindings
   {
-    private readonly KeraLua.Lua lua;
-    private readonly LuaApi api;
-    private readonly KeraLua.LuaFunction gcFunc;
-    private readonly KeraLua.LuaFunction closeFunc;
 
 
     private unsafe LuaApi.LuaMeta Generate_Monster_Sounds_SoundSource

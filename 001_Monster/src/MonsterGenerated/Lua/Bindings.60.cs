@@ -4,10 +4,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
         private unsafe Monster.Engine.LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_NuclearCoreDispenserSystem(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
         {

@@ -5,20 +5,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        /// <summary>
-        /// All wrappers use this field rather than the state argument they are given, so they act
-        /// on this one Lua instance.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        /// <summary>
-        /// Shared by every registered type as its __gc handler.
-        /// </summary>
-        private readonly KeraLua.LuaFunction gcFunc;
-        /// <summary>
-        /// Shared by every registered type as both __close and free.
-        /// </summary>
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the Lua metatable for PalmReaderSystem and publishes it as the global shortName.

@@ -2,82 +2,27 @@ using System;
 using System.Collections.Generic;
 using KeraLua;
 using Monster;
-using Monster.Tasks;
 using Monster.Scene;
 using Monster.Graphics;
-using Monster.Input;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
-using Monster.Sound;
-using Monster.Sound.Areas;
-using Monster.Orders;
-using Monster.Sensors;
-using Monster.Drops;
-using Monster.CharacterControllers;
 using Monster.Extensions;
-using Monster.AI;
-using Monster.AI.Actions;
-using Monster.AI.Conditions;
-using Monster.AI.Elements;
-using Monster.UI;
-using Monster.Gameplay.Extensions;
-using Monster.Timeline;
-using Monster.GameMap;
 using Monster.Physics;
-using Monster.Physics.Shapes;
 using Monster.Physics.Bodies;
-using Monster.Engine.Mapping;
-using Monster.Engine.Post_Processing;
 using Monster.Particles;
-using Monster.U;
 using Monster.Physics.Constraints;
-using Monster.Graphics.Elements;
-using Monster.Gameplay.Particles;
-using Monster.Scene.States;
 using Monster.Engine.Configuration;
-using Monster.Engine.Editor.Actions;
-using Monster.Engine.Editor.Components;
-using Monster.Engine.Editor.Components.MultiThreading;
-using Monster.Graphics.Sprites;
-using Monster.Engine.Editor.Controls;
-using Monster.Graphics.Particles;
-using Monster.Scene.Componentry;
-using Monster.Scene.Entities;
-using Monster.Scene.Entities.Ways;
 using System.Linq.Expressions;
-using Monster.Scene.Entities.Characters;
-using Monster.Scene.Entities.Floors;
-using Monster.Scene.Entities.Objects;
-using Monster.Scene.GameSystemComponents;
-using Monster.Scene.Entities.Rises;
-using Monster.Scene.Entities.Items;
-using Monster.UI.Elements;
-using LevelGenerator;
-using Monster.Engine.Editor;
-using Monster.Engine.Editor.Controls.Elements;
 using static Monster.Engine.Lévi.Game;
 using static Monster.Engine.SaveData;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Monster.Data;
-using Monster.U.References;
-using Monster.Engine.Editor.Components.Primitives;
-using Monster.Physics.Constraints.Axes;
-using Monster.Scene.Cameras;
-using Monster.Sound.Cues;
-using Monster.Sound.Cues.Layers;
-using Monster.Scene.Lighting;
-using DavyKager;
 
 
 namespace MonsterGenerated.Lua
 {
 	partial class Bindings
 	{
-		private readonly LuaApi api;
-		private readonly KeraLua.Lua lua;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 		// Generated functions
 		
 		unsafe LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_PlainDoor(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)

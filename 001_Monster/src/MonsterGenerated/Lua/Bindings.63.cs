@@ -1,9 +1,7 @@
 using KeraLua;
 using System;
 using Monster.Engine;
-using Monster.Engine.Util;
 using Monster.Scene;
-using Monster.Serialize;
 using INT_PTR = System.IntPtr;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
 

@@ -8,10 +8,6 @@ namespace MonsterGenerated.Lua {
 
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		private unsafe LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_TilemapMorphMask(string metaName, string shortName, LuaApi.LuaMeta genMeta = null,
 		LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)

@@ -3,14 +3,6 @@ namespace MonsterGenerated.Lua
     internal unsafe partial class Bindings
     {
         /// <summary>
-        /// The class is marked unsafe because value-type arguments such as Vector2, Color and AABB
-        /// are read and written through raw pointers returned by api.CheckVal.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
-        /// <summary>
         /// Registers Turbine with Lua under metaName and publishes it as the global shortName. Each
         /// entry in the table below is one method or property that a script can call. Methods that
         /// return an object do not push a result. Instead they write it into a stack slot the

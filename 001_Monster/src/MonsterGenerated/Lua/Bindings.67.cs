@@ -3,11 +3,7 @@ using Monster.Engine;
 
 namespace MonsterGenerated.Lua {
 internal partial class Bindings {
-	private readonly KeraLua.Lua lua;
-	private readonly LuaApi api;
 
-	private readonly KeraLua.LuaFunction gcFunc;
-	private readonly KeraLua.LuaFunction closeFunc;
 
 
 	/// <summary>

@@ -4,15 +4,6 @@ namespace MonsterGenerated.Lua {
 
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        /// <summary>
-        /// The finaliser and close handlers are shared fields rather than per-type lambdas. The
-        /// same delegate instances are registered on every generated metatable, which keeps them
-        /// referenced for as long as the bindings live.
-        /// </summary>
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the Lua metatable for MonsterUtilityBowel, registers it with the API under

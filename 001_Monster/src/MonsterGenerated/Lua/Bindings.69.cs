@@ -9,10 +9,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
         
         /// <summary>
         /// Registers the script-facing methods and properties for the player-controllable creature
@@ -684,7 +680,7 @@ namespace MonsterGenerated.Lua
 			};
 			// LuaMetatables.None marks this as a reference-object type, in contrast to the Long
 			// used for the two enumerations below.
-			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.Tadpole), metaName, registerList, (int)LuaMetatables.None);
+			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.Tadpole), metaName, registerList, 0);
 			// Publishing the metatable as a global replaces any existing global of the same name.
 			metaObj.SetGlobal(shortName);
             return metaObj;
@@ -764,7 +760,7 @@ namespace MonsterGenerated.Lua
 			};
 			// LuaMetatables.Long tags the type as integer-backed, which matches how its values are
 			// pushed through PushInteger.
-			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.EcholocationResponse), metaName, registerList, (int)LuaMetatables.Long);
+			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.EcholocationResponse), metaName, registerList, 4);
 			metaObj.SetGlobal(shortName);
             return metaObj;
         }
@@ -1160,7 +1156,7 @@ namespace MonsterGenerated.Lua
 			// Registration order in the list does not matter for lookup. The terminating entry
 			// with a null name and null function must stay last, because it marks the end of the
 			// list.
-			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.SkillUpgradeType), metaName, registerList, (int)LuaMetatables.Long);
+			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.SkillUpgradeType), metaName, registerList, 4);
 			metaObj.SetGlobal(shortName);
             return metaObj;
         }

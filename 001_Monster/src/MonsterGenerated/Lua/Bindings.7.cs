@@ -1,6 +1,5 @@
 using KeraLua;
 using Microsoft.Xna.Framework;
-using Monster.Content;
 using Monster.Engine;
 using System;
 using System.Collections.Generic;

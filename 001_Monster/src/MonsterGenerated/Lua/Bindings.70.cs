@@ -2,10 +2,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Builds and registers the script-side type for PlayerImpersonation. Every member reads

@@ -11,16 +11,7 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
 
-        /// <summary>
-        /// Shared handlers placed in every metatable below under "__close", "__gc" and "free", so
-        /// releasing a wrapped object goes through one code path whichever way the script triggers
-        /// it.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         private LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_C4System(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
         {

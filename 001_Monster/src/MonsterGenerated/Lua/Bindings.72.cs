@@ -7,11 +7,7 @@ namespace MonsterGenerated.Lua
 	/// Builds the script-side type tables for several game classes; each Generate_ method registers
 	/// one class under a metatable name and a global short name.
 	/// </summary>
-	internal class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
+	internal partial class Bindings {
 		/// <summary>
 		/// Marked unsafe because Vector2 arguments and results are reached through raw pointers
 		/// into userdata.

@@ -2,52 +2,20 @@ using System;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
 using Monster;
-using Monster.Network;
-using Monster.Console;
 using Monster.Gameplay;
-using Monster.Collision;
-using Monster.Engine.Domain;
-using Monster.Engine.Editor;
 using Monster.Engine;
-using Monster.Gameplay.Combat;
 using Monster.Gameplay.Objects;
 using Monster.Gameplay.Objects.Components;
 using Monster.Graphics;
-using Monster.Gameplay.Maps;
-using Monster.Graphics.Movement;
-using Monster.Graphics.Paths;
-using Monster.Gameplay.Paths;
 using Monster.Gameplay.Sequences;
-using Monster.Gameplay.Sequences.Action;
-using Monster.Gameplay.Sequences.Events;
-using Monster.Gameplay.Sequences.Filters;
-using Monster.Gameplay.Sequences.Triggers;
-using Monster.Tests;
-using Monster.Gameplay.Encounters;
-using Monster.Network.Actions;
-using Monster.Engine.Domain.Validator;
-using Monster.Inputs;
-using Monster.Math;
-using Monster.Gameplay.Missions;
-using Monster.Graphics.Modeling;
-using Monster.Network.Stats;
-using CLib;
 using KeraLua;
 using Gen = MonsterGenerated.Lua;
-using Attribute = Monster.Engine.Attribute;
 using LuaMeta = Monster.Engine.LuaApi.LuaMeta;
-using Monster.Persistence.InGame;
-using Monster.Shaders;
-using Monster.Network.Lobbies;
 
 namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds the Lua metatable for GateBodies and publishes it as a global under shortName.

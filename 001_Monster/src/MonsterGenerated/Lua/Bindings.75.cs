@@ -1,7 +1,6 @@
 using Monster.Engine;
 using static Monster.Engine.LuaApi;
 using KeraLua;
-using static Monster.Engine.LuaObjectAPI;
 using Microsoft.Xna.Framework;
 using System;
 

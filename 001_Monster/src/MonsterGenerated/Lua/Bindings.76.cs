@@ -2,10 +2,7 @@ using Microsoft.Xna.Framework;
 
 using Monster;
 using Monster.Engine;
-using Monster.Engine.Geometry;
-using Monster.Engine.Scripting;
 using Monster.Gameplay.Objects.BaseObjects;
-using Monster.Gameplay.Objects.StagednessObjects;
 using System;
 using KeraLua;
 namespace MonsterGenerated.Lua

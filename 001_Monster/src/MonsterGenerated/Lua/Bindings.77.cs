@@ -2,17 +2,10 @@ using System;
 using System.Diagnostics;
 using KeraLua;
 using Monster;
-using Monster.Debug;
-using Monster.Commands;
-using Monster.Gameplay.Arcade;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Gameplay.Logic.Nodes.Compounds;
-using Monster.Map;
 using Monster.Engine;
-using Monster.Engine.Assemblage;
-using Monster.Engine.Assemblage.Script;
-using Monster.Engine.Logic;
 using static Monster.Engine.LuaApi;
 using Microsoft.Xna.Framework;
 using PlatformAPI;
@@ -21,19 +14,6 @@ namespace MonsterGenerated.Lua
 {
    partial class Bindings
    {
-      /// <summary>
-      /// All callbacks read their arguments through this state, not through the state pointer they
-      /// receive.
-      /// </summary>
-      readonly global::KeraLua.Lua lua;
-      readonly Monster.Engine.LuaApi api;
-      /// <summary>
-      /// gcFunc and closeFunc are created once and shared by every type table in this file. Holding
-      /// them in fields keeps the delegates reachable for as long as native Lua may call them. A
-      /// collected delegate would leave Lua calling through a dangling pointer.
-      /// </summary>
-      readonly global::KeraLua.LuaFunction gcFunc;
-      readonly global::KeraLua.LuaFunction closeFunc;
 
       /// <summary>
       /// Builds the Lua type table for Circuit, which holds node factories, initialization, Update
@@ -141,7 +121,7 @@ namespace MonsterGenerated.Lua
                   try {
                      Circuit self = api.CheckObj<Circuit>(lua, 1);
                      float value = (float)lua.CheckNumber(2);
-                     Switch _var_;
+                     Monster.Gameplay.Logic.Nodes.Switch _var_;
                      _var_ = self.Switch(value);
                      api.SetObj(lua, 3, _var_);
                   } catch (Exception ex) {

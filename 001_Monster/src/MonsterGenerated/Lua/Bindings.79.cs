@@ -8,10 +8,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
         private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Gameplay_Logic_Nodes_Smooth(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
         {
             Monster.Engine.LuaApi.LuaMeta metaObj = null;

@@ -3,7 +3,6 @@
 using System;
 namespace MonsterGenerated.Lua
 {
-    using static LuaUtil;
     using State = KeraLua.Lua;
     using Meta = Monster.Engine.LuaApi.LuaMeta;
     using NL = KeraLua.LuaRegister[];
@@ -12,9 +11,6 @@ namespace MonsterGenerated.Lua
 
     internal partial class Bindings
     {
-        readonly State lua;
-        readonly Api api;
-        readonly KeraLua.LuaFunction gcFunc, closeFunc;
         /// <summary>
         /// Registers the script type for ChamberTextureGraphics under metaName and exposes it as
         /// the global shortName. The genMeta, elementMeta and elementArrMeta parameters are not
@@ -26,7 +22,7 @@ namespace MonsterGenerated.Lua
             // the meta assigned by AddGenType further down even though the table is built while
             // metaObj is still null.
             Func<Api.LuaMeta> GetMeta = ()=>metaObj;
-            var nl = new NL { 
+            var nl = new NL_ENTRY[] { 
                 new NL_ENTRY { name = "reserve", function = CreateReserve(GetMeta) },
                 new NL_ENTRY { name = "isType", function = CreateIsType<Monster.Scene.ChamberTextureGraphics>() },
                 new NL_ENTRY { name = "Allocate", function = (IntPtr state) => {
@@ -134,7 +130,7 @@ namespace MonsterGenerated.Lua
         Meta Generate_Monster_Scene_ChamberCollision(string metaName, string shortName, Meta genMeta = null, Meta elementMeta = null, Meta elementArrMeta = null) {
             Meta metaObj = null;
             Func<Api.LuaMeta> GetMeta = ()=>metaObj;
-            var nl = new NL { 
+            var nl = new NL_ENTRY[] { 
                 new NL_ENTRY { name = "reserve", function = CreateReserve(GetMeta) },
                 new NL_ENTRY { name = "isType", function = CreateIsType<Monster.Scene.ChamberCollision>() },
                 new NL_ENTRY { name = "create", function = (IntPtr state) => {
@@ -190,7 +186,7 @@ namespace MonsterGenerated.Lua
         unsafe Meta Generate_Monster_Scene_ChamberDecal(string metaName, string shortName, Meta genMeta = null, Meta elementMeta = null, Meta elementArrMeta = null) {
             Meta metaObj = null;
             Func<Api.LuaMeta> GetMeta = ()=>metaObj;
-            var nl = new NL { 
+            var nl = new NL_ENTRY[] { 
                 new NL_ENTRY { name = "reserve", function = CreateReserve(GetMeta) },
                 new NL_ENTRY { name = "isType", function = CreateIsType<Monster.Scene.ChamberDecal>() },
                 new NL_ENTRY { name = "LoadSprite", function = (IntPtr state) => {

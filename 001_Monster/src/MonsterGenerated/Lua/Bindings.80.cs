@@ -5,10 +5,6 @@ namespace MonsterGenerated.Lua {
 
 	internal partial class Bindings {
 
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 
 

@@ -6,10 +6,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
     {
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
-		private readonly KeraLua.Lua lua;
 		private unsafe Monster.Engine.LuaApi.LuaMeta Generate_Monster_Engine_Camera(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
         {
 			Monster.Engine.LuaApi.LuaMeta metaObj = null;
@@ -689,7 +685,7 @@ namespace MonsterGenerated.Lua
 					
 					try {
 						//business logic
-						api.PushVal(lua, 1, Monster.Engine.Comparers.floatComparer);
+						api.SetObj(lua, 1, Monster.Engine.Comparers.floatComparer);
 						//end business logic
 					} catch (System.Exception e) {
 						HandleError(e);
@@ -700,7 +696,7 @@ namespace MonsterGenerated.Lua
 					
 					try {
 						//business logic
-						api.PushVal(lua, 1, Monster.Engine.Comparers.doubleComparer);
+						api.SetObj(lua, 1, Monster.Engine.Comparers.doubleComparer);
 						//end business logic
 					} catch (System.Exception e) {
 						HandleError(e);
@@ -711,7 +707,7 @@ namespace MonsterGenerated.Lua
 					
 					try {
 						//business logic
-						api.PushVal(lua, 1, Monster.Engine.Comparers.intComparer);
+						api.SetObj(lua, 1, Monster.Engine.Comparers.intComparer);
 						//end business logic
 					} catch (System.Exception e) {
 						HandleError(e);
@@ -722,7 +718,7 @@ namespace MonsterGenerated.Lua
 					
 					try {
 						//business logic
-						api.PushVal(lua, 1, Monster.Engine.Comparers.boolComparer);
+						api.SetObj(lua, 1, Monster.Engine.Comparers.boolComparer);
 						//end business logic
 					} catch (System.Exception e) {
 						HandleError(e);
@@ -733,7 +729,7 @@ namespace MonsterGenerated.Lua
 					
 					try {
 						//business logic
-						api.PushVal(lua, 1, Monster.Engine.Comparers.stringComparer);
+						api.SetObj(lua, 1, Monster.Engine.Comparers.stringComparer);
 						//end business logic
 					} catch (System.Exception e) {
 						HandleError(e);
@@ -744,7 +740,7 @@ namespace MonsterGenerated.Lua
 					
 					try {
 						//business logic
-						api.PushVal(lua, 1, Monster.Engine.Comparers.displayResolutionComparer);
+						api.SetObj(lua, 1, Monster.Engine.Comparers.displayResolutionComparer);
 						//end business logic
 					} catch (System.Exception e) {
 						HandleError(e);
@@ -755,7 +751,7 @@ namespace MonsterGenerated.Lua
 					
 					try {
 						//business logic
-						api.PushVal(lua, 1, Monster.Engine.Comparers.keyCombinationValueComparer);
+						api.SetObj(lua, 1, Monster.Engine.Comparers.keyCombinationValueComparer);
 						//end business logic
 					} catch (System.Exception e) {
 						HandleError(e);
@@ -817,7 +813,7 @@ namespace MonsterGenerated.Lua
 			};
 			// ControllerAimMode is registered with BindingType.Value, unlike the other types here,
 			// so scripts hold it as a value binding; it still gets reserve and finalizer entries.
-			metaObj = api.AddGenType(typeof(Monster.Engine.ControllerAimMode), metaName, entries, genMetaType: Monster.Engine.LuaApi.BindingType.Value);
+			metaObj = api.AddGenType(typeof(Monster.Engine.ControllerAimMode), metaName, entries, 4);
 			metaObj.SetGlobal(shortName);
 			return metaObj;
         }

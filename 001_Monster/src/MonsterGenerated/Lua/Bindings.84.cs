@@ -3,37 +3,13 @@ using System.Collections.Generic;
 using KeraLua;
 using Microsoft.Xna.Framework;
 using Monster;
-using Monster.Data;
 using Monster.Engine;
-using Monster.Engine.Audio;
-using Monster.Engine.Components;
-using Monster.Engine.Cutscene;
-using Monster.Engine.Display;
-using Monster.Engine.Entities;
-using Monster.Engine.Entities.Components;
-using Monster.Engine.Entities.Components.Actions;
-using Monster.Engine.Geometry;
-using Monster.Engine.Geometry.Collision;
-using Monster.Engine.Geometry.Primitives;
 using Monster.Engine.Input;
-using Monster.Engine.Map;
-using Monster.Engine.Maths;
-using Monster.Engine.Time;
-using Monster.Engine.Tools;
-using Monster.Engine.Utils;
-using Monster.Graphics.Cameras;
-using Monster.Graphics.Shaders;
-using Monster.Graphics.Tilemaps;
 using Monster.Graphics;
-using Monster.Engine.Entities.Components.Triggers;
 namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        readonly KeraLua.Lua lua;
-        readonly LuaApi api;
-        readonly KeraLua.LuaFunction gcFunc;
-        readonly KeraLua.LuaFunction closeFunc;
         Monster.Engine.Maths.Vector2 CheckEngineVector2(int index)
         {
             // Converting to an absolute index first is required, because each GetField below

@@ -2,10 +2,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
         /// <summary>
         /// Builds and registers the script type for GameSystem. It exposes the lifecycle calls,
         /// primitive getters, object getters (through a destination slot), the isCredits setter,

@@ -2,16 +2,13 @@ using System;
 using KeraLua;
 using Monster;
 using Monster.Engine;
+using Monster.Common;
 using Monster.Graphics;
 
 namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private KeraLua.Lua lua;
-        private LuaApi api;
-        private LuaFunction gcFunc;
-        private LuaFunction closeFunc;
         unsafe LuaApi.LuaMeta Generate_Monster_Engine_LuaValue(
             string metaName,
             string shortName,
@@ -266,8 +263,7 @@ namespace MonsterGenerated.Lua
                 name = "get_Dead",
                 function = (IntPtr state) => {
                     try {
-                    var self = api.CheckObj<PoolState>(lua, 1 + 0);
-                    lua.PushInteger(self.Dead);
+                    lua.PushInteger(PoolState.Dead);
                     } catch (Exception e) {
                         HandleError(e);
                     }
@@ -650,7 +646,7 @@ namespace MonsterGenerated.Lua
             metaObj.SetGlobal(shortName);
             return metaObj;
         }
-        LuaApi.LuaMeta Generate_Monster_Engine_PIDController(
+        LuaApi.LuaMeta Generate_Monster_Common_PIDController(
             string metaName,
             string shortName,
             LuaApi.LuaMeta genMeta = null,

@@ -60,8 +60,8 @@ namespace MonsterGenerated.Lua
             Monster.Engine.LuaApi.LuaMeta metaObj = null;
             var luaMethods = new KeraLua.LuaRegister[]
             {
-                new KeraLua.LuaRegister {name = "get_initDelay", function = (state) =>          {               try {                  var obj = api.CheckObj<Monster.Engine.UI.StrokeDelayConstants>(lua, 1);                  lua.PushInteger(obj.InitDelay);                  }               catch (Exception ex)               {                  HandleError(ex);               }               return 1;            }},
-                new KeraLua.LuaRegister {name = "get_consecutiveDelay", function = (state) =>          {               try {                  var obj = api.CheckObj<Monster.Engine.UI.StrokeDelayConstants>(lua, 1);                  lua.PushInteger(obj.ConsecutiveDelay);                  }               catch (Exception ex)               {                  HandleError(ex);               }               return 1;            }},
+                new KeraLua.LuaRegister {name = "get_initDelay", function = (state) =>          {               try {                  lua.PushInteger(Monster.Engine.UI.StrokeDelayConstants.initDelay);                  }               catch (Exception ex)               {                  HandleError(ex);               }               return 1;            }},
+                new KeraLua.LuaRegister {name = "get_consecutiveDelay", function = (state) =>          {               try {                  lua.PushInteger(Monster.Engine.UI.StrokeDelayConstants.consecutiveDelay);                  }               catch (Exception ex)               {                  HandleError(ex);               }               return 1;            }},
                 new KeraLua.LuaRegister {name = null, function = null},
             };
             metaObj = api.AddGenType(typeof(Monster.Engine.UI.StrokeDelayConstants), metaName, luaMethods, 0);
@@ -184,13 +184,5 @@ namespace MonsterGenerated.Lua
         }
 
 
-        /// <summary>
-        /// These fields are shared by every generated registration in this partial class. gcFunc
-        /// and closeFunc back the __gc, __close and free entries.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
     }
 }

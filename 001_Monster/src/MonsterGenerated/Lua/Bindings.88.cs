@@ -3,31 +3,14 @@ using KeraLua;
 using Monster.Engine;
 using Monster.Engine.UI;
 using Monster.Graphics;
-using SharedMonogameTypes;
 
 namespace MonsterGenerated.Lua
 {
   internal partial class Bindings
   {
-    /// <summary>
-    /// All callbacks below use this state, not the handle passed to them, so they assume they run
-    /// on the state they were registered with.
-    /// </summary>
-    private readonly KeraLua.Lua lua;
 
-    private readonly Monster.Engine.LuaApi api;
 
-    /// <summary>
-    /// The delegate is held in a field so the garbage collector keeps it alive while native Lua
-    /// code holds a pointer to it.
-    /// </summary>
-    private readonly KeraLua.LuaFunction gcFunc;
 
-    /// <summary>
-    /// Registered as both "__close" and "free", so a to-be-closed variable and an explicit free
-    /// call take the same path.
-    /// </summary>
-    private readonly KeraLua.LuaFunction closeFunc;
 
     /// <summary>
     /// Builds the metatable for UIContainer and publishes it as a global named shortName. Only

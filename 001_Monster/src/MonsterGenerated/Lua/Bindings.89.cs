@@ -4,20 +4,7 @@ using KeraLua;
 
 namespace MonsterGenerated.Lua {
 	partial class Bindings {
-		/// <summary>
-		/// Every binding below reads its arguments from and pushes its results to this one state.
-		/// The per-call state parameter passed into each callback is never read.
-		/// </summary>
-		KeraLua.Lua lua;
-		Monster.Engine.LuaApi api;
 
-		/// <summary>
-		/// These shared finalizer delegates are held in fields rather than created per
-		/// registration. That keeps one delegate instance alive for as long as native Lua may call
-		/// it.
-		/// </summary>
-		KeraLua.LuaFunction gcFunc;
-		KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers the event system type with Lua under metaName and publishes it as the global

@@ -1,6 +1,7 @@
 namespace MonsterGenerated.Lua;
 
 using System;
+using static Monster.Engine.LuaApi;
 using System.Runtime.InteropServices;
 using GCHandle = System.Runtime.InteropServices.GCHandle;
 using API = KeraLua.Lua;
@@ -8,7 +9,6 @@ using API = KeraLua.Lua;
 using Chamber = Monster.Scene.Chamber;
 
 using Monster.Engine;
-using Monster.Engine.LuaApi;
 using KeraLua;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ using EternalFog = Monster.Scene.EternalFog;
 using Monster.Gameplay.Objects;
 using Monster.Graphics;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 
 partial class Bindings
 {

@@ -15,12 +15,8 @@ namespace MonsterGenerated.Lua
 	/// builds one method table, registers it with AddGenType and publishes it as a global under
 	/// shortName.
 	/// </summary>
-	class Bindings
+	partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
-		readonly LuaFunction gcFunc;
-		readonly LuaFunction closeFunc;
 
 		private LuaApi.LuaMeta Generate_Monster_Engine_UI_UIStates(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
 		{

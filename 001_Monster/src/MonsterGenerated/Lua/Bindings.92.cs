@@ -6,16 +6,11 @@ using System.Runtime.CompilerServices;
 using KeraLua;
 
 using LuaApi = Monster.Engine.LuaApi;
-using FftArr = Monster.Graphics.RenderTargets.FFTRenderer.FftArr;
-using ControlFlow = Monster.Engine.Scripting.ControlFlow;
 using IRectEnumerable = System.Collections.Generic.IEnumerable<Microsoft.Xna.Framework.Rectangle>;
 using IVecEnumerable = System.Collections.Generic.IEnumerable<Microsoft.Xna.Framework.Vector2>;
 
 namespace MonsterGenerated.Lua {
     partial class Bindings {
-        readonly KeraLua.Lua lua;
-        readonly Monster.Engine.LuaApi api;
-        readonly LuaFunction gcFunc, closeFunc;
 
         LuaApi.LuaMeta Generate_Monster_Engine_UI_Popups_PopupLabel(string metaName, string shortName,
                 LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null) {

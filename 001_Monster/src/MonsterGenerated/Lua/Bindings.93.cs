@@ -4,9 +4,6 @@ using Monster.Engine;
 
 namespace MonsterGenerated.Lua {
     internal partial class Bindings {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc, closeFunc;
 
 /// <summary>
 /// Builds the script-side table for the controller-brand enum. Each get_ entry pushes one enum

@@ -22,10 +22,6 @@ namespace MonsterGenerated.Lua
 	/// </summary>
 	partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 		/// <summary>
 		/// Registers the script type for KeyCombinationEntryVariants under metaName and exposes it
 		/// as the global shortName. genMeta, elementMeta and elementArrMeta are never read here.
@@ -38,7 +34,7 @@ namespace MonsterGenerated.Lua
 			Func<Monster.Engine.LuaApi.LuaMeta> getMeta = () => metaObj;
 			// In C# the size given for an array with an initializer must equal the number of
 			// entries. Adding or removing a register means changing this number too.
-			var registers = new LuaRegister[17] {
+			var registers = new LuaRegister[] {
 				new LuaRegister() { name = "reserve", function = CreateReserve (getMeta) }, // lua dont count 1 so we do same here with 17 registers
 				new LuaRegister() { name = "isType", function = CreateIsType<Monster.Engine.Input.KeyCombinationEntryVariants> () },
 				new LuaRegister() { name = "Reset", function = new LuaFunction((LuaState) => {
@@ -178,7 +174,7 @@ api.CheckObj<Monster.Engine.Input.KeyCombinationEntryVariants>(lua, 1).entries =
 		private unsafe Monster.Engine.LuaApi.LuaMeta Generate_Monster_Engine_Input_KeyCombinationState (string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null) {
 			Monster.Engine.LuaApi.LuaMeta metaObj = null;
 			Func<Monster.Engine.LuaApi.LuaMeta> getMeta = () => metaObj;
-			var registers = new LuaRegister[16] {
+			var registers = new LuaRegister[] {
 				new LuaRegister() { name = "reserve", function = CreateReserve (getMeta) }, // lua dont count 1 so we do same here with 16 registers
 				new LuaRegister() { name = "isType", function = CreateIsType<Monster.Engine.Input.KeyCombinationState> () },
 				new LuaRegister() { name = "AddInputType", function = new LuaFunction((LuaState) => {

@@ -5,10 +5,6 @@ using Monster.Engine;
 namespace MonsterGenerated.Lua;
 
 internal unsafe partial class Bindings {
-    private readonly KeraLua.Lua lua;
-    private readonly Monster.Engine.LuaApi api;
-    private readonly LuaFunction gcFunc;
-    private readonly LuaFunction closeFunc;
 
     LuaApi.LuaMeta Generate_Monster_Engine_Input_PlayerControls(string metaName, string shortName, LuaApi.LuaMeta? genMeta = null, LuaApi.LuaMeta? elementMeta = null, LuaApi.LuaMeta? elementArrMeta = null) {
         LuaApi.LuaMeta? metaObj = null;

@@ -9,10 +9,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        KeraLua.Lua lua;
-        Monster.Engine.LuaApi api;
-        KeraLua.LuaFunction gcFunc;
-        KeraLua.LuaFunction closeFunc;
 
         LuaMeta Generate_Monster_Engine_Input_ControlsLayouts_ImpersonationLayout(string metaName, string shortName, LuaMeta genMeta = null, LuaMeta elementMeta = null, LuaMeta elementArrMeta = null)
         {

@@ -3,15 +3,9 @@ using KeraLua;
 using Monster.Engine.Input;
 using Monster.Engine.Configuration;
 using Monster.Engine;
-using Monster.Platform;
 using Monster.Graphics;
-using Monster.Graphics2D;
 using Monster.Animation;
-using Monster.IO;
 using Monster.Graphics3D;
-using Monster.Audio;
-using Monster.Game;
-using Monster.Game.UI;
 using Microsoft.Xna.Framework;
 	
 namespace MonsterGenerated.Lua

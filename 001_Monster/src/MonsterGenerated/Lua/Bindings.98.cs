@@ -1,35 +1,10 @@
 using System;
 using KeraLua;
-using Engine;
-using Engine.Resource.Data;
-using Engine.Resource.Model;
-using Engine.Resource.Definition;
-using Engine.Animation;
 using Microsoft.Xna.Framework;
-using Engine.Resource.Renderer;
-using Engine.Animation.Parameter;
-using Monster.Database.Structs;
-using Monster.Database.Enums;
-using Monster.Datastructures;
 using Monster.Engine;
-using Monster.Infoboard;
-using Monster.Lua;
-using Monster.Datastructures.MemoryStore;
-using Monster.Database;
-using Monster.Datastructures.Delegate;
-using Monster.Animation.Parameter;
-using Engine.Datastructures;
-using Engine.Datastructures.MemoryStore;
-using Engine.Database;
-using Engine.Database.Enums;
-using Engine.Datastructures.Delegate;
 
 namespace MonsterGenerated.Lua {
 	unsafe partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 		LuaApi.LuaMeta Generate_Monster_Animation_AnimationConnection(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null) {
 			LuaApi.LuaMeta metaObj = null;
 			// This closure returns metaObj as it stands when called. reserve is built before

@@ -6,23 +6,9 @@ using Monster.Engine;
 namespace MonsterGenerated.Lua
 {
     // Bindings for Monster
-    internal class Bindings
+    internal partial class Bindings
     {
-        /// <summary>
-        /// Every callback uses this single interpreter instance and ignores the state pointer it
-        /// receives. Calls from other threads or coroutine states therefore still act on this one
-        /// instance.
-        /// </summary>
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
 
-        /// <summary>
-        /// These delegates are held in fields and shared by every type's __gc, __close and free
-        /// entries. Keeping the references here stops them from being collected while native code
-        /// can still call them.
-        /// </summary>
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
         /// <summary>
         /// Sets up the script-side type for AnimationSkin: its methods, field accessors and
         /// lifetime hooks, exposed under shortName. It is unsafe because the Vector2 accessors read

@@ -6,14 +6,6 @@ namespace MonsterGenerated.Lua {
     ///</summary>
     internal partial class Bindings {
 
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        /// <summary>
-        /// The same close handler serves both "__close" and "free", so an explicit free and a
-        /// to-be-closed variable release an object the same way. "__gc" uses gcFunc instead.
-        /// </summary>
-        private readonly KeraLua.LuaFunction closeFunc;
     
         // 生成方法 for 类 Monster.Scene.EternalFogEffect
         private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Scene_EternalFogEffect(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta=null, Monster.Engine.LuaApi.LuaMeta elementMeta=null, Monster.Engine.LuaApi.LuaMeta elementArrMeta=null) {

@@ -5,10 +5,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Builds the LampSystem metatable: each entry checks the receiver at index 1 with

@@ -5,10 +5,10 @@ namespace MonsterGenerated.Lua;
 #pragma warning disable 612
 
 using System;
+using static Monster.Engine.LuaApi;
 using System.Runtime.CompilerServices;
 using KeraLua;
 using Monster.Engine;
-using Monster.Engine.LuaApi;
 
 internal partial class Bindings {
 

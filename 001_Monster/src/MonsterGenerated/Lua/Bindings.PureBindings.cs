@@ -3,40 +3,14 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using MonsterGenerated.Lua;
 using Monster;
-using Monster.Helpers.Lua;
 using Monster.Graphics;
-using Monster.Graphics.Sprites;
 using KeraLua;
-using Monster.Timing;
-using Monster.Timing.Entities;
-using Monster.Camera;
 using Monster.Engine;
-using Monster.Save;
-using Monster.Components;
-using Monster.Helpers;
-using Monster.Input;
-using Monster.ArtemisIntegration;
-using Monster.Grids;
-using Monster.Grids.Entities;
-using Monster.Graphics.Shaders;
-using MonsterSource.Engine;
-using MonsterSource.Graphics.Shaders;
-using MonsterSource.Graphics.Sprites;
-using MonsterSource.Physics;
-using MonsterSource.Physics.Containers;
 
 namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		/// <summary>
-		/// Shared by every generated binding; each Generate method copies these fields into locals
-		/// that its lambdas capture.
-		/// </summary>
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 #region Generated Binding CARRION-LIB
 		private unsafe LuaApi.LuaMeta Generate_Monster_Physics_Bodies_BodyCollision(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)

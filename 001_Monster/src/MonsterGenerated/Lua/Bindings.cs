@@ -9,10 +9,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
         
 /// <summary>
 /// Builds the Lua method table for System.Array, registers it as a generated type and publishes it

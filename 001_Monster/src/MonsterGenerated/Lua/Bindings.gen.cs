@@ -4,8 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using FixedUnion;
-using Helper;
 using KeraLua;
 
 using Microsoft.Xna.Framework;
@@ -14,23 +12,11 @@ using Microsoft.Xna.Framework.Input;
 using FMOD.Studio;
 using FMOD;
 using Monster.Engine;
-using Monster.Gameplay.Input;
-using RestrictedMath.Geometry;
 
-using Monster.Prototypes.MonsterTowerPatterns.Units;
 using Monster.Gameplay.Objects;
-using Monster.Prototypes.MonsterTower;
-using Monster.Engine.GameData;
-using Monster.Engine.Nodes;
 using Monster.Gameplay;
-using Monster.Aux.MonGame;
-using Monster.Engine.Field.Placeholders;
-using Monster.Engine.Field.Placeholders.Data;
-using Monster.Engine.Field.Template;
-using CarrionStateExportReaders;
 using static Monster.Engine.NodeStorage;
 using MonsterGenerated.Lua;
-using Monster.Engine.LuaApi;
 namespace MonsterGenerated.Lua {
 	partial class Bindings {
 		#region Functions of MonsterNode

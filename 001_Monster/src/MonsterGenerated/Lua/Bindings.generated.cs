@@ -6,10 +6,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         /// <summary>
         /// Builds and registers the script type for LocToken arrays. The lambdas capture metaObj

@@ -5,44 +5,17 @@ using KeraLua;
 using Microsoft.Xna.Framework;
 using Monster;
 using Monster.Animation;
-using Monster.Audio;
-using Monster.Asynchronous;
-using Monster.Debug;
-using Monster.Encounter;
 using Monster.Engine;
-using Monster.Engine.Renderables;
 using Monster.Gameplay;
-using Monster.Gameplay.Cutscene;
-using Monster.Gameplay.Cutscene.Actor;
-using Monster.Gameplay.Cutscene.Shared;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Player;
-using Monster.Gameplay.Config;
-using Monster.Gameplay.Gui;
 using Monster.Graphics;
-using Monster.Input;
-using Monster.Lua;
-using Monster.Network;
 using Monster.Physics;
-using Monster.Resource;
-using Monster.Resource.GameData;
-using Monster.Resource.GameData.Config;
-using Monster.Resource.GameData.Debug;
-using Monster.Resource.GameData.Gameplay;
 using Monster.Scene;
-using Monster.Scene.Matrix;
-using Monster.Timing;
-using Monster.Graphics.Effects;
-using Monster.Graphics.Storyboard;
 
 namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		#region Type Generators
 

@@ -1,5 +1,5 @@
 using KeraLua;
-using Monster.Engine.LuaApi;
+using static Monster.Engine.LuaApi;
 using Monster.Engine;
 using Microsoft.Xna.Framework;
 using System.Runtime.CompilerServices;

@@ -3,17 +3,12 @@ using System;
 using KeraLua;
 using Microsoft.Xna.Framework;
 using Monster.Scene;
-using Monster.Scene.Components;
 using System.Runtime.CompilerServices;
 
 namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Registers Cocoon with the scripting runtime and publishes its metatable as a global

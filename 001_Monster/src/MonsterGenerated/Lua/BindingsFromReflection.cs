@@ -5,10 +5,6 @@ namespace MonsterGenerated.Lua
 { 
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers MonsterClass as a Lua type whose members are read-only integer getters;
@@ -235,7 +231,7 @@ namespace MonsterGenerated.Lua
 			// AddGenType is given numMembers 4 here but 0 for MonsterSkillState, so this count is
 			// not simply the number of getters above; keep it in line with what AddGenType does
 			// with it when members change.
-			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.MonsterClass), metaName, functions, numMembers: 4);
+			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.MonsterClass), metaName, functions, 4);
 			// The meta becomes a Lua global under shortName, so calling this twice with the same
 			// shortName replaces the earlier global.
 			metaObj.SetGlobal(shortName);
@@ -300,7 +296,7 @@ namespace MonsterGenerated.Lua
 				new KeraLua.LuaRegister() { name = "free", function = closeFunc },
 				new KeraLua.LuaRegister()
 			};
-			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.MonsterSizeChangeMode), metaName, functions, numMembers: 4);
+			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.MonsterSizeChangeMode), metaName, functions, 4);
 			metaObj.SetGlobal(shortName);
 
 			return metaObj;
@@ -616,7 +612,7 @@ namespace MonsterGenerated.Lua
 				new KeraLua.LuaRegister()
 			};
 			// numMembers is 0 here although the type exposes several get_ and set_ entries.
-			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.MonsterSkillState), metaName, functions, numMembers: 0);
+			metaObj = api.AddGenType(typeof(Monster.Gameplay.Objects.MonsterSkillState), metaName, functions, 0);
 			metaObj.SetGlobal(shortName);
 
 			return metaObj;

@@ -1,4 +1,5 @@
 using System;
+using static Monster.Engine.LuaApi;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
 using Monster.Gameplay;
@@ -7,10 +8,6 @@ using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.Services.Input;
-using Monster.Services.Controls;
-using Monster.Storage;
-using Monster.Engine.LuaApi;
 using KeraLua;
 
 namespace MonsterGenerated.Lua

@@ -6,14 +6,8 @@ using MonsterGenerated.Lua;
 using Monster;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Graphics.FastSpriteBatch;
-using Monster.Graphics.GlyphedString;
-using Monster.Graphics.SpriteCollection;
 using Monster.Particles;
 using Monster.Gameplay;
-using Monster.Gameplay.ParticleSystemSet;
-using Monster.Gameplay.Sequences.SequenceCode;
-using Monster.Music;
 using Monster.Scene;
 using LuaApi = Monster.Engine.LuaApi;
 using ScrNamedFunction = KeraLua.LuaFunction;
@@ -22,11 +16,7 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		readonly KeraLua.Lua lua;
-		readonly LuaApi api;
 
-		readonly KeraLua.LuaFunction gcFunc;
-		readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// Registers SpriteSheet for scripts: the three draw calls, End, and get/set pairs for

@@ -2,20 +2,9 @@ using KeraLua;
 using Monster;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Util;
-using Monster.Util.Data;
-using Monster.Util.Geometry;
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Monster.Data;
-using Monster.Data.Assets;
-using Monster.Data.Instances;
-using Monster.Debug.Windows;
-using Monster.Game;
-using Monster.Game.Gui;
-using Monster.Graphics.Data;
-using Monster.Input;
 using static Monster.Scripting.LuaWrapper;
 
 using MapBlobHandle = System.Int32;
@@ -24,10 +13,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 /// <summary>
 /// Registers PixelBatch as a script type. Script code has no overloading, so each extra C# overload

@@ -1,5 +1,4 @@
 using System;
-using Monster.Engine.LuaApi;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
 using Monster.Gameplay.Objects;

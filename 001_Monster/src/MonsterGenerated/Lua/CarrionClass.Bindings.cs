@@ -6,10 +6,6 @@ namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 		private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Engine_EngineSemaphoreSlim(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
 		{
 			Monster.Engine.LuaApi.LuaMeta metaObj = null;
@@ -364,7 +360,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							lua.PushInteger(Monster.Engine.FontLocalization.FONT_DEFAULT);
+							lua.PushInteger(Monster.Engine.FontLocalization.FONT_DEFAULT.index);
 						}
 						catch (Exception ex) { HandleError(ex); }
 						return 1;
@@ -377,7 +373,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							lua.PushInteger(Monster.Engine.FontLocalization.FONT_MENU_LARGE);
+							lua.PushInteger(Monster.Engine.FontLocalization.FONT_MENU_LARGE.index);
 						}
 						catch (Exception ex) { HandleError(ex); }
 						return 1;
@@ -390,7 +386,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							lua.PushInteger(Monster.Engine.FontLocalization.FONT_MENU_SMALL);
+							lua.PushInteger(Monster.Engine.FontLocalization.FONT_MENU_SMALL.index);
 						}
 						catch (Exception ex) { HandleError(ex); }
 						return 1;
@@ -403,7 +399,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							lua.PushInteger(Monster.Engine.FontLocalization.FONT_SMALL);
+							lua.PushInteger(Monster.Engine.FontLocalization.FONT_SMALL.index);
 						}
 						catch (Exception ex) { HandleError(ex); }
 						return 1;
@@ -643,13 +639,13 @@ namespace MonsterGenerated.Lua
 							var a1 = api.CheckObj<Monster.Engine.GameObject>(lua, 2);
 							// The interaction enum arrives as a plain integer and is cast without
 							// range checking.
-							var a2 = (Monster.Engine.Interaction)lua.CheckInteger(3);
-							var a3 = api.CheckObj<Monster.Engine.InteractionManager>(lua, 4);
+							var a2 = lua.CheckInteger(3);
+							var a3 = api.CheckObj<object>(lua, 4);
 							// The two flags are read from value slots and passed by value, so
 							// changes made by the callee are not written back to the slots.
 							var p4 = (bool*)api.CheckVal(lua, 5);
 							var p5 = (bool*)api.CheckVal(lua, 6);
-							a0._ImpersonationInteractive_OnRecognizeInteraction(a1, a2, a3, *p4, *p5);
+							a0._ImpersonationInteractive_OnRecognizeInteraction();
 						}
 						catch (Exception ex) { HandleError(ex); }
 						return 0;

@@ -2,25 +2,11 @@ using System;
 using System.Runtime.CompilerServices;
 using KeraLua;
 using Monster.Engine;
-using Monster.Engine.Actor;
-using Monster.Engine.Asset;
-using Monster.Engine.AssetCooker;
 using Monster.Engine.Configuration;
-using Monster.Engine.Display;
-using Monster.Engine.Game;
 using Monster.Engine.Input;
-using Monster.Engine.Json;
-using Monster.Engine.Sound;
-using Monster.Engine.System;
-using MonsterGenerated.Engine.Json;
-using MonsterGenerated.Engine.System;
 
 namespace MonsterGenerated.Lua {
 	internal partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 
 		/// <summary>
 		/// The "reserve" entry reads the metatable through metaFunc, because metaObj is only

@@ -4,34 +4,12 @@ using KeraLua;
 using System.Reflection.Emit;
 using Monster.Engine.UI;
 using Monster.Engine;
-using Monster.Model;
-using Monster.Zone;
-using Monster.Zone.Cutscene;
-using Monster.Engine.Audio;
-using Monster.Model.Values;
-using Monster.Model.Components;
-using Monster.Model.Eval;
 using System.Runtime.CompilerServices;
-using Monster.Engine.Serialization;
-using Monster.Model.Direct;
-using Monster.Pawns;
-using Monster.Model.HighTide;
-using ModelObject = Monster.Model.Component;
-using Monster.Sheets;
-using Monster.Engine.Graphics;
-using Monster.Data.Sheets;
-using Monster.Data.Sheets.Enums;
-using Monster.Engine.UI.UIElements;
-using Monster.Zone.Cutscene.ZoneCutscene0;
 
 namespace MonsterGenerated.Lua
 {
 	internal partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		LuaApi.LuaMeta Generate_Monster_Engine_UI_StyleDescription(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
 		{

@@ -5,10 +5,6 @@ using Monster;
 using Monster.Sounds;
 using Monster.Graphics;
 using Monster.Engine;
-using Monster.Engine.Editor;
-using Monster.Engine.DebugCode;
-using Monster.Engine.Geometry;
-using Monster.Debugging;
 
 using KeraLua;
 
@@ -16,10 +12,6 @@ namespace MonsterGenerated.Lua
 {
 	internal unsafe partial class Bindings
 	{
-		private readonly KeraLua.Lua lua;
-		private readonly LuaApi api;
-		private readonly LuaFunction gcFunc;
-		private readonly LuaFunction closeFunc;
 
 		LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_VerletObjectSystem(
 			string metaName, string shortName,

@@ -6,10 +6,6 @@ namespace MonsterGenerated.Lua {
     using System.Collections.Generic;
 
     internal unsafe partial class Bindings {
-        private readonly Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 
         private unsafe LuaApi.LuaMeta Generate_Monster_Gameplay_Objects_PlayerManager(string metaName, string shortName, LuaApi.LuaMeta? genMeta = null, LuaApi.LuaMeta? elementMeta = null, LuaApi.LuaMeta? elementArrMeta = null) {
             // metaObj is assigned only after AddGenType returns, so "reserve" receives a fetch

@@ -1,10 +1,7 @@
 using KeraLua;
 using Monster.Engine;
 using Monster.Graphics3D;
-using Monster.Input;
 using Monster.Scene;
-using Monster.Script;
-using Monster.Sys;
 using System;
 
 #pragma warning disable
@@ -12,9 +9,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly LuaFunction gcFunc, closeFunc;
 
         /// <summary>
         /// Builds the Lua type for GenSprite arrays. Scripts call create(meta, size), Get(arr, i,

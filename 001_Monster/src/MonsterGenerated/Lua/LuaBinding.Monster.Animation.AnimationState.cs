@@ -6,9 +6,6 @@ namespace MonsterGenerated.Lua
 {
     partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly LuaFunction gcFunc, closeFunc;
         /// <summary>
         /// Builds the Lua metatable for AnimationState and publishes it as a global named by
         /// shortName. The method is unsafe because struct arguments such as Vector2 and Color are

@@ -1,7 +1,5 @@
 using System;
-using StaticLua;
 using Monster.Engine;
-using Wrapper = Monster.Engine.LuaApi.LuaHelperFunctions;
 using KeraLua;
 using Microsoft.Xna.Framework;
 

@@ -2,37 +2,14 @@
 using Monster;
 using Monster.Engine;
 using System;
-using Monster.Engine.Debugger;
 using KeraLua;
-using Monster.Engine.Commands;
 using CarrionJson;
-using Monster.Engine.Bindings.Lua.HandWritten;
-using Monster.Engine.Bindings.Lua;
 using Microsoft.Xna.Framework;
 
 namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        /// <summary>
-        /// This is the scripting API that every registration in this class goes through. It is
-        /// readonly, so all generated types share one runtime instance for the lifetime of the
-        /// bindings.
-        /// </summary>
-        private readonly LuaApi api;
-        /// <summary>
-        /// This is the finalizer delegate registered as __gc on every colour userdata. It sits in a
-        /// readonly field so the delegate object stays reachable from managed code for as long as
-        /// this Bindings instance lives. The native runtime keeps only a function pointer, and that
-        /// pointer would stop being valid if the garbage collector reclaimed the delegate.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        /// <summary>
-        /// This one delegate is registered under both __close and free. A to-be-closed variable
-        /// leaving scope and an explicit free call from a script therefore run exactly the same
-        /// cleanup. Like gcFunc, it is kept in a field so its native function pointer stays valid.
-        /// </summary>
-        private readonly LuaFunction closeFunc;
 
         #region Microsoft.Xna.Framework.Color
         /// <summary>

@@ -5,16 +5,6 @@ using Microsoft.Xna.Framework;
 
 namespace MonsterGenerated.Lua {
 	internal partial class Bindings {
-		/// <summary>
-		/// This is the runtime wrapper that every type registration in this class goes through.
-		/// </summary>
-		private readonly LuaApi api;
-		/// <summary>
-		/// These are shared by every registered type. __close and free both use closeFunc, so an
-		/// explicit free and a to-be-closed scope end take the same path. Collection goes through
-		/// gcFunc.
-		/// </summary>
-		private readonly LuaFunction gcFunc, closeFunc;
 
 		/// <summary>
 		/// This registers Matrix with the runtime and exposes it under shortName. The optional

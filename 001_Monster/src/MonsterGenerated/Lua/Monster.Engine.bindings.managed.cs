@@ -4,10 +4,6 @@ using Monster;
 
 namespace MonsterGenerated.Lua {
 	internal partial class Bindings {
-		private readonly KeraLua.Lua lua;
-		private readonly Monster.Engine.LuaApi api;
-		private readonly KeraLua.LuaFunction gcFunc;
-		private readonly KeraLua.LuaFunction closeFunc;
 		private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Engine_Segment(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null) {
 			unsafe {
 				Monster.Engine.LuaApi.LuaMeta metaObj = null;

@@ -9,10 +9,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
 
 #pragma warning disable CS0162
         /// <summary>
@@ -973,7 +969,7 @@ namespace MonsterGenerated.Lua
                 new KeraLua.LuaRegister() { name = "GetSkillConfig", function = new KeraLua.LuaFunction(_ => {
                         try
                         {
-                            var arg0 = api.CheckObj<Monster.Scene.Reader.TiledLevel>(lua, 1);
+                            var arg0 = (Monster.Gameplay.Objects.SkillUpgradeType)lua.CheckInteger(1);
                             // The config found for the level is written into the slot at argument
                             // 2.
                             var ret = Monster.Gameplay.Objects.MonsterSkillDisplayedTexts.GetSkillConfig(arg0);

@@ -1,24 +1,10 @@
 using KeraLua;
 using Microsoft.Xna.Framework;
-using Monster.Content;
 using Monster.Engine;
-using Monster.Engine.Geometry;
-using Monster.Engine.Global;
-using Monster.Engine.Rendering;
 using Monster.Gameplay;
-using Monster.Gameplay.Beams;
-using Monster.Gameplay.Enemies;
-using Monster.Gameplay.Management;
-using Monster.Gameplay.Management.Dev;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.UI;
 using Microsoft.Xna.Framework.Audio;
-using Monster.Engine.Audio;
 using System;
-using Monster.Protos.Generic;
-using Monster.Protos;
-using Monster.Data;
-using Monster.Engine.Profiler;
 
 namespace MonsterGenerated.Lua {
 internal partial class Bindings {

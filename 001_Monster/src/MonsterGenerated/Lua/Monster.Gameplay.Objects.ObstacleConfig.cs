@@ -1,35 +1,13 @@
 using KeraLua;
 using Microsoft.Xna.Framework;
-using Monster.Content;
 using Monster.Engine;
-using Monster.Engine.Geometry;
-using Monster.Engine.Global;
-using Monster.Engine.Rendering;
 using Monster.Gameplay;
-using Monster.Gameplay.Beams;
-using Monster.Gameplay.Enemies;
-using Monster.Gameplay.Management;
-using Monster.Gameplay.Management.Dev;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.UI;
 using Microsoft.Xna.Framework.Audio;
-using Monster.Engine.Audio;
 using System;
-using Monster.Protos.Generic;
-using Monster.Protos;
-using Monster.Data;
-using Monster.Engine.Profiler;
 
 namespace MonsterGenerated.Lua {
 internal partial class Bindings {
-    /// <summary>
-    /// Every binding below reads arguments from this state, not from the state parameter the
-    /// callback receives, so the registered functions are meant to run on this one Lua state.
-    /// </summary>
-    private readonly KeraLua.Lua lua;
-    private readonly Monster.Engine.LuaApi api;
-    private readonly KeraLua.LuaFunction gcFunc;
-    private readonly KeraLua.LuaFunction closeFunc;
 
     /// <summary>
     /// Builds the Lua metatable for ObstacleConfig: one entry per readable or writable field, plus

@@ -7,10 +7,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly KeraLua.LuaFunction gcFunc;
-        private readonly KeraLua.LuaFunction closeFunc;
 
         /// <summary>
         /// Binds SkeletalAnimation for scripts: it can be created, and its clip array can be read

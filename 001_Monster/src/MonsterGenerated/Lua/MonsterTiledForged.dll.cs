@@ -8,15 +8,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly LuaApi api;
-        /// <summary>
-        /// gcFunc and closeFunc are shared by every generated type, and each type's __gc, __close
-        /// and free entries point at one of them. Holding them in fields keeps the delegates
-        /// reachable for as long as native Lua may call them.
-        /// </summary>
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
         
         /// <summary>
         /// unsafe is needed for the Vector2 pointer reads and writes in ClearPath and Update. None

@@ -5,10 +5,6 @@ using Monster.Engine;
 namespace MonsterGenerated.Lua{
   internal partial class Bindings{
 
-    private readonly KeraLua.Lua lua;
-    private readonly LuaApi api;
-    private readonly KeraLua.LuaFunction gcFunc;
-    private readonly KeraLua.LuaFunction closeFunc;
 
 /// <summary>
 /// Builds the script-side table for ObjectType: construction from a string or from a RawObjectType,

@@ -1,28 +1,18 @@
 using System;
 using System.Collections.Generic;
-using Carrion;
 using Microsoft.Xna.Framework;
-using Monster.Data;
 using Monster.Engine;
 using Monster.Engine.UI;
 using Monster.Graphics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
 using Monster.Gameplay.Objects;
-using MonsterCollection.Generic;
-using MonsterData;
 using static PlatformAPI.Platform;
 using KeraLua;
 using static Monster.Engine.LuaApi;
 
 namespace MonsterGenerated.Lua {
 	partial class Bindings {
-		readonly Monster.Engine.LuaApi api;
-		/// <summary>
-		/// Shared by every generated type. Both __close and free map to closeFunc, so an explicit
-		/// free from a script does the same work as a to-be-closed variable going out of scope.
-		/// </summary>
-		readonly KeraLua.LuaFunction gcFunc, closeFunc;
 		/// <summary>
 		/// Builds and registers the script-side type for the jammer system, then publishes it as a
 		/// global under shortName. metaObj starts as null and is read through getMeta only when
@@ -554,10 +544,5 @@ namespace MonsterGenerated.Lua {
 			metaObj.SetGlobal(shortName);
 			return metaObj;
 		}
-		/// <summary>
-		/// Every binding lambda uses this field and ignores its own IntPtr state argument, so all
-		/// calls are assumed to come from this one Lua state.
-		/// </summary>
-		readonly KeraLua.Lua lua;
 	}
 }

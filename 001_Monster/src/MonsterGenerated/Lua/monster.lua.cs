@@ -1,8 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Monster.Gameplay.Logic.LogicGates;
-using Monster.Audio;
-using Monster.Localization;
 using System.Numerics;
 
 using KeraLua;
@@ -11,10 +8,6 @@ namespace MonsterGenerated.Lua
 {
     internal partial class Bindings
     {
-        private readonly KeraLua.Lua lua;
-        private readonly Monster.Engine.LuaApi api;
-        private readonly LuaFunction gcFunc;
-        private readonly LuaFunction closeFunc;
 		/// <summary>
 		/// Registers scripting access to InstakillGrid arrays under metaName and also publishes the
 		/// table as the global shortName. The element and array metas are optional and default to

@@ -1,11 +1,8 @@
 using Android.App;
 using Android.Content.PM;
-using Android.Hardware.Lights;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Carrion;
-using Carrion.Tween;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Xna.Framework;
 using Monster.Engine;

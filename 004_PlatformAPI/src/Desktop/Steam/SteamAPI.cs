@@ -316,7 +316,7 @@ namespace PlatformAPI.Desktop.Steam
 
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal delegate bool steamapi_setitemtags(IntPtr ugc, ulong handle, [MarshalAs(UnmanagedType.Struct)] SteamParamStringArray tags);
+		internal delegate bool steamapi_setitemtags(IntPtr ugc, ulong handle, SteamParamStringArray tags);
 
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -71,5 +71,16 @@ namespace PlatformAPI.Desktop.Steam
 		{
 			Free();
 		}
+
+		private void Free()
+		{
+			if (disposed)
+				return;
+			disposed = true;
+			foreach (IntPtr ptr in strPtrs)
+				Marshal.FreeHGlobal(ptr);
+			Marshal.FreeHGlobal(nativeArray.strings);
+			GC.SuppressFinalize(this);
+		}
 	}
 }

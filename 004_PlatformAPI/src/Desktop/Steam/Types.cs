@@ -13,13 +13,6 @@ namespace PlatformAPI.Desktop.Steam
 
     internal delegate void SteamAPICallCompletedCallback(SteamAPICallCompleted callCompleted, IntPtr callbackData, SteamAPICallFailure error);
 
-    [StructLayout(LayoutKind.Sequential, Pack = 8)]
-    internal struct SteamParamStringArray
-    {
-        public IntPtr strings;
-        public int numStrings;
-    }
-
     internal enum EActivateGameOverlayToWebPageMode
     {
         Default,
@@ -134,6 +127,39 @@ namespace PlatformAPI.Desktop.Steam
         FriendsOnly = 1,
         Private = 2,
         Unlisted = 3,
+    }
+
+    /// <summary>
+    /// Callback ids of the native library: 100 per interface plus the callback's number.
+    /// </summary>
+    internal enum CallbackType
+    {
+        SteamAPICallCompleted = 703,
+        UserStatsReceived = 1101,
+        CreateItemResult = 3403,
+        SubmitItemUpdateResult = 3404
+    }
+
+    internal enum DetailedResult
+    {
+        OK = 1,
+        Fail = 2,
+        FileNotFound = 9
+    }
+
+    internal enum EWorkshopFileType
+    {
+        First = 0
+    }
+
+    internal enum EItemUpdateStatus
+    {
+        Invalid,
+        PreparingConfig,
+        PreparingContent,
+        UploadingContent,
+        UploadingPreviewFile,
+        CommittingChanges
     }
 
     internal static class SteamTypes

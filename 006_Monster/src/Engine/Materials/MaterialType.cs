@@ -18,6 +18,10 @@ public enum MaterialType : byte {
 	/// byte range, apart from it.
 	/// </summary>
 	COUNT,
+	/// <summary>
+	/// No material; outside the real range, so lookups for it are ignored.
+	/// </summary>
+	NONE = 252,
 	MULTICHANNEL_B = 253,
 	MULTICHANNEL_G = 254,
 	MULTICHANNEL_R = 255

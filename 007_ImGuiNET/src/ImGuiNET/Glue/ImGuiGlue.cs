@@ -1,3 +1,5 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework.Graphics;
 using static ImGuiNET.ImGuiNative;
 
@@ -13,6 +15,15 @@ namespace ImGuiNET.Glue
         /// </summary>
         public static readonly VertexDeclaration Declaration;
         public static readonly int Size;
+
+        static DrawVertDeclaration()
+        {
+            Size = Unsafe.SizeOf<ImDrawVert>();
+            Declaration = new VertexDeclaration(Size,
+                new VertexElement((int)Marshal.OffsetOf<ImDrawVert>("pos"), VertexElementFormat.Vector2, VertexElementUsage.Position, 0),
+                new VertexElement((int)Marshal.OffsetOf<ImDrawVert>("uv"), VertexElementFormat.Vector2, VertexElementUsage.TextureCoordinate, 0),
+                new VertexElement((int)Marshal.OffsetOf<ImDrawVert>("col"), VertexElementFormat.Color, VertexElementUsage.Color, 0));
+        }
     }
 
     // popup id's seem to be global, so this is a helper class to

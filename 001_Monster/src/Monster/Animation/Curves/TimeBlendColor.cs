@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using Monster.Animation.Curves.BlendType;
 
 namespace Monster.Animation.Curves
 {

@@ -1,5 +1,4 @@
 using System;
-using Monster.Animation.Curves.BlendType;
 
 namespace Monster.Animation.Curves
 {

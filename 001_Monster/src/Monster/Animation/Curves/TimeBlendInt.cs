@@ -1,4 +1,3 @@
-using Monster.Animation.Curves.BlendType;
 
 namespace Monster.Animation.Curves
 {

@@ -42,6 +42,16 @@ namespace Monster.Engine.Configuration
 
         // Gameplay block.
         public readonly ConfigurationField<bool> gameplayIsHudEnabled;
+        public readonly ConfigurationField<bool> gameplayAlternativeLayout;
+
+        // Purchase block: written only by the purchase screen from the store's answer; SetSetting
+        // refuses it.
+        public readonly ConfigurationField<bool> gamePurchased;
+
+        /// <summary>
+        /// The full game is playable only once its purchase is recorded.
+        /// </summary>
+        public bool IsGameUnlocked => gamePurchased.Value;
 
         // System block.
         public readonly ConfigurationField<bool> systemAltEnterFullscreenToggle;
@@ -152,6 +162,8 @@ namespace Monster.Engine.Configuration
             this.videoVsync = new ConfigurationField<bool>(this, true);
 
             this.gameplayIsHudEnabled = new ConfigurationField<bool>(this, true);
+            this.gameplayAlternativeLayout = new ConfigurationField<bool>(this, false) { isDefaultValueSaved = false };
+            this.gamePurchased = new ConfigurationField<bool>(this, false) { isDefaultValueSaved = false };
 
             this.systemAltEnterFullscreenToggle = new ConfigurationField<bool>(this, true) { isDefaultValueSaved = false };
             // Windowed-on-focus-lost defaults on only on Windows.
@@ -160,7 +172,7 @@ namespace Monster.Engine.Configuration
             // -1 is the value stored until a vendor is chosen.
             this.controllerVendor = new ConfigurationField<int>(this, -1);
             // Default follows the language the platform reports.
-            this.language = new ConfigurationField<string>(this, Localization.PlatformLanguageToString(engine.platform.DetectLanguage()));
+            this.language = new ConfigurationField<string>(this, Localization.PlatformLanguageToString((LocalizationLanguage)engine.platform.DetectLanguage()));
 
             this.debugHotkeysEnabled = new ConfigurationField<bool>(this, false) { isDefaultValueSaved = false };
             this.debugTentacleRange = new ConfigurationField<bool>(this, false) { isDefaultValueSaved = false };
@@ -297,7 +309,7 @@ namespace Monster.Engine.Configuration
         /// </summary>
         public bool SetSetting(string setting, string value)
         {
-            return fieldsToSave.TryGetValue(setting, out var field) && field.FromString(value);
+            return fieldsToSave.TryGetValue(setting, out var field) && field != gamePurchased && field.FromString(value);
         }
 
         /// <summary>
@@ -307,11 +319,11 @@ namespace Monster.Engine.Configuration
         /// </summary>
         public void Load()
         {
-            if (storage.StorageItemExists(StorageCategory.Persistent, settingsItemName))
+            if (storage.StorageItemExists(StorageCategory.CONFIG, settingsItemName))
             {
                 try
                 {
-                    using var context = storage.CreateReadContext(StorageCategory.Persistent, settingsItemName);
+                    using var context = storage.CreateReadContext(StorageCategory.CONFIG, settingsItemName);
                     // binaryBlobSize gives the character count read next.
                     var reader = context.GetStorageReader(0, out int binaryBlobSize);
                     var text = new string(reader.ReadChars(binaryBlobSize));
@@ -370,7 +382,7 @@ namespace Monster.Engine.Configuration
         {
             try
             {
-                using var context = storage.CreateWriteContext(StorageCategory.Persistent, settingsItemName);
+                using var context = storage.CreateWriteContext(StorageCategory.CONFIG, settingsItemName);
                 var writer = context.GetStorageWriter(0);
                 bool keybindingsChanged = false;
 

@@ -70,9 +70,8 @@ namespace Monster.Engine.Configuration {
 		}
 
 		private int GetCurrentVendor() {
-			// The upper bound of 5 is past the last index of valueLists, so a vendor code of 5 or
-			// more would go out of range.
-			return EngineMath.Clamp((int)input.GamepadVendor, 0, 5);
+			// A vendor code past the last list (one set from the console) falls back to the last.
+			return EngineMath.Clamp((int)input.GamepadVendor, 0, valueLists.Length - 1);
 		}
 	}
 }

@@ -28,9 +28,8 @@ namespace Monster.Engine.Configuration
 
             for (int i = 0; i < length; i++)
             {
-                // Enum.TryParse does not trim, so " A" fails. Because of that, the " + " separator
-                // that ToString writes does not read back in beyond the first key.
-                if (Enum.TryParse(parts[i], out tmpCodes[i]))
+                // Trimmed, so the " + " separator that ToString writes reads back in.
+                if (Enum.TryParse(parts[i].Trim(), out tmpCodes[i]))
                 {
                     continue;
                 }

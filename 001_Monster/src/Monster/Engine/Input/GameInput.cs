@@ -183,6 +183,17 @@ namespace Monster.Engine.Input
         /// </summary>
         public Vector2 ScreenMousePosition => new Vector2(normalizedMousePosition.X * halfPixelH + halfPixelW, (normalizedMousePosition.Y + 1f) * halfPixelH);
 
+        /// <summary>
+        /// Maps a touch in window pixels to the render resolution the same way as the mouse:
+        /// scaled by height, centred horizontally.
+        /// </summary>
+        public Vector2 ConvertTouchPositionToNativeResolution(Vector2 position)
+        {
+            Rectangle window = engine.Window.ClientBounds;
+            float scale = (float)engine.PixelHeight / window.Height;
+            return new Vector2((position.X - window.Width * 0.5f) * scale + engine.PixelWidth * 0.5f, position.Y * scale);
+        }
+
         public Vector2 GetWorldMousePosition(Camera camera)
         {            
             // The offset is in pixels relative to the camera center. Both axes use halfPixelH for
@@ -341,7 +352,7 @@ namespace Monster.Engine.Input
             bool pressed = false;
             switch (code)
             {
-                case GameKeyCode.PadUp:
+                case GameKeyCode.DPadUp:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -357,7 +368,7 @@ namespace Monster.Engine.Input
                         axis = pressed ? 1f : 0f;
                         break;
                     }
-                case GameKeyCode.PadDown:
+                case GameKeyCode.DPadDown:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -374,7 +385,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadLeft:
+                case GameKeyCode.DPadLeft:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -391,7 +402,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadRight:
+                case GameKeyCode.DPadRight:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -425,7 +436,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadSelect:
+                case GameKeyCode.PadBack:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -442,7 +453,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadLeftStick:
+                case GameKeyCode.LeftStick:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -459,7 +470,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadRightStick:
+                case GameKeyCode.RightStick:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -476,7 +487,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadLeftShoulder:
+                case GameKeyCode.LeftShoulder:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -493,7 +504,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadRightShoulder:
+                case GameKeyCode.RightShoulder:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {
@@ -510,7 +521,7 @@ namespace Monster.Engine.Input
                         break;
                     }
 
-                case GameKeyCode.PadBigButton:
+                case GameKeyCode.BigButton:
                     {
                         for (i = 0; i < maxGamepads; i++)
                         {

@@ -9,6 +9,7 @@ namespace Monster.Engine.Input
         KEYBOARD        = 0x01,
         MOUSE           = 0x02,
         GAMEPAD         = 0x04,
+        TOUCH           = 0x08,
         /// <summary>
         /// KEYBOARD | MOUSE is 0x03. To test for one device, use HasFlag or &amp;, never ==.
         /// </summary>

@@ -1,6 +1,4 @@
 using Microsoft.Xna.Framework;
-using Monster.Engine.Geometry;
-using Monster.Engine.Utils;
 
 namespace Monster.Engine.Input
 {

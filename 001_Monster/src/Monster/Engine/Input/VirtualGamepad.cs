@@ -849,7 +849,7 @@ public class VirtualGamepad
     private float GetMovementStickSensitivity()
     {
         if (Monster.NodeCount == 0 || Monster.isImpersonating) return MovementStickSensitivity;
-        Node mainNode = Monster.allNodes[0];
+        MonsterNode mainNode = Monster.allNodes[0];
 
         if (mainNodeVelocity.Length() < 1f)
         {

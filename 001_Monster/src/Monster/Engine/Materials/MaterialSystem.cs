@@ -37,25 +37,25 @@ namespace Monster.Engine.Materials
             footsteps[(int)MaterialType.CONCRETE] = sound.FindSoundDescription("sounds/humans/steps/concrete_step");
             footsteps[(int)MaterialType.DIRT] = sound.FindSoundDescription("sounds/humans/steps/dirt_step");
             footsteps[(int)MaterialType.METAL] = sound.FindSoundDescription("sounds/humans/steps/metal_step");
-            footsteps[(int)MaterialType.WATER] = sound.FindSoundDescription("sounds/humans/steps/wet_step");
+            footsteps[(int)MaterialType.WET] = sound.FindSoundDescription("sounds/humans/steps/wet_step");
             // Some materials share sounds. BUSH uses the dirt step, GRASS the wet step, and both
             // blood types the blood step.
-            footsteps[(int)MaterialType.BUSH] = sound.FindSoundDescription("sounds/humans/steps/dirt_step");
-            footsteps[(int)MaterialType.GRASS] = sound.FindSoundDescription("sounds/humans/steps/wet_step");
+            footsteps[(int)MaterialType.BUSH_DRY] = sound.FindSoundDescription("sounds/humans/steps/dirt_step");
+            footsteps[(int)MaterialType.BUSH_WET] = sound.FindSoundDescription("sounds/humans/steps/wet_step");
             footsteps[(int)MaterialType.WOOD] = sound.FindSoundDescription("sounds/humans/steps/wood_step");
-            footsteps[(int)MaterialType.BLOOD_SOFT] = sound.FindSoundDescription("sounds/humans/steps/blood_step");
             footsteps[(int)MaterialType.BLOOD] = sound.FindSoundDescription("sounds/humans/steps/blood_step");
+            footsteps[(int)MaterialType.BLOOD_MONSTER] = sound.FindSoundDescription("sounds/humans/steps/blood_step");
             footsteps[(int)MaterialType.GLASS] = sound.FindSoundDescription("sounds/humans/steps/glass_step");
 
             impacts[(int)MaterialType.CONCRETE] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_concrete");
             impacts[(int)MaterialType.DIRT] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_dirt");
             impacts[(int)MaterialType.METAL] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_metal");
-            impacts[(int)MaterialType.WATER] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_wet");
-            impacts[(int)MaterialType.BUSH] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_bush_dry");
-            impacts[(int)MaterialType.GRASS] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_bush_wet");
+            impacts[(int)MaterialType.WET] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_wet");
+            impacts[(int)MaterialType.BUSH_DRY] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_bush_dry");
+            impacts[(int)MaterialType.BUSH_WET] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_bush_wet");
             impacts[(int)MaterialType.WOOD] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_wood");
-            impacts[(int)MaterialType.BLOOD_SOFT] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_blood");
-            impacts[(int)MaterialType.BLOOD] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_monster");
+            impacts[(int)MaterialType.BLOOD] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_blood");
+            impacts[(int)MaterialType.BLOOD_MONSTER] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_monster");
             impacts[(int)MaterialType.GLASS] = sound.FindSoundDescription("sounds/bullet_impacts/bullet_impact_glass");
         }
 
@@ -86,8 +86,8 @@ namespace Monster.Engine.Materials
             // produces nothing.
             switch (materialType)
             {
-                case MaterialType.WATER:
-                case MaterialType.GRASS:
+                case MaterialType.WET:
+                case MaterialType.BUSH_WET:
                 {
                     // The cast binds before the multiply, so the count is truncated force times 4,
                     // at least 1. With force 0.9: (int)0.9 * 4 = 0, then Max gives 1. With force
@@ -95,8 +95,8 @@ namespace Monster.Engine.Materials
                     locationParticles.Generic.Explode(position, Math.Max(1, (int)impactForce * 4), 0.8f * impactForce, normal * (0.6f) * impactForce, 0.1f);
                     break;
                 }
-                case MaterialType.BLOOD_SOFT:
                 case MaterialType.BLOOD:
+                case MaterialType.BLOOD_MONSTER:
                 {
                     locationParticles.Generic.Explode(position, Math.Max(1, (int)impactForce * 8), 0.8f * impactForce, normal * (0.6f) * impactForce, Color.Red, 0.1f);
                     break;
@@ -156,7 +156,7 @@ namespace Monster.Engine.Materials
                         gameSystem.Random.NextFloatRange(0.7f, 1.2f));
                     break;
                 }
-                case MaterialType.WATER:
+                case MaterialType.WET:
                 {
                     for (int i = 0; i < 15; i++)
                     {
@@ -170,8 +170,8 @@ namespace Monster.Engine.Materials
                         gameSystem.Random.NextFloatRange(0.7f, 1.2f));
                     break;
                 }
+                case MaterialType.BLOOD_MONSTER:
                 case MaterialType.BLOOD:
-                case MaterialType.BLOOD_SOFT:
                 {
                     for (int i = 0; i < 3; i++)
                     {

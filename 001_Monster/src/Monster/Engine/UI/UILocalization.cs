@@ -151,5 +151,26 @@ namespace Monster.Engine.UI
         public static readonly LocToken MENU_XBOX_CHANGE_USER = LocToken.Create("menu_xbox_change_user");
 
         public static readonly LocToken CONTAINMENT_UNITS_COUNT = LocToken.Create("containment_units_count");
+
+        /// <summary>
+        /// The purchase screen of the mobile build (PurchaseScreen.cs).
+        /// </summary>
+        public static readonly LocToken MENU_PURCHASE_MOBILE = LocToken.Create("menu_purchase_mobile");
+        public static readonly LocToken PURCHASE_SCREEN_HEADER = LocToken.Create("purchase_screen_header");
+        public static readonly LocToken PURCHASE_SCREEN_DLC_PROMPT = LocToken.Create("purchase_screen_dlc_prompt");
+        public static readonly LocToken PURCHASE_SCREEN_BUY_BUTTON = LocToken.Create("purchase_screen_buy_button");
+        public static readonly LocToken PURCHASE_SCREEN_LATER_BUTTON = LocToken.Create("purchase_screen_later_button");
+        public static readonly LocToken PURCHASE_SCREEN_NO_THANKS_BUTTON = LocToken.Create("purchase_screen_no_thanks_button");
+        public static readonly LocToken PURCHASE_SCREEN_RESTORE_BUTTON = LocToken.Create("purchase_screen_restore_button");
+        public static readonly LocToken PURCHASE_SUCCESS_MESSAGE = LocToken.Create("purchase_success_message");
+        public static readonly LocToken PURCHASE_ERROR_MESSAGE = LocToken.Create("purchase_error_message");
+        public static readonly LocToken RESTORE_ERROR_MESSAGE = LocToken.Create("restore_error_message");
+        public static readonly LocToken PRE_PURCHASE_PART1 = LocToken.Create("pre_purchase_part1");
+        public static readonly LocToken PRE_PURCHASE_PART2 = LocToken.Create("pre_purchase_part2");
+        public static readonly LocToken PRE_PURCHASE_PART3 = LocToken.Create("pre_purchase_part3");
+        public static readonly LocToken PRE_PURCHASE_PART4 = LocToken.Create("pre_purchase_part4");
+        public static readonly LocToken PRE_PURCHASE_START_DEMO = LocToken.Create("pre_purchase_start_demo");
+        public static readonly LocToken NOTIFICATION_TITLE = LocToken.Create("notification_title");
+        public static readonly LocToken NOTIFICATION_DECRIPTION = LocToken.Create("notification_decription");
     }
 }

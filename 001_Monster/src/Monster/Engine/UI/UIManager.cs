@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine.Input;
+using ControlsLayouts = Monster.Engine.Input.ControlsLayouts;
 using Monster.Engine.UI.Popups;
 using Monster.Graphics;
 using System.Collections.Generic;
@@ -395,7 +396,7 @@ namespace Monster.Engine.UI
         {
             // The handler runs after isModalShown is cleared, so it may open a new popup.
             // Afterwards the old handler reference is released.
-            if (this.modalPopup.Result != ModalResult.NONE)
+            if (this.modalPopup.Result != ModalPopupResult.NONE)
             {
                 this.isModalShown = false;
                 this.modalResultHandler?.Invoke(this.modalPopup.Result);

@@ -23,7 +23,7 @@ namespace Monster.Gameplay.AI
 
         protected AIController()
         {
-            aimMode = ControllerAimMode.ONLY_WITH_STICKS;
+            aimMode = ControllerAimMode.ATTACHED_AIM;
         }
 
         protected void UpdateActiveState(GameSystem system, Vector2 position)
@@ -78,7 +78,7 @@ namespace Monster.Gameplay.AI
         {
             this.game = game;
             this.controllee = monster;
-            detector = new EnemyDetector(game, sight, 1, 1, CollisionMask.CAMERA | CollisionMask.MONSTER_BODY | CollisionMask.MOUTH, CollisionMask.MONSTER_NODE | CollisionMask.FAR_MONSTER_PART, MathF.FullCircle * 0.5f)
+            detector = new EnemyDetector(game, sight, 1, 1, CollisionMask.CAMERA | CollisionMask.MONSTER_BODY | CollisionMask.MOUTH, CollisionMask.MONSTER_NODE | CollisionMask.FAR_MONSTER_PART, MathF.Tau * 0.5f)
             {
                 CustomTest = HostilityTest
             };
@@ -89,7 +89,7 @@ namespace Monster.Gameplay.AI
             runningAwayTimeout = new Common.TimeTracker(game.Engine, 3);
             stateTracker = new Common.StateTracker<BiomassAIState>(game.Engine, BiomassAIState.MOVEMENT);
 
-            aimMode = ControllerAimMode.ONLY_WITH_STICKS;
+            aimMode = ControllerAimMode.ATTACHED_AIM;
         }
 
         /// <summary>

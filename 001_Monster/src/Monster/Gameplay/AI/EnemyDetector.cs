@@ -161,7 +161,7 @@ namespace Monster.Gameplay.AI
                 if (detectedBombTargetEnemy.IsValid)
                 {
                     var body = detectedBombTargetEnemy.Value._BombTarget_GetNewPart(null, LastEnemyPosition);
-                    if ((body.interfaces & GameObjectInterface.HasBody) == GameObjectInterface.HasBody)
+                    if ((body.interfaces & Interface.HAS_BODY) == Interface.HAS_BODY)
                     {
                         seenEnemyPart = new Handle(body);
                         seenEnemyBody = body._HasBody_OwnBody;
@@ -229,7 +229,7 @@ namespace Monster.Gameplay.AI
                 
 
                 
-                if ((testEntity.interfaces & GameObjectInterface.Camouflage) == GameObjectInterface.Camouflage)
+                if ((testEntity.interfaces & Interface.CAMOUFLAGE) == Interface.CAMOUFLAGE)
                 {
                     invisible = testEntity._Camouflage_IsInvisible;
                     if (invisible && !detectInvisible)
@@ -242,7 +242,7 @@ namespace Monster.Gameplay.AI
 
                 if (
                     testEntity != null &&
-                        (testEntity.interfaces & GameObjectInterface.Hurtable) == GameObjectInterface.Hurtable &&
+                        (testEntity.interfaces & Interface.HURTABLE) == Interface.HURTABLE &&
                         !testEntity._Hurtable_IsDead
                     )
                 {
@@ -281,10 +281,10 @@ namespace Monster.Gameplay.AI
                     // relies on this handle.
                     detectedBombTargetEnemy = seenEnemyPart;
                     
-                    if ((seenCharacterPotential.interfaces & GameObjectInterface.BombTarget) == GameObjectInterface.BombTarget)
+                    if ((seenCharacterPotential.interfaces & Interface.BOMB_TARGET) == Interface.BOMB_TARGET)
                     {
                         var seenCharacter = seenCharacterPotential._BombTarget_TargetObject;
-                        if ((seenCharacter.interfaces & GameObjectInterface.BombTarget) == GameObjectInterface.BombTarget)
+                        if ((seenCharacter.interfaces & Interface.BOMB_TARGET) == Interface.BOMB_TARGET)
                         {
                             detectedBombTargetEnemy = new Handle(seenCharacter);
                         }

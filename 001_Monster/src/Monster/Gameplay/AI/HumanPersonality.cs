@@ -2,13 +2,11 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Objects.Monster.GrabSkill;
+using static Monster.Gameplay.Objects.Monster.GrabSkill;
 using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.AI;
-using Monster.Gameplay.Sound;
 using System;
 using Monster.SaveState;
 

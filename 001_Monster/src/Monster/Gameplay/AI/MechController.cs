@@ -5,8 +5,6 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Graphics;
 using Monster.Scene;
-using Monster.AI;
-using Monster.Gameplay.Player;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,13 +45,13 @@ namespace Monster.Gameplay.AI
         {
             this.game = game;
             this.detector = new EnemyDetector(
-                system: game,
-                fov: HumanController.armedSight,
-                visibilityDecrementRange: 0.25f,
-                visibilityIncrementRange: 0.5f,
-                collisionMask: CollisionMask.HUMAN | CollisionMask.MONSTER | CollisionMask.TURRET | CollisionMask.ALIEN | CollisionMask.CRAWLER,
-                targetCollisionMask: CollisionMask.BIOMASS,
-                maxDetectionAngleRange: FMath.PI
+                game,
+                HumanController.armedSight,
+                0.25f,
+                0.5f,
+                CollisionMask.HUMAN | CollisionMask.MONSTER | CollisionMask.TURRET | CollisionMask.ALIEN | CollisionMask.CRAWLER,
+                CollisionMask.BIOMASS,
+                MathF.PI
             );
             // Lets the crew's last aggressor and any criminals the level reports join the bodies
             // checked for detection, in addition to what the sensors find.

@@ -1,13 +1,12 @@
 using Monster.Engine;
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.AI;
 using System;
 using Monster.Gameplay.Objects;
 using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.SaveState;
-using Monster.Gameplay.Objects.Monster.GrabSkill;
+using static Monster.Gameplay.Objects.Monster.GrabSkill;
 using Monster.Graphics;
 
 namespace Monster.Gameplay.AI
@@ -65,12 +64,12 @@ namespace Monster.Gameplay.AI
             // in the 400 by 400 area that the masks allow can be picked.
             this.detector = new EnemyDetector(
                 game,
-                fov: new Vector2(400.0f, 400.0f),
-                visibilityDecrementRange: 0.0f,
-                visibilityIncrementRange: 0.0f,
-                collisionMask: CollisionMask.HUMAN | CollisionMask.MONSTER | CollisionMask.TURRET | CollisionMask.ALIEN | CollisionMask.CRAWLER,
-                targetCollisionMask: CollisionMask.NOYZ2 | CollisionMask.MEDBAY | CollisionMask.ARMORY | CollisionMask.BIOMASS,
-                maxDetectionAngleRange: FMath.PI
+                new Vector2(400.0f, 400.0f),
+                0.0f,
+                0.0f,
+                CollisionMask.HUMAN | CollisionMask.MONSTER | CollisionMask.TURRET | CollisionMask.ALIEN | CollisionMask.CRAWLER,
+                CollisionMask.NOYZ2 | CollisionMask.MEDBAY | CollisionMask.ARMORY | CollisionMask.BIOMASS,
+                MathF.PI
             );
         }
 
@@ -126,10 +125,10 @@ namespace Monster.Gameplay.AI
                     {
                         // For a bomb target, aiming follows its owning object if that object is
                         // followable. Otherwise the part itself is followed.
-                        if(DetectedEnemy.Value.interfaces.HasFlag(GameObject.INTERFACE_BOMB_TARGET))
+                        if((DetectedEnemy.Value.interfaces & Interface.BOMB_TARGET) == Interface.BOMB_TARGET)
                         {
                             DetectedEnemyParent = new Handle(DetectedEnemy.Value._BombTarget_TargetObject);
-                            if(DetectedEnemyParent.Value == null || !DetectedEnemyParent.Value.interfaces.HasFlag(GameObject.INTERFACE_FOLLOWABLE))
+                            if(DetectedEnemyParent.Value == null || (DetectedEnemyParent.Value.interfaces & Interface.FOLLOWABLE) != Interface.FOLLOWABLE)
                             {
                                 DetectedEnemyParent = DetectedEnemy;
                             }
@@ -159,7 +158,7 @@ namespace Monster.Gameplay.AI
 
                 if(!DetectedEnemy.IsValid)
                 {
-                    if(DetectedEnemyParent.Value.interfaces.HasFlag(GameObject.INTERFACE_BOMB_TARGET))
+                    if((DetectedEnemyParent.Value.interfaces & Interface.BOMB_TARGET) == Interface.BOMB_TARGET)
                     {
                         GameObject newTarget = DetectedEnemyParent.Value._BombTarget_GetNewPart(null, aim);
                         if (newTarget != null)

@@ -2,12 +2,11 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Gameplay.Objects;
-using Monster.Gameplay.Objects.Monster.GrabSkill;
+using static Monster.Gameplay.Objects.Monster.GrabSkill;
 using Monster.Graphics;
 using Monster.Physics;
+using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.AI;
-using Monster.Gameplay.Tutorial;
 using Monster.SaveState;
 
 namespace Monster.Gameplay.AI
@@ -116,7 +115,7 @@ namespace Monster.Gameplay.AI
         public void Follow(Handle handle)
         {
             GameObject obj = handle.Value;
-            if (obj != null && obj.interfaces.HasFlag(GameObject.INTERFACE_FOLLOWABLE))
+            if (obj != null && (obj.interfaces & Interface.FOLLOWABLE) == Interface.FOLLOWABLE)
             {
                 followedObject = new Handle(obj);
                 return;

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.AI;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using System;
@@ -62,12 +61,12 @@ namespace Monster.Gameplay.AI
             this.Reset();
             this.coneModeDetector = new EnemyDetector(
                 system,
-                fov: new Vector2(200, 200),
-                visibilityDecrementRange: 0.0f,
-                visibilityIncrementRange: 1.0f,
-                collisionMask: CollisionMask.HUMAN | CollisionMask.MONSTER | CollisionMask.TURRET | CollisionMask.ALIEN | CollisionMask.CRAWLER,
-                targetCollisionMask: CollisionMask.BIOMASS,
-                maxDetectionAngleRange: FMath.PI / 18.0f
+                new Vector2(200, 200),
+                0.0f,
+                1.0f,
+                CollisionMask.HUMAN | CollisionMask.MONSTER | CollisionMask.TURRET | CollisionMask.ALIEN | CollisionMask.CRAWLER,
+                CollisionMask.BIOMASS,
+                MathF.PI / 18.0f
             );
             this.alarmedCooldown = new TimeTracker(system.Engine, 3.0f);
             this.afterShootingCooldown = new TimeTracker(system.Engine, 2.0f);
@@ -168,7 +167,7 @@ namespace Monster.Gameplay.AI
                     // degrees. The remembered point is placed 100 units along that angle.
                     if (controllee.HoldProgress < 1)
                     {
-                        float angle = EngineMath.Clamp((controllee.HoldProgress * 2 - 1), 0.0f, 1.0f) * FMath.PI;
+                        float angle = EngineMath.Clamp((controllee.HoldProgress * 2 - 1), 0.0f, 1.0f) * MathF.PI;
                         this.lastRememberedVelocity = Vector2.Zero;
                         transitionDirection = controllee.holdAngle.ComplexMul(new Vector2(
                             MathF.Cos(angle),

@@ -1,6 +1,4 @@
 using Monster.Engine;
-using Monster.Gameplay.Details;
-using Monster.Gameplay.Details.Traversal;
 using Monster.Gameplay.Objects;
 using Monster.Graphics;
 using Monster.Physics;
@@ -129,7 +127,7 @@ namespace Monster.Gameplay.AI
             // still gets its middle, e.g. 350 to 10 degrees gives 0.
             middleAngle = (int)EngineMath.AngleLerpCCW(scanAngleStart, scanAngleEnd, 0.5f, 360f * bigDeg);
 
-            detector = new EnemyDetector(game, new Vector2(distanceRadius, distanceRadius), 0, 0, CollisionMask.playerTest | CollisionMask.enemyTest | CollisionMask.healthTest, CollisionMask.wall, fov)
+            detector = new EnemyDetector(game, new Vector2(distanceRadius, distanceRadius), 0, 0, CollisionMask.ENEMY_SIGHT_OBSTACLES, CollisionMask.BIOMASS, fov)
             {
                 CustomTest = DetectionTest,
                 detectInvisible = false
@@ -140,7 +138,7 @@ namespace Monster.Gameplay.AI
             // it; fov is in radians but is added to big-degree values here.
             targetRangeA = new Vector2(MathF.Cos((scanAngleStart + TurretController.fov) * bigDegToRad), MathF.Sin((scanAngleStart + TurretController.fov) * bigDegToRad));
             targetRangeB = new Vector2(MathF.Cos((scanAngleEnd - TurretController.fov) * bigDegToRad), MathF.Sin((scanAngleEnd - TurretController.fov) * bigDegToRad));
-            angleSpan = EngineMath.AngleBetweenCCW(scanAngleStart * bigDegToRad, scanAngleEnd * bigDegToRad, EngineMath.tau);
+            angleSpan = EngineMath.AngleBetweenCCW(scanAngleStart * bigDegToRad, scanAngleEnd * bigDegToRad, EngineMath.fTAU);
             // Half the counter-clockwise arc in big degrees; the sweep reverses once it strays
             // further than this from the middle.
             angleLimit = EngineMath.AngleBetweenCCW(middleAngle, scanAngleEnd, angleLoop);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Monster.Common.Data;
 using Monster.Engine;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Gameplay.Logic.Nodes.Compounds;
@@ -11,7 +10,6 @@ using Delay = Monster.Gameplay.Logic.Nodes.Delay;
 using ProgressCue = Monster.Gameplay.Logic.Nodes.ProgressCue;
 using Sweep = Monster.Gameplay.Logic.Nodes.Sweep;
 using Threshold = Monster.Gameplay.Logic.Nodes.Threshold;
-using Wait = Monster.Gameplay.Logic.Nodes.Wait;
 using Xor = Monster.Gameplay.Logic.Nodes.Xor;
 using Pass = Monster.Gameplay.Logic.Nodes.Pass;
 using Not = Monster.Gameplay.Logic.Nodes.Not;

@@ -9,21 +9,14 @@ using Monster.Engine.Materials;
 
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.Physics.Forces;
-using Monster.Physics.Defaults;
 
 using Monster.Animation;
 using Monster.Sounds;
 
 using Monster.Scene;
 
-using Monster.Gameplay.Combat;
 using Monster.Gameplay.Objects.Components;
-using Monster.Gameplay.Objects.Aspects;
-using Monster.Gameplay.Scene.Components.Rock;
 using Monster.Gameplay.Logic.Nodes;
-using Monster.Gameplay.Objects.Particles;
-using Monster.Gameplay.Particles;
 
 using Monster.Graphics;
 using Monster.SaveState;
@@ -116,7 +109,7 @@ namespace Monster.Gameplay.Objects
         public sealed override Logic.CircuitNode CircuitNode => state;
         public sealed override MaterialType _Material_GetMaterial => MaterialType.METAL;
 
-        public BlockDoor() : base(ObjectType.BLOCK_DOOR)
+        public BlockDoor() : base(Interface.CIRCUIT_OBJECT | Interface.MATERIAL)
         {
 
         }

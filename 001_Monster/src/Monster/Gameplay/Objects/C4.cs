@@ -12,7 +12,7 @@ using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
 using static Monster.Scene.Level;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Objects

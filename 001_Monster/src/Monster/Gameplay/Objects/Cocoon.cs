@@ -75,7 +75,7 @@ namespace Monster.Gameplay.Objects
 
         public int poolIndex;
 
-        public Cocoon() : base(ObjectTypes.COCOON) { }
+        public Cocoon() : base(Interface.FOLLOWABLE | Interface.HAS_BRAIN) { }
 
         /// <summary>
         /// On load the saved points and timers are bound after init; the bodies are reactivated
@@ -194,7 +194,7 @@ namespace Monster.Gameplay.Objects
                 var a = bodyA.center.Position;
                 var b = bodyB.center.Position;
                 position = (a + b) * 0.5f;
-                aabb.Update(position);
+                aabb.Update(position, 12f);
             }
 
             if (isDying)

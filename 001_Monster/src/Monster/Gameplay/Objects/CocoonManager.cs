@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Monster.Engine;
 using Monster.SaveState;
-using Monster.SaveState.CopiedData;
 using Monster.Graphics;
 
 namespace Monster.Gameplay.Objects

@@ -292,7 +292,7 @@ namespace Monster.Gameplay.Objects
             /// <summary>
             /// Parts report their own material instead of asking the parent.
             /// </summary>
-            public override MaterialType _Material_GetMaterial => MaterialType.SPOOKY_TURF;
+            public override MaterialType _Material_GetMaterial => MaterialType.BLOOD;
 
             public override bool _Holdable_DisablesCloak => parentCorpse._Holdable_DisablesCloak;
 

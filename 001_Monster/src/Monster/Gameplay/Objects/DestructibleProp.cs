@@ -1,4 +1,3 @@
-using Carrion;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Animation;
@@ -11,9 +10,8 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
-using Monster.Util;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -25,7 +23,7 @@ namespace Monster.Gameplay.Objects {
     /// <summary>
     /// Marked as having per-frame iteration code.
     /// </summary>
-    public DestructibleProp() : base(GameObjectBitFlags.HAS_ITERATION_CODE) { }
+    public DestructibleProp() : base(Interface.CIRCUIT_OBJECT) { }
     /// <summary>
     /// Each prop type gets its own parent system, prepared the same way as when loading.
     /// </summary>
@@ -867,7 +865,6 @@ namespace Monster.Gameplay.Objects {
         }
         parent.spawnsObstacle = true;
         ObstacleConfig obstacleConfig = new ObstacleConfig {
-          sinkOffset = 0,
           spriteNormal = sprite, spriteDamaged = sprite, spriteDemolished = sprite,
           spriteVariant = parent.variant, marginIsInward = false, drawSingleSprite = true, startWithEnabledPhysics = false,
           marginSizeX = 0, marginSizeY = 0, minDeformation = 0.9f, maxDeformation = 1.1f, unitRadius = collisionRadius,
@@ -907,7 +904,6 @@ namespace Monster.Gameplay.Objects {
         int spacing = 0;
         parent.spawnsObstacle = true;
         ObstacleConfig obstacleConfig = new ObstacleConfig {
-          sinkOffset = 0,
           spriteNormal = sprite, spriteDamaged = sprite, spriteDemolished = sprite,
           spriteVariant = parent.variant, marginIsInward = false, drawSingleSprite = true, startWithEnabledPhysics = false,
           marginSizeX = 0, marginSizeY = 0, minDeformation = 0.9f, maxDeformation = 1.1f, unitRadius = collisionRadius,
@@ -946,7 +942,6 @@ namespace Monster.Gameplay.Objects {
         }
         parent.spawnsObstacle = true;
         ObstacleConfig obstacleConfig = new ObstacleConfig {
-          sinkOffset = 0,
           spriteNormal = LabTubeRackBlueprint.sprite, spriteDamaged = LabTubeRackBlueprint.sprite, spriteDemolished = LabTubeRackBlueprint.sprite,
           spriteVariant = parent.variant, marginIsInward = false, drawSingleSprite = true, startWithEnabledPhysics = false,
           marginSizeX = 0, marginSizeY = 0, minDeformation = 0.9f, maxDeformation = 1.1f, unitRadius = collisionRadius,
@@ -979,7 +974,6 @@ namespace Monster.Gameplay.Objects {
         int spacing = 0;
         parent.spawnsObstacle = true;
         ObstacleConfig obstacleConfig = new ObstacleConfig {
-          sinkOffset = 0,
           spriteNormal = LabMicroscopeBlueprint.sprite, spriteDamaged = LabMicroscopeBlueprint.sprite, spriteDemolished = LabMicroscopeBlueprint.sprite,
           spriteVariant = parent.variant, marginIsInward = false, drawSingleSprite = true, startWithEnabledPhysics = false,
           marginSizeX = 0, marginSizeY = 0, minDeformation = 0.9f, maxDeformation = 1.1f, unitRadius = collisionRadius,
@@ -1360,6 +1354,12 @@ namespace Monster.Gameplay.Objects {
         parent.explosionParticles = parent.game!.AllParticles.Rubble;
         parent.explosionParticlesAmount = 12;
       }
+    }
+    /// <summary>
+    /// TV channel flags; the combined flags of the playing channel set the idle sound mode.
+    /// </summary>
+    public static class TVFlags {
+      public const uint CODE = 0, NEWS = 1, NOISE = 2, STOCK = 3;
     }
     public class TVBlueprint : PropBlueprint {
       public override void Setup(DestructibleProp parent, Vector2 originalPosition, Vector2 markerSize) {

@@ -222,6 +222,11 @@ namespace Monster.Gameplay.Objects
             return doorSystem;
         }
 
+        /// <summary>
+        /// Skin slots in the order the lock animation adds them: left lock, right lock, main door.
+        /// </summary>
+        private enum Skin { IDLE, WALK, DEAD }
+
         const int leftLockSkin = (int)Skin.IDLE;
         const int rightLockSkin = (int)Skin.WALK;
         const int mainDoorSkin = (int)Skin.DEAD;
@@ -238,7 +243,7 @@ namespace Monster.Gameplay.Objects
 
         Vector2 doorOpenedOffset;
 
-        public Door() : base(GameObjectType.DOOR)
+        public Door() : base(Interface.CIRCUIT_OBJECT | Interface.MATERIAL)
         {
 
         }
@@ -247,7 +252,7 @@ namespace Monster.Gameplay.Objects
         {
             this.game = game;
             this.knockTime = new TimeTracker(game.Engine, 0.2f);
-            bodies = new GateBodies(game, doorPosition, 24, 64, Vector2.Zero, body: this);
+            bodies = new GateBodies(game, doorPosition, 24, 64, Vector2.Zero, GateBodiesConfig.Default, this);
 
             knockSound = game.SoundSystem.FindSoundDescription("sounds/demolition/obstacles/vent_pound_strong");
 
@@ -264,7 +269,7 @@ namespace Monster.Gameplay.Objects
             float openDt = openingTimeScaler;
             float closeDt = closingTimeScaler;
             int radius = GateBodiesConfig.Default.unitRadius;
-            if (mode == DoorMode.FLOOR)
+            if (mode == DoorMode.CLOSE_TO_FLOOR)
             {
                 doorMain = game.Engine.Sprites["Objects/large_door_ceiling"].Sprite;
                 doorPlate = game.Engine.Sprites["Objects/large_door_plate_ceiling"].Sprite;
@@ -407,7 +412,7 @@ namespace Monster.Gameplay.Objects
             {
                 lockAnimation.CurrentState = closing;
 
-                openSoundSource.PlaySound(openSound, doorPosition);
+                openSoundSource.PlaySound(openSound, doorPosition, Vector2.Zero);
                 game.AISoundSystem.PlayOneShot(doorPosition, 1f, 1f, openSound, AISoundType.ENVIRONMENT, true);
                 openSoundSource.SetParameter(actionParam, 1f);
 
@@ -417,7 +422,7 @@ namespace Monster.Gameplay.Objects
             {
                 lockAnimation.CurrentState = opening;
 
-                openSoundSource.PlaySound(openSound, doorPosition);
+                openSoundSource.PlaySound(openSound, doorPosition, Vector2.Zero);
                 game.AISoundSystem.PlayOneShot(doorPosition, 1f, 1f, openSound, AISoundType.ENVIRONMENT, true);
                 openSoundSource.SetParameter(actionParam, 1f);
 

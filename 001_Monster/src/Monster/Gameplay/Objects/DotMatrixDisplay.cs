@@ -29,7 +29,7 @@ namespace Monster.Gameplay.Objects
 		private int index;
 		private string message;
 		private LocToken[] messages;
-		private Nodes.State state;
+		private Logic.Nodes.State state;
 
 		private SweepFloat positionSweep;
 

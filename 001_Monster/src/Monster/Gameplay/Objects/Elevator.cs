@@ -11,7 +11,7 @@ using Monster.Common;
 using Monster.Engine;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 
 namespace Monster.Gameplay.Objects;
 

@@ -2,7 +2,7 @@ using Monster.Engine;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Xna = Microsoft.Xna.Framework;
 
 namespace Monster.Gameplay.Objects;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Monster.Common;
+using Monster.Engine;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;

@@ -2,7 +2,6 @@ using System;
 using Monster.Engine;
 using Microsoft.Xna.Framework;
 using Monster.Common;
-using Monster.Engine.Particles;
 using Monster.Scene;
 using Monster.Sounds;
 using Monster.Graphics;
@@ -11,8 +10,6 @@ using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
-using static Monster.SaveState.DataUtils;
-using static Monster.Common.MonsterMath;
 using static Monster.Scene.ObjectTypeOrder;
 
 namespace Monster.Gameplay.Objects
@@ -70,7 +67,7 @@ namespace Monster.Gameplay.Objects
 
         public override CircuitNode CircuitNode => state;
 
-        public GenericInteraction() : base(GameObjectType.GENERIC_INTERACTION) { }
+        public GenericInteraction() : base(Interface.CIRCUIT_OBJECT | Interface.IMPERSONATION_INTERACTIVE) { }
 
         /// <summary>
         /// Called both on creation and after loading a save; settings, position and the two states
@@ -327,6 +324,11 @@ namespace Monster.Gameplay.Objects
 
         public class Data : DataModel<GenericInteraction>
         {
+            /// <summary>
+            /// Save order of each field below.
+            /// </summary>
+            private enum GenericInteractionFields : ushort { SETTINGS = 20, POSITION = 21, ENABLED_STATE = 22, STATE = 23 }
+
             /// <summary>
             /// PRE_INIT fields are restored before InitializeForLoad, which reads them.
             /// </summary>

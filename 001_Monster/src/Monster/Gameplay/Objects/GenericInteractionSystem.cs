@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Monster.Engine;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;

@@ -11,12 +11,9 @@ using Monster.Scene;
 using Monster.Sounds;
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.Engine.Particles;
 using Monster.SaveState;
 using static Monster.Scene.ObjectTypeOrder;
-using static Monster.Common.MonsterMath;
 using static Monster.Physics.Bodies.CollisionMask;
-using static Monster.SaveState.DataUtils;
 using Monster.Engine.Materials;
 
 namespace Monster.Gameplay.Objects
@@ -80,7 +77,7 @@ namespace Monster.Gameplay.Objects
         public override bool _Hurtable_IsDead => isDestroyed;
         public override MaterialType _Material_GetMaterial => MaterialType.GLASS;
 
-        public GlassWall() : base(GameObjectType.GLASS_WALL)
+        public GlassWall() : base(Interface.HURTABLE | Interface.MATERIAL)
         {
         }
 
@@ -127,7 +124,7 @@ namespace Monster.Gameplay.Objects
                 SinglePointBody body = new SinglePointBody(game.Physics, point, 24f, 1, false, 1)
                 {
                     collideWith = BIOMASS,
-                    collisionFlags = NONE,
+                    collisionFlags = CollisionMask.NONE,
                     sponge = 0,
                     restitution = 0,
                     repel = 0,
@@ -334,6 +331,11 @@ namespace Monster.Gameplay.Objects
 
         public class Data : DataModel<GlassWall>
         {
+            /// <summary>
+            /// Save order of each field below.
+            /// </summary>
+            private enum GlassWallField : ushort { LEFT_TOP = 20, RIGHT_BOTTOM = 21, IS_REINFORCED = 22, IS_DESTROYED = 23, HEALTH = 24, CRACKS = 25, CRACK_TYPES = 26 }
+
             [BindData(DataBindMode.PRE_INIT, "", false, LevelObjectSaveMode.ANY, (ushort)GlassWallField.LEFT_TOP)]
             public Vector2 leftTop;
 

@@ -5,7 +5,6 @@ using Monster.Graphics;
 using Monster.Scene;
 using Monster.SaveState;
 using static Monster.Scene.ObjectTypeOrder;
-using static Monster.SaveState.DataUtils;
 
 namespace Monster.Gameplay.Objects
 {
@@ -71,6 +70,11 @@ namespace Monster.Gameplay.Objects
 
         public class Data : ObjectSystemData<GlassWallSystem>
         {
+            /// <summary>
+            /// Save order of each field below.
+            /// </summary>
+            private enum GlassWallSystemField : ushort { ENTITIES = 20 }
+
             [BindData(DataBindMode.PRE_INIT, "", false, LevelObjectSaveMode.ANY, (ushort)GlassWallSystemField.ENTITIES)]
             public RefList entities;
 

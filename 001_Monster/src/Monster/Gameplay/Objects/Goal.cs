@@ -151,7 +151,7 @@ namespace Monster.Gameplay.Objects
             Vector2 size = new Vector2(goalBackground.Width, goalBackground.Height);
             clipRect = new FloatRect(spritePosition - size * 0.5f, size);
 
-            openProgress = new SweepFloat(game.Engine, 0);
+            openProgress = new SweepFloat(game.Engine, 0, 1);
             interactionOffset = new SweepFloat(game.Engine, 0, 2);
             swallowTimeout = new TimeTracker(game.Engine, 1.5f);
 

@@ -2,10 +2,8 @@ using System;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Scene.Collision;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
-using Monster.Sounds.Events;
 
 namespace Monster.Gameplay.Objects
 {

@@ -13,7 +13,7 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Objects
@@ -334,16 +334,16 @@ namespace Monster.Gameplay.Objects
 			if (!canRespawnImmediately)
 			{
 				var playerManager = game.Level.Players;
-				squeezingMonster = new Handle<Monster>(playerManager.Player = playerManager.SpawnMonster(game.Overworld.LastMonsterSize, position, makeContinueItem: false));
+				squeezingMonster = new Handle<Monster>(playerManager.Player = playerManager.SpawnMonster(game.Overworld.LastMonsterSize, position, false));
 				squeezingMonster.Value?.SqueezeTo(position);
 			}
 
-			Save(game, canSaveBeFlawed: true);
+			Save(game, true);
 		}
 
 		public override void StartFromMe()
 		{
-			Save(game, canSaveBeFlawed: true);
+			Save(game, true);
 		}
 
 		private void AssimilateImmediately()
@@ -528,7 +528,7 @@ namespace Monster.Gameplay.Objects
 				{
 								game.Level.activatedCheckpoints++;
 						RegrowBiomass();
-						Save(game, canSaveBeFlawed: false);
+						Save(game, false);
 					}
 						// The sweep state keeps running corruption and waits in UnsqueezeMonster
 						// until the monster is fully inside before playing the camera sweep to the
@@ -577,7 +577,7 @@ namespace Monster.Gameplay.Objects
 			if (isOverworldGoal && activationState != HiveCheckpointActivationState.CORRUPTION)
 			{
 				activationState = HiveCheckpointActivationState.CORRUPTION;
-				game.Level.CompleteWithoutBeating(nextLevel, entrancePreference, useReverseGate: true);
+				game.Level.CompleteWithoutBeating(nextLevel, entrancePreference, true);
 				return;
 			}
 			else if (activationState == HiveCheckpointActivationState.BEFORE_ACTIVATION_SWEEP)
@@ -641,7 +641,7 @@ namespace Monster.Gameplay.Objects
 				{
 					if (CanTeleportToLevel())
 					{
-						game.Level.CompleteWithoutBeating(nextLevel, entrancePreference, useReverseGate: true);
+						game.Level.CompleteWithoutBeating(nextLevel, entrancePreference, true);
 						activationState = nextState;
 					}
 					else if (game.Engine.Save.CanSaveGame)
@@ -649,7 +649,7 @@ namespace Monster.Gameplay.Objects
 						respawnTime.Set();
 						RegrowBiomass();
 						activationState = nextState;
-						Save(game, canSaveBeFlawed: false);
+						Save(game, false);
 					}
 				}
 				else

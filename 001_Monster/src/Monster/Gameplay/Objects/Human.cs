@@ -172,10 +172,10 @@ namespace Monster.Gameplay.Objects
                 var typingAnimation = PreparePropAnimation(human.spriteSkin.mutableAnimations["sittingAtComputer"]);
                 var shittingAnimation = PreparePropAnimation(human.spriteSkin.mutableAnimations["sittingOnToilet"]);
 
-                propUsageAnimations[(int)PropActionType.USE_PC] = typingAnimation;
-                propUsageAnimations[(int)PropActionType.PLAY_GAME] = typingAnimation;
-                propUsageAnimations[(int)PropActionType.TOILET] = shittingAnimation;
-                propUsageAnimations[(int)PropActionType.TOILET_SCREAM] = typingAnimation;
+                propUsageAnimations[(int)PropActionType.SITTING_AT_COMPUTER] = typingAnimation;
+                propUsageAnimations[(int)PropActionType.PLAYING_VIDEOGAME] = typingAnimation;
+                propUsageAnimations[(int)PropActionType.SITTING_ON_TOILET] = shittingAnimation;
+                propUsageAnimations[(int)PropActionType.SITTING_VISAVIS] = typingAnimation;
             }
 
             private AnimationNode PreparePropAnimation(MutableSpriteAnimation animationSkin)
@@ -845,7 +845,7 @@ namespace Monster.Gameplay.Objects
 
         public override MaterialType _Material_GetMaterial
         {
-            get { return MaterialType.INANIMATE; }
+            get { return MaterialType.METAL; }
         }
 
         public override uint Affiliation
@@ -854,8 +854,8 @@ namespace Monster.Gameplay.Objects
             {
                 if (brain.IsBeingImpersonated)
                     return (defaultAffiliation == AffiliationType.CRIMINALS)
-                        ? (uint)AffiliationType.CRIMINALS_IMPERSONATED
-                    : (uint)AffiliationType.HUMANS_IMPERSONATED;
+                        ? (uint)AffiliationType.IMPERSONATED_CRIMINALS
+                    : (uint)AffiliationType.IMPERSONATED_HUMANS;
                 else
                     return (uint)defaultAffiliation;
             }

@@ -12,7 +12,7 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 
@@ -217,7 +217,7 @@ namespace Monster.Gameplay.Objects
             if (bod.AABB.Overlaps(aabb))
             {
               // Only bodies whose owner is hurtable are collected.
-              if ((obj.interfaces & InterfaceType.HURTABLE) == InterfaceType.HURTABLE)
+              if ((obj.interfaces & Interface.HURTABLE) == Interface.HURTABLE)
               {
                 selectedBodies.Add(bod);
               }
@@ -228,7 +228,7 @@ namespace Monster.Gameplay.Objects
           {
             var bod = selectedBodies[i];
             var obj = bod.userData;
-            if ((obj.interfaces & InterfaceType.HURTABLE) == InterfaceType.HURTABLE)
+            if ((obj.interfaces & Interface.HURTABLE) == Interface.HURTABLE)
             {
               Vector2 pos = bod.center.Position;
               // 1000 damage with a small random push.
@@ -244,7 +244,7 @@ namespace Monster.Gameplay.Objects
             {
               Vector2 pos = selectedBodies[i].center.Position;
               game.SoundSystem.PlayOneShot(pos, 1f, electricDischarge);
-              game.AllParticles.SpawnDischarge(pos, pos + RandomExtensions.OnUnitCircle(game.Random) * 32, RandomExtensions.OnUnitCircle(game.Random), Vector2.Zero, 24, 0.2f, 1f, ParticleEmitterType.NORMAL);
+              game.AllParticles.SpawnDischarge(pos, pos + RandomExtensions.OnUnitCircle(game.Random) * 32, RandomExtensions.OnUnitCircle(game.Random), Vector2.Zero, 24, 0.2f, 1f, 0);
             }
           }
           // The list is reused, so it must be empty before the next query.

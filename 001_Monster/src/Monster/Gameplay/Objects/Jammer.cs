@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Mapping;
 using Monster.Physics;
 using Monster.Physics.Bodies;
+using Monster.Gameplay.Objects.BaseObjects;
 using Monster.Physics.Constraints;
 using Monster.SaveState;
 using Monster.Scene;
@@ -333,9 +333,9 @@ namespace Monster.Gameplay.Objects
                     // pan to the same spot. With three receivers that is nine sweep steps in all.
                     for (var i = 0; i < sweepReceivers.Count; ++i)
                     {
-						sweep.SweepTo(sweepReceivers[i].Position);
-						sweep.SweepNotify(sweepEvent);
-                        sweep.SweepTo(sweepReceivers[i].Position);
+						sweep.SweepTo(sweepReceivers[i].Position, 1f);
+						sweep.SweepNotify(sweepEvent, 0f);
+                        sweep.SweepTo(sweepReceivers[i].Position, 1f);
                     }
 					game.Camera.sweep.Sweep(game.Camera, sweep);
                 }
@@ -644,8 +644,8 @@ namespace Monster.Gameplay.Objects
 
             sweep = new CameraSweep(game.Engine, CameraSweepFlag.DEFAULT);
             sweep.Clear();
-            sweep.SweepTo(position);
-            sweep.SweepNotify(sweepEvent);
+            sweep.SweepTo(position, 1f);
+            sweep.SweepNotify(sweepEvent, 0f);
 
             // The receiver registers itself with the level by mode, which is how a jammer of the
             // same mode finds it. This also runs on load, so the level list is rebuilt then too.

@@ -4,7 +4,7 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Physics.Constraints;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Gameplay.Objects.Components;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;

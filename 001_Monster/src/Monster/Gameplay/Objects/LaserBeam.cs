@@ -6,7 +6,7 @@ using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.SaveState;
 using Microsoft.Xna.Framework;
 using System;
@@ -188,7 +188,7 @@ namespace Monster.Gameplay.Objects
 
 			wasCrossed = !initOn;
 			// The filter starts at 1 when the beam is on, matching wasCrossed being false.
-			deviceNode = game.Circuit.Filter(initOn ? 1 : 0);
+			deviceNode = game.Circuit.Filter(initOn ? 1 : 0, initOn ? 1 : 0);
 
 			InitializeForLoad(game);
 

@@ -1,13 +1,11 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine;
-using Monster.Engine.Serialization;
 using Monster.Gameplay.Overworld;
-using Monster.Gameplay.Sound;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using System;
 
 namespace Monster.Gameplay.Objects

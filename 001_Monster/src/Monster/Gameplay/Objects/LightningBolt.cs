@@ -1,7 +1,7 @@
 using Monster.SaveState;
 using System;
 using Scene = Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Physics;
 using Monster.Engine;
 using Microsoft.Xna.Framework;

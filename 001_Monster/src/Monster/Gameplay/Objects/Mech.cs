@@ -13,11 +13,9 @@ using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
-using Monster.SaveState.CopiedData;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
-using Monster.Utilites;
 using System;
 
 namespace Monster.Gameplay.Objects
@@ -66,13 +64,13 @@ namespace Monster.Gameplay.Objects
 			public float coreHP;
 
 			[BindData(DataBindMode.POST_INIT)]
-			public PhysicalPointSmall walkerPoint;
+			public CopiedData.PhysicalPointSmall walkerPoint;
 
 			[BindData(DataBindMode.POST_INIT)]
-			public PhysicalPointSmall framePoint;
+			public CopiedData.PhysicalPointSmall framePoint;
 
 			[BindData(DataBindMode.POST_INIT)]
-			public PhysicalPointSmall frontArmorPoint;
+			public CopiedData.PhysicalPointSmall frontArmorPoint;
 
 			public override void OnSave(DataInstances instances, Mech entity)
 			{
@@ -370,7 +368,7 @@ namespace Monster.Gameplay.Objects
 			Vector2 rightFoot = new Vector2(6f, 0f);
 			Vector2 stepLift = new Vector2(0f, -4f);
 			Vector2 frameBob = new Vector2(0f, 5f);
-			AnimationNode walkForward = new AnimationNode(game, Color.White, 0.5f, 0u, isJumpable: false, isCancellable: false).AddSkin(footLower, null, new StepSweep(this, rightFoot, leftFoot, StepSide.RIGHT, StepSide.LEFT)).AddSkin(footUpper, null, new StepSweep(this, rightFoot, leftFoot, StepSide.RIGHT, StepSide.LEFT))
+			AnimationNode walkForward = new AnimationNode(game, Color.White, 0.5f, 0u, false, false).AddSkin(footLower, null, new StepSweep(this, rightFoot, leftFoot, StepSide.RIGHT, StepSide.LEFT)).AddSkin(footUpper, null, new StepSweep(this, rightFoot, leftFoot, StepSide.RIGHT, StepSide.LEFT))
 				.AddSkin(footLower, null, new StepCurve(this, leftFoot, rightFoot, StepSide.LEFT, StepSide.RIGHT, stepLift))
 				.AddSkin(footUpper, null, new StepCurve(this, leftFoot + footUpperOffset, rightFoot + footUpperOffset, StepSide.LEFT, StepSide.RIGHT, stepLift + footUpperOffset))
 				.AddSkin(frameSprites, null, null)
@@ -383,7 +381,7 @@ namespace Monster.Gameplay.Objects
 			walkForward.syncTimeScaleWithNext = true;
 			walkForward.fadeTime = 0.1f;
 			walkForward.SetProcess(DetectMovement);
-			AnimationNode stepForward = new AnimationNode(game, Color.White, 0.25f, 0u, isJumpable: false, isCancellable: false).AddSkin(footLower, null, new StepConst(this, leftFoot, StepSide.LEFT)).AddSkin(footUpper, null, new StepConst(this, leftFoot, StepSide.LEFT))
+			AnimationNode stepForward = new AnimationNode(game, Color.White, 0.25f, 0u, false, false).AddSkin(footLower, null, new StepConst(this, leftFoot, StepSide.LEFT)).AddSkin(footUpper, null, new StepConst(this, leftFoot, StepSide.LEFT))
 				.AddSkin(footLower, null, new StepConst(this, rightFoot, StepSide.RIGHT))
 				.AddSkin(footUpper, null, new StepSweep(this, rightFoot + footUpperOffset, rightFoot, StepSide.RIGHT, StepSide.RIGHT))
 				.AddSkin(frameSprites[frameSprites.Count - 1], null, new QuadraticBezierVector2(Vector2.Zero, Vector2.Zero, frameBob))
@@ -396,7 +394,7 @@ namespace Monster.Gameplay.Objects
 			stepForward.syncTimeScaleWithNext = true;
 			stepForward.fadeTime = 0.1f;
 			stepForward.SetProcess(DetectStep);
-			AnimationNode walkReverse = new AnimationNode(game, Color.White, 0.5f, 0u, isJumpable: false, isCancellable: false).AddSkin(footLower, null, new StepCurve(this, leftFoot, rightFoot, StepSide.LEFT, StepSide.RIGHT, stepLift)).AddSkin(footUpper, null, new StepCurve(this, leftFoot + footUpperOffset, rightFoot + footUpperOffset, StepSide.LEFT, StepSide.RIGHT, stepLift + footUpperOffset))
+			AnimationNode walkReverse = new AnimationNode(game, Color.White, 0.5f, 0u, false, false).AddSkin(footLower, null, new StepCurve(this, leftFoot, rightFoot, StepSide.LEFT, StepSide.RIGHT, stepLift)).AddSkin(footUpper, null, new StepCurve(this, leftFoot + footUpperOffset, rightFoot + footUpperOffset, StepSide.LEFT, StepSide.RIGHT, stepLift + footUpperOffset))
 				.AddSkin(footLower, null, new StepSweep(this, rightFoot, leftFoot, StepSide.RIGHT, StepSide.LEFT))
 				.AddSkin(footUpper, null, new StepSweep(this, rightFoot, leftFoot, StepSide.RIGHT, StepSide.LEFT))
 				.AddSkinReversed(frameSprites, null, null)
@@ -409,7 +407,7 @@ namespace Monster.Gameplay.Objects
 			walkReverse.syncTimeScaleWithNext = true;
 			walkReverse.fadeTime = 0.1f;
 			walkReverse.SetProcess(DetectMovement);
-			AnimationNode stepReverse = new AnimationNode(game, Color.White, 0.25f, 0u, isJumpable: false, isCancellable: false).AddSkin(footLower, null, new StepConst(this, rightFoot, StepSide.RIGHT)).AddSkin(footUpper, null, new StepSweep(this, rightFoot + footUpperOffset, rightFoot, StepSide.RIGHT, StepSide.RIGHT))
+			AnimationNode stepReverse = new AnimationNode(game, Color.White, 0.25f, 0u, false, false).AddSkin(footLower, null, new StepConst(this, rightFoot, StepSide.RIGHT)).AddSkin(footUpper, null, new StepSweep(this, rightFoot + footUpperOffset, rightFoot, StepSide.RIGHT, StepSide.RIGHT))
 				.AddSkin(footLower, null, new StepConst(this, leftFoot, StepSide.LEFT))
 				.AddSkin(footUpper, null, new StepConst(this, leftFoot, StepSide.LEFT))
 				.AddSkin(frameSprites[0], null, new QuadraticBezierVector2(Vector2.Zero, Vector2.Zero, frameBob))
@@ -422,7 +420,7 @@ namespace Monster.Gameplay.Objects
 			stepReverse.syncTimeScaleWithNext = true;
 			stepReverse.fadeTime = 0.1f;
 			stepReverse.SetProcess(DetectStep);
-			AnimationNode idleStart = new AnimationNode(game, Color.White, 0.5f, 0u, isJumpable: false, isCancellable: false).AddSkin(footLower, null, new StepConst(this, rightFoot, StepSide.RIGHT)).AddSkin(footUpper, null, new StepConst(this, rightFoot, StepSide.RIGHT))
+			AnimationNode idleStart = new AnimationNode(game, Color.White, 0.5f, 0u, false, false).AddSkin(footLower, null, new StepConst(this, rightFoot, StepSide.RIGHT)).AddSkin(footUpper, null, new StepConst(this, rightFoot, StepSide.RIGHT))
 				.AddSkin(footLower, null, new StepConst(this, leftFoot, StepSide.LEFT))
 				.AddSkin(footUpper, null, new StepConst(this, leftFoot, StepSide.LEFT))
 				.AddSkin(frameSprites[0], null, new Constant<Vector2>(Vector2.Zero))
@@ -434,7 +432,7 @@ namespace Monster.Gameplay.Objects
 			idleStart.syncTimeScaleWithPrevious = true;
 			idleStart.syncTimeScaleWithNext = true;
 			idleStart.fadeTime = 0.25f;
-			AnimationNode idleEnd = new AnimationNode(game, Color.White, 0.5f, 0u, isJumpable: false, isCancellable: false).AddSkin(footLower, null, new StepConst(this, leftFoot, StepSide.LEFT)).AddSkin(footUpper, null, new StepConst(this, leftFoot, StepSide.LEFT))
+			AnimationNode idleEnd = new AnimationNode(game, Color.White, 0.5f, 0u, false, false).AddSkin(footLower, null, new StepConst(this, leftFoot, StepSide.LEFT)).AddSkin(footUpper, null, new StepConst(this, leftFoot, StepSide.LEFT))
 				.AddSkin(footLower, null, new StepConst(this, rightFoot, StepSide.RIGHT))
 				.AddSkin(footUpper, null, new StepConst(this, rightFoot, StepSide.RIGHT))
 				.AddSkin(frameSprites[frameSprites.Count - 1], null, new Constant<Vector2>(Vector2.Zero))
@@ -663,7 +661,7 @@ namespace Monster.Gameplay.Objects
 			};
 			walkerBody.Activate();
 			framePoint = new PhysicalPoint(initialPosition - bottomOffset - sideArmorOffset, 10f, 1f, 1f);
-			frameBody = new SinglePointBody(game.Physics, framePoint, 20f, 1f, grabbable: false, 1f)
+			frameBody = new SinglePointBody(game.Physics, framePoint, 20f, 1f, false, 1f)
 			{
 				collisionFlags = CollisionMask.OBSTACLE,
 				grabImportance = GrabPriority.VERY_DANGEROUS,
@@ -677,7 +675,7 @@ namespace Monster.Gameplay.Objects
 				frameBody.Activate();
 			}
 			frontArmorPoint = new PhysicalPoint(initialPosition - bottomOffset + frontArmorOffset, 8f, 1f, 1f);
-			frontArmorBody = new SinglePointBody(game.Physics, frontArmorPoint, 14f, 1f, grabbable: false, 1f)
+			frontArmorBody = new SinglePointBody(game.Physics, frontArmorPoint, 14f, 1f, false, 1f)
 			{
 				collisionFlags = CollisionMask.OBSTACLE,
 				grabImportance = GrabPriority.VERY_DANGEROUS,
@@ -689,7 +687,7 @@ namespace Monster.Gameplay.Objects
 				frontArmorBody.Activate();
 			}
 			passengerPoint = new PhysicalPoint(initialPosition - bottomOffset + passengerOffset, 1f, 1f, 1f);
-			passengerBody = new SinglePointBody(game.Physics, passengerPoint, 5f, 1f, grabbable: false, 1f)
+			passengerBody = new SinglePointBody(game.Physics, passengerPoint, 5f, 1f, false, 1f)
 			{
 				collisionFlags = CollisionMask.OBSTACLE,
 				grabImportance = GrabPriority.VERY_DANGEROUS,
@@ -1066,7 +1064,7 @@ namespace Monster.Gameplay.Objects
 			animation.Draw(1, batches, bgFootPosition, Color.LightGray, direction);
 			if (!isDestroyed)
 			{
-				antenna.Draw(batches);
+				antenna.Draw(batches, false);
 			}
 			if (!isDestroyed)
 			{
@@ -1190,7 +1188,7 @@ namespace Monster.Gameplay.Objects
 
 		public override void _Interactive_OnStartInteraction(MonsterNode node, Body own)
 		{
-			mechController.HearSound(node.Position, 1f, priority: true);
+			mechController.HearSound(node.Position, 1f, true);
 		}
 
 		public override Body _Interactive_OnContinueInteraction(MonsterNode node, Body own, Vector2 force, out bool forceRelease)
@@ -1339,7 +1337,7 @@ namespace Monster.Gameplay.Objects
 			}
 			if (currentController == mechController)
 			{
-				mechController.HearSound(position, 1f, priority: false);
+				mechController.HearSound(position, 1f, false);
 			}
 			damageCooldown.Set();
 			// The cooldown is set before this return, so flame, grab and spike-armour hits still
@@ -1486,7 +1484,7 @@ namespace Monster.Gameplay.Objects
 		{
 			position.X *= direction;
 			Vector2 spawnPosition = walkerBody.center.Position + position + new Vector2(-w / 2, -h / 2);
-			Obstacle obstacle = new Obstacle().Initialize(game, spawnPosition, w, h, 0, config, triggerOnUnattach: false);
+			Obstacle obstacle = new Obstacle().Initialize(game, spawnPosition, w, h, 0, config, false);
 			Body body = obstacle.GetBody();
 			obstacle.Unattach(force, body, 50f, 1.2f);
 			game.Camera.CurrentChamber.AddObject(obstacle, ObjectSystemAssignMode.SORT_IMMEDIATELY, 0u);

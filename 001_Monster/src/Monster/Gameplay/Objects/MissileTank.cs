@@ -134,7 +134,7 @@ namespace Monster.Gameplay.Objects
             return system;
         }
 
-        public MissileTank() : base((uint) ObjectType.MISSILE_TANK)
+        public MissileTank() : base(Interface.CIRCUIT_OBJECT | Interface.FOLLOWABLE | Interface.HAS_BRAIN | Interface.HURTABLE | Interface.MATERIAL)
         {
         }
 
@@ -319,7 +319,7 @@ namespace Monster.Gameplay.Objects
                 var detectedEnemy = aiController.DetectedEnemyParent.Value;
                 var enemyPos = position;
 
-                if (detectedEnemy.HasFollowableInterface)
+                if ((detectedEnemy.interfaces & Interface.FOLLOWABLE) == Interface.FOLLOWABLE)
                     enemyPos = detectedEnemy._Followable_ChamberPosition;
 
                 var beamDir = enemyPos - position + beamOffset;
@@ -337,7 +337,7 @@ namespace Monster.Gameplay.Objects
                     // target's direction between this frame and the last.
                     if (lastCross * cross < 0f)
                     {
-                        if (detectedEnemy.HasCamouflageInterface)
+                        if ((detectedEnemy.interfaces & Interface.CAMOUFLAGE) == Interface.CAMOUFLAGE)
                             detectedEnemy._Camouflage_BypassInvisibility(true);
 
                         radarEchoTimer.Set();
@@ -479,7 +479,7 @@ namespace Monster.Gameplay.Objects
                     if (aiController.DetectedEnemyParent.IsValid)
                     {
                         var detectedEnemy = aiController.DetectedEnemyParent.Value;
-                        if (detectedEnemy.HasFollowableInterface)
+                        if ((detectedEnemy.interfaces & Interface.FOLLOWABLE) == Interface.FOLLOWABLE)
                         {
                             var pos = detectedEnemy._Followable_Position(batches.lerp);
                             radarEchoSprite.Draw(

@@ -3,7 +3,6 @@ using Monster.Engine;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Level;
 using System.Collections.Generic;
 
 namespace Monster.Gameplay.Objects

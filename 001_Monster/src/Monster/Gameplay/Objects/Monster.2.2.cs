@@ -1,5 +1,4 @@
 using Monster.Engine;
-using Monster.Gameplay.Objects.Particles;
 using Monster.Graphics;
 using Monster.Scene;
 using Monster.Physics.Bodies;

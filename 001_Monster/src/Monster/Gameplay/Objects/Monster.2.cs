@@ -766,7 +766,7 @@ namespace Monster.Gameplay.Objects
 
 					// Larger size classes shrink one step. The smallest leaves its body as a
 					// cocoon and impersonates it.
-					if ((ClassSkills.CurrentClass & MonsterClass.SIZE_MASK) > MonsterClass.SOLDIER)
+					if ((ClassSkills.CurrentClass & MonsterClass.NO_FLAVOR) > MonsterClass.INFILTRATOR)
 					{
 						ChangeClass(oldClass - 1, PlayerManager.NodeResource.NONE, 0, MonsterSizeChange.MAINTAIN_HEALTH);
 					}
@@ -802,7 +802,7 @@ namespace Monster.Gameplay.Objects
 
             Human human = game.Level.Humans.GetNewHuman(h, new HumanConfig()
 			{
-				color = 0.11f, armor = ArmorType.NONE, isScientist = true, model = ScientistModel.BIO, propAction = PropActionType.NONE,
+				color = 0.11f, armor = ArmorType.NONE, isScientist = true, model = 0, propAction = PropActionType.NONE,
 				facingDirection = 1
 			});
             human.SetEnabled(false);

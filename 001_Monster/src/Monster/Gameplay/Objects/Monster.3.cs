@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Monster.Common;
-using Monster.Gameplay.Objects.Particles;
 using Monster.Graphics;
 using Monster.Scene;
 using Monster.Engine;

@@ -277,7 +277,7 @@ namespace Monster.Gameplay.Objects
 
                 GameObject o = handle.BaseValue;
 
-                if (o != null && (o.interfaces & GameObject.Interface.HURTABLE) != 0)
+                if (o != null && (o.interfaces & Interface.HURTABLE) != 0)
                     o._Hurtable_Hurt(HurtType.MELEE, parent, gamepadCameraSpeed, direction * 0.5f, result.point);
 
                 // Ragdoll bodies let the tentacle keep going, so one tentacle can pierce several
@@ -316,11 +316,11 @@ namespace Monster.Gameplay.Objects
                             obs.UnattachByTentacleVortex(parent, d * 5f, b);
                         else if (value is PlainDoor door)
                             door.UnattachByTentacleVortex(parent, d * 5f, b);
-                        else if ((value.interfaces & GameObject.Interface.HURTABLE) != 0)
+                        else if ((value.interfaces & Interface.HURTABLE) != 0)
                         {
                             value._Hurtable_Hurt(HurtType.HARPOON_PULL, parent, gamepadCameraSpeed, d, handle.point);
 
-                            bool isCharacter = (value.interfaces & GameObject.Interface.CHARACTER) != 0;
+                            bool isCharacter = (value.interfaces & Interface.CHARACTER) != 0;
 
                             // Characters that are not stunned yet are knocked down by the pull as
                             // well.
@@ -743,7 +743,7 @@ namespace Monster.Gameplay.Objects
 
                                     // Net-carriable bodies swept by the net are pulled 20 percent
                                     // of the way toward the net's average velocity each step.
-                                    if (body.userData != null && (body.userData.interfaces & GameObject.Interface.NET_CARRIABLE) != 0)
+                                    if (body.userData != null && (body.userData.interfaces & Interface.HOLDABLE) != 0)
                                         body.center.Velocity += (((a.velocity + b.velocity) * 0.5f - body.center.Velocity) * 0.2f);
                                 }
 
@@ -830,8 +830,8 @@ namespace Monster.Gameplay.Objects
                     if (!ReferenceEquals(newBody, attachedBody) && newBody != null)
                     {
                         attachedGameObject = new Handle(newBody.userData);
-                        attachedHoldable = new Handle(newBody.userData, GameObject.Interface.HOLDABLE);
-                        Handle handle = new Handle(newBody.userData, GameObject.Interface.INTERACTIVE);
+                        attachedHoldable = new Handle(newBody.userData, Interface.HOLDABLE);
+                        Handle handle = new Handle(newBody.userData, Interface.INTERACTIVE);
 
                         if (!ReferenceEquals(handle.BaseValue, attachedInteractive.BaseValue))
                         {

@@ -10,7 +10,6 @@ using Monster.SaveState;
 using Monster.Particles;
 using Monster.Scene;
 using Monster.Engine.Input;
-using Monster.Physics.CollisionHandling;
 
 namespace Monster.Gameplay.Objects
 {
@@ -27,7 +26,7 @@ namespace Monster.Gameplay.Objects
                     {
                         // Stop if the owner can't damage this object or it opts out of webs; null
                         // userData still reaches the flag checks below.
-                        if (!Affiliations.CanInflictDamage(result.body.userData, parent) || (result.body.userData != null && ((result.body.userData.interfaces & (uint)GameObjectInterface.CANT_INTERACT_WITH_COBWEB) == (uint)GameObjectInterface.CANT_INTERACT_WITH_COBWEB)))
+                        if (!Affiliations.CanInflictDamage(result.body.userData, parent) || (result.body.userData != null && ((result.body.userData.interfaces & (uint)Interface.DONT_TRIGGER_DRONES) == (uint)Interface.DONT_TRIGGER_DRONES)))
                         {
                             return false;
                         }
@@ -45,7 +44,7 @@ namespace Monster.Gameplay.Objects
                         }
                         if ((result.body.collisionFlags & CollisionMask.INTERACTIVE) != 0u)
                         {
-                            attachedInteractive = new Handle(result.body.userData, (uint)GameObjectInterface.INTERACTION);
+                            attachedInteractive = new Handle(result.body.userData, (uint)Interface.INTERACTIVE);
                             // An interactive body that doesn't accept webs returns false without
                             // attaching, but attachedInteractive is still left set.
                             if (attachedInteractive.BaseValue != null && attachedInteractive.BaseValue._Interactive_CanInteractWithCobweb)
@@ -66,15 +65,15 @@ namespace Monster.Gameplay.Objects
                             attachedBody = null;
                             // A character that has a corpse is knocked down and the net takes the
                             // corpse part nearest the hit, not the live body.
-                            if (obj != null && (obj.interfaces & (uint)GameObjectInterface.CHARACTER) == (uint)GameObjectInterface.CHARACTER && obj._Character_HasCorpse)
+                            if (obj != null && (obj.interfaces & (uint)Interface.CHARACTER) == (uint)Interface.CHARACTER && obj._Character_HasCorpse)
                             {
                                 obj._Character_FallDown(HurtType.MELEE, Vector2.Zero);
-                                attachedHoldable = new Handle(obj._Character_Corpse, (uint)GameObjectInterface.HOLDABLE);
+                                attachedHoldable = new Handle(obj._Character_Corpse, (uint)Interface.HOLDABLE);
                                 attachedBody = obj._Character_Corpse._Impaleable_GetClosestPart(result.point);
                             }
                             else
                             {
-                                attachedHoldable = new Handle(result.body.userData, (uint)GameObjectInterface.HOLDABLE);
+                                attachedHoldable = new Handle(result.body.userData, (uint)Interface.HOLDABLE);
                             }
                             if (obj is Human human)
                             {
@@ -328,13 +327,13 @@ namespace Monster.Gameplay.Objects
                 GameObject obj = b.userData;
                 if (obj != null)
                 {
-                    if ((obj.interfaces & (uint)GameObjectInterface.CHARACTER) == (uint)GameObjectInterface.CHARACTER)
+                    if ((obj.interfaces & (uint)Interface.CHARACTER) == (uint)Interface.CHARACTER)
                     {
                         // Touching any character, or a grabbable human with riders, starts the
                         // invisibility bypass, which then drains charge in Update.
                         parent.BypassInvisibility(false);
                     }
-                    if ((obj.interfaces & (uint)GameObjectInterface.GRABBABLE_HUMAN) == (uint)GameObjectInterface.GRABBABLE_HUMAN)
+                    if ((obj.interfaces & (uint)Interface.CHARACTER) == (uint)Interface.CHARACTER)
                     {
                         if (obj._HasPassengers_PassengerCount > 0)
                         {
@@ -475,7 +474,7 @@ namespace Monster.Gameplay.Objects
                     Vector2 cameraPosition = game.Camera.DisplayPositionFloat;
                     // The ring radius grows from 32 to 48 as progress goes from 0 to 1.
                     float radius = 16f * (2f + tauntProgress.Progress);
-                    float randomAngle = game.Random.NextFloatRange(0, EngineMath.PI_TIMES_TWO);
+                    float randomAngle = game.Random.NextFloatRange(0, EngineMath.fTAU);
 
                     if (!tauntProgress.IsFinished)
                     {
@@ -624,13 +623,13 @@ namespace Monster.Gameplay.Objects
                 this.body = body;
                 if (obj != null)
                 {
-                    this.isInteractive = (obj.interfaces & (uint)GameObjectInterface.INTERACTION) == (uint)GameObjectInterface.INTERACTION;
-                    this.isHoldable = (obj.interfaces & (uint)GameObjectInterface.HOLDABLE) == (uint)GameObjectInterface.HOLDABLE;
-                    this.isCharacter = (obj.interfaces & (uint)GameObjectInterface.CHARACTER) == (uint)GameObjectInterface.CHARACTER;
-                    this.isHurtable = (obj.interfaces & (uint)GameObjectInterface.HURTABLE) == (uint)GameObjectInterface.HURTABLE;
+                    this.isInteractive = (obj.interfaces & (uint)Interface.INTERACTIVE) == (uint)Interface.INTERACTIVE;
+                    this.isHoldable = (obj.interfaces & (uint)Interface.HOLDABLE) == (uint)Interface.HOLDABLE;
+                    this.isCharacter = (obj.interfaces & (uint)Interface.CHARACTER) == (uint)Interface.CHARACTER;
+                    this.isHurtable = (obj.interfaces & (uint)Interface.HURTABLE) == (uint)Interface.HURTABLE;
                     // Inverted flag: grabbing through walls is allowed unless the object says
                     // otherwise.
-                    this.canBeGrabbedThroughWall = (obj.interfaces & (uint)GameObjectInterface.CANT_GRAB_THROUGH_WALL) != (uint)GameObjectInterface.CANT_GRAB_THROUGH_WALL;
+                    this.canBeGrabbedThroughWall = (obj.interfaces & (uint)Interface.UNGRABBABLE_THROUGH_WALL) != (uint)Interface.UNGRABBABLE_THROUGH_WALL;
                 }
                 else
                 {
@@ -670,8 +669,6 @@ namespace Monster.Gameplay.Objects
         public partial class GrabSkill : MonsterSkill
         {
             const float mouthSize = 60f;
-            const float mouthRange = 100f;
-            const float maxLength = 180f;
             public const CollisionMask rayObscuringBodies = CollisionMask.ANYTHING & ~(CollisionMask.DEBRIS | CollisionMask.MONSTER_VISION | CollisionMask.HUMAN | CollisionMask.INFILTRATOR);
             int maxEatenObjects;
             const int neverExceedMaxEatenObjects = 3;

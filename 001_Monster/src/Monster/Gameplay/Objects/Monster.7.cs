@@ -1,24 +1,14 @@
 using System;
 using Monster.Common;
 using Monster.Engine;
-using Monster.Gameplay.Levels.Jars;
-using Monster.Gameplay.Objects.Artifacts;
-using Monster.Gameplay.Objects.Decorations;
-using Monster.Gameplay.Objects.Emitters;
-using Monster.Gameplay.Objects.Enemies;
-using Monster.Gameplay.Puzzles;
 using Monster.Graphics;
-using Monster.NativeWrappers;
+using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.PlatformAPI;
 using Monster.SaveState;
 using Monster.Scene;
 using Monster.Sounds;
-using Monster.Text;
-using Monster.Utilities;
-using Gamepad = Monster.Engine.Gamepad;
-using Keyboard = Monster.Engine.Keyboard;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 
 namespace Monster.Gameplay.Objects
 {
@@ -101,7 +91,7 @@ namespace Monster.Gameplay.Objects
             private void DrawBite( BatchManager batches )
             {
                 Color color = GetColor( 255 );
-                SpriteBatch sb = batches.fastSpriteBatch;
+                var sb = batches.fastSpriteBatch;
 
                 Vector2 heart = eatingNode.Value.Interpolate( batches.lerp );
                 // The return value is discarded here; the call is kept only for whatever it does
@@ -349,7 +339,7 @@ namespace Monster.Gameplay.Objects
                                         // UpdateDuringImpersonation can hold the body near where
                                         // it was left.
                                         SavePositions();
-                                        parent.manager.Impersonation.Impersonate( controller, foe, null, isNewReality: false, hasMotion: false, hasMovementRules: true );
+                                        parent.manager.Impersonation.Impersonate( controller, foe, null, false, false, true );
                                     }
                                     else
                                     {

@@ -7,10 +7,8 @@ using Monster.Sounds;
 using Monster.SaveState;
 using System;
 using Monster.Physics;
-using Monster.Physics.Actuators;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.VisualEffects;
 
 namespace Monster.Gameplay.Objects
 {

@@ -2,15 +2,12 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Engine.Input;
-using Monster.Gameplay.Casts.puppet;
 using Monster.Gameplay.Objects.BaseObjects;
-using Monster.Gameplay.Objects.Monster.Nodes;
 using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Physics.Constraints;
 using Monster.Scene;
-using Monster.Scene.Passes;
 using Monster.Sounds;
 using System;
 using System.Collections.Generic;
@@ -34,58 +31,6 @@ namespace Monster.Gameplay.Objects
             /// </summary>
             private const float maxLength    = 180;
 
-            public MonsterNode EatingNode => eatingNode.Value;
-
-            private int                        usedObjectsSlots;
-            readonly   SinglePointBody         tentacleBody;
-            Handle<MonsterNode>                eatingNode;
-            readonly   TimeTracker             eatingCooldown;
-            private    bool                    isBendingAroundCorner;
-            bool                               canCloseJaws;
-            bool                               feedingHeadShake;
-            bool                               feedingHeadShakeAte;
-            bool                               feedingHeadShakeBlood;
-            float                              headShakeFeedTime;
-            double                             feedingHeadShakeTime;
-            readonly SweepFloat                tentacleScale;
-            readonly SweepFloat                tentacleScale2;
-            readonly SweepFloat                tentacleScale3;
-            readonly SweepFloat                eatenBodyScale;
-            readonly SweepFloat                jawsScale;
-            readonly SweepFloat                eatingJawsScale;
-            readonly SweepFloat                closeness;
-            readonly SweepVector2              unobscuredTarget;
-            readonly TimeTracker               grabCooldown;
-            readonly TimeTracker               pukingTimeout;
-            readonly TimeTracker               hurtFeedback;
-            Handle                             hurtingObject;
-            Vector2                            hurtingPosition;
-            Vector2                            target;
-            Vector2                            probeTarget;
-            Vector2                            targetHeadPosition;
-            Vector2                            realHeadPosition;
-            Vector2                            realJawsPosition1;
-            Vector2                            realJawsPosition2;
-            SoundDescription                   eatingHumanSound;
-            readonly SpriteCollection          bowelSprites;
-            SoundDescription                   mouthShow;
-            SoundDescription                   mouthHide;
-            SoundDescription                   tendrilHide;
-            readonly SoundSource               tendrilSound;
-            readonly SoundSource               mouthSound;
-            bool                               isTendrilVisible;
-            bool                               lockGrabbing = false;
-            float                              grabProgress;
-
-            readonly GrabObjectHandle[]                      eatenObjects;
-            readonly HashSet<GameObject>                     eatenGameObjectsHash;
-            readonly HashSet<Body>                           processedBodiesHash;
-            private  VerletObject[]                          bowels;
-            private DistanceJoint[]                          jointsToCorpses;
-            private Handle<MonsterNode>[]                    bowelAttachements;
-            private Handle<Corpse.Part>[]                    corpsesAttached;
-            private bool[]                                   bowelActive;
-            readonly List<Body>                              tmpBodies;
 
             /// <summary>
             /// In attached aim mode the aim is a stick-style vector relative to the monster, so its
@@ -374,10 +319,10 @@ namespace Monster.Gameplay.Objects
 
             private bool GrabFails(Body b)
             {
-                bool unagrabbable = b.userData != null && (b.userData.interfaces & InterfaceBit.MECHANICAL_INTERACTIVE) == InterfaceBit.MECHANICAL_INTERACTIVE && !b.userData._Interactive_CanInteract;
+                bool unagrabbable = b.userData != null && (b.userData.interfaces & Interface.INTERACTIVE) == Interface.INTERACTIVE && !b.userData._Interactive_CanInteract;
                 // While the tendril is bending around a corner, walls that would be reached
                 // through solid geometry are rejected.
-                if (isBendingAroundCorner && b.userData != null && (b.userData.interfaces & InterfaceBit.WALL) == InterfaceBit.WALL && IsGrabbedThroughWall(b))
+                if (isBendingAroundCorner && b.userData != null && (b.userData.interfaces & Interface.UNGRABBABLE_THROUGH_WALL) == Interface.UNGRABBABLE_THROUGH_WALL && IsGrabbedThroughWall(b))
                 {
                     return true;
                 }
@@ -672,7 +617,7 @@ namespace Monster.Gameplay.Objects
                                         eats = true;
                                         foodValue = 0;
                                     }
-                                    else if ((item.interfaces & InterfaceBit.DAMAGABLE) == InterfaceBit.DAMAGABLE)
+                                    else if ((item.interfaces & Interface.HURTABLE) == Interface.HURTABLE)
                                     {
                                         item._Hurtable_ForceVulnerability();
                                         item._Hurtable_Hurt(HurtType.MELEE, eatingNode.Value, 1000, Vector2.Zero, body.center.Position, body);
@@ -693,7 +638,7 @@ namespace Monster.Gameplay.Objects
                                     foodValue = 0;
                                     eats = true;
                                 }
-                                else if (objHandle.Object != null && (objHandle.Object.interfaces & InterfaceBit.DAMAGABLE) == InterfaceBit.DAMAGABLE)
+                                else if (objHandle.Object != null && (objHandle.Object.interfaces & Interface.HURTABLE) == Interface.HURTABLE)
                                 {
                                     objHandle.Object._Hurtable_ForceVulnerability();
                                     objHandle.Object._Hurtable_Hurt(HurtType.MELEE, eatingNode.Value, 1000, Vector2.Zero, body.center.Position, body);
@@ -719,7 +664,7 @@ namespace Monster.Gameplay.Objects
                                         if (!monster.firstHumanEaten)
                                         {
                                             monster.firstHumanEaten = true;
-                                            monster.platform.Achievements.UnlockAchievement(PlatformAPI.PlatformAchievement.FIRST_HUMAN);
+                                            monster.platform.Achievements.UnlockAchievement(PlatformAPI.PlatformAchievement.FIRST_HUMAN_EATEN);
                                         }
                                     }
                                 }

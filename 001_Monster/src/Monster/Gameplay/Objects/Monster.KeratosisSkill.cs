@@ -3,11 +3,9 @@ using Monster.Graphics;
 using Monster.SaveState;
 using System;
 using Monster.Engine;
-using Physics.Actuators;
 using Monster.Common;
 using Monster.Engine.Input;
 using Monster.Sounds;
-using Monster.VisualEffects;
 
 namespace Monster.Gameplay.Objects
 {

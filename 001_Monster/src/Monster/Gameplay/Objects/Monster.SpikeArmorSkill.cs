@@ -8,11 +8,7 @@ using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Sounds;
 using Monster.Physics;
-using Monster.Physics.Stamps;
 using Monster.Physics.Bodies;
-using Monster.Physics.Actuators;
-using Physics.Actuators;
-using Monster.VisualEffects;
 using Math = System.Math;
 
 namespace Monster.Gameplay.Objects
@@ -386,9 +382,9 @@ namespace Monster.Gameplay.Objects
 					var obj = body.userData;
 
 					// HURTABLE marks a piece that takes damage besides being impaled.
-					bool isMonsterPiece = (obj.interfaces & Interfaces.HURTABLE) == Interfaces.HURTABLE;
+					bool isMonsterPiece = (obj.interfaces & Interface.HURTABLE) == Interface.HURTABLE;
 
-					if ((obj.interfaces & Interfaces.IMPALEABLE) != Interfaces.IMPALEABLE)
+					if ((obj.interfaces & Interface.IMPALEABLE) != Interface.IMPALEABLE)
 						continue;
 
 					if (isMonsterPiece && obj._Hurtable_IsDead)
@@ -426,7 +422,7 @@ namespace Monster.Gameplay.Objects
 						attachedSpikes.Add(new AttachedSpike()
 						{
 							body = foundBody,
-							impaledEntity = new Handle(obj, Interfaces.IMPALEABLE),
+							impaledEntity = new Handle(obj, Interface.IMPALEABLE),
 							offset = new Vector2(-randomNormal.X, randomNormal.Y) * game.Random.NextFloatRange(-4, 4), // offset in opposite direction to be like a solid object
 							spriteNumber = spriteNumber++,
 							impalementTime = game.Engine.time,
@@ -435,7 +431,7 @@ namespace Monster.Gameplay.Objects
 						});
 					}
 
-					game.SoundSystem.PlayOneShot(foundBody.center.Position, sound: impalementSound);
+					game.SoundSystem.PlayOneShot(foundBody.center.Position, 1f, impalementSound);
 
 					// smoke
 					game.AllParticles.Smoke.Explode(body.center.Position, 8, partialInvisibilityLevel, Vector2.Zero, new Microsoft.Xna.Framework.Color(0.2f, 0.2f, 0.2f), 1.0f, 1.0f);

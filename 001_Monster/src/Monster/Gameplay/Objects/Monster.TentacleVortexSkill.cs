@@ -7,10 +7,8 @@ using Monster.Engine.Input;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Physics;
-using Monster.Physics.Actuators;
 using Monster.Physics.Bodies;
 using Monster.Sounds;
-using Monster.VisualEffects;
 
 namespace Monster.Gameplay.Objects
 {

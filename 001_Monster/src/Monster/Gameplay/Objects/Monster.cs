@@ -4,15 +4,12 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
 using System.Runtime.CompilerServices;
-using Monster.Engine.Geometry;
 using Monster.Gameplay.AI;
-using Monster.Gameplay.Messages;
 using Monster.Gameplay.Objects.BaseObjects;
 using Monster.Graphics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Sounds;
-using Monster.Levels;
 
 namespace Monster.Gameplay.Objects
 {
@@ -218,12 +215,12 @@ namespace Monster.Gameplay.Objects
             else
             {
                 Vector2 look = controller != null ? new Vector2(controller.aimX, controller.aimY) : Vector2.Zero;
-                look.X = look.X.Clamp(-1, 1);
-                look.Y = look.Y.Clamp(-1, 1);
+                look.X = EngineMath.Clamp(look.X, -1, 1);
+                look.Y = EngineMath.Clamp(look.Y, -1, 1);
 
                 // On gamepad, the aim offset is swept toward the stick so the camera moves
                 // smoothly. Other inputs apply the clamped aim directly.
-                if (game.Engine.Input.IsInputType(Input.InputType.GAMEPAD))
+                if (game.Engine.Input.IsInputType(global::Monster.Engine.Input.InputType.GAMEPAD))
                 {
                     cameraOffset.sweepSpeed = gamepadCameraSpeed;
                     cameraOffset.target = look;

@@ -82,7 +82,7 @@ namespace Monster.Gameplay.Objects
                 // contiguous values starting at zero.
                 var type = (SkillUpgradeType)i;
                 skillIndexToValue[i] = type;
-                skillTypeNames[i] = type.ToPreferredString();
+                skillTypeNames[i] = EnumPref.ToPreferredString(type);
             }
 
             // generating config name arrays
@@ -120,7 +120,7 @@ namespace Monster.Gameplay.Objects
             Scene.Reader.TiledObjectProperty valueCarrier;
             // Skill levels with no class argument belong to the light world and are set from the
             // non-dark keys.
-            var lightWorldSkills = manager.GetSkillLevels();
+            var lightWorldSkills = manager.GetSkillLevels(MonsterClass.NONE);
             var darkWorldSkills = manager.GetSkillLevels(MonsterClass.DARK);
 
             // For each skill type, up to four level properties are checked. The prefixed light

@@ -9,12 +9,9 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Physics.Constraints;
 using Microsoft.Xna.Framework;
-using Monster.Engine.DataStructure;
-using Monster.Graphics.Fx;
 using Monster.Sounds;
 using Buffer = System.Buffer;
 using Monster.Gameplay.Objects.Components;
-using MonsterProgress;
 using System.Runtime.CompilerServices;
 using CarrionJson;
 
@@ -82,7 +79,7 @@ namespace Monster.Gameplay.Objects{
             private float oldVelocity;
             private double time;
 
-            private const float segmentLength = 4.0f;
+            public const float segmentLength = 4.0f;
 
             public DecorationTentacle(int num, Vector2 position, Vector2 direction)
             {
@@ -393,7 +390,7 @@ namespace Monster.Gameplay.Objects{
                         for (int i = 0, j = result.Count; i < j; i++) {
                             var res = result[i];
                             if (res.body != null && res.body.userData != null &&
-                                (res.body.userData.interfaces & GameObject.Interface.HEARING) == GameObject.Interface.HEARING) {
+                                (res.body.userData.interfaces & Interface.CAN_HEAR_SOUNDS) == Interface.CAN_HEAR_SOUNDS) {
                                 res.body.userData._Hearing_HearSound(res.point - direction * 20.0f, 1.0f, AISoundType.TERRIFYING_TENTACLE);
                             }
                             else if (res.body == null || (res.body.collisionFlags & MonsterNode.movementTentaclesSolidCollisionMask) != 0) {
@@ -826,7 +823,7 @@ namespace Monster.Gameplay.Objects{
                 oldPositions[0] = positions[0];
                 positions[0] = position;
                 var offset = wormOffset;
-                const float len = segmentLength;
+                const float len = DecorationTentacle.segmentLength;
                 for(int i = 1; i <= maxWormPointIndex; i++) {
                     var v = (positions[i-1] + offset - positions[i]);
                     var dist = v.Length();
@@ -1215,7 +1212,7 @@ namespace Monster.Gameplay.Objects{
 
         public override MaterialType _Material_GetMaterial {
             get {
-                return MaterialType.BIOMASS;
+                return MaterialType.BLOOD_MONSTER;
             }
         }
 
@@ -1223,7 +1220,7 @@ namespace Monster.Gameplay.Objects{
         /// Handlers are kept in fields so one delegate instance is used for each subscription.
         /// </summary>
         public MonsterNode()
-            : base(GameObject.Interface.FOLLOWABLE | GameObject.Interface.CAMOUFLAGE | GameObject.Interface.HAS_BODY | GameObject.Interface.MATERIAL | GameObject.Interface.IMPALEABLE | GameObject.Interface.HURTABLE | GameObject.Interface.BOMB_TARGET) {
+            : base(Interface.FOLLOWABLE | Interface.CAMOUFLAGE | Interface.HAS_BODY | Interface.MATERIAL | Interface.IMPALEABLE | Interface.HURTABLE | Interface.BOMB_TARGET) {
             this.onCollisionEventHandler = OnCollision;
             this.onWallCollisionEventHandler = OnWallCollision;
             this.center = new PhysicalPoint(Vector2.Zero, gravityMultiplier, velocityDecay, 1);
@@ -1236,7 +1233,7 @@ namespace Monster.Gameplay.Objects{
         public void InitializeForLoad(GameSystem game) {
             this.game = game;
             this.jointPool = this.game.Level.JointPool;
-            this.burner = new Burner().Initialize(game, this);
+            this.burner = new Burner().Initialize(game, this, 60);
 
             body = new SinglePointBody(this.game.Physics, center, radius, 1) {
                 wallCollisionVelocityDecay = 1.0f,

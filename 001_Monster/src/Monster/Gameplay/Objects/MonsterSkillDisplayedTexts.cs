@@ -1,5 +1,4 @@
 using Monster.Engine;
-using Monster.Engine.GraphicsImpl;
 using System.Runtime.CompilerServices;
 
 namespace Monster.Gameplay.Objects

@@ -15,7 +15,7 @@ namespace Monster.Gameplay.Objects
         /// 240 charge at energy level 1, plus 60 per further level; level 3 gives 240 + 120 = 360.
         /// At level 0 it is 180.
         /// </summary>
-        public int MaxCharge => 240 + 60 * (skillLevels[(int)SkillUpgradeType.ENERGY] - 1);
+        public int MaxCharge => 240 + 60 * (skillLevels[(int)SkillUpgradeType.ENERGY_UNITS] - 1);
 
         /// <summary>
         /// Indexed by SkillUpgradeType, so the enum must stay within 14 values.
@@ -45,9 +45,9 @@ namespace Monster.Gameplay.Objects
         public bool IsAnyEnergyUsingSkillUnlocked()
         {
             // Bitwise OR of the three levels is nonzero exactly when any of them is nonzero.
-            return (skillLevels[(int)SkillUpgradeType.FLAVOR_PROPERTIES] |
-                    skillLevels[(int)SkillUpgradeType.MELEE_FLAVOR_DAMAGE] |
-                    skillLevels[(int)SkillUpgradeType.MELEE_FLAVOR_RANGE]) != 0;
+            return (skillLevels[(int)SkillUpgradeType.INFILTRATOR_DEFENSIVE] |
+                    skillLevels[(int)SkillUpgradeType.ENFORCER_DEFENSIVE] |
+                    skillLevels[(int)SkillUpgradeType.EXTERMINATOR_DEFENSIVE]) != 0;
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -59,7 +59,7 @@ namespace Monster.Gameplay.Objects
 		public void OriginateNoSpread(Monster monster, TauntType roar)
 		{
 			game.AISoundSystem.PlayOneShot(monster.CurrentPosition,
-										   1f,
+										   aiAttenuation: 1f,
 										   volume: 1f,
 										   soundDescription: soundDescriptions[(byte)roar],
 										   soundType: AISoundType.SCARING_TAUNT);
@@ -85,7 +85,7 @@ namespace Monster.Gameplay.Objects
 				Vector2 pos = chain[i].Position;
 				// Snaps to the centre of a 16-pixel tile, e.g. x = 37 gives (2 + 0.5) * 16 = 40,
 				// so seeded positions match later tile steps exactly.
-				pos = new Vector2((MathF.Floor(pos.X * TileData.INV_TILE_SIZE) + 0.5f) * 16, (MathF.Floor(pos.Y * TileData.INV_TILE_SIZE) + 0.5f) * 16);
+				pos = new Vector2((MathF.Floor(pos.X * Level.invTileSize) + 0.5f) * 16, (MathF.Floor(pos.Y * Level.invTileSize) + 0.5f) * 16);
 				SeedCells(pos, roar);
 			}
 		}

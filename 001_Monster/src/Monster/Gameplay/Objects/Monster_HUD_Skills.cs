@@ -3,6 +3,7 @@ using System.Linq;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Engine.Input;
+using ControlsLayouts = Monster.Engine.Input.ControlsLayouts;
 using Monster.Engine.UI;
 using Monster.Graphics;
 using Monster.Physics.Bodies;
@@ -68,7 +69,7 @@ namespace Monster.Gameplay.Objects
 				// Halving the class color also halves its alpha, so alpha is put back to fully
 				// opaque.
 				backgroundHighlightColor.A = 255;
-				ControlsLayouts.MonsterLayout controls = game.Engine.PlayerControls.monster;
+				var controls = game.Engine.PlayerControls.monster;
 				DrawSkill(batches, monster, backgroundHighlightColor, frameHighlightColor, skillOffensive, width, height, new Vector2(-1, 1), controls.offensive, offensiveSkillUpgradeAnimation.current, false);
 				DrawSkill(batches, monster, backgroundHighlightColor, frameHighlightColor, skillDefensive, width, height, new Vector2(+1, 1), controls.defensive, defensiveSkillUpgradeAnimation.current, true);
 				DrawSkill(batches, monster, backgroundClasslessColor, classlessColor, skillImpersonation, width, height, new Vector2(-1, -1), controls.impersonation, 0f, false);
@@ -169,7 +170,7 @@ namespace Monster.Gameplay.Objects
 					if (skill.IsUpgraded)
 						skillButton.Draw(batches, keyPosition, Color.White);
 					else
-						skillButton.DrawFrame(batches, keyPosition, Color.White, cooldown > 0f || skill.IsBeingUsed ? HudButtonFrame.HIGHLIGHT : HudButtonFrame.NORMAL);
+						skillButton.DrawFrame(batches, keyPosition, Color.White, cooldown > 0f || skill.IsBeingUsed ? 1ul : 0ul);
 				}
 
 				if (usesEnergy && monster.SkillLevels.IsAnyEnergyUsingSkillUnlocked())
@@ -260,7 +261,7 @@ namespace Monster.Gameplay.Objects
 					interactionTranslationContext.isGamepad = isInteractionForGamepad;
 					interactionTranslationContext.Clear();
 
-					if (generatedInteractionVariant == PlayerControls.Key.PerspectiveType.MONSTER)
+					if (generatedInteractionVariant == ControlsVariant.MONSTER)
 						interactionTranslationContext.AddParameter(controls.monster.interact);
 					else
 						interactionTranslationContext.AddParameter(controls.human.interact);

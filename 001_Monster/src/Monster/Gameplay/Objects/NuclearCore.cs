@@ -1,20 +1,15 @@
 using Monster.Common;
 using Monster.Gameplay.Objects.BaseObjects;
 using Monster.Gameplay.Objects.Components;
-using Monster.Gameplay.Sound;
 using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.Physics.Interfaces;
 using Monster.Sounds;
-using Monster.Gameplay.Particles;
 using Monster.Engine;
 using Monster.Scene;
-using Monster.Scene.Lighting;
-using Monster.Engine.Serialization;
+using static Monster.Scene.Lighting;
 using Monster.SaveState;
 using Microsoft.Xna.Framework;
-using Monster.SaveState.CopiedData;
 using System;
 
 namespace Monster.Gameplay.Objects
@@ -32,7 +27,7 @@ namespace Monster.Gameplay.Objects
             [BindData(DataBindMode.PRE_INIT, order: 23, name: "IsConsumed")]
             public bool isConsumed;
             [BindData(DataBindMode.POST_INIT, order: 25)]
-            public PhysicalPointSmall point;
+            public CopiedData.PhysicalPointSmall point;
 
             public override void OnSave(DataInstances instances, NuclearCore core)
             {
@@ -89,11 +84,11 @@ namespace Monster.Gameplay.Objects
         {
             this.game = game;
             // The damping factor 1 - 1e-5 keeps almost all velocity from step to step.
-            point = new PhysicalPoint(initialPosition, 7, 1 - 1e-5f, frictionThreshold: 1);
-            body = new SinglePointBody(game.Physics, point, 8, 1.2f, false, displaceMuliplier: 1)
+            point = new PhysicalPoint(initialPosition, 7, 1 - 1e-5f, 1);
+            body = new SinglePointBody(game.Physics, point, 8, 1.2f, false, 1)
             {
-                collisionFlags = CollisionFlags.ENTITIES | CollisionFlags.MONSTER_HEAD,
-                collideWith = CollisionFlags.ENTITIES | CollisionFlags.MONSTER_HEAD | CollisionFlags.WALL,
+                collisionFlags = CollisionMask.OBJECTS,
+                collideWith = CollisionMask.OBJECTS | CollisionMask.WALL,
                 grabImportance = GrabPriority.HIGH,
                 wallCollisionVelocityDecay = 0.995f,
                 repel = 0.5f,
@@ -111,7 +106,7 @@ namespace Monster.Gameplay.Objects
                 body.Activate();
 
             this.light = new Light(this.game, game.Lighting, Vector2.Zero, 100, 16, new Color(16, 130, 255),
-                mode: LightCreateMode.DONT_UPDATE_MESH_ON_INIT);
+                creationMode: LightCreateMode.DONT_UPDATE_MESH_ON_INIT);
             // Each core gets its own particle seed, so cores spawned together do not emit matching
             // patterns.
             this.seed = EngineMath.ValidateSeed((uint)game.Random.Next());

@@ -1,5 +1,4 @@
 using Monster.Engine;
-using Monster.Engine.Serialization;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;

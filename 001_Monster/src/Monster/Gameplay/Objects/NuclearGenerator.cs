@@ -64,7 +64,7 @@ namespace Monster.Gameplay.Objects
         private CollisionEvent onDetectCore = null!;
         private SinglePointBody coreDetector = null!;
 
-        public override Monster.Scene.ObjectSystem CreateParentObjectSystem(GameSystem game, uint subtype = 0)
+        public override global::Monster.Scene.ObjectSystem CreateParentObjectSystem(GameSystem game, uint subtype = 0)
         {
             NuclearGeneratorSystem gs = new NuclearGeneratorSystem();
             gs.InitializeForLoad(game);
@@ -191,7 +191,7 @@ namespace Monster.Gameplay.Objects
 
             this.coreDetector = new SinglePointBody(
                 game.Physics,
-                    new Monster.Physics.PhysicalPoint(
+                    new global::Monster.Physics.PhysicalPoint(
                         rotorPosition,
                         1, 1, 1
                     ),
@@ -249,7 +249,7 @@ namespace Monster.Gameplay.Objects
             {
                 if (mnInteract.parent.IsHoldingPuzzleItem)
                 if (mnInteract.parent.PuzzleItem is NuclearCore core2)
-                    if (mnInteract.parent.WantsToPerformExternalInteraction(Monster.Localization.PlayerLocalization.INTERACTION_USE_CORE, null))
+                    if (mnInteract.parent.WantsToPerformExternalInteraction(PlayerLocalization.INTERACTION_USE_CORE, null))
                     {
                         // Eject core
                         mnInteract.parent.ThrowUpPuzzleItem(
@@ -498,7 +498,7 @@ namespace Monster.Gameplay.Objects
             // Save data
             public class Data : CircuitNodeData<GeneratorState>
             {
-                public Monster.SaveState.CopiedData.SweepFloat powerOutput = new Monster.SaveState.CopiedData.SweepFloat();
+                public global::Monster.SaveState.CopiedData.SweepFloat powerOutput = new global::Monster.SaveState.CopiedData.SweepFloat();
 
                 protected override void OnSaveNode(DataInstances instances, GeneratorState realObject)
                 {
@@ -525,12 +525,12 @@ namespace Monster.Gameplay.Objects
             /// PRE_INIT fields are restored before InitializeForLoad runs, which reads position,
             /// chamber and isLoaded.
             /// </summary>
-            [BindData(Monster.SaveState.DataBindMode.PRE_INIT)] public Ref chamber;
-            [BindData(Monster.SaveState.DataBindMode.PRE_INIT)] public Vector2 position;
+            [BindData(global::Monster.SaveState.DataBindMode.PRE_INIT)] public Ref chamber;
+            [BindData(global::Monster.SaveState.DataBindMode.PRE_INIT)] public Vector2 position;
 
-            [BindData(Monster.SaveState.DataBindMode.PRE_INIT)] public bool isLoaded;
+            [BindData(global::Monster.SaveState.DataBindMode.PRE_INIT)] public bool isLoaded;
 
-            [BindData(Monster.SaveState.DataBindMode.PRE_INIT)] public Ref generatorState;
+            [BindData(global::Monster.SaveState.DataBindMode.PRE_INIT)] public Ref generatorState;
 
             public override void OnSave(DataInstances instances, NuclearGenerator generator)
             {

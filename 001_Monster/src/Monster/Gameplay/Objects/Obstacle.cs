@@ -311,7 +311,7 @@ namespace Monster.Gameplay.Objects
         {
             get
             {
-                if (sprite == null) return MaterialType.NONE;   // chambers without sprites activate objects too
+                if (sprite == null) return MaterialType.CONCRETE;   // chambers without sprites activate objects too
                 return sprite.Material;
             }
         }
@@ -1267,7 +1267,7 @@ namespace Monster.Gameplay.Objects
             if (hurtLife <= 0)
             {
                 CPUParticleSystem particles;
-                if (config.destructionParticle == ObstacleConfig.ParticleType.RUBBLE)
+                if (config.destructionParticle == ObstacleDestructionParticle.RUBBLE)
                     particles = game.AllParticles.Rubble;
                 else
                     particles = game.AllParticles.GlassShards;

@@ -4,10 +4,11 @@ using Monster.Engine;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Graphics;
+using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 
 namespace Monster.Gameplay.Objects
 {
@@ -101,7 +102,7 @@ namespace Monster.Gameplay.Objects
         public override CircuitNode CircuitNode { get { return filter; } }
 
         public PalmReader()
-            : base(ObjectType.PALM_READER_1) { }
+            : base(Interface.CIRCUIT_OBJECT | Interface.INTERACTIVE | Interface.IMPERSONATION_INTERACTIVE) { }
 
         public void InitializeForLoad(GameSystem game)
         {
@@ -133,7 +134,7 @@ namespace Monster.Gameplay.Objects
                 userData = this
             };
 
-            readerLight = game.Lighting.CreateLight(position, 48, 32, new Microsoft.Xna.Framework.Color(0, 255, 0), false, 0.2f, SpriteLayers.OBJECT_BG1);
+            readerLight = game.Lighting.CreateLight(position, 48, 32, new Microsoft.Xna.Framework.Color(0, 255, 0), false, 0.2f);
             interactiveBody.Activate();
         }
 
@@ -273,7 +274,7 @@ namespace Monster.Gameplay.Objects
             /// made in InitializeForLoad.
             /// </summary>
             [BindData(DataBindMode.POST_INIT)]
-            public Monster.SaveState.CopiedData.TimeTracker resetTimer;
+            public global::Monster.SaveState.CopiedData.TimeTracker resetTimer;
 
             public override void OnSave(DataInstances instances, PalmReader entity)
             {

@@ -1,11 +1,12 @@
 using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
+using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Objects
@@ -108,7 +109,7 @@ namespace Monster.Gameplay.Objects
         public override CircuitNode CircuitNode { get { return filter; } }
 
         public PalmScanner()
-            : base(ObjectType.PALM_SCANNER_1) { }
+            : base(Interface.CIRCUIT_OBJECT) { }
 
         public void InitializeForLoad(GameSystem game)
         {
@@ -122,7 +123,7 @@ namespace Monster.Gameplay.Objects
             idleSprites = game.Engine.Sprites["Objects/palm_scanner_idle"];
             processingSprites = game.Engine.Sprites["Objects/palm_scanner_processing"];
 
-            light = game.Lighting.CreateLight(position, 120, 32, new Microsoft.Xna.Framework.Color(255, 0, 0), false, 0.3f, SpriteLayers.OBJECT_BG1);
+            light = game.Lighting.CreateLight(position, 120, 32, new Microsoft.Xna.Framework.Color(255, 0, 0), false, 0.3f);
 
             processingSound = game.SoundSystem.FindSoundDescription("sounds/palm_scanner/processing");
             negativeResultSound = game.SoundSystem.FindSoundDescription("sounds/palm_scanner/negative");
@@ -274,7 +275,7 @@ namespace Monster.Gameplay.Objects
 
 
             [BindData(DataBindMode.POST_INIT)]
-            public Monster.SaveState.CopiedData.TimeTracker processingTimer;
+            public global::Monster.SaveState.CopiedData.TimeTracker processingTimer;
 
             public override void OnSave(DataInstances instances, PalmScanner entity)
             {

@@ -164,7 +164,7 @@ namespace Monster.Gameplay.Objects
     private readonly CollisionEvent detectObstaclesHandler;
     private bool isMovingBodies;
 
-    public PlainDoor() : base(GameObjectType.PLAIN_DOOR)
+    public PlainDoor() : base(Interface.HURTABLE | Interface.INTERACTIVE | Interface.MATERIAL)
     {
       // The delegate is cached once, so every trigger subscribes the same instance.
       detectObstaclesHandler = DetectObstacles;

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
-using Monster.Gameplay.Collisions;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Graphics;

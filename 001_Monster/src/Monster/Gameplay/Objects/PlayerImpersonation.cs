@@ -143,7 +143,7 @@ namespace Monster.Gameplay.Objects
             }
             else
             {
-                feedback.ResetDistance();
+                feedback.ResetDistance(10000f);
                 bowel.ClearPoints();
             }
 
@@ -189,7 +189,7 @@ namespace Monster.Gameplay.Objects
             {
                 // An ultimate impersonation squeezes the player in place at the start. The later
                 // morph reads its progress.
-                manager.Player.SqueezeTo(manager.Player.CurrentPosition, disablerPower: 1.4f);
+                manager.Player.SqueezeTo(manager.Player.CurrentPosition, speed: 1.4f);
             }
 
             if (OccupiedBrain != null)
@@ -256,7 +256,7 @@ namespace Monster.Gameplay.Objects
                 else
                 {
                     impersonatedObject.Value?._Hurtable_Hurt(HurtType.IMPERSONATION_END, manager.Player, 1000, Vector2.Zero, manager.Player.CurrentPosition, null);
-                    feedback.ResetDistance();
+                    feedback.ResetDistance(10000f);
 
                     if (player.IsDead())
                     {
@@ -429,7 +429,7 @@ namespace Monster.Gameplay.Objects
         /// </summary>
         private void MorphIntoVictim(Vector2 monsterPosition)
         {
-            manager.Player.SqueezeTo(monsterPosition, disablerPower: 30);
+            manager.Player.SqueezeTo(monsterPosition, speed: 30);
             morphNodeGrow = OccupiedBrain.NodesWorth;
 
             morphTimer.Set();

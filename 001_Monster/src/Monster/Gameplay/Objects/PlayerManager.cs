@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Common;
 using Monster.Engine;
-using Monster.Engine.Geom;
 using Monster.Engine.Input;
 using Monster.Gameplay.Objects.BaseObjects;
 using Monster.Gameplay.Overworld;
@@ -10,10 +9,9 @@ using Monster.Graphics;
 using Monster.Postprocessing;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using System;
 using System.Collections.Generic;
-using static Constants;
 
 namespace Monster.Gameplay.Objects
 {
@@ -462,7 +460,7 @@ namespace Monster.Gameplay.Objects
         /// <summary>
         /// Constructor
         /// </summary>
-        public PlayerManager() : base(Defines.ObjectType.POSSESSION)
+        public PlayerManager() : base(Interface.FOLLOWABLE)
         {
         }
 

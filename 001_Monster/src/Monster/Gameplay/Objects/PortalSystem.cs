@@ -4,16 +4,11 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.Player.Session;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Engine;
-using Monster.Player;
-using Monster.DebugConsole;
-using Monster.Scene.Settings;
 using Monster.Sounds;
-using Monster.Memory;
 using Monster.Graphics;
 using Monster.Gameplay.Logic.Nodes;
 

@@ -3,11 +3,12 @@ using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.SaveState;
 using Monster.Engine;
+using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 using Monster.Graphics;
 
@@ -228,7 +229,7 @@ namespace Monster.Gameplay.Objects
 
                     Vector2 sparkDir = CarrionVector2Extensions.SafeNormalize(chargingMonster.Value.CurrentPosition - position - plugOffset);
 
-                    game.AllParticles.SpawnDischarge(position + plugOffset, chargingMonster.Value.CurrentPosition, sparkDir, Vector2.Zero);
+                    game.AllParticles.SpawnDischarge(position + plugOffset, chargingMonster.Value.CurrentPosition, sparkDir, Vector2.Zero, 96);
                     sparkTime.Set();
                 }
 
@@ -321,7 +322,7 @@ namespace Monster.Gameplay.Objects
                 rect.position = position - rect.size * 0.5f;
                 // Doors slide 32 units apart when closed and meet at full animation, clipped to
                 // the inner rect.
-                var doorDistance = 32 * (1-doorAnimation.current.Smooth01());
+                var doorDistance = 32 * (1-EngineMath.Smooth01(doorAnimation.current));
                 leftDoor.DrawClipped(position + new Vector2(0, doorDistance), Color.White, rect, false);
                 rightDoor.DrawClipped(position + new Vector2(0, -doorDistance), Color.White, rect, false);
             }

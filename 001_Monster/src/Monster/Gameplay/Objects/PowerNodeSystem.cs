@@ -6,12 +6,9 @@ using Monster.Engine;
 using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.Player;
-using Monster.Player.Session;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
-using Monster.Scene.Settings;
+using static Monster.Scene.Lighting;
 
 namespace Monster.Gameplay.Objects
 {

@@ -4,7 +4,7 @@ using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.SaveState;
 using Microsoft.Xna.Framework;
 using System;

@@ -1,5 +1,4 @@
 using System;
-using Carrion;
 using Monster;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
@@ -10,7 +9,7 @@ using Monster.Physics.Constraints;
 using Monster.Physics.Bodies;
 using Monster.Physics;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.SaveState;
 using Monster.Gameplay.Objects.Components;
 using Monster.Gameplay.AI;
@@ -302,7 +301,7 @@ namespace Monster.Gameplay.Objects
             }
             // Tentacles, other drones and anything this affiliation cannot damage get no saw blade
             // effect. Note that this return skips the hold cut-off at the end of the method.
-            if (bc.b.userData is GrabSkill.TentacleBodyUserData
+            if (bc.b.userData is Monster.GrabSkill.TentacleBodyUserData
                 || bc.b.userData is ScoutDrone
                 || (bc.b.userData != null && !Affiliations.CanInflictDamage(Affiliation, bc.b.userData.Affiliation))) {
                 return;

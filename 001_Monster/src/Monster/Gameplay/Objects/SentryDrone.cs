@@ -18,7 +18,7 @@ using Monster.Physics.Bodies;
 using Monster.Physics.Constraints;
 
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 
 using Monster.Gameplay.AI;
 using Monster.Gameplay.Objects.Components;
@@ -141,7 +141,7 @@ namespace Monster.Gameplay.Objects
             return result;
         }
 
-        public SentryDrone() : base(4259)
+        public SentryDrone() : base(4259 | Interface.DONT_TRIGGER_DRONES)
         {
             this.onCollisionEventHandler = new CollisionEvent(this.OnCollision);
             this.onWallCollisionEventHandler = new WallCollisionEvent(this.OnWallCollision);
@@ -161,7 +161,7 @@ namespace Monster.Gameplay.Objects
 
         public Vector2 Position => (this.bodyPoint.Position + this.weightBodyPoint.Position) * 0.5f;
 
-        public override MaterialType _Material_GetMaterial => MaterialType.DRONE;
+        public override MaterialType _Material_GetMaterial => MaterialType.METAL;
 
         public override AABB _Followable_AABB => this.aabb;
         public override Vector2 _Followable_ChamberPosition => this.Position;
@@ -363,7 +363,7 @@ namespace Monster.Gameplay.Objects
             {
                 if (!isDestroyed && !isOff)
                 {
-                    if (startMode == SentryDroneStartMode.STANDARD)
+                    if (startMode == SentryDroneStartMode.IMMEDIATE)
                     {
                         this.StartEngines();
                     }
@@ -1080,7 +1080,7 @@ namespace Monster.Gameplay.Objects
 
         public void ResetDetector()
         {
-            laserAABB.Update(Position);
+            laserAABB.Update(Position, 0);
             // Ray 0 is left untouched here and is not cleared.
             for (int i = 1; i < raysResults.Length; i++)
             {
@@ -1164,7 +1164,7 @@ namespace Monster.Gameplay.Objects
 
             if (!this.isDestroyed)
             {
-                this.antenna.Draw(batches);
+                this.antenna.Draw(batches, false);
             }
 
             if (!isDestroyed && this.isAlarmed && this.brain.Controller.utilityAction)

@@ -1,13 +1,8 @@
 using System.Collections.Generic;
 using Monster.Engine;
-using Monster.Engine.Geometry;
-using Monster.Gameplay.GUI;
 using Monster.Graphics;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Effects;
-using Shared;
-using SharedMonogame;
 
 namespace Monster.Gameplay.Objects
 {

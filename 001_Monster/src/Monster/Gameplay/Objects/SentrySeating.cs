@@ -11,7 +11,7 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 using Microsoft.Xna.Framework;
 using System;
@@ -78,7 +78,7 @@ namespace Monster.Gameplay.Objects
         public override Logic.CircuitNode CircuitNode => state;
         public CircuitNode LockCircuitNode => lockState;
         public Vector2 SeatingPosition => seatingPosition;
-        public SentrySeating() : base((uint)GameObjectInterfaces.sentrySeating)
+        public SentrySeating() : base(Interface.CIRCUIT_OBJECT)
         {
 
         }
@@ -147,13 +147,13 @@ namespace Monster.Gameplay.Objects
             detectorBody.OnCollision += DetectorBody_OnCollision;
             //create lights
             alarmLight = game.Lighting.CreateLight(seatingPosition, 48, 32,
-                new Color(1.0f, 0.2f, 0.1f), false, 1.5f, Falloff.LINE);
+                new Color(1.0f, 0.2f, 0.1f), false, 1.5f);
             alarmLight1 = game.Lighting.CreateLight(seatingPosition, 150,
-                new Color(1.0f, 0.2f, 0.1f), Falloff.SINE8);
+                new Color(1.0f, 0.2f, 0.1f));
             alarmLight2 = game.Lighting.CreateLight(seatingPosition, 150,
-                new Color(1.0f, 0.2f, 0.1f), Falloff.SINE8);
+                new Color(1.0f, 0.2f, 0.1f));
             alarmLight3 = game.Lighting.CreateLight(seatingPosition, 150,
-                new Color(1.0f, 0.2f, 0.1f), Falloff.SINE8);
+                new Color(1.0f, 0.2f, 0.1f));
         }
 
         private void DetectorBody_OnCollision(BodyCollision collision)
@@ -161,7 +161,7 @@ namespace Monster.Gameplay.Objects
             var segment = new Segment(collision.a.center.Position, collision.b.center.Position);
             // Contacts with sentry guns are ignored, so a released drone inside the detector
             // radius never sets off its own seating.
-            if ((collision.b.userData.interfaces & (uint)GameObjectInterfaces.sentryGun) == (uint)GameObjectInterfaces.sentryGun) return;
+            if ((collision.b.userData.interfaces & (uint)Interface.DONT_TRIGGER_DRONES) == (uint)Interface.DONT_TRIGGER_DRONES) return;
             // Detection counts only when the segment between the two bodies hits nothing, which
             // means a clear line of sight.
             if (!game.Physics.Raycast(segment, out _))

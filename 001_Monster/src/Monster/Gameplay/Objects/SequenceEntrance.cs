@@ -1,6 +1,8 @@
 using Monster.Engine; 
 using Monster.Physics;
-using Monster.Scene.Lighting;
+using Monster.Scene;
+using static Monster.Scene.Lighting;
+using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.SaveState;
 using Monster.Common;

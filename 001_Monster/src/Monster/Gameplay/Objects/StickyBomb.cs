@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Monster.Common;
-using Monster.Common.Serialization;
 using Monster.Engine;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
@@ -11,7 +10,7 @@ using Monster.Physics.Bodies;
 using Monster.Physics.Constraints;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Objects
@@ -145,7 +144,7 @@ namespace Monster.Gameplay.Objects
 			wireRope = game.Engine.Sprites["Objects/sticky_bomb_wire_rope"];
 			clamps = game.Engine.Sprites["Objects/sticky_bomb_clamps"];
 			
-			alarmLight = new Light(game, game.Lighting, initialPosition, 250, 32, Color.Red, true, 1, collisionMask: CollisionMask.ALL, lightCreateMode: LightCreateMode.UPDATE_MESH_ON_INIT);
+			alarmLight = new Light(game, game.Lighting, initialPosition, 250, 32, Color.Red, true, 1, creationMode: LightCreateMode.UPDATE_MESH_ON_INIT);
 			stickPoint = new PhysicalPoint(initialPosition, 4, 0.998f, 1) { receiveForces = false };
 			point = new PhysicalPoint(initialPosition, 4, 0.998f, 1);
 			body = new SinglePointBody(game.Physics, point, 8, 1, false, 1) { collideWith = CollisionMask.NONE, collisionFlags = (CollisionMask)0x1030100, restitution=.25f, repel = 0.0f, sponge = 0.0f, IsDynamic = false, userData = this, wallCollisionVelocityDecay = 1};
@@ -153,7 +152,7 @@ namespace Monster.Gameplay.Objects
 			explosion = new TimeTracker(game.Engine, 0.1f);
 			attachmentTracker = new TimeTracker(game.Engine, 0.25f);
 			attachmentTracker.Finish();
-			explosionLight = new Light(game, game.Lighting, initialPosition, 500, 16, new Color(1, .5f, .2f), true, 4, collisionMask: CollisionMask.ALL, lightCreateMode: LightCreateMode.UPDATE_MESH_ON_INIT);
+			explosionLight = new Light(game, game.Lighting, initialPosition, 500, 16, new Color(1, .5f, .2f), true, 4, creationMode: LightCreateMode.UPDATE_MESH_ON_INIT);
 			stickJoint = new StretchableJoint(game.Physics)
 			{
 				a = point,
@@ -319,14 +318,14 @@ namespace Monster.Gameplay.Objects
 								break;
 							}
 							
-							if (result.body != null && result.body.userData != null && (result.body.collisionFlags & detectionMask) != 0 && ((result.body.userData.interfaces & GameObject.INTERFACE__BOMB_TARGET) == GameObject.INTERFACE__BOMB_TARGET))
+							if (result.body != null && result.body.userData != null && (result.body.collisionFlags & detectionMask) != 0 && ((result.body.userData.interfaces & Interface.BOMB_TARGET) == Interface.BOMB_TARGET))
 							{
 								// The hit body and the object it names as target can differ; both
 								// are told, but the victim's own call is skipped when they are the
 								// same object so it is not made twice.
 								result.body.userData._BombTarget_StickToBomb();
 								GameObject victim = result.body.userData._BombTarget_TargetObject;
-								if ((victim.interfaces & GameObject.INTERFACE__BOMB_TARGET) == GameObject.INTERFACE__BOMB_TARGET)
+								if ((victim.interfaces & Interface.BOMB_TARGET) == Interface.BOMB_TARGET)
 								{
 									if (victim != result.body.userData)
 									{
@@ -359,7 +358,7 @@ namespace Monster.Gameplay.Objects
 						GameObject victim = targetedObject.BaseValue;
 						GameObject part = targetedObjectPart.Value;
 						GameObject realPart = victim?._BombTarget_GetNewPart(part, stickPoint.Position);
-						if (realPart != null && (realPart.interfaces & GameObject.INTERFACE__FOLLOWABLE) == GameObject.INTERFACE__FOLLOWABLE)
+						if (realPart != null && (realPart.interfaces & Interface.FOLLOWABLE) == Interface.FOLLOWABLE)
 						{
 							stickPoint.TeleportTo(realPart._Followable_ChamberPosition);
 							
@@ -401,7 +400,7 @@ namespace Monster.Gameplay.Objects
 								}
 								victimWasArmored = isArmored;
 							}
-							if ((realPart.interfaces & GameObject.INTERFACE__HAS_BRAIN) == GameObject.INTERFACE__HAS_BRAIN)
+							if ((realPart.interfaces & Interface.HAS_BRAIN) == Interface.HAS_BRAIN)
 							{
 								realPart._HasBrain_Brain?.Panic(point.Position);
 							}
@@ -474,7 +473,7 @@ namespace Monster.Gameplay.Objects
 			game.AllParticles.Smoke.Explode(point.Position, 30, 2, Vector2.Zero, new Color(0.2f, 0.2f, 0.2f));
 			game.AllParticles.Sparks.Explode(point.Position, 200, 10.2f);
 			
-			game.AISoundSystem.PlayOneShot(point.Position, 1, 1, explosionSound, AISoundType.TERRIFYING, auxiliary: false, sieve: null);
+			game.AISoundSystem.PlayOneShot(point.Position, 1, 1, explosionSound, AISoundType.TERRIFYING, isSilent: false, soundSieve: null);
 			
 			Vector2 splatSize = explosionSplat.Rect.size;
 			Vector2 splatPosition = point.Position - splatSize * 0.5f;

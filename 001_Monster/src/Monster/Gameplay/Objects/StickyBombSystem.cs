@@ -13,7 +13,7 @@ using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Scene;
 using static Monster.Scene.Level;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Objects

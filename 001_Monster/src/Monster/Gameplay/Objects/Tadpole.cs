@@ -71,7 +71,7 @@ namespace Monster.Gameplay.Objects
         public override bool _Hurtable_IsStunned => isDead;
         public override uint Affiliation => parent.IsValid ? parent.Value.Affiliation : 0u;
 
-        public Tadpole() : base(ObjectInterface.TADPOLE)
+        public Tadpole() : base(Interface.BOMB_TARGET | Interface.CAMOUFLAGE | Interface.FOLLOWABLE | Interface.HAS_BRAIN | Interface.HURTABLE)
         {
         }
 
@@ -413,7 +413,7 @@ namespace Monster.Gameplay.Objects
                     GameObject cast = objectToPossess.Value;
                     // Objects exposing a chamber position are followed there; others through the
                     // body center recorded when probing.
-                    bool hasChamberPosition = (cast.interfaces & ObjectInterface.CHAMBER_POSITION) == ObjectInterface.CHAMBER_POSITION;
+                    bool hasChamberPosition = (cast.interfaces & Interface.FOLLOWABLE) == Interface.FOLLOWABLE;
 
                     if (isCharacter)
                     {
@@ -496,9 +496,9 @@ namespace Monster.Gameplay.Objects
         /// </summary>
         private void EvaluateFlags(GameObject obj)
         {
-            isBrainer = (obj.interfaces & ObjectInterface.BRAINER) == ObjectInterface.BRAINER;
-            isHurtable = (obj.interfaces & ObjectInterface.HURTABLE) == ObjectInterface.HURTABLE;
-            isCharacter = (obj.interfaces & ObjectInterface.CHARACTER) == ObjectInterface.CHARACTER;
+            isBrainer = (obj.interfaces & Interface.HAS_BRAIN) == Interface.HAS_BRAIN;
+            isHurtable = (obj.interfaces & Interface.HURTABLE) == Interface.HURTABLE;
+            isCharacter = (obj.interfaces & Interface.CHARACTER) == Interface.CHARACTER;
         }
 
         private void ResetFlags()

@@ -186,7 +186,7 @@ namespace Monster.Gameplay.Objects
 
 			this.polygon = inputPolygon.ToArray ();
 
-			this.switchNode = game.Circuit.Switch ();
+			this.switchNode = game.Circuit.Switch (false);
 
 			this.morphed = false;
 
@@ -378,8 +378,8 @@ namespace Monster.Gameplay.Objects
 							for (int sx = 0; sx < tileToRemove.width; sx++) {
 								Vector2 spawnPosition = new Vector2 (tileToRemove.x + sx + 0.5f,
 								                                     tileToRemove.y + 0.5f) * Level.tileSize;
-								particles.Blood.Explode (spawnPosition, 1, speed : 5.0f);
-								particles.Smoke.Explode (spawnPosition, 1, speed : 2.0f, color: new Color (0.2f, 0.2f, 0.2f));
+								particles.Blood.Explode (spawnPosition, 1, velocityRandom : 5.0f);
+								particles.Smoke.Explode (spawnPosition, 1, 2.0f, Vector2.Zero, new Color (0.2f, 0.2f, 0.2f));
 							}
 						}
 						this.substep = 0;
@@ -424,7 +424,7 @@ namespace Monster.Gameplay.Objects
 			this.tiles.Clear ();
 			TileToRemove tileToRemove = new TileToRemove ();
 
-			Area totalArea = foregroundLayer.TotalArea;
+			Rectangle totalArea = foregroundLayer.TotalArea;
 			int tileStartX = Math.Max (0, startTileX);
 			int tileStartY = Math.Max (0, startTileY);
 
@@ -465,7 +465,7 @@ namespace Monster.Gameplay.Objects
 							int level1DIndex = armedIndex + sx;
 
 							// Skip already destroyed tiles.
-							if (middle.IsPointInPoly (this.growingPoly) && !this.destroyedTiled [tileIndex]) {
+							if (EngineMath.IsPointInPoly (middle, this.growingPoly) && !this.destroyedTiled [tileIndex]) {
 								// lastIndices holds, per row of the 2x2 block (sy = 0 or 1), the
 								// last TileToRemove added on that row, so horizontal neighbours
 								// can be merged into one wider run. It is reset for each block

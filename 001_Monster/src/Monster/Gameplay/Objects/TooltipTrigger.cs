@@ -6,11 +6,11 @@ using Monster.Common;
 using Monster.Engine;
 using Monster.Engine.Input;
 using Monster.Engine.Input.ControlsLayouts;
+using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.Physics.TypeBodyAttributes;
 using Monster.SaveState;
 using Monster.Scene;
 using Monster.Sounds;
@@ -122,7 +122,7 @@ namespace Monster.Gameplay.Objects
         private ControllerVendorCode initializedForVendor = ControllerVendorCode.AUTO;
 
         public TooltipTrigger()
-            : base(ObjectType.GENERIC_OBJECT_UPDATABLE) { }
+            : base(Interface.CIRCUIT_OBJECT) { }
 
         /// <summary>
         /// Builds a callback that fully rewrites the given string. It keeps the text between

@@ -1,6 +1,7 @@
 using Monster.Graphics;
 using Monster.HotReload;
 using Monster.SaveState;
+using Monster.Scene;
 using System.Collections.Generic;
 
 namespace Monster.Gameplay.Objects

@@ -5,9 +5,9 @@ using Microsoft.Xna.Framework.Graphics;
 using Monster.Common;
 using Monster.Engine;
 using Monster.Engine.Input;
+using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Graphics;
-using Monster.Graphics.Effects;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
@@ -141,7 +141,7 @@ namespace Monster.Gameplay.Objects
         public override CircuitNode CircuitNode => state;
 
         public Turbine()
-            : base(ObjectType.GENERIC_OBJECT_UPDATABLE) { }
+            : base(Interface.CIRCUIT_OBJECT) { }
 
         public Turbine Initialize(GameSystem game, Vector2 position, Vector2 size, Vector2 orientation, bool initState)
         {
@@ -244,13 +244,13 @@ namespace Monster.Gameplay.Objects
 
             var b = collision.b.userData;
 
-            if (b != null && (b.interfaces & GameObject.Hurtable) == GameObject.Hurtable)
+            if (b != null && (b.interfaces & Interface.HURTABLE) == Interface.HURTABLE)
             {
                 b._Hurtable_Hurt(HurtType.COLLISION, this, 100, forceDirection, collision.b.center.Position, collision.b);
 
                 // Characters with a spawned corpse, and loose corpse parts, are cut in half at
                 // most once. The IsCutInHalf check stops a repeat cut on later contacts.
-                if ((b.interfaces & GameObject.Character) == GameObject.Character && b._Character_IsCorpseSpawned)
+                if ((b.interfaces & Interface.CHARACTER) == Interface.CHARACTER && b._Character_IsCorpseSpawned)
                 {
                     if (!b._Character_Corpse.IsCutInHalf)
                     {
@@ -297,7 +297,7 @@ namespace Monster.Gameplay.Objects
                 // play the sound if this chamber is active
                 if (turbineSound != null && !sound.IsPlaying() && isChamberActivated)
                 {
-                    sound.PlaySoundDelayed(turbineSound, position);
+                    sound.PlaySoundDelayed(turbineSound, position, Vector2.Zero);
 
                     // The speed parameter is sent as a fraction from 0 to 1 of maxSpeed.
                     speedParamIndex = sound.GetParameterIndex(speedParam);

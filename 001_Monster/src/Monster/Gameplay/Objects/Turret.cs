@@ -17,31 +17,18 @@ using Monster.Animation;
 using Monster.Sounds;
 
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 
 using Monster.Gameplay;
 using Monster.Gameplay.AI;
-using Monster.Gameplay.Combat;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
-using Monster.Gameplay.Objects.Loader;
 using Monster.Gameplay.Objects.Components;
-using Monster.Gameplay.Objects.Particles;
-using Monster.Gameplay.Particles;
 
 using Monster.SaveState;
-using Monster.Gameplay.Hints;
 
 namespace Monster.Gameplay.Objects
 {
-    public enum TurretProjectileType : uint
-    {
-        BULLET,
-        FLAME,
-        ROCKET,
-        SCOUT_PROBE
-    }
-
     public class TurretSystem : ObjectSystem<Turret>, ISaveable
     {
         public class Data : ObjectSystemData<TurretSystem>
@@ -193,7 +180,7 @@ namespace Monster.Gameplay.Objects
             return system;
         }
 
-        public Turret() : base(ObjectType.TURRET_FLOOR) { }
+        public Turret() : base(Interface.CIRCUIT_OBJECT | Interface.FOLLOWABLE | Interface.HAS_BRAIN | Interface.HURTABLE) { }
 
         public sealed override Controller _HasBrain_AI => aiController;
         public sealed override Components.Brain _HasBrain_Brain => brain;
@@ -289,7 +276,7 @@ namespace Monster.Gameplay.Objects
             targetAcquired = game.SoundSystem.FindSoundDescription(@"sounds/weapons/sentry_target_acquired");
 
             rotationSound = new SoundSource(game.SoundSystem, game.AISoundSystem);
-            rotationSound.PlaySound(rotateContinuous, position);
+            rotationSound.PlaySound(rotateContinuous, position, Vector2.Zero);
             rotationAngularSpeedParameter = rotationSound.GetParameterIndex(angularSpeedParameterPath);
 
             CreateAnimation();

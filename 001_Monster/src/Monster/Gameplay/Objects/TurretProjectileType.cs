@@ -3,7 +3,7 @@ namespace Monster.Gameplay.Objects
     /// <summary>
     /// Kind of projectile a turret fires.
     /// </summary>
-    public enum TurretProjectileType
+    public enum TurretProjectileType : uint
     {
         BULLET,
         FLAME,

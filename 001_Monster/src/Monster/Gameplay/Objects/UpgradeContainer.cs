@@ -8,7 +8,7 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Objects
@@ -90,7 +90,7 @@ namespace Monster.Gameplay.Objects
 
         private float skew;
 
-        public UpgradeContainer() : base((uint)GameObjectType.UPGRADE_CONTAINER)
+        public UpgradeContainer() : base(Interface.CIRCUIT_OBJECT | Interface.HURTABLE | Interface.INTERACTIVE)
         {
         }
 
@@ -363,8 +363,8 @@ namespace Monster.Gameplay.Objects
                 if (((game.Engine.CurrentPhysicsFrame % 6)) == 0)
                 {
                     if (glassCrack > 1)
-                        game.AllParticles.PressurizedSmoke.AddParticleAutoAngle(position + new Vector2(0, -12), new Vector2(8, -2), 0);
-                    game.AllParticles.PressurizedSmoke.AddParticleAutoAngle(position + new Vector2(0, -20), new Vector2(-6, -3), 0);
+                        game.AllParticles.PressurizedSmoke.AddParticleAutoAngle(position + new Vector2(0, -12), new Vector2(8, -2));
+                    game.AllParticles.PressurizedSmoke.AddParticleAutoAngle(position + new Vector2(0, -20), new Vector2(-6, -3));
                 }
             }
 

@@ -7,7 +7,7 @@ using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.SaveState;
 using Monster.Scene;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Objects

@@ -135,7 +135,7 @@ namespace Monster.Gameplay.Objects
 
             lamps = new Lamp[verletObject.Count - 2];
 
-            for (int i = 1, c = verletObject.Count - 1; i < c; i++)
+            for (int i = 1, n = verletObject.Count - 1; i < n; i++)
             {
                 // The colors repeat every six lamps. The first lamp, at i=1, takes color b, so
                 // color a first appears on the sixth lamp.
@@ -144,7 +144,7 @@ namespace Monster.Gameplay.Objects
                 // Lamps are created at the rope points, and their loose cord ends get joined to
                 // the rope in InitializeForLoad.
                 var lamp = new Lamp().Initialize(game, point, point, colors[colorI], 1f, 32f, 16f, false, "Objects/smaller_lightbulb",
-                    useBackLight: true, backOffset: 0.6f, frontOffset: 0f);
+                    true, 0.6f, 0f);
                 lamps[i - 1] = lamp;
             }
 

@@ -360,7 +360,7 @@ namespace Monster.Gameplay.Objects
             bool useCatenary = settings.isCatenary;
             if (useCatenary)
             {
-                poss = EngineMath.ApproximateCatenary (begin, end, l, 50, settings.segmentLength, minChange: 0.1f);
+                poss = EngineMath.ApproximateCatenary (begin, end, l, 50, settings.segmentLength, expectedError: 0.1f);
                 count = poss.Length;
             }
 

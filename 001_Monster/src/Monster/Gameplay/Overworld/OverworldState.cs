@@ -198,10 +198,10 @@ namespace Monster.Gameplay.Overworld
 				if (!engine.currentMod.isLoaded)
 					switch (secrets.Count)
 					{
-						case 1: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.secret); break;
-						case 3: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.secret3); break;
-						case 6: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.secret6); break;
-						case 9: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.secret9); break;
+						case 1: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.FIND_FIRST_SECRET); break;
+						case 3: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.FIND_3_SECRETS); break;
+						case 6: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.FIND_6_SECRETS); break;
+						case 9: engine.platform.Achievements.UnlockAchievement(PlatformAchievement.FIND_ALL_SECRETS); break;
 					}
 			}
 			return secrets.Count;
@@ -277,32 +277,32 @@ namespace Monster.Gameplay.Overworld
 
 			switch (level.Name)
 			{
-				case "sequence0": achievements.UnlockAchievement(PlatformAchievement.sequence_0); break;
-				case "sequence1": achievements.UnlockAchievement(PlatformAchievement.sequence_1); break;
-				case "sequence2": achievements.UnlockAchievement(PlatformAchievement.sequence_2); break;
-				case "lab": achievements.UnlockAchievement(PlatformAchievement.lab); break;
+				case "sequence0": achievements.UnlockAchievement(PlatformAchievement.BEAT_SEQUENCE0); break;
+				case "sequence1": achievements.UnlockAchievement(PlatformAchievement.BEAT_SEQUENCE1); break;
+				case "sequence2": achievements.UnlockAchievement(PlatformAchievement.BEAT_SEQUENCE2); break;
+				case "lab": achievements.UnlockAchievement(PlatformAchievement.BEAT_LAB); break;
 				case "junkyard":
 					// The junkyard and water levels each grant one of two achievements depending
 					// on which gate the level was left through.
 					if (gateIndex == 1660u)
 					{
-						achievements.UnlockAchievement(PlatformAchievement.junkyard2);
+						achievements.UnlockAchievement(PlatformAchievement.BEAT_JUNKYARD2);
 					}
 					else
-						achievements.UnlockAchievement(PlatformAchievement.junkyard1); break;
-				case "mines": achievements.UnlockAchievement(PlatformAchievement.mines); break;
-				case "jungle": achievements.UnlockAchievement(PlatformAchievement.jungle); break;
+						achievements.UnlockAchievement(PlatformAchievement.BEAT_JUNKYARD); break;
+				case "mines": achievements.UnlockAchievement(PlatformAchievement.BEAT_MINES); break;
+				case "jungle": achievements.UnlockAchievement(PlatformAchievement.BEAT_JUNGLE); break;
 				case "water":
 					if (gateIndex == 1523u)
 					{
-						achievements.UnlockAchievement(PlatformAchievement.aviary2);
+						achievements.UnlockAchievement(PlatformAchievement.BEAT_WATER2);
 					}
 					else
-						achievements.UnlockAchievement(PlatformAchievement.aviary1); break;
-				case "bureau": achievements.UnlockAchievement(PlatformAchievement.bureau); break;
-				case "nuclear": achievements.UnlockAchievement(PlatformAchievement.nuclear); break;
-				case "weapons": achievements.UnlockAchievement(PlatformAchievement.weapons); break;
-				case "bunker": achievements.UnlockAchievement(PlatformAchievement.bunker); break;
+						achievements.UnlockAchievement(PlatformAchievement.BEAT_WATER); break;
+				case "bureau": achievements.UnlockAchievement(PlatformAchievement.BEAT_BUREAU); break;
+				case "nuclear": achievements.UnlockAchievement(PlatformAchievement.BEAT_NUCLEAR); break;
+				case "weapons": achievements.UnlockAchievement(PlatformAchievement.BEAT_WEAPONS); break;
+				case "bunker": achievements.UnlockAchievement(PlatformAchievement.BEAT_BUNKER); break;
 			}
 		}
 

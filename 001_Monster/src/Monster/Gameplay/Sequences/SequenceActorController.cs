@@ -107,7 +107,7 @@ namespace Monster.Gameplay.Sequences
 		public bool FollowFloat(float minDistance, Vector2 targetPosition, float proximity = 0f)
 		{
 			var ownerComponent = owner.Value;
-			if (ownerComponent == null || (ownerComponent.interfaces & GameObject.OBJ_INTERFACE_FOLLOWABLE) != GameObject.OBJ_INTERFACE_FOLLOWABLE)
+			if (ownerComponent == null || (ownerComponent.interfaces & Interface.FOLLOWABLE) != Interface.FOLLOWABLE)
 			{
 				return true;
 			}
@@ -134,7 +134,7 @@ namespace Monster.Gameplay.Sequences
 			}
 			// Keeps the target 30 units off any wall found on either side, so the floater doesn't
 			// press into it.
-			var targetLineMask = CollisionMask.Map | CollisionMask.MapFloat | CollisionMask.Ramp;
+			var targetLineMask = CollisionMask.LEVEL_SOLID;
 			Vector2 targetOffset = new Vector2(30f, 0f);
 			if (game.Physics.Raycast(new Segment(target, target + targetOffset), targetLineMask, out var raycastResult))
 			{
@@ -193,7 +193,7 @@ namespace Monster.Gameplay.Sequences
 
 			Vector2 vector = pathPoint - target.Position;
 
-			const CollisionMask pathMask = CollisionMask.Map | CollisionMask.MapFloat | CollisionMask.Ramp | CollisionMask.SlopedPlatform;
+			const CollisionMask pathMask = CollisionMask.LEVEL_ALL;
 			// Beyond 1.5 times minDist the line-of-sight raycast is skipped and the actor keeps
 			// moving.
 			var isEarlyOut = (target.Position - targetPosition).LengthSquared() >= minDist * minDist * 1.5f * 1.5f;

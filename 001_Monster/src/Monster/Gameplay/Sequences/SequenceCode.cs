@@ -1038,7 +1038,7 @@ namespace Monster.Gameplay.Sequences {
 				}
 				// The door prop bodies are rebuilt on every load and take their active state from
 				// the saved isDoorPropEnabled.
-				doorPropBodies = new GateBodies(game, GetMarker("door_prop_position"), 16, 48, Vector2.Zero);
+				doorPropBodies = new GateBodies(game, GetMarker("door_prop_position"), 16, 48, Vector2.Zero, GateBodiesConfig.Default);
 				if (isDoorPropEnabled) doorPropBodies.Activate();
 				else doorPropBodies.Deactivate();
 				game.MusicState.recognizeUltimateImpersonation = false;
@@ -1965,7 +1965,7 @@ namespace Monster.Gameplay.Sequences {
 					case CreditsState.INIT:
 						game.Level.isHUDLocallyEnabled = true;
 						elevator.CircuitNode.SetState(1f);
-						game.Engine.platform.Achievements.UnlockAchievement(PlatformAPI.PlatformAchievement.BEAT_THE_GAME);
+						game.Engine.platform.Achievements.UnlockAchievement(PlatformAPI.PlatformAchievement.BREAK_FREE);
 						state = CreditsState.STROLL;
 						break;
 					case CreditsState.STROLL:

@@ -1,6 +1,6 @@
 using Monster.Engine;
+using Monster.Engine.Input;
 using Monster.Graphics;
-using Monster.Graphics.Quads;
 using Monster.Sounds;
 using System;
 using Microsoft.Xna.Framework;
@@ -56,7 +56,7 @@ namespace Monster.Gameplay.Weapons
             ShootingDuration = 3;
             
             CockDuration = 0.5f;
-            Recoil = (-0.08726646f).AngleToVector2();
+            Recoil = EngineMath.AngleToVector2(-0.08726646f);
             // Random.Next excludes its upper bound, hence the +1 so a burst can have 5 shots.
             ammo = game.Random.Next(minSeriesAmmo, maxSeriesAmmo + 1);
             IsShort = false;

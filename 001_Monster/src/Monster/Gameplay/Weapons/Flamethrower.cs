@@ -1,6 +1,7 @@
 using System;
 using Monster.Common;
 using Monster.Engine;
+using Monster.Engine.Input;
 using Monster.Graphics;
 using Monster.Sounds;
 using Microsoft.Xna.Framework;

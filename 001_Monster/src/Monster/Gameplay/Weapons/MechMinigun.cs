@@ -1,5 +1,6 @@
 using System;
 using Monster.Engine;
+using Monster.Engine.Input;
 using Monster.Graphics;
 using Monster.Sounds;
 using Microsoft.Xna.Framework;
@@ -54,7 +55,7 @@ namespace Monster.Gameplay.Weapons
                 true
             );
             
-            Recoil = (-0.08726646f).AngleToVector2();
+            Recoil = EngineMath.AngleToVector2(-0.08726646f);
             maxRoundReloadFrames = 4;
             CockDuration = 0;
             IsShort = false;
@@ -251,8 +252,8 @@ namespace Monster.Gameplay.Weapons
         {
             // Maps spin 60..120 to 0..1 and clamps, so the parameter is never below 0.1; for
             // example spin 90 gives 0.5.
-            return ((spinUpFrames - halfMaxSpinUpFrames) / (float) halfMaxSpinUpFrames)
-                   .Clamp(0.1f, 1.0f);
+            return EngineMath.Clamp((spinUpFrames - halfMaxSpinUpFrames) / (float) halfMaxSpinUpFrames,
+                   0.1f, 1.0f);
         }
     }
 }

@@ -1,12 +1,10 @@
 using Microsoft.Xna.Framework;
 using Monster.Common;
 using Monster.Engine;
-using Monster.Engine.Audio.Spatialization;
 using Monster.Graphics;
-using Monster.Graphics.Effects;
 using Monster.Physics;
 using Monster.Physics.Bodies;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 
 namespace Monster.Gameplay.Weapons;
@@ -126,7 +124,7 @@ class Phaser : Weapon
 		// fixed direction.
 		var normalized = dispvector / length;
 
-		if (!normalized.X.IsFinite() || !normalized.Y.IsFinite())
+		if (!float.IsFinite(normalized.X) || !float.IsFinite(normalized.Y))
 		{
 			normalized = Vector2.UnitX;
 		}

@@ -4,7 +4,7 @@ using System;
 using Monster.Graphics;
 using Monster.Engine;
 using Monster.Sounds;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 
 namespace Monster.Gameplay.Weapons;
 
@@ -91,7 +91,7 @@ class Pistol : Weapon
 		// The muzzle flash lasts 0.05 seconds.
 		muzzleFlashEnd = muzzleFlashStart + 0.05;
 		muzzleFlash.Position = muzzle;
-		Vibrate(Input.VibrationCurves.shoot, muzzle);
+		Vibrate(global::Monster.Engine.Input.VibrationCurves.shoot, muzzle);
 		ReloadRound();
 		recoilTracker.Set();
 

@@ -133,7 +133,7 @@ class Shotgun : Weapon
 		muzzleFlashStart = game.Engine.time;
 		muzzleFlashEnd = muzzleFlashStart + 0.05;
 		muzzleFlash.Position = muzzle;
-		Vibrate(Input.VibrationCurves.shoot, muzzle);
+		Vibrate(global::Monster.Engine.Input.VibrationCurves.shoot, muzzle);
 		ReloadRound();
 		recoilTracker.Set();
 

@@ -6,7 +6,7 @@ using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
 using Monster.Physics.Constraints;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 using System;
 
@@ -72,7 +72,7 @@ namespace Monster.Gameplay.Weapons
             burnSound = game.SoundSystem.FindSoundDescription("sounds/weapons/taser_burn");
 
             // Recoil angle of -3 degrees, far gentler than the base default of -40.
-            Recoil = EngineMath.AngleToVector2(-3f / 360f * EngineMath.pi2);
+            Recoil = EngineMath.AngleToVector2(-3f / 360f * EngineMath.fTAU);
             muzzleFlash = new Light(game,
                             game.Lighting,
                             Vector2.Zero,
@@ -118,16 +118,16 @@ namespace Monster.Gameplay.Weapons
                 1f)
             {
                 collideWith =
-                    Bodies.CollisionMask.WALL |
-                    Bodies.CollisionMask.PLAYER |
-                    Bodies.CollisionMask.PLAYER_PROJECTILE |
-                    Bodies.CollisionMask.ENEMY |
-                    Bodies.CollisionMask.ENEMY_PROJECTILE |
-                    Bodies.CollisionMask.INTERACTIVE_STATIC |
-                    Bodies.CollisionMask.HALF_WALL |
-                    Bodies.CollisionMask.MOVER |
-                    Bodies.CollisionMask.STATIC,
-                collisionFlags = Bodies.CollisionMask.NONE,
+                    CollisionMask.WALL |
+                    CollisionMask.PLAYER |
+                    CollisionMask.PLAYER_PROJECTILE |
+                    CollisionMask.ENEMY |
+                    CollisionMask.ENEMY_PROJECTILE |
+                    CollisionMask.INTERACTIVE_STATIC |
+                    CollisionMask.HALF_WALL |
+                    CollisionMask.MOVER |
+                    CollisionMask.STATIC,
+                collisionFlags = CollisionMask.NONE,
                 wallCollisionVelocityDecay = 1f,
                 restitution = 0f,
             };
@@ -159,9 +159,9 @@ namespace Monster.Gameplay.Weapons
                 // check.
                 GameObject gameObject2 = aggressor.Value;
 
-                if (gameObject != null && (gameObject2 == null || gameObject2.CanInflictDamage(gameObject)))
+                if (gameObject != null && (gameObject2 == null || Affiliations.CanInflictDamage(gameObject2, gameObject)))
                 {
-                    if (gameObject.IsHurtable && !gameObject._Hurtable_IsDead)
+                    if ((gameObject.interfaces & Interface.HURTABLE) == Interface.HURTABLE && !gameObject._Hurtable_IsDead)
                     {
                         if (gameObject is SentryDrone sentryDrone)
                         {
@@ -399,7 +399,7 @@ namespace Monster.Gameplay.Weapons
                         electrodeCord.RemoveReferences();
                         electrode.RemoveReferences();
                         electrodeJoint.RemoveReferences();
-                        electrodePos = point.Position;
+                        this.electrodePos = point.Position;
                         electrodeVel = point.Velocity;
                         if (windUpCordSound != null)
                             soundSource.PlaySound(windUpCordSound);

@@ -4,7 +4,7 @@ using Monster.Engine;
 using Monster.Engine.Input;
 using Monster.Gameplay.Objects;
 using Monster.Graphics;
-using Monster.Scene.Lighting;
+using static Monster.Scene.Lighting;
 using Monster.Sounds;
 using System;
 
@@ -44,7 +44,7 @@ namespace Monster.Gameplay.Weapons
             CockDuration = 1f;
             ShootingDuration = 1.5f;
             BaseProjectileSpeed = 40f;
-            Recoil = EngineMath.AngleToVector2(-40f / 360f * EngineMath.pi2);
+            Recoil = EngineMath.AngleToVector2(-40f / 360f * EngineMath.fTAU);
 
             recoilTracker = new TimeTracker(game.Engine, 0.15f);
             cockTracker = new TimeTracker(game.Engine, 1f);

@@ -1,6 +1,5 @@
 using Monster.Engine.UI;
 using Monster.Engine.UI.BasicControls;
-using Monster.Engine.UI.Layouts;
 using Monster.SaveState;
 using Monster.Graphics;
 using Microsoft.Xna.Framework;

@@ -90,7 +90,7 @@ namespace Monster.Particles.Curves
       // e.g. 4 sprites, t = 0.99 gives frame 3, t = 1.0 gives 4, clamped to 3.
       int spritesCount = sprites.Count;
 
-      if (mode == SpriteCurveMode.Lifetime)
+      if (mode == SpriteCurveMode.FORWARD)
       {
         for (int i = 0; i < count; i++)
           property[i] = sprites.GetUnchecked( Math.Min(spritesCount - 1, (int) (spritesCount * normalizedTime[i])) );
@@ -122,7 +122,7 @@ namespace Monster.Particles.Curves
     {
       int spritesCount = sprites.Count;
 
-      if (mode == SpriteCurveMode.Lifetime)
+      if (mode == SpriteCurveMode.FORWARD)
       {
         // Scale above 1 loops through the frames faster and then holds the last one; e.g. 4
         // sprites, scale 2, t = 0.6 gives 4.8, clamped to frame 3.

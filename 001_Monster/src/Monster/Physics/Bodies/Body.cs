@@ -1,8 +1,5 @@
-using Monster.Assets;
-using Monster.Audio;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Maths;
 using Monster.Physics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -52,7 +52,28 @@ namespace Monster.Physics.Bodies
         /// <summary>
         /// Bit added to the lowest priority to indicate this body is in use and it cannot be categorized any different way.
         /// </summary>
-        EXCLUSIVE           = 0b1_00000000
+        EXCLUSIVE           = 0b1_00000000,
+
+        /// <summary>
+        /// Names the objects use, each standing for the priority above that it means.
+        /// </summary>
+        IN_USE              = EXCLUSIVE,
+        INTERACTIVE         = EXCLUSIVE,
+        MIN                 = VERY_DANGEROUS,
+        CLOAK               = VERY_DANGEROUS,
+        GRABBED             = DANGEROUS,
+        HIGH                = USEFUL_PLUS,
+        OTHER_SHAPE         = OBSTACLE,
+        SMALL               = USEFUL,
+        PROGRAMMED_OBJECT   = USEFUL,
+        DROP_DISCONNECT     = USEFUL,
+        SECONDARY           = BACKGROUND,
+        OBSTACLE_BROKEN     = BACKGROUND,
+        UNGRABBABLE         = CANT_GRAB,
+        BIOMASS             = CANT_GRAB,
+        HIVE                = CANT_GRAB,
+        INHERENT_ALIEN_BIOMASS = CANT_GRAB,
+        MAX                 = CANT_GRAB_HURT
 
     }
 }

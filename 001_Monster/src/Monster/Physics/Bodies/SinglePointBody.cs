@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine;
-using Monster.Engine.Scenes;
 using Monster.Graphics;
 
 namespace Monster.Physics.Bodies;

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
+using Monster.Graphics;
 using Monster.Physics.Bodies;
 
 namespace Monster.Physics.Bodies;

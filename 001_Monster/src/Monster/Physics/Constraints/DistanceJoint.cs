@@ -5,7 +5,6 @@ using Monster.Engine;
 
 using static Monster.Engine.EngineMath;
 using static Microsoft.Xna.Framework.Vector2;
-using static Microsoft.Xna.Framework.Vector2Extension;
 
 using Microsoft.Xna.Framework;
 

@@ -4,10 +4,8 @@ using Monster.Graphics;
 using Monster.Engine;
 using static Monster.Engine.EngineMath;
 using static Microsoft.Xna.Framework.Vector2;
-using static Microsoft.Xna.Framework.Vector2Extension;
 
 using Microsoft.Xna.Framework;
-using static CarrionVector2Extensions;
 
 namespace Monster.Physics.Constraints
 {

@@ -1,11 +1,9 @@
 using Monster.Graphics;
 using Monster.Engine;
 using static Microsoft.Xna.Framework.Vector2;
-using static Microsoft.Xna.Framework.Vector2Extension;
 using static Monster.Engine.EngineMath;
 
 using Microsoft.Xna.Framework;
-using Monster.Physics.Algorithms;
 using Color = Microsoft.Xna.Framework.Color;
 
 using System;

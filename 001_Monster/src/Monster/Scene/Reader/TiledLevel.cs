@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Graphics = Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using Monster.Debugging;
 
 namespace Monster.Scene.Reader
 {

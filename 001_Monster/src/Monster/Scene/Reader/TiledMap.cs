@@ -1,17 +1,8 @@
 using System.Collections.Generic;
-using MTiled;
 using Microsoft.Xna.Framework;
 using Monster.Engine;
-using Monster.Lights;
-using Monster.Engine.Components;
 using Microsoft.Xna.Framework.Graphics;
 using CarrionJson;
-using SharedTypes;
-using Monster.Drawing;
-using Monster.Streaming;
-using Monster.IO;
-using SharedMonogameTypes;
-using static Monster.Engine.Level;
 
 namespace Monster.Scene.Reader
 {

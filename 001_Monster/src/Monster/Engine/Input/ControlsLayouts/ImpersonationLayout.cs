@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
 using Monster.Common;
+using Monster.Engine.Configuration;
 
 namespace Monster.Engine.Input.ControlsLayouts
 {
@@ -134,7 +135,7 @@ namespace Monster.Engine.Input.ControlsLayouts
 			// straight moves; e.g. (1,1) becomes length 1.
 			Vector2 move = new Vector2(x, y).Clamp((float)Math.Max(Math.Abs(x), Math.Abs(y)));
 
-			controls.aimMode = isGamepad ? ControllerAimMode.STICK : ControllerAimMode.ATTACHED_MOVEMENT;
+			controls.aimMode = isGamepad ? ControllerAimMode.ATTACHED_AIM : ControllerAimMode.ATTACHED_MOVEMENT;
 			controls.x = move.X;
 			controls.y = move.Y;
 

@@ -130,7 +130,7 @@ namespace Monster.Engine.Input.ControlsLayouts
 			if (controls.aimX == 0 && controls.aimY == 0 && controls.impersonation)
 				controls.aimY = -0.1f;
 			
-			controls.aimMode = ControllerAimMode.STICK;
+			controls.aimMode = ControllerAimMode.ATTACHED_AIM;
 		}
 
 		private void ProcessMouseKeyboardControls(PlayerControls controls)

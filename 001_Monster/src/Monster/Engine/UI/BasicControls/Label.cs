@@ -1,4 +1,3 @@
-using Monster.Engine.Geometry;
 using Monster.Graphics;
 using Microsoft.Xna.Framework;
 

@@ -1,4 +1,3 @@
-using Monster.Engine.Geometry;
 using Monster.Engine.Input;
 using Monster.Graphics;
 using Monster.Menu.Layouts;

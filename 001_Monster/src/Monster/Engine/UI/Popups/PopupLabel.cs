@@ -1,6 +1,5 @@
 using Monster.Engine.UI.BasicControls;
 
-using Monster.Engine.Geometry;
 using Monster.Graphics;
 using Monster.Menu.Layouts;
 

@@ -1,8 +1,6 @@
-using Monster.Common.Data;
 using Monster.Engine;
 using Monster.Gameplay.Overworld;
 using Monster.SaveState;
-using Monster.Util.Extensions;
 
 namespace Monster.Gameplay.Logic.Nodes
 {

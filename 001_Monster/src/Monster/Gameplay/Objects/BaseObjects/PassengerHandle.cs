@@ -8,7 +8,7 @@ namespace Monster.Gameplay.Objects.BaseObjects
     /// </summary>
     public struct PassengerHandle : IHandle, IEquatable<PassengerHandle>, IEquatable<Handle>
     {
-        private const uint requiredInterfaces = Interfaces.HURTABLE | Interfaces.HAS_BODY | Interfaces.HAS_BRAIN;
+        private const uint requiredInterfaces = Interface.HURTABLE | Interface.HAS_BODY | Interface.HAS_BRAIN;
 
         public Type ValueType => typeof(GameObject);
         public GameObject BaseValue => passengerObject.Value; 

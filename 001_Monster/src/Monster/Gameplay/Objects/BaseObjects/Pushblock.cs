@@ -1,5 +1,4 @@
 using Monster.Engine;
-using Monster.Gameplay.Objects.Mechanisms;
 
 namespace Monster.Gameplay.Objects.BaseObjects
 {

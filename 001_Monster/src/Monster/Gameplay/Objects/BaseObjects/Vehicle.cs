@@ -7,8 +7,6 @@ using Monster.Physics.Bodies;
 
 namespace Monster.Gameplay.Objects.BaseObjects
 {
-    public delegate void VehiclePassengerCountChange(PassengerHandle passenger);
-    
     /// <summary>
     /// Base vehicle; passenger 0 decides its affiliation, brain and control, and alarm state resets
     /// whenever anyone gets out.
@@ -36,7 +34,7 @@ namespace Monster.Gameplay.Objects.BaseObjects
         /// Every vehicle is a passenger holder and can be followed, on top of the subclass
         /// interfaces.
         /// </summary>
-        protected Vehicle(int maxPassengers, uint interfaces) : base((uint)(Interfaces.HAS_PASSENGERS | Interfaces.FOLLOWABLE) | interfaces)
+        protected Vehicle(int maxPassengers, uint interfaces) : base((uint)(Interface.HAS_PASSENGERS | Interface.FOLLOWABLE) | interfaces)
         {
             this.maxPassengers = maxPassengers;
             passengers = new List<PassengerHandle>(maxPassengers);
@@ -90,10 +88,10 @@ namespace Monster.Gameplay.Objects.BaseObjects
             {
                 // An empty vehicle, or one whose first passenger is gone, counts as an enemy.
                 if (seatsOccupied == 0)
-                    return Physics.Bodies.Affiliation.ENEMY;
+                    return (uint)AffiliationType.HUMAN_DEVICES;
                 if (passengers[0].BaseValue != null)
                     return passengers[0].BaseValue.Affiliation;
-                return Physics.Bodies.Affiliation.ENEMY;
+                return (uint)AffiliationType.HUMAN_DEVICES;
             }
         }
 

@@ -4,7 +4,7 @@
 	using Monster.Engine;
 	using Monster.Graphics;
 	using Monster.SaveState;
-	using Monster.Scene.Lighting;
+	using static Monster.Scene.Lighting;
 	using Monster.Sounds;
 
 	namespace Monster.Gameplay.Objects.Components

@@ -3,14 +3,11 @@ using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Common;
-using Monster.Common.Data;
 using Monster.Engine;
-using Monster.Gameplay.Entities;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Logic.Nodes;
 using Monster.Gameplay.Logic.Nodes.Compounds;
 using Monster.Gameplay.Objects.BaseObjects;
-using Monster.Gameplay.Objects.Animation;
 using Monster.Graphics;
 using Monster.Physics;
 using Monster.Physics.Bodies;
@@ -158,7 +155,7 @@ namespace Monster.Gameplay.Objects.Components
             if (collision.b.userData != owner &&
                 ((collision.b.collisionFlags & enemyMask) != 0) &&
                 Affiliations.IsAggressive(owner.Affiliation, collision.b.userData.Affiliation) &&
-                (collision.b.userData.interfaces & Interfaces.HURTABLE) == Interfaces.HURTABLE)
+                (collision.b.userData.interfaces & Interface.HURTABLE) == Interface.HURTABLE)
             {
                 // Knockback pushes along the shield normal, scaled by 10.
                 collision.b.userData._Hurtable_Hurt(HurtType.SHIELD, owner, 0.3f, segment.normal * 10, collision.ImpactPoint, collision.b);

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Monster.Engine;
+using Monster.Graphics;
+using Monster.Graphics3D;
+using Monster.Scene;
+using Xunit;
+
+namespace Monster.Tests
+{
+    /// <summary>
+    /// Loads the content that 001_Monster ships (copied as Content beside the tests, as beside the
+    /// game) through a ContentManager over a real GraphicsDevice, all on one thread that owns the
+    /// device. Needs a display: run under xvfb-run.
+    /// </summary>
+    public class ContentReaderTests
+    {
+        static readonly BlockingCollection<Action> work = new();
+        static ContentManager content;
+        static Exception failure;
+
+        static ContentReaderTests()
+        {
+            new Thread(() =>
+            {
+                try
+                {
+                    var game = new Game();
+                    ((IGraphicsDeviceManager)new GraphicsDeviceManager(game)).CreateDevice();
+                    content = new ContentManager(game.Services, "Content");
+                }
+                catch (Exception e) { failure = e; }
+                foreach (var action in work.GetConsumingEnumerable()) action();
+            }) { IsBackground = true }.Start();
+        }
+
+        static void OnDevice(Action<ContentManager> test)
+        {
+            var done = new TaskCompletionSource();
+            work.Add(() =>
+            {
+                try { if (failure != null) throw failure; test(content); done.SetResult(); }
+                catch (Exception e) { done.SetException(e); }
+            });
+            done.Task.GetAwaiter().GetResult();
+        }
+
+        [Fact]
+        public void Localization_GivesStrings_AndLocaleSwitchChangesThem() => OnDevice(c =>
+        {
+            var loc = c.Load<Localization>("General/Localization");
+            Assert.True(loc.SelectLocale(c, "EN"));
+            var str = new GarbageFreeString(64);
+            loc.TranslateFormat(str, LocToken.Create("splash_loading_audio_progress"), "50");
+            Assert.Equal("Splash loading audio progress 50", str.ToString());
+            Assert.Same(c.Load<SpriteFont>("Fonts/Small"), loc.GetFont(LocToken.Create("font_small")));
+            int changes = 0;
+            loc.OnLocaleChange += () => changes++;
+            var newGame = LocToken.Create("menu_new_game");
+            Assert.True(loc.SelectLocale(c, "PL"));
+            Assert.Equal("[PL] Menu new game", loc.Translate(newGame));
+            // An unknown locale falls back to EN.
+            Assert.False(loc.SelectLocale(c, "XX"));
+            Assert.Equal("Menu new game", loc.Translate(newGame));
+            Assert.Equal(2, changes);
+        });
+
+        [Theory]
+        [InlineData("MenuJaw", "menu_tongue")]
+        [InlineData("Monsters", "class_change_feedback")]
+        [InlineData("Objects", "goal")]
+        public void Spritesheet_HoldsTheNamedSprite(string sheet, string name) => OnDevice(c =>
+        {
+            var file = c.Load<SpritesheetFile>("Textures/" + sheet + "Sheet");
+            Assert.Equal("Textures/" + sheet + "Sheet", file.FileName);
+            var frame = file.sprites.Single(s => s.name == name).First();
+            Assert.Equal((0f, 0f, 16f, 16f), (frame.rect.x, frame.rect.y, frame.rect.w, frame.rect.h));
+        });
+
+        [Fact]
+        public void AnimationSuite_GivesTextureFramesAndEntries() => OnDevice(c =>
+        {
+            var suite = c.Load<AnimationSuite>("Animations/RegularMale");
+            Assert.Equal((16, 16), (suite.texture.Width, suite.texture.Height));
+            Assert.Single(suite.spritesheet.irregularSprites.Single(s => s.name == "severed_head").sprites);
+            Assert.Equal(30, suite.entries.Single(e => e.name == "idle_torso").framerate);
+        });
+
+        [Fact]
+        public void GeneratorTextureFile_GivesLevelTexture_AndRefusesUnknownOne() => OnDevice(c =>
+        {
+            var file = c.Load<GeneratorTextureFile>("Textures/LevelTextures");
+            var sprite = file.Get("Whitebox", "fg").textureSprites[0];
+            Assert.True(sprite.IsValid());
+            Assert.Equal(16 * 16, sprite.data.Length);
+            Assert.Throws<KeyNotFoundException>(() => file.Get("Missing", "fg"));
+        });
+
+        class Loader : I3DContentLoader
+        {
+            public ContentManager content;
+            public RiggedModel LoadRiggedModel() => content.Load<RiggedModel>("Animations/Converter/Model");
+            public Texture2D LoadTexture() => content.Load<Texture2D>("Animations/Converter/Skin");
+            public SkeletalAnimation LoadSkeletalAnimation(string path) => content.Load<SkeletalAnimation>(path);
+            public Texture2D LoadExtraSpritesheetTexture() => null;
+            public SpritesheetFile LoadExtraSpritesheet() => new SpritesheetFile();
+        }
+
+        [Fact]
+        public void SkeletalToSprite_ConvertsShippedRiggedModelClip_ToFramesAndTexture() => OnDevice(c =>
+        {
+            var device = ((IGraphicsDeviceService)c.ServiceProvider.GetService(typeof(IGraphicsDeviceService))).GraphicsDevice;
+            var loader = new Loader { content = c };
+            using var converter = new SkeletalToSprite(device) { animationDirectory = "Animations/Converter" };
+            converter.LoadAnimations(loader, new[] { new AnimationConfig { name = "wave", assetA = "wave", framerate = 4 } });
+            var sheet = converter.Process(loader.LoadExtraSpritesheet(), null);
+
+            // The 2-unit cube at scale 20 is 40 pixels across, 42 with the pixel margin each side.
+            var frames = sheet.irregularSprites.Single(s => s.name == "wave").sprites;
+            Assert.Equal(4, frames.Count);
+            Assert.All(frames, f => Assert.InRange(f.rect.h, 42, 62));
+            var pixels = converter.OutputData;
+            Assert.Contains(Enumerable.Range(0, pixels.Length / 4), i => pixels[4 * i] + pixels[4 * i + 1] + pixels[4 * i + 2] > 0);
+        });
+    }
+}
