@@ -16,6 +16,9 @@ EXTRA = {"Objects": ["mech_minigun_idle", "mech_minigun_action", "mech_minigun_a
 FONTS = [("font_default", "Fonts/DefaultFont"), ("font_menu_large", "Fonts/DefaultFont"),
          ("font_menu_small", "Fonts/Small"), ("font_small", "Fonts/Small")]
 SIZE = 16  # every placeholder sprite is a 16x16 cell at the texture's origin
+# Sprites the code reads more than one frame of (ButtonGlyphs: key cap frames 0-5; MenuJaws: the
+# tongue needs at least two segments): a row of that many cells.
+FRAMES = {"Buttons/keyboard_key": 6, "MenuJaw/menu_tongue": 8}
 
 
 def i32(v): return struct.pack("<i", v)
@@ -50,15 +53,16 @@ def sources(pattern):
         yield from re.findall(pattern, open(f, encoding="utf-8", errors="ignore").read())
 
 
-def rect():
-    return f32(0) + f32(0) + f32(SIZE) + f32(SIZE)
+def rect(cols=1):
+    return f32(0) + f32(0) + f32(SIZE * cols) + f32(SIZE)
 
 
-def spritesheet(arranged, irregular):
-    # SpritesheetFile.ToBinary: arranged grids (1x1 cell), then irregular lists of one frame.
+def spritesheet(arranged, irregular, sheet=""):
+    # SpritesheetFile.ToBinary: arranged grids (one row of cells), then irregular lists of one frame.
     out = i32(len(arranged))
     for name in arranged:
-        out += string(name) + f32(1) + bytes([0]) + i32(0) + i32(0) + rect() + i32(1) + i32(1)
+        cols = FRAMES.get(sheet + "/" + name, 1)
+        out += string(name) + f32(1) + bytes([0]) + i32(0) + i32(0) + rect(cols) + i32(cols) + i32(1)
         out += f32(1) + f32(1) + f32(0.5) + f32(0.5) + bytes([0])
     out += i32(len(irregular))
     for name in irregular:
@@ -100,7 +104,7 @@ def sheets():
     for sheet in SHEETS:
         names = sorted(set(sources(r'"%s/([A-Za-z0-9_\-]+)"' % sheet)) | set(EXTRA.get(sheet, [])))
         xnb(os.path.join(HERE, "Textures", sheet + "Sheet.xnb"), ["Monster.ContentReaders.SpritesheetFileReader"],
-            spritesheet(names, []))
+            spritesheet(names, [], sheet))
 
 
 def suites():
