@@ -2,14 +2,15 @@
 # Rebuilds the placeholder content read by the custom readers of 005_Monster/src/ContentReaders:
 # General/Localization.xnb and General/LocalizationTokens.bin, the spritesheet files
 # Textures/<Sheet>Sheet.xnb, the animation suites Animations/<Name>.xnb, Textures/LevelTextures.xnb and
-# a small rigged model with one clip for the 3D-to-sprite converter (Animations/Converter).
+# a small rigged model with one clip for the 3D-to-sprite converter (Animations/Converter, and as
+# Models/Cube with Models/Cube.json for the Convert3DAnimations game mode).
 # Sprite names and localization tokens are collected from 001_Monster/src and Content/**/*.json,
 # so rerun it after code or content names new ones: python3 make_content.py
 import glob, os, re, struct
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 SRC = os.path.join(HERE, "..", "src")
-SHEETS = ["Buttons", "Objects", "Monsters", "Particles", "Sequences", "Menu", "MenuJaw", "MenuXmas"]
+SHEETS = ["Buttons", "Objects", "Monsters", "Particles", "Sequences", "Menu", "MenuJaw", "MenuXmas", "Touch", "Reel"]
 SUITES = ["RegularMale", "RegularFemale", "SWATHuman", "ParkaHuman"]
 # Names the code asks of a sheet without its "<Sheet>/" prefix (Mech.cs gives MechMinigun the Objects sheet).
 EXTRA = {"Objects": ["mech_minigun_idle", "mech_minigun_action", "mech_minigun_action_fast"]}
@@ -160,6 +161,13 @@ def rigged():
         "Monster.ContentReaders.AnimationClipDataReader"], i32(1) + s7(2) + clip)
     texture = i32(0) + struct.pack("<III", SIZE, SIZE, 1) + i32(SIZE * SIZE * 4) + pixels(SIZE * SIZE, 0xFFFFFFFF)
     xnb(os.path.join(d, "Skin.xnb"), ["Texture2DReader"], texture)
+    # The converter game mode (Sandbox/Animation3DConverter.cs) reads Models/<name>.json (its
+    # AnimationConfig list), Models/<name>, Models/<name>_texture and the clips from Models/.
+    m = os.path.join(HERE, "Models")
+    for src, dst in (("Model", "Cube"), ("Skin", "Cube_texture"), ("wave", "wave")):
+        os.makedirs(m, exist_ok=True)
+        open(os.path.join(m, dst + ".xnb"), "wb").write(open(os.path.join(d, src + ".xnb"), "rb").read())
+    open(os.path.join(m, "Cube.json"), "w").write('[{"name": "wave", "assetA": "wave", "framerate": 4}]\n')
 
 
 localization()

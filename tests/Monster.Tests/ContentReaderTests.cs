@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -20,15 +19,15 @@ namespace Monster.Tests
     /// game) through a ContentManager over a real GraphicsDevice, all on one thread that owns the
     /// device. Needs a display: run under xvfb-run.
     /// </summary>
+    [Collection("Game thread")]
     public class ContentReaderTests
     {
-        static readonly BlockingCollection<Action> work = new();
         static ContentManager content;
         static Exception failure;
 
         static ContentReaderTests()
         {
-            new Thread(() =>
+            GameThread.Post(() =>
             {
                 try
                 {
@@ -37,14 +36,13 @@ namespace Monster.Tests
                     content = new ContentManager(game.Services, "Content");
                 }
                 catch (Exception e) { failure = e; }
-                foreach (var action in work.GetConsumingEnumerable()) action();
-            }) { IsBackground = true }.Start();
+            });
         }
 
         static void OnDevice(Action<ContentManager> test)
         {
             var done = new TaskCompletionSource();
-            work.Add(() =>
+            GameThread.Post(() =>
             {
                 try { if (failure != null) throw failure; test(content); done.SetResult(); }
                 catch (Exception e) { done.SetException(e); }

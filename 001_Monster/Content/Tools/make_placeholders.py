@@ -171,7 +171,7 @@ for name, spec in EFFECTS.items():
 
 white, clear, grey = (lambda x, y: (255,) * 4), (lambda x, y: (0,) * 4), (lambda x, y: (192, 192, 192, 255))
 # The sprite sheets place every sprite at 0,0 in a 16x16 cell (see make_content.py).
-for sheet in ["Buttons", "Objects", "Monsters", "Particles", "Sequences", "Menu", "MenuJaw", "MenuXmas"]:
+for sheet in ["Buttons", "Objects", "Monsters", "Particles", "Sequences", "Menu", "MenuJaw", "MenuXmas", "Touch", "Reel"]:
     texture("Textures/" + sheet, 16, 16, grey)
 for name in ["Postprocessing/LUT", "Goo", "Water", "Effects/Morph", "Humans/MultichannelVariants", "Objects/HiveVeins"]:
     texture("Textures/" + name, 16, 16, white)

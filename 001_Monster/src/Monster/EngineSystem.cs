@@ -377,11 +377,17 @@ namespace Monster {
 
         /// <summary>
         /// Start under a host that owns the window, such as the Android activity. It is typed as
-        /// object so that this build names no host type; the framework finds its host by itself,
-        /// so it is only kept to tell that the game runs hosted (which shows the purchase screen).
+        /// object so that this build names no host type; the services the host lists (such as its
+        /// view) join the game's services, and it is kept to tell that the game runs hosted (which
+        /// shows the purchase screen).
         /// </summary>
         public EngineSystem(object host) : this() {
             this.host = host;
+            if(host is IEnumerable<KeyValuePair<Type, object>> services) {
+                foreach(KeyValuePair<Type, object> service in services) {
+                    Services.AddService(service.Key, service.Value);
+                }
+            }
         }
 
         /// <summary>
@@ -1017,6 +1023,7 @@ namespace Monster {
             }
             if(host != null) {
                 LoadSpritesheet(sprites, "Touch", BatchSpriteUse.DISPLAYED);
+                LoadSpritesheet(sprites, "Reel", BatchSpriteUse.DISPLAYED);
                 PurchaseScreen = new PurchaseScreen(this);
             }
 

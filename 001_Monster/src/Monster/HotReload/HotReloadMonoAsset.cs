@@ -32,11 +32,11 @@ namespace Monster.HotReload
         }
 
         /// <summary>
-        /// Disposes the asset, as its owners did when they held it directly.
+        /// Leaves the asset alone: the content manager hands every loader the same object and
+        /// disposes it when it unloads.
         /// </summary>
         public void Dispose()
         {
-            Asset?.Dispose();
         }
     }
 }

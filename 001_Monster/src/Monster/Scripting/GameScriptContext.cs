@@ -114,6 +114,7 @@ namespace Monster.Scripting
                     // execution throws.
                     this.AddWarnings(parser.warnings);
                     this.AddWarnings(context.warnings);
+                    this.isLoaded = true;
                 }
             }
             catch (Exception ex)

@@ -49,9 +49,9 @@ namespace Monster.Engine.Configuration
         public readonly ConfigurationField<bool> gamePurchased;
 
         /// <summary>
-        /// The full game is playable only once its purchase is recorded.
+        /// Marks the game as counted unlocked without a stored purchase; the activity's OnResume then rechecks the store.
         /// </summary>
-        public bool IsGameUnlocked => gamePurchased.Value;
+        public bool IsGameUnlocked { get; set; }
 
         // System block.
         public readonly ConfigurationField<bool> systemAltEnterFullscreenToggle;

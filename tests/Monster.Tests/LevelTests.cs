@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using FMOD.Studio;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Monster.Engine.Input;
+using Monster.Gameplay;
+using Monster.Menu;
+using Monster.Sandbox;
+using Monster.SaveState;
+using Monster.Scripting;
+using Monster.Sounds;
+using PlatformAPI;
+using Xunit;
+
+namespace Monster.Tests
+{
+    /// <summary>
+    /// The first level, saves, Lua, sound and the 3D converter through the running game. Each
+    /// nested class runs its own game: a game runs out of batch IDs after three level loads (each
+    /// Level takes one for good), so each loads a level at most twice.
+    /// </summary>
+    public abstract class LevelTests
+    {
+        readonly EngineFixture game;
+
+        LevelTests(EngineFixture game) => this.game = game;
+
+        static object Get(object obj, string name) => obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+
+        static GameWorld World(EngineSystem e) => e.CurrentSystem as GameWorld;
+
+        static Vector2 PlayerPosition(EngineSystem e) => World(e).Level.Players.Player.CurrentPosition;
+
+        /// <summary>Runs start (from the test's thread) and waits for the GameWorld it makes.</summary>
+        GameWorld NewWorld(Action start)
+        {
+            var old = game.Do(World);
+            start();
+            Assert.True(game.WaitUntil(e => World(e) != null && World(e) != old && !e.IsNewGameModeScheduled, 60000));
+            return game.Do(World);
+        }
+
+        GameWorld LoadLab() => NewWorld(() => game.Do(e => e.LoadLevel("lab")));
+
+        /// <summary>Runs each on every frame until the game has run that many physics frames.</summary>
+        void Frames(int count, Action<EngineSystem> each)
+        {
+            ulong end = game.Do(e => e.CurrentPhysicsFrame) + (ulong)count;
+            Assert.True(game.WaitUntil(e => { each(e); return e.CurrentPhysicsFrame >= end; }, 30000));
+        }
+
+        /// <summary>Holds the key, as SDL reports it to MonoGame's Keyboard, for that many physics frames, then releases it.</summary>
+        void Hold(Keys key, int frames, Action<EngineSystem> each)
+        {
+            var keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            game.Do(e => keys.Add(key));
+            try { Frames(frames, each); }
+            finally { game.Do(e => keys.Remove(key)); }
+            Frames(5, e => { });
+        }
+
+        void Press(Keys key) => Hold(key, 5, e => { });
+
+        [Collection("Game thread")]
+        public class Lab : LevelTests, IClassFixture<EngineFixture>
+        {
+            public Lab(EngineFixture game) : base(game) { }
+
+            [Fact]
+            public void NewGame_LoadsLab_WithItsChamberAndThePlayersMonster()
+            {
+                var world = LoadLab();
+                Assert.Equal("lab", game.Do(e => world.Level.Name));
+                Assert.NotEmpty(game.Do(e => world.Level.chambers));
+                Assert.NotNull(game.Do(e => world.Level.Players.Player));
+            }
+
+            [Fact]
+            public void Monster_MovesWhereTheMousePoints_WhileTheMoveKeyIsHeld()
+            {
+                LoadLab();
+                var move = game.Do(e => e.Settings.controlsKbMonsterMove.Value);
+                game.Do(e => { e.Settings.controlsKbMonsterMove.Value = new KeyCombinationValue(GameKeyCode.M); e.Settings.Apply(); });
+                try
+                {
+                    Frames(30, e => { });
+                    var start = game.Do(PlayerPosition);
+                    var direction = Vector2.Zero;
+                    Hold(Keys.M, 60, e => direction = new Vector2(e.PlayerControls.x, e.PlayerControls.y));
+                    var end = game.Do(PlayerPosition);
+                    // x is where the mouse points, seen from the monster; falling only moves it down.
+                    Assert.NotEqual(0, direction.X);
+                    Assert.True((end.X - start.X) * Math.Sign(direction.X) > 8, $"{start} -> {end} toward {direction}");
+                }
+                finally
+                {
+                    game.Do(e => { e.Settings.controlsKbMonsterMove.Value = move; e.Settings.Apply(); });
+                }
+            }
+
+            [Fact]
+            public void LuaScript_RunsUpdateEachFrame_AndReachesTheEngineThroughTheBindings()
+            {
+                File.WriteAllText("Content/General/LevelTests.lua", @"
+    frames = 0
+    function update()
+      frames = frames + 1
+      local e = get_Engine()
+      local v = Vector2.reserve()
+      v:create_0(3, 0)
+      v:set_Y(4)
+      e:set_firstHumanEaten(v:Length() == 5)
+      e:SetMusicDebugInfo(frames > 2 and e:get_PixelWidth() > 0)
+    end");
+                game.Do(e =>
+                {
+                    e.firstHumanEaten = false;
+                    new EngineScriptAPI(e).LoadLuaScript("LevelTests.lua");
+                    e.lua.AddObjAccessor("get_Engine", e);
+                });
+                try
+                {
+                    Assert.True(game.WaitUntil(e => e.isMusicDebugInfo, 10000));
+                    Assert.True(game.Do(e => e.firstHumanEaten));
+                }
+                finally
+                {
+                    game.Do(e => { e.lua = null; e.isMusicDebugInfo = false; e.firstHumanEaten = false; });
+                }
+            }
+
+            [Fact]
+            public void LuaScriptErrors_AtLoadAndInABoundCall_AreShown_AndTheGameGoesOn()
+            {
+                File.WriteAllText("Content/General/LevelTestsBroken.lua", "function update(");
+                File.WriteAllText("Content/General/LevelTestsThrows.lua", "function update() EngineSystem.EnsureThatDirectoryExists('') end");
+                var errors = game.Do(e => (List<(string, Color)>)Get(e, "scriptErrorsToDisplay"));
+                game.Do(e => { e.isDebugInfo = true; errors.Clear(); new EngineScriptAPI(e).LoadLuaScript("LevelTestsBroken.lua"); });
+                try
+                {
+                    Assert.Contains(game.Do(e => errors.ToList()), m => m.Item1.Contains("LevelTestsBroken.lua"));
+                    game.Do(e => new EngineScriptAPI(e).LoadLuaScript("LevelTestsThrows.lua"));
+                    Assert.True(game.WaitUntil(e => errors.Count(m => m.Item1.Contains("LevelTestsThrows.lua")) >= 2, 10000));
+                    Assert.NotNull(game.Do(e => e.lua));
+                }
+                finally
+                {
+                    game.Do(e => { e.lua = null; e.isDebugInfo = false; errors.Clear(); });
+                }
+            }
+
+            [Fact]
+            public void SoundAndMusicVolumeOptions_ReachTheBuses()
+            {
+                float BusVolume(EngineSystem e, string buses) => ((Array)Get(e.SoundSystem, buses)).Cast<Bus>().Select(b => (float)Get(b, "volume")).Distinct().Single();
+                var (sound, music) = game.Do(e => (e.Settings.audioSoundVolume.Value, e.Settings.audioMusicVolume.Value));
+                try
+                {
+                    game.Do(e => { e.Settings.audioSoundVolume.Value = 30; e.Settings.audioMusicVolume.Value = 60; e.Settings.Apply(); });
+                    var (soundBus, musicBus) = game.Do(e => (BusVolume(e, "soundBuses"), BusVolume(e, "musicBuses")));
+                    Assert.Equal(0.3f, soundBus, 5);
+                    Assert.Equal(0.6f, musicBus, 5);
+                }
+                finally
+                {
+                    game.Do(e => { e.Settings.audioSoundVolume.Value = sound; e.Settings.audioMusicVolume.Value = music; e.Settings.Apply(); });
+                }
+            }
+
+            [Fact]
+            public void Convert3DAnimations_TurnsTheShippedRiggedModelIntoFramesAndATexture()
+            {
+                game.Do(e => new EngineScriptAPI(e).Convert3DAnimations());
+                Assert.True(game.WaitUntil(e => e.CurrentSystem is Animation3DConverter c && c.results.Count == 1, 30000));
+                var (name, sheet, texture) = game.Do(e => ((Animation3DConverter)e.CurrentSystem).results[0]);
+                Assert.Equal("Cube", name);
+                Assert.Equal(4, sheet.irregularSprites.Single(s => s.name == "wave").sprites.Count);
+                Assert.True(texture.Width > 0 && texture.Height > 0);
+            }
+
+            [Fact]
+            public void MenuJawsSound_StartsInTheMenu_AndStopsWhenTheSandboxReplacesIt()
+            {
+                game.Do(e => e.LoadMenu());
+                Assert.True(game.WaitUntil(e => e.CurrentSystem is MenuWorld m && ((SoundSource)Get(Get(m, "theme"), "menuSound")).IsPlaying(), 30000));
+                var instance = game.Do(e => ((Sound)((SoundHandle)Get(Get(Get(e.CurrentSystem, "theme"), "menuSound"), "realSound")).Value).instance);
+                PLAYBACK_STATE state = PLAYBACK_STATE.STOPPED;
+                Assert.Equal((FMOD.RESULT.OK, PLAYBACK_STATE.PLAYING), game.Do(e => (instance.getPlaybackState(ref state), state)));
+                game.Do(e => e.LoadSandbox());
+                Assert.True(game.WaitUntil(e => instance.getPlaybackState(ref state) != FMOD.RESULT.OK || state == PLAYBACK_STATE.STOPPED, 5000));
+            }
+        }
+
+        [Collection("Game thread")]
+        public class Saves : LevelTests, IClassFixture<EngineFixture>
+        {
+            public Saves(EngineFixture game) : base(game) { }
+
+            [Fact]
+            public void Checkpoint_IsSaved_Listed_AndLoadedBackWithTheMonster()
+            {
+                var world = LoadLab();
+                int nodes = game.Do(e => world.Level.Players.Player.allNodes.Count);
+                Assert.True(game.Do(e => e.Save.SaveCheckpoint(world, false)));
+                Assert.True(game.WaitUntil(e => e.Save.CanSaveGame, 30000));
+                var list = new SaveFileInfo[1];
+                game.Do(e => e.Save.GetSaveFileList(SaveStateType.CHECKPOINT, list));
+                Assert.False(list[0].isEmpty);
+                Assert.Equal("lab", list[0].header.levelName);
+
+                var loaded = NewWorld(() => Assert.True(game.Do(e => e.Save.LoadCheckpointIfExistsSync())));
+                Assert.Equal(("lab", nodes), game.Do(e => (loaded.Level.Name, loaded.Level.Players.Player.allNodes.Count)));
+            }
+
+            [Fact]
+            public void DamagedSaveFile_IsRefusedWithItsHeaderError_AndTheGameGoesOn()
+            {
+                var menu = game.Do(e => e.CurrentSystem);
+                game.Do(e =>
+                {
+                    using var context = e.platform.Storage.CreateWriteContext(StorageCategory.SAVEGAME, SaveFile.GetItemName(SaveStateType.SAVE, 7));
+                    context.GetStorageWriter(0).Write(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
+                });
+                var list = new SaveFileInfo[8];
+                game.Do(e => e.Save.GetSaveFileList(SaveStateType.SAVE, list));
+                Assert.Equal((false, SaveHeaderError.WRONG_SIGNATURE), (list[7].isEmpty, list[7].error));
+
+                game.Do(e => e.Save.LoadFromFileAsync(SaveStateType.SAVE, 7));
+                Assert.True(game.WaitUntil(e => e.CurrentSystem is MenuWorld m && m != menu && e.Save.CanLoadGame, 30000));
+                ulong frame = game.Do(e => e.CurrentFrame);
+                Assert.True(game.WaitUntil(e => e.CurrentFrame > frame + 2, 10000));
+            }
+        }
+
+        [Collection("Game thread")]
+        public class QuickSave : LevelTests, IClassFixture<EngineFixture>
+        {
+            public QuickSave(EngineFixture game) : base(game) { }
+
+            [Fact]
+            public void QuickSave_F5_ThenQuickLoad_F9_WithDebugHotkeys()
+            {
+                LoadLab();
+                game.Do(e => e.Settings.debugHotkeysEnabled.Value = true);
+                try
+                {
+                    Frames(70, e => { });
+                    Press(Keys.F5);
+                    Assert.True(game.WaitUntil(e => e.Save.SaveExists(SaveStateType.QUICK_SAVE) && e.Save.CanLoadGame, 30000));
+                    NewWorld(() => Press(Keys.F9));
+                }
+                finally
+                {
+                    game.Do(e => e.Settings.debugHotkeysEnabled.Value = false);
+                }
+            }
+        }
+    }
+}
