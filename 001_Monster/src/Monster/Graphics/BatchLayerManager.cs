@@ -38,11 +38,13 @@ namespace Monster.Graphics
 
         private BatchLayer Current => depth > 0 ? stack[depth - 1] : defaultLayer;
 
+        /// <summary>
+        /// IDs are never given back (each level makes a PixelBatch of its own), so once all are
+        /// taken the batches made later share the last one.
+        /// </summary>
         public int GenerateBatchID()
         {
-            if (batchCount == BatchConstants.maxBatches)
-                throw new Exception("BatchLayerManager: no batch IDs left.");
-            return batchCount++;
+            return batchCount < BatchConstants.maxBatches ? batchCount++ : BatchConstants.maxBatches - 1;
         }
 
         /// <summary>
