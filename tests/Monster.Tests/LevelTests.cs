@@ -20,8 +20,7 @@ namespace Monster.Tests
 {
     /// <summary>
     /// The first level, saves, Lua, sound and the 3D converter through the running game. Each
-    /// nested class runs its own game: a game runs out of batch IDs after three level loads (each
-    /// Level takes one for good), so each loads a level at most twice.
+    /// nested class runs its own game.
     /// </summary>
     public abstract class LevelTests
     {
@@ -204,8 +203,11 @@ namespace Monster.Tests
             public void Checkpoint_IsSaved_Listed_AndLoadedBackWithTheMonster()
             {
                 var world = LoadLab();
+                Frames(30, e => { });
                 int nodes = game.Do(e => world.Level.Players.Player.allNodes.Count);
-                Assert.True(game.Do(e => e.Save.SaveCheckpoint(world, false)));
+                Vector2 saved = game.Do(PlayerPosition);
+                // Saves as a game object does, with the physics thread's results in.
+                Assert.True(game.Do(e => { world.Physics.SynchronizeWithMainThread(); return e.Save.SaveCheckpoint(world, false); }));
                 Assert.True(game.WaitUntil(e => e.Save.CanSaveGame, 30000));
                 var list = new SaveFileInfo[1];
                 game.Do(e => e.Save.GetSaveFileList(SaveStateType.CHECKPOINT, list));
@@ -214,6 +216,8 @@ namespace Monster.Tests
 
                 var loaded = NewWorld(() => Assert.True(game.Do(e => e.Save.LoadCheckpointIfExistsSync())));
                 Assert.Equal(("lab", nodes), game.Do(e => (loaded.Level.Name, loaded.Level.Players.Player.allNodes.Count)));
+                Frames(5, e => { });
+                Assert.InRange(Vector2.Distance(saved, game.Do(PlayerPosition)), 0, 50);
             }
 
             [Fact]
@@ -233,6 +237,10 @@ namespace Monster.Tests
                 Assert.True(game.WaitUntil(e => e.CurrentSystem is MenuWorld m && m != menu && e.Save.CanLoadGame, 30000));
                 ulong frame = game.Do(e => e.CurrentFrame);
                 Assert.True(game.WaitUntil(e => e.CurrentFrame > frame + 2, 10000));
+                // The error popup holds the game (no object updates) until it is answered.
+                Assert.True(game.Do(e => (bool)Get(e.UIManager, "isModalShown")));
+                Press(Keys.Enter);
+                Assert.False(game.Do(e => (bool)Get(e.UIManager, "isModalShown")));
             }
         }
 
