@@ -39,6 +39,15 @@ namespace Monster.Tests
                 Assert.True(game.WaitUntil(e => e.CurrentSystem != world && e.CurrentSystem is GameWorld && e.IsEditor && !e.IsNewGameModeScheduled, 30000));
                 Assert.Equal("lab", game.Do(e => e.CurrentSystem.Level.Name));
             }
+        }
+
+        /// <summary>A game of its own, so that no level reload still pending from another test replaces the sandbox.</summary>
+        [Collection("Game thread")]
+        public class Sandbox : IClassFixture<EngineFixture>
+        {
+            readonly EngineFixture game;
+
+            public Sandbox(EngineFixture game) => this.game = game;
 
             [Fact]
             public void LoadSandbox_FromAScript_StartsTheSandboxWorld()
