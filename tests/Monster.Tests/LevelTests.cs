@@ -6,6 +6,7 @@ using System.Reflection;
 using FMOD.Studio;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
+using Monster.Engine;
 using Monster.Engine.Input;
 using Monster.Gameplay;
 using Monster.Menu;
@@ -102,33 +103,52 @@ namespace Monster.Tests
             }
 
             [Fact]
-            public void LuaScript_RunsUpdateEachFrame_AndReachesTheEngineThroughTheBindings()
+            public void LuaScript_LoadedByAGraphScript_RunsUpdateAndDrawUIEachFrame_AndReachesTheEngineThroughTheBindings()
             {
+                // Loaded as autoexec.cgs loads scripts: a graph script that calls LoadLuaScript.
+                File.WriteAllText("Content/General/LevelTests.cgs", "LoadLuaScript(\"LevelTests.lua\");\n");
                 File.WriteAllText("Content/General/LevelTests.lua", @"
-    frames = 0
+    frames = 0 uiFrames = 0
     function update()
       frames = frames + 1
       local e = get_Engine()
+      local system = Monster_Engine_GameSystem.reserve()
+      e:get_CurrentSystem(system)
+      local level = Monster_Scene_Level.reserve()
+      system:get_Level(level)
       local v = Vector2.reserve()
       v:create_0(3, 0)
       v:set_Y(4)
-      e:set_firstHumanEaten(v:Length() == 5)
-      e:SetMusicDebugInfo(frames > 2 and e:get_PixelWidth() > 0)
+      level:set_initCamPosition(v)
+      local screen = Monster_Engine_LowResScreen.reserve()
+      e:get_Screen(screen)
+      if screen:get_ScalingMode() ~= PixelScalingMode.get_CRISPY_PIXELS() then screen:set_ScalingMode(PixelScalingMode.get_CRISPY_PIXELS()) end
+      local music = Monster_MusicSystem.reserve()
+      e:get_Music(music)
+      local layers = Monster_MusicLayer_Arr.reserve()
+      music:get_musicLayers(layers)
+      local layer = Monster_MusicLayer.reserve()
+      layers:Get(1, layer)
+      e:set_firstHumanEaten(layer:get_index() == 1 and e:get_PixelWidth() > 0)
+    end
+    function drawUI()
+      uiFrames = uiFrames + 1
+      get_Engine():SetMusicDebugInfo(frames > 2 and uiFrames > 2)
     end");
+                var world = LoadLab();
                 game.Do(e =>
                 {
                     e.firstHumanEaten = false;
-                    new EngineScriptAPI(e).LoadLuaScript("LevelTests.lua");
-                    e.lua.AddObjAccessor("get_Engine", e);
+                    Assert.True(e.ScriptEnvironment.LoadEngineScript("General/LevelTests.cgs").IsLoaded);
                 });
                 try
                 {
                     Assert.True(game.WaitUntil(e => e.isMusicDebugInfo, 10000));
-                    Assert.True(game.Do(e => e.firstHumanEaten));
+                    Assert.Equal((true, new Vector2(3, 4), PixelScalingMode.CRISPY_PIXELS), game.Do(e => (e.firstHumanEaten, world.Level.initCamPosition, e.Screen.ScalingMode)));
                 }
                 finally
                 {
-                    game.Do(e => { e.lua = null; e.isMusicDebugInfo = false; e.firstHumanEaten = false; });
+                    game.Do(e => { e.lua = null; e.isMusicDebugInfo = false; e.firstHumanEaten = false; e.Screen.ScalingMode = PixelScalingMode.STRETCHED_PIXELS; });
                 }
             }
 

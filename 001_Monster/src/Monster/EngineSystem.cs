@@ -184,6 +184,7 @@ namespace Monster {
         public void InitLua(string script, string name) {
             try {
                 lua = new LuaApi(this);
+                lua.AddObjAccessor("get_Engine", this);
                 lua.Init(script, name);
 
                 // Global references are looked up once here and reused every frame by CallRef.
