@@ -67,6 +67,8 @@ namespace Monster.Engine.UI
             AddItem("save_item_date", Row(24), right, FontLocalization.FONT_SMALL);
             AddItem("key_binding_item", Row(12), left, FontLocalization.FONT_DEFAULT);
             AddItem("key_binding_item_value", Row(12), right, FontLocalization.FONT_DEFAULT);
+            AddItem("settings_item", Row(12), left, FontLocalization.FONT_DEFAULT);
+            AddItem("settings_item_value", Row(12), right, FontLocalization.FONT_DEFAULT);
             AddItem("popup_button", Column(100, 14), center, FontLocalization.FONT_DEFAULT);
 
             Add("info_popup_label", Column(300, 40), center, FontLocalization.FONT_DEFAULT, regularColor, panelBackground);
