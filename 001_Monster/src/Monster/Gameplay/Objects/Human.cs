@@ -1917,7 +1917,8 @@ namespace Monster.Gameplay.Objects
 
         public void UpdateAISensors()
         {
-            var raycastMask = CollisionMask.STATIC_OBSTACLE | CollisionMask.BIOMASS | CollisionMask.HUMAN_WITH_SHIELD;
+            // The edge probes below look for floor, so the mask takes the level as well.
+            var raycastMask = CollisionMask.LEVEL_ALL | CollisionMask.STATIC_OBSTACLE | CollisionMask.BIOMASS | CollisionMask.HUMAN_WITH_SHIELD;
             var rayPointFrom = body.center.Position;
 
             bool foundInteractable = false;

@@ -329,11 +329,11 @@ namespace Monster.Gameplay.Objects
                 {
                     if ((obj.interfaces & (uint)Interface.CHARACTER) == (uint)Interface.CHARACTER)
                     {
-                        // Touching any character, or a grabbable human with riders, starts the
+                        // Touching any character, or a vehicle with riders, starts the
                         // invisibility bypass, which then drains charge in Update.
                         parent.BypassInvisibility(false);
                     }
-                    if ((obj.interfaces & (uint)Interface.CHARACTER) == (uint)Interface.CHARACTER)
+                    if ((obj.interfaces & (uint)Interface.HAS_PASSENGERS) == (uint)Interface.HAS_PASSENGERS)
                     {
                         if (obj._HasPassengers_PassengerCount > 0)
                         {

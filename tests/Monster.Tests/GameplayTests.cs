@@ -1,0 +1,147 @@
+using System;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Monster.Engine.Input;
+using Monster.Gameplay;
+using Monster.Gameplay.AI;
+using Monster.Gameplay.Objects;
+using Xunit;
+
+namespace Monster.Tests
+{
+    /// <summary>
+    /// The objects of lab at work: the monster grabs and eats its humans and grows; the scientist
+    /// flees and the armed guard shoots. Each test loads lab afresh.
+    /// </summary>
+    [Collection("Game thread")]
+    public class GameplayTests : IClassFixture<EngineFixture>
+    {
+        readonly EngineFixture game;
+
+        public GameplayTests(EngineFixture game) => this.game = game;
+
+        static object Get(object obj, string name)
+        {
+            for (var t = obj.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) is { } f)
+                    return f.GetValue(obj);
+            throw new MissingFieldException(obj.GetType().Name, name);
+        }
+
+        static GameWorld World(EngineSystem e) => e.CurrentSystem as GameWorld;
+
+        static Human Human(EngineSystem e, string name) => (Human)World(e).Level.FindObject(name);
+
+        static Gameplay.Objects.Monster Player(EngineSystem e) => World(e).Level.Players.Player;
+
+        static HumanController.BehaviorMode Mode(Human human) => (HumanController.BehaviorMode)Get(Get(human, "aiController"), "mode");
+
+        /// <summary>Where the human is drawn: its standing body, or a part of its corpse not yet eaten.</summary>
+        static Vector2 Target(Human human)
+        {
+            if (human.IsPlatformerPhysics)
+                return human.GetTargetBody().center.displayPosition;
+            var corpse = human._Character_Corpse;
+            var part = corpse.BodyUpper.IsActive ? corpse.BodyUpper : corpse.BodyLower.IsActive ? corpse.BodyLower : corpse.BodyMiddle;
+            return part.center.displayPosition;
+        }
+
+        /// <summary>
+        /// Moves the pointer, as SDL reports it to MonoGame's Mouse, so that the game (which in its
+        /// captured mode adds each frame's offset from the window centre and puts the pointer back)
+        /// points at the world position.
+        /// </summary>
+        static void PointAt(EngineSystem e, Vector2 world)
+        {
+            var window = e.Window.ClientBounds;
+            float halfHeight = e.PixelHeight >> 1, scale = 2f / window.Height;
+            var offset = ((world - World(e).Camera.CenterPosition) / halfHeight - e.Input.NormalizedMousePosition) / scale;
+            // The pointer has just been put back at the centre: what Mouse reads there is the
+            // centre plus the window's offset as SDL sees it.
+            var centre = Mouse.GetState();
+            Mouse.SetPosition(window.Width - centre.X + (int)MathF.Round(offset.X), window.Height - centre.Y + (int)MathF.Round(offset.Y));
+        }
+
+        void LoadLab()
+        {
+            var old = game.Do(World);
+            game.Do(e => e.LoadLevel("lab"));
+            Assert.True(game.WaitUntil(e => World(e) != null && World(e) != old && !e.IsNewGameModeScheduled, 60000));
+        }
+
+        /// <summary>
+        /// With move on M and grab on G (the defaults are mouse buttons), holds the given keys
+        /// while the mouse points at the human, until the condition holds or the time is up.
+        /// </summary>
+        bool Chase(string human, Keys[] keys, Func<EngineSystem, bool> until, int milliseconds)
+        {
+            var (move, grab) = game.Do(e => (e.Settings.controlsKbMonsterMove.Value, e.Settings.controlsKbMonsterGrabTentacle.Value));
+            game.Do(e =>
+            {
+                e.Settings.controlsKbMonsterMove.Value = new KeyCombinationValue(GameKeyCode.M);
+                e.Settings.controlsKbMonsterGrabTentacle.Value = new KeyCombinationValue(GameKeyCode.G);
+                e.Settings.Apply();
+            });
+            try
+            {
+                foreach (var key in keys)
+                    game.Hold(key, true);
+                return game.WaitUntil(e => { PointAt(e, Target(Human(e, human))); return until(e); }, milliseconds);
+            }
+            finally
+            {
+                foreach (var key in keys)
+                    game.Hold(key, false);
+                game.Do(e => { e.Settings.controlsKbMonsterMove.Value = move; e.Settings.controlsKbMonsterGrabTentacle.Value = grab; e.Settings.Apply(); });
+            }
+        }
+
+        [Fact]
+        public void Monster_GrabsTheHumanTheMousePointsAt_WhileTheGrabKeyIsHeld()
+        {
+            LoadLab();
+            Assert.False(game.Do(e => Player(e).ClassSkills.GrabSkill.IsHoldingAnObject));
+            Assert.True(Chase("scientist", new[] { Keys.G }, e => Player(e).ClassSkills.GrabSkill.IsHoldingAnObject, 20000));
+            // The grab knocks the scientist down: he goes over to his corpse's bodies.
+            Assert.True(game.WaitUntil(e => !Human(e, "scientist").IsPlatformerPhysics, 10000));
+        }
+
+        [Fact]
+        public void Monster_EatsBothHumans_AndGrowsANode()
+        {
+            LoadLab();
+            // lab's monster starts at 3 of its class's 5 nodes.
+            int nodes = game.Do(e => Player(e).allNodes.Count);
+            Assert.True(nodes < game.Do(e => Player(e).SkillLevels.GetMaxUnlockedAmountOfNodes()));
+            game.Do(e => e.firstHumanEaten = false);
+            Assert.True(Chase("scientist", new[] { Keys.G }, e => e.firstHumanEaten, 30000));
+            Assert.Equal(1, game.Do(e => Player(e).manager.foodCollected));
+            // Food is spent in pairs: the second human grows the monster by a node.
+            Assert.True(Chase("guard", new[] { Keys.G, Keys.M }, e => Player(e).allNodes.Count > nodes, 60000));
+        }
+
+        [Fact]
+        public void Scientist_SeesTheMonster_Panics_AndRunsAway()
+        {
+            LoadLab();
+            var (start, monster) = game.Do(e => (Human(e, "scientist").GetTargetBody().center.displayPosition.X, Player(e).CurrentPosition.X));
+            Assert.Equal(HumanController.BehaviorMode.NORMAL, game.Do(e => Mode(Human(e, "scientist"))));
+            Assert.True(game.WaitUntil(e => Mode(Human(e, "scientist")) == HumanController.BehaviorMode.PANIC, 20000));
+            // Away from the monster: he runs on the floor, which his edge probes see.
+            Assert.True(game.WaitUntil(e => Human(e, "scientist").GetTargetBody().center.displayPosition.X - start > 64, 20000));
+            Assert.True(monster < start);
+        }
+
+        [Fact]
+        public void Guard_SeesTheMonster_AndFiresHisPistol()
+        {
+            LoadLab();
+            Assert.True(game.WaitUntil(e => Mode(Human(e, "guard")) == HumanController.BehaviorMode.ARMED, 10000));
+            // A shot is a bullet, sparks and a casing from the gun.
+            Assert.True(game.WaitUntil(e => e.CurrentSystem.AllParticles.Bullets.UsedParticles > 0, 30000));
+            Assert.True(game.Do(e => e.CurrentSystem.AllParticles.Casings.UsedParticles > 0));
+            Assert.True(game.Do(e => (bool)Get(Get(Human(e, "guard"), "aiController"), "isAlarmed")));
+        }
+    }
+}
