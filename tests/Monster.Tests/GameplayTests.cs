@@ -138,8 +138,8 @@ namespace Monster.Tests
         {
             LoadLab();
             Assert.True(game.WaitUntil(e => Mode(Human(e, "guard")) == HumanController.BehaviorMode.ARMED, 10000));
-            // A shot is a bullet, sparks and a casing from the gun.
-            Assert.True(game.WaitUntil(e => e.CurrentSystem.AllParticles.Bullets.UsedParticles > 0, 30000));
+            // The monster comes toward him; a shot is a bullet, sparks and a casing from the gun.
+            Assert.True(Chase("guard", new[] { Keys.M }, e => e.CurrentSystem.AllParticles.Bullets.UsedParticles > 0, 30000));
             Assert.True(game.Do(e => e.CurrentSystem.AllParticles.Casings.UsedParticles > 0));
             Assert.True(game.Do(e => (bool)Get(Get(Human(e, "guard"), "aiController"), "isAlarmed")));
         }
