@@ -10,7 +10,6 @@ using Monster.Gameplay;
 using Monster.Gameplay.Objects;
 using Monster.Menu;
 using Monster.SaveState;
-using Newtonsoft.Json.Linq;
 using PlatformAPI;
 using Xunit;
 
@@ -128,24 +127,14 @@ namespace Monster.Tests
         [Fact]
         public void LabsEnd_GoesOnToTheNextLevel()
         {
-            // lab with its end as the lead merges it: a goal on the floor at the right, leading
-            // to "overworld"; no checkpoint matches it, so it stands open from the start.
-            var lab = JObject.Parse(File.ReadAllText("Content/Levels/lab.json"));
-            var objects = (JArray)lab["layers"].First(l => (string)l["name"] == "Objects")["objects"];
-            foreach (var goal in objects.Where(o => (string)o["type"] == "goal").ToList())
-                goal.Remove();
-            objects.Add(JObject.Parse(@"{ ""id"": 90, ""name"": ""exit"", ""type"": ""goal"", ""x"": 560, ""y"": 352, ""width"": 0, ""height"": 0,
-                ""properties"": [ { ""name"": ""NextLevel"", ""type"": ""string"", ""value"": ""overworld"" } ] }"));
-            File.WriteAllText("Content/Levels/LevelFlowTests_lab.json", lab.ToString());
-
-            var world = Load("LevelFlowTests_lab");
+            var world = Load("lab");
             Assert.True(game.Do(e => Find<Goal>(e, "exit").IsOpened));
             game.Do(e => { World(e).Physics.SynchronizeWithMainThread(); Player(e).Unsqueeze(Find<Goal>(e, "exit").Position - new Vector2(0, 12)); });
             Frames(10);
             Interact();
             Assert.True(game.WaitUntil(e => World(e) is { } w && w != world && w.Level.Name == "overworld" && !e.IsNewGameModeScheduled, 30000));
             // The overworld state carries on which level was left and that it was beaten.
-            Assert.Equal(("LevelFlowTests_lab", (byte)1), game.Do(e => (World(e).Overworld.LastLevel, World(e).Overworld.IsLevelCompleted("LevelFlowTests_lab"))));
+            Assert.Equal(("lab", (byte)1), game.Do(e => (World(e).Overworld.LastLevel, World(e).Overworld.IsLevelCompleted("lab"))));
         }
     }
 }
