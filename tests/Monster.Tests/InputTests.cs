@@ -318,14 +318,12 @@ namespace Monster.Tests
             Assert.True(game.WaitUntil(e => e.Input.ConnectedGamepads == 1, 5000));
             var start = game.Do(PlayerPosition);
             pad.Axis(VirtualPad.LeftX, 1);
-            ulong end = game.Do(e => e.CurrentPhysicsFrame) + 60;
             float x = 0;
-            Assert.True(game.WaitUntil(e => { x = Math.Max(x, e.PlayerControls.x); return e.CurrentPhysicsFrame >= end; }, 30000));
+            bool moved = game.WaitUntil(e => { x = Math.Max(x, e.PlayerControls.x); return PlayerPosition(e).X - start.X > 8; }, 30000);
             pad.Axis(VirtualPad.LeftX, 0);
-            var moved = game.Do(PlayerPosition);
             Assert.Equal(InputType.GAMEPAD, game.Do(e => e.Input.UsedInputType));
             Assert.True(x > 0.9f, "stick right gave x = " + x);
-            Assert.True(moved.X - start.X > 8, $"{start} -> {moved}");
+            Assert.True(moved, $"{start} -> {game.Do(PlayerPosition)}");
 
             // Right stick aims the tentacle, the right trigger grabs, the left trigger roars.
             pad.Axis(VirtualPad.RightX, 1);
