@@ -30,49 +30,62 @@ namespace Monster.SaveState
             object Load(object existing, GameSystem game);
         }
 
-        public class PhysicalPointSmall : ICopy
+        /// <summary>
+        /// A copy of T: Load writes it back into the existing object, or into the one Make gives
+        /// when there is none (null by default: CopyTo then makes it, or needs an existing one).
+        /// </summary>
+        public abstract class Copy<T> : ICopy where T : class
+        {
+            public abstract void CopyFrom(T source);
+
+            public abstract void CopyTo(ref T target);
+
+            protected virtual T Make(GameSystem game) => null;
+
+            void ICopy.Save(object source) => CopyFrom((T)source);
+
+            object ICopy.Load(object existing, GameSystem game)
+            {
+                var target = (T)existing ?? Make(game);
+                CopyTo(ref target);
+                return target;
+            }
+        }
+
+        public class PhysicalPointSmall : Copy<PhysicalPoint>
         {
             public Vector2 p;
             public Vector2 v;
 
-            public void CopyFrom(PhysicalPoint point)
+            public override void CopyFrom(PhysicalPoint point)
             {
                 p = point.Position;
                 v = point.Velocity;
             }
 
-            public void CopyTo(ref PhysicalPoint point)
+            public override void CopyTo(ref PhysicalPoint point)
             {
                 if (point == null)
                     point = new PhysicalPoint(p, v);
                 point.TeleportTo(p);
                 point.Velocity = v;
             }
-
-            void ICopy.Save(object source) => CopyFrom((PhysicalPoint)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var point = (PhysicalPoint)existing;
-                CopyTo(ref point);
-                return point;
-            }
         }
 
-        public class PhysicalPointMedium : ICopy
+        public class PhysicalPointMedium : Copy<PhysicalPoint>
         {
             public Vector2 p;
             public Vector2 v;
             public float m;
 
-            public void CopyFrom(PhysicalPoint point)
+            public override void CopyFrom(PhysicalPoint point)
             {
                 p = point.Position;
                 v = point.Velocity;
                 m = point.mass;
             }
 
-            public void CopyTo(ref PhysicalPoint point)
+            public override void CopyTo(ref PhysicalPoint point)
             {
                 if (point == null)
                     point = new PhysicalPoint(p, v, m);
@@ -80,18 +93,9 @@ namespace Monster.SaveState
                 point.Velocity = v;
                 point.mass = m;
             }
-
-            void ICopy.Save(object source) => CopyFrom((PhysicalPoint)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var point = (PhysicalPoint)existing;
-                CopyTo(ref point);
-                return point;
-            }
         }
 
-        public class PhysicalPointFull : ICopy
+        public class PhysicalPointFull : Copy<PhysicalPoint>
         {
             public Vector2 p;
             public Vector2 v;
@@ -100,7 +104,7 @@ namespace Monster.SaveState
             public float gM;
             public float m;
 
-            public void CopyFrom(PhysicalPoint point)
+            public override void CopyFrom(PhysicalPoint point)
             {
                 p = point.Position;
                 v = point.Velocity;
@@ -110,7 +114,7 @@ namespace Monster.SaveState
                 m = point.mass;
             }
 
-            public void CopyTo(ref PhysicalPoint point)
+            public override void CopyTo(ref PhysicalPoint point)
             {
                 if (point == null)
                     point = new PhysicalPoint(p, v, m, d, gM);
@@ -121,82 +125,55 @@ namespace Monster.SaveState
                 point.gravityMultiplier = gM;
                 point.mass = m;
             }
-
-            void ICopy.Save(object source) => CopyFrom((PhysicalPoint)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var point = (PhysicalPoint)existing;
-                CopyTo(ref point);
-                return point;
-            }
         }
 
         /// <summary>
         /// Only the rest distance; the joint itself is rebuilt by its owner.
         /// </summary>
-        public class DistanceJointSmall : ICopy
+        public class DistanceJointSmall : Copy<DistanceJoint>
         {
             public float distance;
 
-            public void CopyFrom(DistanceJoint joint)
+            public override void CopyFrom(DistanceJoint joint)
             {
                 distance = joint.Distance;
             }
 
-            public void CopyTo(ref DistanceJoint joint)
+            public override void CopyTo(ref DistanceJoint joint)
             {
                 joint.Distance = distance;
             }
-
-            void ICopy.Save(object source) => CopyFrom((DistanceJoint)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var joint = (DistanceJoint)existing;
-                CopyTo(ref joint);
-                return joint;
-            }
         }
 
-        public class StretchableJointSmall : ICopy
+        public class StretchableJointSmall : Copy<StretchableJoint>
         {
             public float distance;
             public float springCoef;
 
-            public void CopyFrom(StretchableJoint joint)
+            public override void CopyFrom(StretchableJoint joint)
             {
                 distance = joint.distance;
                 springCoef = joint.springCoef;
             }
 
-            public void CopyTo(ref StretchableJoint joint)
+            public override void CopyTo(ref StretchableJoint joint)
             {
                 joint.distance = distance;
                 joint.springCoef = springCoef;
-            }
-
-            void ICopy.Save(object source) => CopyFrom((StretchableJoint)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var joint = (StretchableJoint)existing;
-                CopyTo(ref joint);
-                return joint;
             }
         }
 
         /// <summary>
         /// The body's point, radius and collision masks; the body itself is rebuilt by its owner.
         /// </summary>
-        public class SinglePointBodySmall : ICopy
+        public class SinglePointBodySmall : Copy<SinglePointBody>
         {
             public PhysicalPointSmall point = new PhysicalPointSmall();
             public float r;
             public CollisionMask cW;
             public CollisionMask cF;
 
-            public void CopyFrom(SinglePointBody body)
+            public override void CopyFrom(SinglePointBody body)
             {
                 point.CopyFrom(body.center);
                 r = body.radius;
@@ -204,32 +181,23 @@ namespace Monster.SaveState
                 cF = body.collisionFlags;
             }
 
-            public void CopyTo(ref SinglePointBody body)
+            public override void CopyTo(ref SinglePointBody body)
             {
                 point.CopyTo(ref body.center);
                 body.radius = r;
                 body.collideWith = cW;
                 body.collisionFlags = cF;
             }
-
-            void ICopy.Save(object source) => CopyFrom((SinglePointBody)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var body = (SinglePointBody)existing;
-                CopyTo(ref body);
-                return body;
-            }
         }
 
-        public class SinglePointBodyMedium : ICopy
+        public class SinglePointBodyMedium : Copy<SinglePointBody>
         {
             public PhysicalPointMedium point = new PhysicalPointMedium();
             public float r;
             public CollisionMask cW;
             public CollisionMask cF;
 
-            public void CopyFrom(SinglePointBody body)
+            public override void CopyFrom(SinglePointBody body)
             {
                 point.CopyFrom(body.center);
                 r = body.radius;
@@ -237,28 +205,19 @@ namespace Monster.SaveState
                 cF = body.collisionFlags;
             }
 
-            public void CopyTo(ref SinglePointBody body)
+            public override void CopyTo(ref SinglePointBody body)
             {
                 point.CopyTo(ref body.center);
                 body.radius = r;
                 body.collideWith = cW;
                 body.collisionFlags = cF;
             }
-
-            void ICopy.Save(object source) => CopyFrom((SinglePointBody)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var body = (SinglePointBody)existing;
-                CopyTo(ref body);
-                return body;
-            }
         }
 
         /// <summary>
         /// As the medium copy, with the full point and the bounce coefficient (restitution).
         /// </summary>
-        public class SinglePointBodyFull : ICopy
+        public class SinglePointBodyFull : Copy<SinglePointBody>
         {
             public PhysicalPointFull point = new PhysicalPointFull();
             public float r;
@@ -266,7 +225,7 @@ namespace Monster.SaveState
             public CollisionMask cW;
             public CollisionMask cF;
 
-            public void CopyFrom(SinglePointBody body)
+            public override void CopyFrom(SinglePointBody body)
             {
                 point.CopyFrom(body.center);
                 r = body.radius;
@@ -275,7 +234,7 @@ namespace Monster.SaveState
                 cF = body.collisionFlags;
             }
 
-            public void CopyTo(ref SinglePointBody body)
+            public override void CopyTo(ref SinglePointBody body)
             {
                 point.CopyTo(ref body.center);
                 body.radius = r;
@@ -283,105 +242,78 @@ namespace Monster.SaveState
                 body.collideWith = cW;
                 body.collisionFlags = cF;
             }
-
-            void ICopy.Save(object source) => CopyFrom((SinglePointBody)source);
-
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var body = (SinglePointBody)existing;
-                CopyTo(ref body);
-                return body;
-            }
         }
 
         /// <summary>
         /// The period p and the time elapsed since the tracker's start, dt, so a loaded tracker
         /// resumes relative to the engine's current time.
         /// </summary>
-        public class TimeTracker : ICopy
+        public class TimeTracker : Copy<CommonTimeTracker>
         {
             public float p;
             public double dt;
 
-            public void CopyFrom(CommonTimeTracker tracker)
+            public override void CopyFrom(CommonTimeTracker tracker)
             {
                 p = tracker.Period;
                 dt = tracker.TimeDifference;
             }
 
-            public void CopyTo(ref CommonTimeTracker tracker)
+            public override void CopyTo(ref CommonTimeTracker tracker)
             {
                 tracker.RestoreState(p, dt);
             }
 
-            void ICopy.Save(object source) => CopyFrom((CommonTimeTracker)source);
 
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var tracker = (CommonTimeTracker)existing ?? new CommonTimeTracker(game.Engine, p);
-                CopyTo(ref tracker);
-                return tracker;
-            }
+            protected override CommonTimeTracker Make(GameSystem game) => new CommonTimeTracker(game.Engine, p);
         }
 
-        public class SweepVector2 : ICopy
+        public class SweepVector2 : Copy<CommonSweepVector2>
         {
             public Vector2 current;
             public Vector2 target;
             public float sweepSpeed;
 
-            public void CopyFrom(CommonSweepVector2 sweep)
+            public override void CopyFrom(CommonSweepVector2 sweep)
             {
                 current = sweep.current;
                 target = sweep.target;
                 sweepSpeed = sweep.sweepSpeed;
             }
 
-            public void CopyTo(ref CommonSweepVector2 sweep)
+            public override void CopyTo(ref CommonSweepVector2 sweep)
             {
                 sweep.current = current;
                 sweep.target = target;
                 sweep.sweepSpeed = sweepSpeed;
             }
 
-            void ICopy.Save(object source) => CopyFrom((CommonSweepVector2)source);
 
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var sweep = (CommonSweepVector2)existing ?? new CommonSweepVector2(game.Engine, current, sweepSpeed);
-                CopyTo(ref sweep);
-                return sweep;
-            }
+            protected override CommonSweepVector2 Make(GameSystem game) => new CommonSweepVector2(game.Engine, current, sweepSpeed);
         }
 
-        public class SweepFloat : ICopy
+        public class SweepFloat : Copy<CommonSweepFloat>
         {
             public float current;
             public float target;
             public float sweepSpeed;
 
-            public void CopyFrom(CommonSweepFloat sweep)
+            public override void CopyFrom(CommonSweepFloat sweep)
             {
                 current = sweep.current;
                 target = sweep.target;
                 sweepSpeed = sweep.sweepSpeed;
             }
 
-            public void CopyTo(ref CommonSweepFloat sweep)
+            public override void CopyTo(ref CommonSweepFloat sweep)
             {
                 sweep.current = current;
                 sweep.target = target;
                 sweep.sweepSpeed = sweepSpeed;
             }
 
-            void ICopy.Save(object source) => CopyFrom((CommonSweepFloat)source);
 
-            object ICopy.Load(object existing, GameSystem game)
-            {
-                var sweep = (CommonSweepFloat)existing ?? new CommonSweepFloat(game.Engine, current, sweepSpeed);
-                CopyTo(ref sweep);
-                return sweep;
-            }
+            protected override CommonSweepFloat Make(GameSystem game) => new CommonSweepFloat(game.Engine, current, sweepSpeed);
         }
 
         public static class Utils
