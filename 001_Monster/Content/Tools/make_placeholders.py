@@ -178,6 +178,8 @@ for name in ["Postprocessing/LUT", "Goo", "Water", "Effects/Morph", "Humans/Mult
 for name in ["System/LayerClear", "MenuJawTwitchMap", "MenuXmasWindMap", "Objects/Fog", "Objects/Rain",
              "Objects/UniformFog", "Objects/Clouds", "Objects/Snow"]:
     texture("Textures/" + name, 16, 16, clear)
+# Parallax images are read by name from Textures/Parallaxes (the sky of Levels/overworld.json).
+texture("Textures/Parallaxes/sky", 16, 16, grey)
 texture("Textures/Postprocessing/Dither", 4, 4, lambda x, y: (128, 128, 128, 255))
 texture("Textures/Lighting/Light", 64, 64, radial(64))
 texture("Textures/Gradients/Radial", 64, 64, radial(64))

@@ -253,7 +253,7 @@ namespace Monster.Physics.Bodies
         SKREE                   = CHARACTER,
         CORPSE                  = RAGDOLL,
         BODY_PART               = RAGDOLL,
-        ANIMAL                  = CHARACTER | RAGDOLL,
+        ANIMAL                  = CHARACTER | RAGDOLL | BIOMASS,
         PROP                    = DYNAMIC_OBSTACLE | DESTRUCTIBLE,
         DAMAGABLE               = CHARACTER | RAGDOLL | DESTRUCTIBLE | VEHICLE,
         VULNERABLE              = BIOMASS,
