@@ -228,7 +228,8 @@ namespace Monster.Physics.Bodies
         GROUND_MONSTER_LIGHT    = LEVEL_ALL | LIGHT_BIOMASS,
         GROUND_MONSTER_LIGHT_DARK = LEVEL_SHADOW | DARK_BIOMASS,
         HUMAN                   = CHARACTER,
-        HUMAN_WITH_SHIELD       = CHARACTER,
+        // A standing human receives melee: the offshoot's probe and a dash look for MELEE_RECEIVER.
+        HUMAN_WITH_SHIELD       = CHARACTER | MELEE_RECEIVER,
         HUMAN_SHELL             = CHARACTER | RAGDOLL,
         CHARACTERS              = CHARACTER | VEHICLE,
         ENEMY                   = CHARACTER | VEHICLE,
