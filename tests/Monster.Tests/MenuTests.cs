@@ -8,6 +8,8 @@ using Monster.Engine;
 using Monster.Engine.UI;
 using Monster.Engine.UI.BasicControls;
 using Monster.Gameplay;
+using Monster.Gameplay.Sequences;
+using Monster.Gameplay.Sequences.Credits;
 using Monster.Menu;
 using Monster.Menu.Panels;
 using Monster.Scripting;
@@ -55,6 +57,10 @@ namespace Monster.Tests
 
         static bool InLevel(EngineSystem e) => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled
             && e.CurrentSystem.SecondsSinceStart > 1.5 && !e.CurrentSystem.Camera.IsTransition && e.CurrentSystem.Level.Players.Player != null;
+
+        /// <summary>The credits sequence keeps show_credits in the settings file; later games start without it.</summary>
+        static void ForgetCredits(EngineFixture game) =>
+            game.Do(e => { e.Settings.showCredits.Value = false; e.Settings.Apply(); });
 
         static void MainMenuShown(EngineFixture game) =>
             Assert.True(game.WaitUntil(e => e.CurrentSystem is MenuWorld && !e.IsNewGameModeScheduled && e.UIManager.States is MenuUI { IsMainMenu: true }, 60000));
@@ -239,6 +245,49 @@ namespace Monster.Tests
         }
     
         [Collection("Game thread")]
+        public class Ending : IClassFixture<EngineFixture>
+        {
+            readonly EngineFixture game;
+
+            public Ending(EngineFixture game)
+            {
+                this.game = game;
+                MainMenuShown(game);
+            }
+
+            /// <summary>
+            /// Credits: the player walks the human into player_final, the pages run in order (each cut to
+            /// 10 frames; at full length they take minutes here) and the last page's end takes the game
+            /// back to the main menu.
+            /// </summary>
+            [Fact]
+            public void MainMenu_Credits_TheWalkStartsThePages_TheLastPageReturnsToTheMenu()
+            {
+                game.Do(e => { e.Settings.showCredits.Value = true; e.LoadMenu(); });
+                MainMenuShown(game);
+                try
+                {
+                    Choose(game, UILocalization.MENU_CREDITS);
+                    Assert.True(game.WaitUntil(InLevel, 60000));
+                    game.Hold(Keys.D, true);
+                    Assert.True(game.WaitUntil(e => e.CurrentSystem.isCredits, 30000));
+                    game.Hold(Keys.D, false);
+                    var credits = game.Do(e => ((SequenceCode)e.CurrentSystem.Level.FindObject("sequence")).Context);
+                    FieldInfo Field(string name) => credits.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                    var pages = (CreditsPage[])Field("creditsPages").GetValue(credits);
+                    game.Do(e => { foreach (var page in pages) page.duration = 10; });
+                    Assert.True(game.WaitUntil(e => e.CurrentSystem is MenuWorld, 60000));
+                    Assert.Equal(pages.Length, (int)Field("currentPage").GetValue(credits));
+                    MainMenuShown(game);
+                }
+                finally
+                {
+                    ForgetCredits(game);
+                }
+            }
+        }
+
+        [Collection("Game thread")]
         public class Main : IClassFixture<EngineFixture>
         {
             readonly EngineFixture game;
@@ -249,20 +298,13 @@ namespace Monster.Tests
                 MainMenuShown(game);
             }
 
-            /// <summary>
-            /// The credits and demo levels aren't shipped: copies of lab stand in for them while the test runs.
-            /// </summary>
             [Fact]
             public void MainMenu_CreditsAndDemoStartTheirLevels_DemoAsksBeforeClearingTheCheckpoint_ExitQuits()
             {
-                string levels = Path.Combine(AppContext.BaseDirectory, "Content", "Levels");
-                string[] made = { Path.Combine(levels, "ending.json"), Path.Combine(levels, "demo.json") };
+                game.Do(e => { e.Settings.showCredits.Value = true; e.LoadMenu(); });
+                MainMenuShown(game);
                 try
                 {
-                    foreach (string level in made)
-                        File.Copy(Path.Combine(levels, "lab.json"), level, true);
-                    game.Do(e => { e.Settings.showCredits.Value = true; e.LoadMenu(); });
-                    MainMenuShown(game);
                     Choose(game, UILocalization.MENU_CREDITS);
                     Assert.True(game.WaitUntil(InLevel, 60000));
                     Assert.Equal("ending", game.Do(e => e.CurrentSystem.Level.Name));
@@ -287,8 +329,7 @@ namespace Monster.Tests
                 }
                 finally
                 {
-                    foreach (string level in made)
-                        File.Delete(level);
+                    ForgetCredits(game);
                 }
 
                 game.Do(e => e.LoadMenu());
