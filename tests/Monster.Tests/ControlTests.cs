@@ -99,7 +99,7 @@ namespace Monster.Tests
             Assert.Equal(1, game.Do(e => Players(e).Player.SkillLevels.GetSkillLevel(SkillUpgradeType.IMPERSONATION)));
             var human = TakeControl();
             Assert.NotNull(human);
-            Assert.True(game.Do(e => human._HasBrain_Brain.IsBeingImpersonated && e.PlayerControls.CurrentVariant == ControlsVariant.IMPERSONATION));
+            Assert.True(game.WaitUntil(e => human._HasBrain_Brain.IsBeingImpersonated && e.PlayerControls.CurrentVariant == ControlsVariant.IMPERSONATION, 5000));
             Assert.True(game.Do(e => e.PlayerControls.Player == e.PlayerControls.human));
             GiveBack();
             Assert.False(game.Do(e => human._HasBrain_Brain.IsBeingImpersonated));

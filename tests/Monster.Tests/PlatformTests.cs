@@ -8,7 +8,9 @@ using Xunit;
 namespace Monster.Tests
 {
 	// The platform as the game creates it. Steam runs on its stand-in (stubs/Steam), whose
-	// SteamStandIn_* hooks sign an account in to the client and subscribe to an item.
+	// SteamStandIn_* hooks sign an account in to the client and subscribe to an item. Not beside a
+	// game: a game starting meanwhile would take this data folder and signed-in account as its own.
+	[Collection("Game thread")]
 	public class PlatformTests : IDisposable
 	{
 		[DllImport("steam_api")] static extern void SteamStandIn_LogOn(ulong steamID);
