@@ -170,8 +170,9 @@ def rigged():
     open(os.path.join(m, "Cube.json"), "w").write('[{"name": "wave", "assetA": "wave", "framerate": 4}]\n')
 
 
-localization()
-sheets()
-suites()
-level_textures()
-rigged()
+if __name__ == "__main__":
+    localization()
+    sheets()
+    suites()
+    level_textures()
+    rigged()

@@ -5,9 +5,11 @@
 # declares the parameters the code sets: values in a "ps_uniforms_vec4" array, matrices in the
 # vertex shader's "vs_uniforms_vec4", textures as samplers. The pixel shader passes its texture
 # through (times the vertex colour). Run from anywhere: python3 make_placeholders.py
-import os, struct, zlib
+import os, struct, sys, zlib
 
 ROOT = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..")
+sys.path.insert(0, ROOT)
+from make_content import string, xnb as write_xnb  # length-prefixed strings, the XNB writer
 
 # Parameter kinds: name -> (class, rows, columns); class 0 scalar, 1 vector, 2 matrix, 3 texture.
 KINDS = {"f": (0, 1, 1), "v2": (1, 1, 2), "v3": (1, 1, 3), "v4": (1, 1, 4), "m": (2, 4, 4), "t": (3, 0, 0)}
@@ -63,23 +65,8 @@ VS = (HEAD + "uniform vec4 vs_uniforms_vec4[4];\nuniform vec4 posFixup;\nattribu
       "\tgl_Position.z = gl_Position.z * 2.0 - gl_Position.w;\n}\n")
 
 
-def s7(v):
-    out = b""
-    while v >= 0x80:
-        out += bytes([(v & 0x7F) | 0x80]); v >>= 7
-    return out + bytes([v])
-
-
-def string(s):
-    b = s.encode("utf-8")
-    return s7(len(b)) + b
-
-
 def xnb(path, reader, payload):
-    body = s7(1) + string("Microsoft.Xna.Framework.Content." + reader) + struct.pack("<i", 0) + s7(0) + s7(1) + payload
-    path = os.path.join(ROOT, path + ".xnb")
-    os.makedirs(os.path.dirname(path), exist_ok=True)
-    open(path, "wb").write(b"XNBd" + bytes([5, 0]) + struct.pack("<I", 10 + len(body)) + body)
+    write_xnb(os.path.join(ROOT, path + ".xnb"), [reader], payload)
 
 
 def parameter(name, kind, count=0):
