@@ -164,11 +164,12 @@ namespace Monster.SaveState
         }
 
         /// <summary>
-        /// The body's point, radius and collision masks; the body itself is rebuilt by its owner.
+        /// The body's point (as copy TPoint), radius and collision masks; the body itself is
+        /// rebuilt by its owner.
         /// </summary>
-        public class SinglePointBodySmall : Copy<SinglePointBody>
+        public abstract class SinglePointBodyCopy<TPoint> : Copy<SinglePointBody> where TPoint : Copy<PhysicalPoint>, new()
         {
-            public PhysicalPointSmall point = new PhysicalPointSmall();
+            public TPoint point = new TPoint();
             public float r;
             public CollisionMask cW;
             public CollisionMask cF;
@@ -190,57 +191,27 @@ namespace Monster.SaveState
             }
         }
 
-        public class SinglePointBodyMedium : Copy<SinglePointBody>
-        {
-            public PhysicalPointMedium point = new PhysicalPointMedium();
-            public float r;
-            public CollisionMask cW;
-            public CollisionMask cF;
+        public class SinglePointBodySmall : SinglePointBodyCopy<PhysicalPointSmall> { }
 
-            public override void CopyFrom(SinglePointBody body)
-            {
-                point.CopyFrom(body.center);
-                r = body.radius;
-                cW = body.collideWith;
-                cF = body.collisionFlags;
-            }
-
-            public override void CopyTo(ref SinglePointBody body)
-            {
-                point.CopyTo(ref body.center);
-                body.radius = r;
-                body.collideWith = cW;
-                body.collisionFlags = cF;
-            }
-        }
+        public class SinglePointBodyMedium : SinglePointBodyCopy<PhysicalPointMedium> { }
 
         /// <summary>
         /// As the medium copy, with the full point and the bounce coefficient (restitution).
         /// </summary>
-        public class SinglePointBodyFull : Copy<SinglePointBody>
+        public class SinglePointBodyFull : SinglePointBodyCopy<PhysicalPointFull>
         {
-            public PhysicalPointFull point = new PhysicalPointFull();
-            public float r;
             public float bC;
-            public CollisionMask cW;
-            public CollisionMask cF;
 
             public override void CopyFrom(SinglePointBody body)
             {
-                point.CopyFrom(body.center);
-                r = body.radius;
+                base.CopyFrom(body);
                 bC = body.restitution;
-                cW = body.collideWith;
-                cF = body.collisionFlags;
             }
 
             public override void CopyTo(ref SinglePointBody body)
             {
-                point.CopyTo(ref body.center);
-                body.radius = r;
+                base.CopyTo(ref body);
                 body.restitution = bC;
-                body.collideWith = cW;
-                body.collisionFlags = cF;
             }
         }
 
