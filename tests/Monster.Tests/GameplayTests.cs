@@ -117,8 +117,16 @@ namespace Monster.Tests
             game.Do(e => e.firstHumanEaten = false);
             Assert.True(Chase("scientist", new[] { Keys.G }, e => e.firstHumanEaten, 30000));
             Assert.Equal(1, game.Do(e => Player(e).manager.foodCollected));
-            // Food is spent in pairs: the second human grows the monster by a node.
-            Assert.True(Chase("guard", new[] { Keys.G, Keys.M }, e => Player(e).allNodes.Count > nodes, 60000));
+            // Food is spent in pairs: the second human grows the monster by a node. His shots may
+            // cost it nodes on the way, so the growth is seen from one frame to the next.
+            int last = nodes;
+            Assert.True(Chase("guard", new[] { Keys.G, Keys.M }, e =>
+            {
+                int count = Player(e).allNodes.Count;
+                bool grew = Player(e).manager.foodCollected == 0 && count > last;
+                last = count;
+                return grew;
+            }, 60000));
         }
 
         [Fact]
