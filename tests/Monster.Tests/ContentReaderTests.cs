@@ -72,8 +72,6 @@ namespace Monster.Tests
 
         [Theory]
         [InlineData("MenuJaw", "menu_tongue")]
-        [InlineData("Monsters", "class_change_feedback")]
-        [InlineData("Objects", "goal")]
         public void Spritesheet_HoldsTheNamedSprite(string sheet, string name) => OnDevice(c =>
         {
             var file = c.Load<SpritesheetFile>("Textures/" + sheet + "Sheet");

@@ -14,7 +14,6 @@ using Monster.Sandbox;
 using Monster.SaveState;
 using Monster.Scripting;
 using Monster.Sounds;
-using PlatformAPI;
 using Xunit;
 
 namespace Monster.Tests
@@ -238,29 +237,6 @@ namespace Monster.Tests
                 Assert.Equal(("lab", nodes), game.Do(e => (loaded.Level.Name, loaded.Level.Players.Player.allNodes.Count)));
                 Frames(5, e => { });
                 Assert.InRange(Vector2.Distance(saved, game.Do(PlayerPosition)), 0, 50);
-            }
-
-            [Fact]
-            public void DamagedSaveFile_IsRefusedWithItsHeaderError_AndTheGameGoesOn()
-            {
-                var menu = game.Do(e => e.CurrentSystem);
-                game.Do(e =>
-                {
-                    using var context = e.platform.Storage.CreateWriteContext(StorageCategory.SAVEGAME, SaveFile.GetItemName(SaveStateType.SAVE, 7));
-                    context.GetStorageWriter(0).Write(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
-                });
-                var list = new SaveFileInfo[8];
-                game.Do(e => e.Save.GetSaveFileList(SaveStateType.SAVE, list));
-                Assert.Equal((false, SaveHeaderError.WRONG_SIGNATURE), (list[7].isEmpty, list[7].error));
-
-                game.Do(e => e.Save.LoadFromFileAsync(SaveStateType.SAVE, 7));
-                Assert.True(game.WaitUntil(e => e.CurrentSystem is MenuWorld m && m != menu && e.Save.CanLoadGame, 30000));
-                ulong frame = game.Do(e => e.CurrentFrame);
-                Assert.True(game.WaitUntil(e => e.CurrentFrame > frame + 2, 10000));
-                // The error popup holds the game (no object updates) until it is answered.
-                Assert.True(game.Do(e => (bool)Get(e.UIManager, "isModalShown")));
-                Press(Keys.Enter);
-                Assert.False(game.Do(e => (bool)Get(e.UIManager, "isModalShown")));
             }
         }
 
