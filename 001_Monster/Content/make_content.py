@@ -2,8 +2,8 @@
 # Rebuilds the placeholder content read by the custom readers of 005_Monster/src/ContentReaders:
 # General/Localization.xnb and General/LocalizationTokens.bin, the spritesheet files
 # Textures/<Sheet>Sheet.xnb, the animation suites Animations/<Name>.xnb, Textures/LevelTextures.xnb and
-# a small rigged model with one clip for the 3D-to-sprite converter (Animations/Converter, and as
-# Models/Cube with Models/Cube.json for the Convert3DAnimations game mode).
+# a small rigged model with one clip for the 3D-to-sprite converter (Models/Cube with Models/Cube.json
+# for the Convert3DAnimations game mode).
 # Sprite names and localization tokens are collected from 001_Monster/src and Content/**/*.json,
 # so rerun it after code or content names new ones: python3 make_content.py
 import glob, os, re, struct
@@ -135,7 +135,10 @@ def level_textures():
 def rigged():
     # For the 3D converter: a RiggedModel (bone slots, MonoGame Model, scale) of a cube skinned to
     # "arm", a child of "RootNode"; one clip "wave" turning the arm a quarter turn; a white skin.
-    d = os.path.join(HERE, "Animations", "Converter")
+    # The converter game mode (Graphics3D/Model3DToSpriteConverterWorld.cs) reads Models/<name>.json (its
+    # AnimationConfig list), Models/<name>, Models/<name>_texture and the clips from Models/.
+    d = os.path.join(HERE, "Models")
+    os.makedirs(d, exist_ok=True)
     readers = ["Monster.ContentReaders.RiggedModelContentReader", "ArrayReader`1[[System.Int32]]", "Int32Reader",
                "ModelReader", "StringReader", "VertexDeclarationReader", "VertexBufferReader", "IndexBufferReader"]
     identity = b"".join(f32(1 if i % 5 == 0 else 0) for i in range(16))
@@ -153,21 +156,15 @@ def rigged():
     indices = b"".join(struct.pack("<6h", a, b, c, a, c, e) for a, b, c, e in faces)
     shared = s7(7) + declaration + struct.pack("<I", 8) + vertices + s7(8) + bytes([1]) + i32(len(indices)) + indices
     payload = s7(2) + struct.pack("<I", 2) + i32(0) + i32(1) + s7(4) + model + f32(20) * 3
-    xnb(os.path.join(d, "Model.xnb"), readers, payload, shared, 2)
+    xnb(os.path.join(d, "Cube.xnb"), readers, payload, shared, 2)
     turn = [(0.0, (0, 0, 0, 1)), (1.0, (0, 0, 0.5 ** 0.5, 0.5 ** 0.5))]
     clip = string("wave") + struct.pack("<d", 1) + i32(1) + string("arm") + i32(len(turn))
     clip += b"".join(struct.pack("<d4f3f", t, *q, 0, 0, 0) for t, q in turn)
     xnb(os.path.join(d, "wave.xnb"), ["Monster.ContentReaders.SkeletalAnimationReader",
         "Monster.ContentReaders.AnimationClipDataReader"], i32(1) + s7(2) + clip)
     texture = i32(0) + struct.pack("<III", SIZE, SIZE, 1) + i32(SIZE * SIZE * 4) + pixels(SIZE * SIZE, 0xFFFFFFFF)
-    xnb(os.path.join(d, "Skin.xnb"), ["Texture2DReader"], texture)
-    # The converter game mode (Sandbox/Animation3DConverter.cs) reads Models/<name>.json (its
-    # AnimationConfig list), Models/<name>, Models/<name>_texture and the clips from Models/.
-    m = os.path.join(HERE, "Models")
-    for src, dst in (("Model", "Cube"), ("Skin", "Cube_texture"), ("wave", "wave")):
-        os.makedirs(m, exist_ok=True)
-        open(os.path.join(m, dst + ".xnb"), "wb").write(open(os.path.join(d, src + ".xnb"), "rb").read())
-    open(os.path.join(m, "Cube.json"), "w").write('[{"name": "wave", "assetA": "wave", "framerate": 4}]\n')
+    xnb(os.path.join(d, "Cube_texture.xnb"), ["Texture2DReader"], texture)
+    open(os.path.join(d, "Cube.json"), "w").write('[{"name": "wave", "assetA": "wave", "framerate": 4}]\n')
 
 
 if __name__ == "__main__":

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Monster.Engine;
 using Monster.Graphics;
-using Monster.Graphics3D;
 using Monster.Scene;
 using Xunit;
 
@@ -99,33 +98,6 @@ namespace Monster.Tests
             Assert.True(sprite.IsValid());
             Assert.Equal(16 * 16, sprite.data.Length);
             Assert.Throws<KeyNotFoundException>(() => file.Get("Missing", "fg"));
-        });
-
-        class Loader : I3DContentLoader
-        {
-            public ContentManager content;
-            public RiggedModel LoadRiggedModel() => content.Load<RiggedModel>("Animations/Converter/Model");
-            public Texture2D LoadTexture() => content.Load<Texture2D>("Animations/Converter/Skin");
-            public SkeletalAnimation LoadSkeletalAnimation(string path) => content.Load<SkeletalAnimation>(path);
-            public Texture2D LoadExtraSpritesheetTexture() => null;
-            public SpritesheetFile LoadExtraSpritesheet() => new SpritesheetFile();
-        }
-
-        [Fact]
-        public void SkeletalToSprite_ConvertsShippedRiggedModelClip_ToFramesAndTexture() => OnDevice(c =>
-        {
-            var device = ((IGraphicsDeviceService)c.ServiceProvider.GetService(typeof(IGraphicsDeviceService))).GraphicsDevice;
-            var loader = new Loader { content = c };
-            using var converter = new SkeletalToSprite(device) { animationDirectory = "Animations/Converter" };
-            converter.LoadAnimations(loader, new[] { new AnimationConfig { name = "wave", assetA = "wave", framerate = 4 } });
-            var sheet = converter.Process(loader.LoadExtraSpritesheet(), null);
-
-            // The 2-unit cube at scale 20 is 40 pixels across, 42 with the pixel margin each side.
-            var frames = sheet.irregularSprites.Single(s => s.name == "wave").sprites;
-            Assert.Equal(4, frames.Count);
-            Assert.All(frames, f => Assert.InRange(f.rect.h, 42, 62));
-            var pixels = converter.OutputData;
-            Assert.Contains(Enumerable.Range(0, pixels.Length / 4), i => pixels[4 * i] + pixels[4 * i + 1] + pixels[4 * i + 2] > 0);
         });
     }
 }

@@ -9,8 +9,8 @@ using Microsoft.Xna.Framework.Input;
 using Monster.Engine;
 using Monster.Engine.Input;
 using Monster.Gameplay;
+using Monster.Graphics3D;
 using Monster.Menu;
-using Monster.Sandbox;
 using Monster.SaveState;
 using Monster.Scripting;
 using Monster.Sounds;
@@ -191,14 +191,24 @@ namespace Monster.Tests
             }
 
             [Fact]
-            public void Convert3DAnimations_TurnsTheShippedRiggedModelIntoFramesAndATexture()
+            public void Convert3DAnimations_FromAGraphScript_WritesEachModelsSpritesheetFileAndTexture()
             {
-                game.Do(e => new EngineScriptAPI(e).Convert3DAnimations());
-                Assert.True(game.WaitUntil(e => e.CurrentSystem is Animation3DConverter c && c.results.Count == 1, 30000));
-                var (name, sheet, texture) = game.Do(e => ((Animation3DConverter)e.CurrentSystem).results[0]);
-                Assert.Equal("Cube", name);
+                if (Directory.Exists("Animations")) Directory.Delete("Animations", true);
+                File.WriteAllText("Content/General/LevelTestsConvert.cgs", "Convert3DAnimations();\n");
+                game.Do(e => Assert.True(e.ScriptEnvironment.LoadEngineScript("General/LevelTestsConvert.cgs").IsLoaded));
+                Assert.True(game.WaitUntil(e => e.CurrentSystem is Model3DToSpriteConverterWorld c && c.results.Count == 1, 30000));
+                var texture = game.Do(e => ((Model3DToSpriteConverterWorld)e.CurrentSystem).results[0].texture);
+                var sheet = Graphics.SpritesheetFile.Load("Animations/Cube.spritesheet");
                 Assert.Equal(4, sheet.irregularSprites.Single(s => s.name == "wave").sprites.Count);
-                Assert.True(texture.Width > 0 && texture.Height > 0);
+                var (size, pixels) = game.Do(e =>
+                {
+                    using var png = Microsoft.Xna.Framework.Graphics.Texture2D.FromFile(e.GraphicsDevice, "Animations/Cube.png");
+                    var data = new Color[png.Width * png.Height];
+                    png.GetData(data);
+                    return ((png.Width, png.Height), data);
+                });
+                Assert.Equal((texture.Width, texture.Height), size);
+                Assert.Contains(pixels, p => p.R + p.G + p.B > 0);
             }
 
             [Fact]

@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Monster.Gameplay;
 using Monster.Gameplay.Overworld;
+using Monster.Graphics3D;
 using Monster.Menu;
 using Monster.Sandbox;
 
@@ -55,6 +56,6 @@ namespace Monster.Engine
         public static readonly GameModeMaker createMenu = parameters => new MenuWorld(parameters.engine);
         public static readonly GameModeMaker createGame = parameters => new GameWorld(parameters.engine, parameters);
         public static readonly GameModeMaker createSandbox = parameters => new SandboxWorld(parameters.engine);
-        public static readonly GameModeMaker create3DAnimationsConverter = parameters => new Animation3DConverter(parameters.engine);
+        public static readonly GameModeMaker create3DAnimationsConverter = parameters => new Model3DToSpriteConverterWorld(parameters.engine);
     }
 }

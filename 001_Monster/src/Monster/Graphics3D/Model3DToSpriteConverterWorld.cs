@@ -9,24 +9,29 @@ using Monster.Gameplay;
 using Monster.Gameplay.Logic;
 using Monster.Gameplay.Overworld;
 using Monster.Graphics;
-using Monster.Graphics3D;
 using Monster.Physics;
 using Monster.Scene;
 using Monster.Sounds;
 
-namespace Monster.Sandbox
+namespace Monster.Graphics3D
 {
     /// <summary>
     /// The game mode Convert3DAnimations starts: each rigged model in Content/Models is turned into
     /// sprites by SkeletalToSprite, one model per update. A model "name" is given by
     /// Models/name.json, the AnimationConfig list of its animations; the model itself is
     /// Models/name, its skin Models/name_texture, and each animation asset a config names is
-    /// Models/asset. The spritesheets and textures made stay in results while the mode runs, and
-    /// the last texture is shown. Like the sandbox, it has no level or other game systems.
+    /// Models/asset. Each model's spritesheet file (SpritesheetFile.Save) and texture (PNG) are
+    /// written to outputDirectory as name.spritesheet and name.png; they also stay in results while
+    /// the mode runs, and the last texture is shown. Like the sandbox, it has no level or other game
+    /// systems.
     /// </summary>
-    public class Animation3DConverter : GameSystem, I3DContentLogger
+    public class Model3DToSpriteConverterWorld : GameSystem, I3DContentLogger
     {
         public const string directory = "Models";
+        /// <summary>
+        /// Beside Content: the working directory is the exe's.
+        /// </summary>
+        public const string outputDirectory = "Animations";
 
         public readonly List<(string name, SpritesheetFile spritesheet, Texture2D texture)> results = new List<(string, SpritesheetFile, Texture2D)>();
 
@@ -49,7 +54,7 @@ namespace Monster.Sandbox
         public override Weather Weather => null;
         public override OverworldState Overworld => null;
 
-        public Animation3DConverter(EngineSystem system) : base(system)
+        public Model3DToSpriteConverterWorld(EngineSystem system) : base(system)
         {
             startTime = system.time;
             engineSystem.FadeOutEffect.Level = 0;
@@ -99,7 +104,17 @@ namespace Monster.Sandbox
             converter.LoadAnimations(loader, configs);
             var spritesheet = converter.Process(loader.LoadExtraSpritesheet(), loader.LoadExtraSpritesheetTexture());
             results.Add((name, spritesheet, converter.Output));
-            Out.Log("Converted", name);
+            Directory.CreateDirectory(outputDirectory);
+            string spritesheetPath = Path.GetFullPath(Path.Combine(outputDirectory, name + ".spritesheet"));
+            string texturePath = Path.GetFullPath(Path.Combine(outputDirectory, name + ".png"));
+            spritesheet.Save(spritesheetPath);
+            using (var texture = new Texture2D(engineSystem.GraphicsDevice, converter.Output.Width, converter.Output.Height))
+            using (var stream = File.Create(texturePath))
+            {
+                texture.SetData(converter.OutputData);
+                texture.SaveAsPng(stream, texture.Width, texture.Height);
+            }
+            Out.Log("Converted", name, "to", spritesheetPath, "and", texturePath);
         }
 
         public override void OnFinishLoading()
