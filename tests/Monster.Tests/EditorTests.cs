@@ -97,6 +97,9 @@ namespace Monster.Tests
                 game.Do(e => e.Settings.Discard());
                 game.Console("set_filtering crt_effect");
                 Assert.Equal(PixelScalingMode.CRT_EFFECT, game.Do(e => e.Screen.ScalingMode));
+                // The CRT's first pass draws the picture into metaTarget, which the next passes show.
+                var meta = typeof(LowResScreen).GetField("metaTarget", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.True(game.WaitUntil(e => { var target = (RenderTarget2D)meta.GetValue(e.Screen); var pixels = new uint[target.Width * target.Height]; target.GetData(pixels); return Array.Exists(pixels, p => p != 0); }, 5000));
                 game.Console("set_filtering stretched_pixels");
 
                 var (res, full, vsync, hw) = game.Do(e => (e.Settings.videoResolution.Value, e.Settings.videoFullscreen.Value, e.Settings.videoVsync.Value, e.Settings.videoIsFullscreenHw.Value));

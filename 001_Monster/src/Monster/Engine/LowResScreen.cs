@@ -293,7 +293,7 @@ namespace Monster.Engine
                 case PixelScalingMode.CRT_EFFECT:
                 {
                     // CRT output runs in three passes. The first filters at game resolution into
-                    // the 10-bit-per-channel target. The second writes at up to twice that
+                    // metaTarget. The second writes at up to twice that
                     // resolution. The third stretches linearly to the window.
                     device.SetRenderTarget(metaTarget);
                     screenBatch.Begin(SpriteSortMode.Immediate, null, SamplerState.LinearClamp, null, null, ntscPreFilter);
@@ -377,7 +377,9 @@ namespace Monster.Engine
             {
                 case PixelScalingMode.CRT_EFFECT:
                     metaTargetRect = new Rectangle(0, 0, pixelWidth, pixelHeight);
-                    metaTarget = new RenderTarget2D(device, metaTargetRect.Width, metaTargetRect.Height, false, SurfaceFormat.Rgba1010102, DepthFormat.None);
+                    // Not Rgba1010102: MonoGame's DesktopGL makes it an integer texture (GL_RGB10_A2UI)
+                    // that GL refuses to create, so nothing could be drawn into it.
+                    metaTarget = new RenderTarget2D(device, metaTargetRect.Width, metaTargetRect.Height, false, SurfaceFormat.Color, DepthFormat.None);
                     // The intermediate CRT target is capped at twice the game resolution and at
                     // the fitted image size.
                     outTargetRect = new Rectangle(0, 0, F.Min(pixelWidth * 2, imageWidth), F.Min(pixelHeight * 2, imageHeight));
