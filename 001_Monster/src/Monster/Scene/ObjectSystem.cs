@@ -60,7 +60,7 @@ namespace Monster.Scene
 			layerDefinitions = new ObjectLayerDefinition[(int)ObjectLayers.COUNT];
 
 			var values = (ObjectLayers[])Enum.GetValues(typeof(ObjectLayers));
-			// Stops one short of the end because the last enum value is LAYER_COUNT itself, which
+			// Stops one short of the end because the last enum value is COUNT itself, which
 			// has no definition.
 			for (int i = 0; i < values.Length - 1; i++)
 			{
