@@ -235,7 +235,6 @@ namespace Monster.SaveState
                 tracker.RestoreState(p, dt);
             }
 
-
             protected override CommonTimeTracker Make(GameSystem game) => new CommonTimeTracker(game.Engine, p);
         }
 
@@ -259,7 +258,6 @@ namespace Monster.SaveState
                 sweep.sweepSpeed = sweepSpeed;
             }
 
-
             protected override CommonSweepVector2 Make(GameSystem game) => new CommonSweepVector2(game.Engine, current, sweepSpeed);
         }
 
@@ -282,7 +280,6 @@ namespace Monster.SaveState
                 sweep.target = target;
                 sweep.sweepSpeed = sweepSpeed;
             }
-
 
             protected override CommonSweepFloat Make(GameSystem game) => new CommonSweepFloat(game.Engine, current, sweepSpeed);
         }
