@@ -40,7 +40,7 @@ namespace Monster.Physics
         /// Index in the layer's tile map of this bucket's top-left tile.
         /// </summary>
         public readonly int tile00Index;
-        public readonly float left, top, right, bottom;
+        public readonly int left, top, right, bottom;
 
         public readonly List<StaticWallCollider> staticWalls = new List<StaticWallCollider>();
         public readonly List<Edge> edges = new List<Edge>();

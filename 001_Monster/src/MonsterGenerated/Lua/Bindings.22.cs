@@ -78,7 +78,7 @@ namespace MonsterGenerated.Lua
 						int index = (int)lua.CheckInteger(3);
 						int x = (int)lua.CheckInteger(4);
 						int y = (int)lua.CheckInteger(5);
-						selfMeta.SetObj(selfRef, new CollisionBucket(tile00Index, index, x, y));
+						selfMeta.SetObj(selfRef, new CollisionBucket(x, y, index, tile00Index));
 					}
 					catch (Exception ex) { HandleError(ex); }
 					return 0;
@@ -221,6 +221,7 @@ namespace MonsterGenerated.Lua
 			return metaObj;
 		}
 
+#if ALL_FILES // Monster.Physics.ParticleExt is a type nothing defines (see Monster.csproj).
 		private LuaApi.LuaMeta Generate_Monster_Physics_ParticleExt(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
 		{
 			LuaApi.LuaMeta metaObj = null;
@@ -246,6 +247,7 @@ namespace MonsterGenerated.Lua
 			metaObj.SetGlobal(shortName);
 			return metaObj;
 		}
+#endif
 
 		private LuaApi.LuaMeta Generate_Monster_Physics_PhysicalPoint(string metaName, string shortName, LuaApi.LuaMeta genMeta = null, LuaApi.LuaMeta elementMeta = null, LuaApi.LuaMeta elementArrMeta = null)
 		{
