@@ -18,8 +18,8 @@ FONTS = [("font_default", "Fonts/DefaultFont"), ("font_menu_large", "Fonts/Defau
          ("font_menu_small", "Fonts/Small"), ("font_small", "Fonts/Small")]
 SIZE = 16  # every placeholder sprite is a 16x16 cell at the texture's origin
 # Sprites the code reads more than one frame of (ButtonGlyphs: key cap frames 0-5; MenuJaws: the
-# tongue needs at least two segments): a row of that many cells.
-FRAMES = {"Buttons/keyboard_key": 6, "MenuJaw/menu_tongue": 8}
+# tongue needs at least two segments; Cocoon: four pieces a stage): a row of that many cells.
+FRAMES = {"Buttons/keyboard_key": 6, "MenuJaw/menu_tongue": 8, **{"Monsters/cocoon_stage_%d" % i: 4 for i in range(4)}}
 
 
 def i32(v): return struct.pack("<i", v)
