@@ -1,5 +1,7 @@
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Monster.Gameplay;
+using Monster.Gameplay.Objects;
 using Xunit;
 
 namespace Monster.Tests
@@ -29,12 +31,20 @@ namespace Monster.Tests
             Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
             // The monster goes along the floor, a second of game time every 160 px, so each object
             // is on screen and near it for a while.
-            for (int x = 160; x < 1536; x += 160)
+            for (int x = 160; x < 2176; x += 160)
             {
                 double start = game.Do(e => World(e).SecondsSinceStart);
                 game.Do(e => { World(e).Physics.SynchronizeWithMainThread(); World(e).Level.Players.Player.Unsqueeze(new Vector2(x, 330)); });
                 Assert.True(game.WaitUntil(e => World(e).SecondsSinceStart > start + 1, 20000));
             }
+            // Each placed type's object system was built (a type the level skipped is not).
+            var built = game.Do(e => World(e).Level.systemsMap.Keys.Select(k => k.type.Name).ToList());
+            Assert.Empty(("StickyBomb SentryDrone SentrySeating Mech ScoutDrone NuclearCore NuclearCoreDispenser NuclearGenerator PowerNode " +
+                "TooltipTrigger Jammer JammerReceiver Tree VerletLampStrip VerletObject DotMatrixDisplay InstakillGrid GrowingTentacle " +
+                "TilemapMorph Portal UpgradeContainer Obstacle RivetObstacle ExitSign LevelSummary PlainDoor DestructibleProp MissileTank " +
+                "GlassWall FloodGate LaserBeam LightningBolt SimplePlant RainSplashes BlockDoor C4 SequenceEntrance GenericInteraction " +
+                "Turbine PalmScanner PalmReader").Split(' ').Except(built));
+            Assert.IsType<Human>(game.Do(e => World(e).Level.FindObject("human_corpse")));
         }
     }
 }
