@@ -1,9 +1,11 @@
-// Stand-in for Android starting the app: it creates MonsterActivity and calls OnCreate, OnPause and OnResume as Android would.
+// Stand-in for Android starting the app: it creates MonsterActivity and calls OnCreate, OnPause and OnResume as Android would, then ends it.
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Android.OS;
 using Android.Views;
+using Monster;
 using Monster._Main;
 
 // Run: xvfb-run -a dotnet run --project stubs/AndroidHost -- SDK_LEVEL [SECONDS]
@@ -17,6 +19,17 @@ namespace AndroidHost
         public void Create() => OnCreate(null);
         public void Pause() => OnPause();
         public void Resume() => OnResume();
+
+        /// <summary>
+        /// Android pauses, stops and destroys an activity it ends (MonsterActivity overrides only OnPause);
+        /// MonoGame's activity then ends the game it hosts, which on the desktop framework is the game's Exit:
+        /// its Run in OnCreate returns once the engine has unloaded and joined its worker threads.
+        /// </summary>
+        public void Finish()
+        {
+            OnPause();
+            ((EngineSystem)typeof(MonsterActivity).GetField("_game", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this)).Exit();
+        }
     }
 
     public static class Program
@@ -48,6 +61,8 @@ namespace AndroidHost
             Console.WriteLine("OnPause: done");
             activity.Resume();
             Console.WriteLine(game.Join(seconds * 1000) ? "OnResume: the game restarted" : "OnResume: the game runs on");
+            activity.Finish();
+            Console.WriteLine(game.Join(30000) ? "Finish: the game exited" : "Finish: the game did not exit");
             return 0;
         }
     }
