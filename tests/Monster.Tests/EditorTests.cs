@@ -85,6 +85,21 @@ namespace Monster.Tests
             }
 
             [Fact]
+            public void HotReload_DisposedHolder_IsNoLongerCalled()
+            {
+                var field = typeof(Monster.Postprocessing.LUT).GetField("effect", BindingFlags.Instance | BindingFlags.NonPublic);
+                var kept = game.Do(e => (HotReloadMonoAsset<Effect>)field.GetValue(e.LUTEffect));
+                var gone = game.Do(e => e.HotReloadManager.LoadWatched<Effect>("Effects/Postprocessing/LUT"));
+                int calls = 0;
+                gone.OnHotReload += _ => calls++;
+                game.Do(e => gone.Dispose());
+                Effect old = game.Do(e => kept.Asset);
+                Touch("Effects/Postprocessing/LUT.xnb");
+                Assert.True(game.WaitUntil(e => kept.Asset != old, 20000));
+                Assert.Equal(0, calls);
+            }
+
+            [Fact]
             public void ScalingHotkeys_AndConsoleCommands_SetTheScreenMode()
             {
                 game.Do(e => e.Settings.debugHotkeysEnabled.Value = true);

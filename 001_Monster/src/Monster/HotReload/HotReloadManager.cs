@@ -9,7 +9,7 @@ namespace Monster.HotReload
     /// Loads assets that are reloaded when their .xnb under the content root changes (a content
     /// rebuild while the game runs). The file watcher only notes the change; the reload happens in
     /// the game's update, on the main thread. Assets are held weakly, so an asset whose owner is
-    /// gone is no longer reloaded.
+    /// gone, or that is disposed, is no longer reloaded.
     /// </summary>
     public class HotReloadManager : GameComponent
     {
@@ -53,7 +53,7 @@ namespace Monster.HotReload
             string key = SanitizeAssetName(assetName);
             if (!watched.TryGetValue(key, out var assets))
                 watched[key] = assets = new List<WeakReference<IWatchedAsset>>();
-            assets.Add(new WeakReference<IWatchedAsset>(asset));
+            assets.Add(asset.watch = new WeakReference<IWatchedAsset>(asset));
             return asset;
         }
 

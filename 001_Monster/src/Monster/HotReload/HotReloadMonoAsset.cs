@@ -19,6 +19,8 @@ namespace Monster.HotReload
 
         public event HotReloadEvent<T> OnHotReload;
 
+        internal WeakReference<IWatchedAsset> watch;
+
         internal HotReloadMonoAsset(string assetName, T asset)
         {
             this.assetName = assetName;
@@ -32,11 +34,14 @@ namespace Monster.HotReload
         }
 
         /// <summary>
-        /// Leaves the asset alone: the content manager hands every loader the same object and
-        /// disposes it when it unloads.
+        /// Ends the watch: the handlers are cleared and the manager drops this holder. Leaves the
+        /// asset alone: the content manager hands every loader the same object and disposes it
+        /// when it unloads.
         /// </summary>
         public void Dispose()
         {
+            OnHotReload = null;
+            watch.SetTarget(null);
         }
     }
 }
