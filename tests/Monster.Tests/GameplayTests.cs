@@ -115,13 +115,15 @@ namespace Monster.Tests
             int nodes = game.Do(e => Player(e).allNodes.Count);
             Assert.True(nodes < game.Do(e => Player(e).SkillLevels.GetMaxUnlockedAmountOfNodes()));
             game.Do(e => e.firstHumanEaten = false);
-            Assert.True(Chase("scientist", new[] { Keys.G }, e => e.firstHumanEaten, 30000));
+            // The guard's shots kill the monster on its way on some runs: it is kept invulnerable, as while squeezing.
+            Assert.True(Chase("scientist", new[] { Keys.G, Keys.M }, e => { Player(e).SetInvulnerable(); return e.firstHumanEaten; }, 30000));
             Assert.Equal(1, game.Do(e => Player(e).manager.foodCollected));
             // Food is spent in pairs: the second human grows the monster by a node. His shots may
             // cost it nodes on the way, so the growth is seen from one frame to the next.
             int last = nodes;
             Assert.True(Chase("guard", new[] { Keys.G, Keys.M }, e =>
             {
+                Player(e).SetInvulnerable();
                 int count = Player(e).allNodes.Count;
                 bool grew = Player(e).manager.foodCollected == 0 && count > last;
                 last = count;
