@@ -255,15 +255,16 @@ namespace Monster.Tests
                 game.Do(e => e.Save.ClearCheckpoint());
                 var world = LoadLab();
                 Vector2 start = game.Do(PlayerPosition);
-                // Hurt as the guard's shots hurt, until no node is left; game over then reloads the checkpoint.
+                // Killed as an instakill grid kills (shots would push it about, even into the entrance);
+                // game over then reloads the checkpoint.
                 var back = NewWorld(() => Assert.True(game.WaitUntil(e =>
                 {
                     world.Physics.SynchronizeWithMainThread();
                     var nodes = world.Level.Players.Player.allNodes;
                     if (nodes.Count > 0)
-                        nodes[0]._Hurtable_Hurt(HurtType.MACHINE_GUN, world.Level.FindObject("guard"), 100, Vector2.Zero, nodes[0].Position);
+                        nodes[0]._Hurtable_Hurt(HurtType.INSTAKILL_GRID, null, 0, Vector2.Zero, nodes[0].Position);
                     return world.Level.AliveCount == 0;
-                }, 10000)));
+                }, 30000)));
                 Assert.Equal("lab", game.Do(e => back.Level.Name));
                 Assert.True(game.WaitUntil(e => back.Level.AliveCount == 1, 10000));
                 Assert.InRange(Vector2.Distance(start, game.Do(PlayerPosition)), 0, 50);
