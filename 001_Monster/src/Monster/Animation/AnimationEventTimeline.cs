@@ -26,7 +26,7 @@ namespace Monster.Animation
         /// <summary>
         /// Progress values are in [0, 1]. Forward play fires events in [previousProgress,
         /// progress); a wrap (previous &gt; current) instead fires those at or after
-        /// previousProgress. Backward play mirrors this with (progress, previousProgress].
+        /// previousProgress and those before progress. Backward play mirrors this with (progress, previousProgress].
         /// </summary>
         public void Update(AnimationState state, double previousProgress, double progress, double timeScale)
         {
@@ -37,8 +37,8 @@ namespace Monster.Animation
                     var entry = entries[i];
 
                     // Example: with a loop from 0.9 to 0.05, an event at 0.95 fires here and one
-                    // at 0.02 does not fire on this frame.
-                    if (previousProgress > progress && entry.progress >= previousProgress ||
+                    // at 0.02 fires on this frame as well.
+                    if (previousProgress > progress && (entry.progress >= previousProgress || entry.progress < progress) ||
                         entry.progress >= previousProgress && entry.progress < progress)
                     {
                         entry.eventHandler(state);
@@ -51,7 +51,7 @@ namespace Monster.Animation
                 {
                     var entry = entries[i];
 
-                    if (previousProgress < progress && entry.progress <= previousProgress ||
+                    if (previousProgress < progress && (entry.progress <= previousProgress || entry.progress > progress) ||
                         entry.progress <= previousProgress && entry.progress > progress)
                     {
                         entry.eventHandler(state);
