@@ -60,6 +60,8 @@ namespace Monster.Animation
         {
             this.game = game;
             this.flags = flags;
+            this.syncTimeScaleWithPrevious = syncTimeScaleWithPrevious;
+            this.syncTimeOffsetWithPrevious = syncTimeOffsetWithPrevious;
             SetDuration(duration);
         }
 
@@ -167,7 +169,7 @@ namespace Monster.Animation
 
         public void SetProgress(double progress)
         {
-            SetTime(progress * durationInSeconds);
+            SetTime(progress);
         }
 
         public float GetProgress()
