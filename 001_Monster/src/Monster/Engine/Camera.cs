@@ -229,6 +229,7 @@ namespace Monster.Engine {
                     // Event points carry over the previous step's target data so the camera holds
                     // its place while the event runs.
                     currentSweep.hasTarget = previousSweep.hasTarget; currentSweep.target = previousSweep.target;
+                    currentSweep.dynamicTarget = previousSweep.dynamicTarget; currentSweep.wrapper = previousSweep.wrapper;
                 }
 
                 // The tracker restarts with the new step's duration, and GetPosition eases over
