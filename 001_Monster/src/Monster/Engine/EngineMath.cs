@@ -964,7 +964,7 @@ namespace Monster.Engine
 
 		public static int GCD(int a, int b)
 		{
-			while (a != 0 && b != 0) { if (a > b) a %= b; else b %= a; }
+			while (a != 0 && b != 0) { if (Math.Abs((long)a) > Math.Abs((long)b)) a %= b; else b %= a; }
 			if (a != 0) return a;
 			return b;
 		}
