@@ -36,13 +36,19 @@ namespace Monster.Engine
                     return;
                 }
             }
-            // An AutoResetEvent wakes one waiter per Set, and the count is raised after waking
-            // without rechecking the limit.
-            threads.WaitOne();
-            lock (lockObject)
+            // An AutoResetEvent wakes one waiter per Set, and the limit is rechecked after waking.
+            while (true)
             {
-                numberRunning += 1;
-                MaxUsedConcurrency = Math.Max(numberRunning, MaxUsedConcurrency);
+                threads.WaitOne();
+                lock (lockObject)
+                {
+                    if (numberRunning < maxConcurrency)
+                    {
+                        numberRunning += 1;
+                        MaxUsedConcurrency = Math.Max(numberRunning, MaxUsedConcurrency);
+                        return;
+                    }
+                }
             }
         }
 
