@@ -207,7 +207,7 @@ namespace Monster.Engine
         }
 
         /// <summary>
-        /// Returns (a / b) &lt;&lt; 16 with saturation. int.MinValue on either side gives
+        /// Returns (a &lt;&lt; 16) / b with saturation. int.MinValue on either side gives
         /// int.MinValue.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -221,9 +221,9 @@ namespace Monster.Engine
             if ((System.Math.Abs(a) >> 14) >= System.Math.Abs(b))
                 return (a ^ b) >= 0 ? int.MaxValue : int.MinValue;
             
-            // Divides before shifting, so the fraction of the quotient is dropped: 3.0 / 2.0 gives
-            // 1.0.
-            return (a / b) << precisionBits;
+            // Shifts in 64 bits before dividing, so the fraction of the quotient is kept: 3.0 / 2.0
+            // gives 1.5.
+            return (int)(((long)a << precisionBits) / b);
         }
     }
 }
