@@ -234,7 +234,7 @@ namespace Monster.Engine
         }
 
         /// <summary>
-        /// Returns (a / b) &lt;&lt; 32 with saturation. long.MinValue on either side gives
+        /// Returns (a &lt;&lt; 32) / b with saturation. long.MinValue on either side gives
         /// long.MinValue.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -248,9 +248,23 @@ namespace Monster.Engine
             if ((System.Math.Abs(a) >> (precisionBits - 2)) >= System.Math.Abs(b))
                 return (a ^ b) >= 0 ? long.MaxValue : long.MinValue;
             
-            // The quotient is truncated to an integer before shifting, so fractional results are
-            // lost.
-            return (a / b) << precisionBits;
+            // Long division: the integer part first, then 32 fraction bits from the remainder.
+            ulong ua = (ulong)System.Math.Abs(a);
+            ulong ub = (ulong)System.Math.Abs(b);
+            ulong q = ua / ub;
+            ulong r = ua % ub;
+            for (int i = 0; i < precisionBits; i++)
+            {
+                r <<= 1;
+                q <<= 1;
+                if (r >= ub)
+                {
+                    r -= ub;
+                    q |= 1;
+                }
+            }
+            long result = (long)q;
+            return (a ^ b) >= 0 ? result : -result;
         }
     }
 }
