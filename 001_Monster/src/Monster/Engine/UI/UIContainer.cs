@@ -56,7 +56,7 @@ namespace Monster.Engine.UI
 
                     // After a nested change, selectedChild may already be null; a child moved to
                     // another parent does not block the new selection.
-                    if (selectedChild == null || selectedChild.Parent == this)
+                    if (selectedChild == null || value == null || selectedChild.Parent != this)
                     {
                         selectedChild = value;
 
