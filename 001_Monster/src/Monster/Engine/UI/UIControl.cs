@@ -366,13 +366,12 @@ namespace Monster.Engine.UI
 
         private void HandleMouseClick(InputState input)
         {
-            if (input.IsMouseClickUp && !input.IsMouseCaptured)
+            if (input.IsMouseClickUp && !input.IsMouseCaptured && wasMouseDown)
             {
                 OnClick?.Invoke(input);
                 Events.Raise("click", input);
 
-                // A click runs the action even with no matching press inside, so a release over
-                // the control is enough.
+                // A click runs the action only when the press also started on this control.
                 PerformAction();
                 SetInactive();
             }
