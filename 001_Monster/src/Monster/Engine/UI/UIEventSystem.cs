@@ -65,6 +65,11 @@ namespace Monster.Engine.UI
             if (handlers.ContainsKey(name))
             {
                 handlers[name] -= handler;
+
+                if (handlers[name] == null)
+                {
+                    handlers.Remove(name);
+                }
             }
         }
     }
