@@ -35,6 +35,6 @@ namespace Monster.Engine.UI
         /// <summary>
         /// Secondary button pressed on the mouse
         /// </summary>
-        ALT_MOUSE_PRESSED       = 0b10_0000_0000
+        ALT_MOUSE_PRESSED       = 0b100_0000_0000
     }
 }
