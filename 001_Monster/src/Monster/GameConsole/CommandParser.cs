@@ -55,9 +55,9 @@ namespace Monster.GameConsole
                 var type = typeof(T);
                 if (type.IsEnum)
                 {
-                    // Input is upper-cased first, so only enum names written in upper case can
-                    // match.
-                    if (Enum.TryParse(value.ToUpperInvariant(), out T eValue))
+                    // Input is matched against the enum names without regard to
+                    // case.
+                    if (Enum.TryParse(value, true, out T eValue))
                         return eValue;
                     else
                         throw new Exception("Argument " + id + " expects " + string.Join(", ", Enum.GetNames(type)));
