@@ -233,6 +233,8 @@ namespace Monster.GameConsole
                         currentState.backgroundColor = background;
 
                         NewLine();
+                        currentLine.needsCleanUp = false;
+                        currentLine.parts.Clear();
                     }
                 }
                 else
