@@ -135,9 +135,9 @@ namespace Monster.Gameplay.AI
             fovAngle = new Vector2(MathF.Cos(TurretController.fov), MathF.Sin(TurretController.fov));
 
             // The arc edges are pulled in by fov so a target counts only where the cone can reach
-            // it; fov is in radians but is added to big-degree values here.
-            targetRangeA = new Vector2(MathF.Cos((scanAngleStart + TurretController.fov) * bigDegToRad), MathF.Sin((scanAngleStart + TurretController.fov) * bigDegToRad));
-            targetRangeB = new Vector2(MathF.Cos((scanAngleEnd - TurretController.fov) * bigDegToRad), MathF.Sin((scanAngleEnd - TurretController.fov) * bigDegToRad));
+            // it; fov is in radians and is converted to big degrees before it is applied.
+            targetRangeA = new Vector2(MathF.Cos((scanAngleStart + TurretController.fov * radToBigDeg) * bigDegToRad), MathF.Sin((scanAngleStart + TurretController.fov * radToBigDeg) * bigDegToRad));
+            targetRangeB = new Vector2(MathF.Cos((scanAngleEnd - TurretController.fov * radToBigDeg) * bigDegToRad), MathF.Sin((scanAngleEnd - TurretController.fov * radToBigDeg) * bigDegToRad));
             angleSpan = EngineMath.AngleBetweenCCW(scanAngleStart * bigDegToRad, scanAngleEnd * bigDegToRad, EngineMath.fTAU);
             // Half the counter-clockwise arc in big degrees; the sweep reverses once it strays
             // further than this from the middle.
