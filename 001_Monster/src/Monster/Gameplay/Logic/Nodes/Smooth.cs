@@ -22,6 +22,7 @@ namespace Monster.Gameplay.Logic.Nodes
         public Smooth Initialize(float init, float speedOn, float speedOff)
         {
             this.value = init;
+            this.target = init;
             this.speedOn = speedOn;
             this.speedOff = speedOff;
             return this;
@@ -56,7 +57,8 @@ namespace Monster.Gameplay.Logic.Nodes
         public class Data : CircuitNodeData<Smooth>
         {
             /// <summary>
-            /// Value and target are not saved, so only the speeds survive a load.
+            /// Target is not saved; a loaded node takes its saved value as target, so it holds
+            /// still until its next input.
             /// </summary>
             public float speedOn;
             public float speedOff;
@@ -71,6 +73,7 @@ namespace Monster.Gameplay.Logic.Nodes
             {
                 smooth.speedOn = speedOn;
                 smooth.speedOff = speedOff;
+                smooth.target = value;
             }
         }
     }
