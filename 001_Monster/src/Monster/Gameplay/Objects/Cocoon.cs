@@ -83,7 +83,9 @@ namespace Monster.Gameplay.Objects
         /// </summary>
         public void InitializeForLoad(GameSystem game)
         {
+            var wasDying = isDying;
             InitializeCore(game);
+            isDying = wasDying;
 
             joint.Activate();
             bodyA.Activate(); bodyA.IsDynamic = true;
