@@ -297,7 +297,7 @@ namespace Monster.Gameplay.Objects
                 sheathPosition = doorPosition + new Vector2(radius * 2 - bodies.GlobalOffset.X, 0);
                 lockPosition = sheathPosition + new Vector2(0f, -lockLeft.Sprite.Height / 2f + 1f);
 
-                openDt = closingTimeScaler * 0.15f;
+                openDt = openingTimeScaler * 0.15f;
             }
             bodies.OnCollisionEvent += Body_OnCollision;
 
