@@ -375,8 +375,8 @@ namespace Monster.Gameplay.Objects
             else if (isAnimating)
             {
                 // On the first update after a motion ends, the bodies are snapped to the exact
-                // resting position the switch now asks for.
-                if (state.IsOn)
+                // resting position the motion reached.
+                if (animation.CurrentState == opened)
                     SetOpened();
                 else
                     SetClosed();
