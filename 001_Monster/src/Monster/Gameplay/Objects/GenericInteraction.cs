@@ -98,8 +98,8 @@ namespace Monster.Gameplay.Objects
             if (settings.spriteAfter != null && settings.spriteAfter.Length > 0)
             {
                 spriteAfter = game.Engine.Sprites[settings.spriteAfter];
-                // Frames 3 and 4 give 12, so a frame index kept across the switch stays within
-                // both collections.
+                // Frames 3 and 4 give 12; drawing wraps the index by each collection's own
+                // count.
                 maxFrames = EngineMath.LCM(maxFrames, spriteAfter.Count);
             }
 
@@ -194,6 +194,7 @@ namespace Monster.Gameplay.Objects
             if (!state.IsOn && isStateChanged && stateChangeTimer.IsFinished)
             {
                 state.SetState(1f);
+                isStateChanged = false;
                 // Restores the prompt so a description, if any, can now be shown.
                 canDisplayPrompt = !isInteractionDefunct;
             }
@@ -242,11 +243,11 @@ namespace Monster.Gameplay.Objects
                 {
                     if (settings.angle != 0)
                     {
-                        spriteAfter[frame].DrawRotated(position, rotation, Color.White, scale.X, scale.Y);
+                        spriteAfter[frame % spriteAfter.Count].DrawRotated(position, rotation, Color.White, scale.X, scale.Y);
                     }
                     else
                     {
-                        spriteAfter[frame].Draw(position, Color.White, scale.X, scale.Y);
+                        spriteAfter[frame % spriteAfter.Count].Draw(position, Color.White, scale.X, scale.Y);
                     }
                 }
             }
@@ -256,11 +257,11 @@ namespace Monster.Gameplay.Objects
                 {
                     if (settings.angle != 0)
                     {
-                        spriteBefore[frame].DrawRotated(position, rotation, Color.White, scale.X, scale.Y);
+                        spriteBefore[frame % spriteBefore.Count].DrawRotated(position, rotation, Color.White, scale.X, scale.Y);
                     }
                     else
                     {
-                        spriteBefore[frame].Draw(position, Color.White, scale.X, scale.Y);
+                        spriteBefore[frame % spriteBefore.Count].Draw(position, Color.White, scale.X, scale.Y);
                     }
                 }
             }
