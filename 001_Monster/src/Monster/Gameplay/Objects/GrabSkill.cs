@@ -45,7 +45,7 @@ namespace Monster.Gameplay.Objects
             private static int CompareObscuring(RaycastResult x, RaycastResult y)
             {
                 if (IsObscuring(x))
-                    return 1;
+                    return IsObscuring(y) ? 0 : 1;
                 if (IsObscuring(y))
                     return -1;
                 return 0;
