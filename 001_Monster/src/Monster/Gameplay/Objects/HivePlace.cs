@@ -940,6 +940,12 @@ namespace Monster.Gameplay.Objects
 
 		private void PlayGrowth()
 		{
+			if (growthSound.Value != null)
+			{
+				growthSound.Value.Stop();
+				growthSound.Value.Release();
+				growthSound = SoundHandle.NULL;
+			}
 			var sound = game.SoundSystem.CreateSound(growth, SOUND_OCCLUSION_MODE.OCCLUDE);
 			growthLoopIndex = sound.GetParameterIndex(hiveGrowLoopParam);
 			growthPanIndex = sound.GetParameterIndex(hivePanParam);
