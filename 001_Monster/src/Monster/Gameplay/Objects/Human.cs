@@ -2041,6 +2041,7 @@ namespace Monster.Gameplay.Objects
                     if (InteractWithObjects(cBody, aabbB))
                         break;
                 }
+                tmpBodies.Clear();
             }
         }
 
@@ -2176,9 +2177,9 @@ namespace Monster.Gameplay.Objects
             screams.Update(body.center.Position, body.center.Velocity);
             var controller = brain.Controller;
             brain.Update();
-            // With no controller this returns only while standing. A lying human with no
-            // controller continues and would read controller members.
-            if (controller == null && !isLying)
+            // With no controller there is no input to read, so this returns whether standing or
+            // lying.
+            if (controller == null)
                 return;
 
             var lockedMovement = !animation.IsFlagSet(FLAGS_NO_MOVING_HORIZONTALLY);
