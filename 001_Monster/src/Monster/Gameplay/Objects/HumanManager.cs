@@ -568,8 +568,10 @@ namespace Monster.Gameplay.Objects
                     {
                         Body body = buffer[j];
                         Human witness = body.userData as Human;
+                        if (witness == null)
+                            continue;
                         
-                        int deltaX = Math.Sign(witness.EyesPosition.X - pos1.X);
+                        int deltaX = (int)(pos1.X - witness.EyesPosition.X);
                         bool isBehind = deltaX * witness.direction < 0;
 
                         if (witness == suspect || !game.Camera.IsVisible(body.AABB) || (isBehind && Math.Abs(deltaX) > 64 && !witness.IsPlatformerPhysics))
