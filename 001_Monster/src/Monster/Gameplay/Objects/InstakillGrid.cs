@@ -209,7 +209,8 @@ namespace Monster.Gameplay.Objects
           var level = game.Level;
           var foreground = level.ForegroundLayer;
 
-          game.Physics.QueryBucketUnique(aabb.GetBucketSpan(foreground.bucketsW, foreground.bucketsH), CollisionMask.DEAD | CollisionMask.PLAYER | CollisionMask.ENEMY | CollisionMask.RAGDOLL | CollisionMask.BREAKER, selectedBodies);
+          bodies.Clear();
+          game.Physics.QueryBucketUnique(aabb.GetBucketSpan(foreground.bucketsW, foreground.bucketsH), CollisionMask.DEAD | CollisionMask.PLAYER | CollisionMask.ENEMY | CollisionMask.RAGDOLL | CollisionMask.BREAKER, bodies);
           for (int i = 0, l = bodies.Count; i < l; i++)
           {
             var bod = bodies[i];
@@ -247,7 +248,7 @@ namespace Monster.Gameplay.Objects
               game.AllParticles.SpawnDischarge(pos, pos + RandomExtensions.OnUnitCircle(game.Random) * 32, RandomExtensions.OnUnitCircle(game.Random), Vector2.Zero, 24, 0.2f, 1f, 0);
             }
           }
-          // The list is reused, so it must be empty before the next query.
+          // The list is reused, so it must be empty before the next pass.
           selectedBodies.Clear();
         }
         if (hurtAccumulator++ == 10)
