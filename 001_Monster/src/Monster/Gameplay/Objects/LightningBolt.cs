@@ -113,9 +113,9 @@ namespace Monster.Gameplay.Objects
                 // pass still runs on with zero charge and leeches nothing.
                 if(currentCharge <= 0)
                 {//Termina la scarica
-                    game.Camera.CurrentChamber.skyColor = originalSkyColor;
+                    chamber.skyColor = originalSkyColor;
                     if (!isBackground)
-                        game.Camera.CurrentChamber.ambientColor = originalAmbientColor;
+                        chamber.ambientColor = originalAmbientColor;
 
                     BeginLightning();
                   
