@@ -896,9 +896,8 @@ namespace Monster.Gameplay.Objects
 			{
 				passengerBody.MoveTo(updateCenterPosition + new Vector2(passengerOffset.X * directionChangeSweep.current, passengerOffset.Y));
 			}
-			// currentController is used here without a null check, although the branch above
-			// allows it to be null.
-			if (currentController.offensiveAction && weapon.CanShoot())
+			// currentController may be null here, as the branch above allows.
+			if (currentController != null && currentController.offensiveAction && weapon.CanShoot())
 			{
 				AnimationState currentState = animation.CurrentState;
 				AnimationNode currentNode = currentState as AnimationNode;
@@ -916,7 +915,7 @@ namespace Monster.Gameplay.Objects
 					weapon.Shoot(passengers[0].BaseValue, muzzlePosition, zeroedAim.SafeNormalize(), WeaponBehaviorMode.DEFAULT);
 				}
 			}
-			if (currentController.defensiveAction)
+			if (currentController != null && currentController.defensiveAction)
 			{
 				spotlightIntensity.target = 1f;
 				// The spotlight target stops at the first level solid between the weapon and the
