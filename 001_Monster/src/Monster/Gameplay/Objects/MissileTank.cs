@@ -403,10 +403,11 @@ namespace Monster.Gameplay.Objects
                         if (DroneAliveCount == 0)
                         {
                             game.SoundSystem.PlayOneShot(position, 1f, closeSound);
-                            // Zero health is the terminal state: Update then only keeps the shell
-                            // closed and the active signal off, and the tank counts as dead and
-                            // stunned.
-                            health = 0;
+                            // Each finished attack costs one health. Zero health is the terminal
+                            // state: Update then only keeps the shell closed and the active signal
+                            // off, and the tank counts as dead and stunned.
+                            health--;
+                            attackMode = AttackMode.NONE;
                         }
                     }
 
