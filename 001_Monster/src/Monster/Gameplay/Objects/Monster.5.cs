@@ -544,12 +544,12 @@ namespace Monster.Gameplay.Objects
                             }
                             else
                             {
-                                Vector2 v = velocity * d;
+                                Vector2 v = result.normal * (d * velocity.Length());
                                 position = result.point - velocity.SafeNormalize();
-                                // Adding 1.2 times the normal component makes a slight bounce. v
+                                // Subtracting 1.2 times the normal component makes a slight bounce. v
                                 // points into the surface because d is negative, so the sign comes
                                 // from d.
-                                velocity += v * 1.2f;
+                                velocity -= v * 1.2f;
                             }
                         }
 
@@ -785,10 +785,10 @@ namespace Monster.Gameplay.Objects
                         netDuration.Finish();
                     }
 
-                    // While an end is still flying, the two ends are swapped if the net centre
+                    // While both ends are still flying, the two ends are swapped if the net centre
                     // falls on the positive side of the thread. This keeps a and b in a fixed
                     // left/right order as seen from the shooter.
-                    if (!a.isAttached || !b.isAttached)
+                    if (!a.isAttached && !b.isAttached)
                     {
                         Vector2 wall = new Vector2(-diff.Y, diff.X);
 
