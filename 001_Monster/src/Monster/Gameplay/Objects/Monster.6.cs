@@ -210,6 +210,7 @@ namespace Monster.Gameplay.Objects
                     if (isBeingUsed)
                     {
                         StopUsing();
+                        parent.IsInvisible = false;
                     }
                     return;
                 }
