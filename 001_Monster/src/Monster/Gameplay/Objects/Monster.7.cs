@@ -145,7 +145,7 @@ namespace Monster.Gameplay.Objects
                     monsterJawUpper.DrawRotated( heart + offset4, Vector2Extensions.ComplexMul( jaw2, j2 ), color, o2, o1 );
 
                     fluct = (float) Math.Sin( batches.time * 21.73 ) * 0.14f;
-                    j1 = new Vector2( 1f, +partialInvisibilityLevel * ( inverseInvisibilityLevel + fluct ) ).SafeNormalize();
+                    j1 = new Vector2( 1f, +0.6f * ( inverseInvisibilityLevel + fluct ) ).SafeNormalize();
                     j2 = new Vector2( 1f, -0.6f * ( inverseInvisibilityLevel + fluct ) ).SafeNormalize();
 
                     // The second pair swaps jaw1 and jaw2 and is made 0.4 smaller. Clamping at 0
@@ -424,9 +424,8 @@ namespace Monster.Gameplay.Objects
             {
                 if ( !feedbackTimer.IsFinished )
                 {
-                    // Loops over all nodes, but backgroundNodes has only 20 entries, so more than
-                    // 20 nodes would index past the array.
-                    for ( int i = 0, num = parent.allNodes.Count; i < num; i++ )
+                    // Loops over at most the 20 nodes that backgroundNodes covers.
+                    for ( int i = 0, num = Math.Min( backgroundNodes.Length, parent.allNodes.Count ); i < num; i++ )
                     {
                         if ( !backgroundNodes[i] )
                         {
