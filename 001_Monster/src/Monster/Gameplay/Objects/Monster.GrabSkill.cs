@@ -103,7 +103,7 @@ namespace Monster.Gameplay.Objects
                         // direction swings to almost ±90° off the aim. The hold point is then
                         // placed 16 units from the node along that rotated direction.
                         var wiggleDir = new Vector2(0.1f, wiggle).SafeNormalize();
-                        var dir = center.SafeNormalize().ComplexMul(wiggleDir);
+                        var dir = (center - eatingNode.Value.Position).SafeNormalize().ComplexMul(wiggleDir);
                         center = eatingNode.Value.Position + dir * 16;
                         eatingJawsScale.target = 0.75f;
                         // Only corpse shakes set feedingHeadShakeBlood. Blood spurts only near the
@@ -124,6 +124,7 @@ namespace Monster.Gameplay.Objects
                     // Each further held object is offset 16 units back along the aim, so several
                     // bodies line up instead of piling onto one point.
                     float radius = 0;
+                    bool interacted = false;
                     for (int i = 0; i < usedObjectsSlots; i++)
                     {
                         var obj = eatenObjects[i];
@@ -195,7 +196,11 @@ namespace Monster.Gameplay.Objects
                             // emptied the slot during this same iteration.
                             if (obj.Object != null)
                             {
-                                InteractWithObject(trigger ? delta : Vector2.Zero, ref forceRelease);
+                                if (!interacted)
+                                {
+                                    InteractWithObject(trigger ? delta : Vector2.Zero, ref forceRelease);
+                                    interacted = true;
+                                }
                                 HoldObject(obj, dir, center - possibleAim * radius, delta, scaler);
                                 UpdateCloakVisibility();
                             }
@@ -364,7 +369,8 @@ namespace Monster.Gameplay.Objects
                     {
                         // The interactive object may end the grab through forceRelease, or hand
                         // back a different body that the slot then switches to.
-                        var replaceBody = gameObj._Interactive_OnContinueInteraction(eatingNode.Value, body, aimChange, out forceRelease);
+                        var replaceBody = gameObj._Interactive_OnContinueInteraction(eatingNode.Value, body, aimChange, out var release);
+                        forceRelease |= release;
                         if (replaceBody != body)
                         {
                             SwitchToNewBody(obj, replaceBody);
