@@ -510,7 +510,7 @@ namespace Monster.Gameplay.Objects
 					{
 						if (controllerAim.nearChamber)
 						{
-							chamberCursor[animation >> 1].DrawRotated(expectedPosition, controllerAim.chamberNormal, Color.White);
+							chamberCursor[(int)((animation >> 1) & 1)].DrawRotated(expectedPosition, controllerAim.chamberNormal, Color.White);
 						}
 						else
 						{
