@@ -28,12 +28,14 @@ namespace Monster.Gameplay.Objects
 			/// </summary>
 			public override void Update(Engine.Controller controller, bool trigger, bool auxTrigger)
 			{
-				// Losing the upgrade while active turns the skill off, but isArmored is left as it
-				// is here.
+				// Losing the upgrade while active turns the skill off and clears isArmored.
 				if (parent.SkillLevels.GetSkillLevel(SkillUpgradeType.EXTERMINATOR_DEFENSIVE) == 0)
 				{
 					if (isBeingUsed)
+					{
+						parent.isArmored = false;
 						StopUsing();
+					}
 					return;
 				}
 
