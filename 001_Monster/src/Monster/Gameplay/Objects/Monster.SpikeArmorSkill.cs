@@ -102,7 +102,7 @@ namespace Monster.Gameplay.Objects
 
 						// shuffledNodeIndices is empty on entry and cleared after use, so it can
 						// be reused as scratch.
-						for (int i = 0; i < aliveNodeCount; i++)
+						for (int i = 0, c = System.Math.Min(maxNodes, parent.allNodes.Count); i < c; i++)
 							shuffledNodeIndices.Add(i);
 
 						// shuffle in-place
@@ -213,7 +213,7 @@ namespace Monster.Gameplay.Objects
 						for (int i = 0; i < nodeCount; i++)
 						{
 							// get a free duty slot of this monster
-							if (engineSystem.dutySlots.spikeArmorUpdate.IsOnDuty())
+							if (spikeCooldown.IsFinished && engineSystem.dutySlots.spikeArmorUpdate.IsOnDuty())
 								AttachBodies(i, activeSpikes, spikesLives[i] > 0, activePairs, isGrabbing, grabNormal);
 						}
 					}
