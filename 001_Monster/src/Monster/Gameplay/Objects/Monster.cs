@@ -682,7 +682,7 @@ namespace Monster.Gameplay.Objects
                 //delete end nodes - looks better than deleting in the middle
                 for (int i = 0, o = allNodes.Count- 1; i < removeCount; i++)
                 {
-                    if (allNodes.Count == 1)
+                    if (allNodes.Count - nodesToDelete.Count == 1)
                         break;
 
                     MonsterNode node = allNodes[o - i];
