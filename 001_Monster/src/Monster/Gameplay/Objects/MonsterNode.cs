@@ -2382,8 +2382,8 @@ namespace Monster.Gameplay.Objects{
             this.growth = 0;
 
             ResetAllTentacles();
-            body.collisionFlags = collisionMask;
-            body.collideWith = biomassMask;
+            body.collisionFlags = biomassMask | attribMask;
+            body.collideWith = movementTentaclesCollisionMask;
             body.Activate();
             body.sponge = 0;
             body.IsDynamic = true;
