@@ -146,7 +146,7 @@ namespace Monster.Gameplay.Objects
 					break;
 
 				this.points.RemoveAt(count - 1);
-				intermediateVector = d;
+				intermediateVector = targetPosition - CurrentPoint;
 			}
 
 			intermediateVector = targetPosition - CurrentPoint;
@@ -254,9 +254,9 @@ namespace Monster.Gameplay.Objects
 		{
 			Vector2 correction = origin - this.origin;
 			int count = this.points.Count;
-			// With a single point this divides by zero; it is used only in the retraction lerp and
+			// With a single point it is zero; it is used only in the retraction lerp and
 			// the originCorrection scaling.
-			float countInv = 1f / (count - 1);
+			float countInv = count > 1 ? 1f / (count - 1) : 0f;
 			if (totalLength == 0)
 			{
 				animation = Animation.NONE;
@@ -371,7 +371,7 @@ namespace Monster.Gameplay.Objects
 			for (int i = 1; i <= segments; i++)
 			{
 				float lerp = i * segmentsInv;
-				Vector2 c = Vector2.Lerp(Vector2.Lerp(halfpoint, a, lerp), b, lerp);
+				Vector2 c = Vector2.Lerp(Vector2.Lerp(a, halfpoint, lerp), b, lerp);
 				if (DrawTentaclePiece(batches, a, c, invTotalLength, slspsl, ref lengthSumInit, ref targetPosition, ref spriteCounter, ref normal, ref normal90))
 					return true;
 
