@@ -86,13 +86,14 @@ namespace Monster.Gameplay.Objects
         };
 
         /// <summary>
-        /// initState seeds the circuit node's power output directly; fuelState is not read here, so
-        /// a freshly initialized generator always starts unloaded.
+        /// initState seeds the circuit node's power output directly; fuelState sets whether the
+        /// generator starts already loaded with a core.
         /// </summary>
         public NuclearGenerator Initialize(GameSystem game, Chamber chamber, Vector2 position, float initState, bool fuelState)
         {
             this.position = position;
             this.chamber = chamber;
+            this.isLoaded = fuelState;
             this.generatorState = new GeneratorState().Initialize(game, initState);
 
             // Visual
