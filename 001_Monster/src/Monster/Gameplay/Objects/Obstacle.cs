@@ -618,7 +618,7 @@ namespace Monster.Gameplay.Objects
         {
             // Wall hits only cost life when they are loud enough to play an impact sound, which
             // also rate-limits the damage.
-            if (impactSound.TryPlayImpact(null, own.center.Position, wc.velocity))
+            if (impactSound.TryPlayImpact(null, own.center.Position, wc.velocity) && isDestroyed)
             {
                 DamageTornOff(strengthToMonsterSize);
             }
