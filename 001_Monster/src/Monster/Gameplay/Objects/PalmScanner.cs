@@ -187,6 +187,7 @@ namespace Monster.Gameplay.Objects
                 else
                 {
                     isProcessing = true;
+                    if (processingTimer.IsFinished && filter.Output == 0) game.SoundSystem.PlayOneShot(position, 1, positiveResultSound);
                     // Success is signalled only after the processing time has passed, as output 1
                     // held while latched.
                     filter.Output = processingTimer.IsFinished ? 1 : 0;
