@@ -503,6 +503,7 @@ namespace Monster.Gameplay.Objects
       if (wingOffset.current <= interactionForceThreshold)
       {
         collisionFlags |= CollisionMask.INCOMPLETE_OBSTACLE | CollisionMask.OBJECT;
+        collisionFlags &= ~CollisionMask.AI_OBSCURER;
       }
       else if (wingOffset.current < 1)
       {
