@@ -379,8 +379,8 @@ namespace Monster.Gameplay.Objects
                     var monsterPosition = manager.Player.CurrentPosition;
 
                     // The host died while the player is alive. A normal impersonation hurts one
-                    // random player node by 10 and keeps the link. Zombie and ultimate
-                    // impersonations end instead.
+                    // random player node by 10 and then ends. Zombie and ultimate
+                    // impersonations end without that hurt.
                     if (impersonatedObject != null && impersonatedObject._Hurtable_IsDead && manager.Player != null && !manager.Player.IsDead())
                     {
                         if (!isZombieImpersonation && !isUltimate)
@@ -388,6 +388,7 @@ namespace Monster.Gameplay.Objects
                             var node = manager.Player.allNodes.GetRandom(game.Random);
 
                             node?._Hurtable_Hurt(HurtType.IMPERSONATION, null, 10, Vector2.Zero, monsterPosition, null);
+                            EndImpersonation();
                         }
                         else
                         {
