@@ -339,6 +339,7 @@ namespace Monster.Gameplay.Objects
 									stickPoint.TeleportTo(result.point);
 									StickToObject();
 									SetMode(StickyBombMode.STICK);
+									break;
 								}
 							}
 						}
