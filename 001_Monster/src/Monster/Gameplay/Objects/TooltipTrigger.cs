@@ -192,8 +192,8 @@ namespace Monster.Gameplay.Objects
                     IsDynamic = false,
                     collisionFlags = CollisionMask.NONE,
                     collideWith = isTriggeredByImpersonation 
-                                    ? CollisionMask.PLAYER_SHELL
-                                    : CollisionMask.PLAYER_SHELL | CollisionMask.HUMAN_SHELL,
+                                    ? CollisionMask.PLAYER_SHELL | CollisionMask.HUMAN_SHELL
+                                    : CollisionMask.PLAYER_SHELL,
                     sponge = 0,
                     repel = 0,
                     restitution = 0,
