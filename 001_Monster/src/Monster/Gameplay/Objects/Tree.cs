@@ -166,23 +166,30 @@ namespace Monster.Gameplay.Objects
         public void OnChamberActivate()
         {
             trunkVerlet.OnChamberActivate();
-            crownBody.Activate();
-            crownBody.IsDynamic = true;
-            crownAttachment.Activate();
-            crownAngle.Activate();
+            if (crownBody != null)
+            {
+                crownBody.Activate();
+                crownBody.IsDynamic = true;
+                crownAttachment.Activate();
+                crownAngle.Activate();
+            }
         }
 
         public void OnChamberDeactivate()
         {
             trunkVerlet.OnChamberDeactivate();
-            crownBody.RemoveReferences();
-            crownAttachment.RemoveReferences();
-            crownAngle.RemoveReferences();
+            if (crownBody != null)
+            {
+                crownBody.RemoveReferences();
+                crownAttachment.RemoveReferences();
+                crownAngle.RemoveReferences();
+            }
         }
 
         public void Update()
         {
             trunkVerlet.Update();
+            if (crownBodyCenter == null) return;
 
             // The visual crown position follows the physics crown as a weak spring. 0.001 of the
             // gap is added to the velocity each tick and 1% of the velocity is lost, so the sway
@@ -224,7 +231,7 @@ namespace Monster.Gameplay.Objects
 
             var crownDirection = (trunkLast - trunkPreviousLast).SafeNormalize();
 
-            var crownOrigin = crownBodyCenter.Interpolate(batches.lerp);
+            var crownOrigin = crownBodyCenter?.Interpolate(batches.lerp) ?? trunkLast;
 
             // The velocity is rotated into the trunk's own frame, using the conjugate of the
             // direction, so the layers sway relative to the trunk's tilt.
@@ -253,8 +260,6 @@ namespace Monster.Gameplay.Objects
             crown1?.DrawDoubleUV(crownOrigin, crownDirection, Limit(rotatedInterpolatedVelocity * 0.75f + new Vector2(0f, wind1)) + half);
             crown2?.DrawDoubleUV(crownOrigin + interpolatedVelocity * 4f, crownDirection, Limit(rotatedInterpolatedVelocity + new Vector2(0f, wind2)) + half);
             crown3?.DrawDoubleUV(crownOrigin + interpolatedVelocity * 8f, crownDirection, Limit(rotatedInterpolatedVelocity * 0.6f + new Vector2(0f, wind3)) + half);
-
-            batches.pixelBatch.PutLine(crownOrigin, crownOrigin + game.Weather.GetWind(crownBodyCenter.Interpolate(batches.lerp)) * 100f, Microsoft.Xna.Framework.Color.Red);
         }
         /// <summary>
         /// This softly saturates each axis with x/sqrt(1+4x²), which tends toward ±0.5. For
