@@ -481,7 +481,7 @@ namespace Monster.Gameplay.Objects
             // The detection cone is drawn only in the camera's current chamber, while powered,
             // intact and not impersonated. It sits 8 units behind the body so the cone starts from
             // the head.
-            if (game.Camera.CurrentChamber == chamber && !isDestroyed && state.IsOn && !brain.IsBeingImpersonated)
+            if (game.Camera.CurrentChamber == chamber && !isDestroyed && state.IsOn && !brain.IsBeingImpersonated && aiController != null)
             { 
                 var forward = aim.SafeNormalize();
 
