@@ -401,6 +401,7 @@ namespace Monster.Gameplay.Objects
             {
                 isAbsorbing = false;
                 heartLife.Set(1);
+                UpdateFlags();
             }
         }
 
