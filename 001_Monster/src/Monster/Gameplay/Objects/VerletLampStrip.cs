@@ -146,6 +146,7 @@ namespace Monster.Gameplay.Objects
                 var lamp = new Lamp().Initialize(game, point, point, colors[colorI], 1f, 32f, 16f, false, "Objects/smaller_lightbulb",
                     true, 0.6f, 0f);
                 lamps[i - 1] = lamp;
+                states[colorI].ConnectTo(lamp.CircuitNode);
             }
 
             InitializeForLoad(game);
