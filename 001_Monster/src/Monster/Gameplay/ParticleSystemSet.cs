@@ -643,10 +643,10 @@ namespace Monster.Gameplay
 				hitWorld = hitWorld || result.body == null || (result.body.collisionFlags & CollisionMask.DESTRUCTIBLE_BG) == 0;
 
 				if ( ProcessWaterBoiling( flamePilots, smoke, bubbles, game.Random, index, ref result.body ) ) {
-					// This indexes with the result index i, not the particle index, for the sound
-					// position, velocity and user data. The values only match when i equals index.
-					game.SoundSystem.PlayOneShot( positions[i], 1.0f, boilingWater );
-					flames.AddParticle( result.point + result.normal * 4, new Vector2( velocities[i].X * 0.3f, -0.5f ), 0, flamePilots.userData[i].Value );
+					// The sound position, velocity and user data come from the hitting pilot
+					// particle, at the particle index.
+					game.SoundSystem.PlayOneShot( positions[index], 1.0f, boilingWater );
+					flames.AddParticle( result.point + result.normal * 4, new Vector2( velocities[index].X * 0.3f, -0.5f ), 0, flamePilots.userData[index].Value );
 					break;
 				}
 
