@@ -604,8 +604,8 @@ namespace Monster.Gameplay.Sequences {
 			public Sequence1() {
 			}
 			/// <summary>
-			/// Unlike Sequence0, the progress flags reset on every load, including a reload. Only
-			/// state is saved.
+			/// Unlike Sequence0, the progress flags reset on every load, including a reload, where
+			/// leverIsBroken is taken from the place-lever interaction. Only state is saved.
 			/// </summary>
 			public override void PostLevelLoad() {
 				game.MusicState.recognizeUltimateImpersonation = false;
@@ -675,7 +675,7 @@ namespace Monster.Gameplay.Sequences {
 				chain2CurrentPositionB = chain2.B.Position;
 				chain3CurrentPositionA = chain3.A.Position;
 				chain3CurrentPositionB = chain3.B.Position;
-				leverIsBroken = true;
+				leverIsBroken = !(isLoadingFromSave && interactionPlaceLever.CircuitNode.IsOn);
 				mainAgentReachedPuzzles = false;
 				assistantReachedPuzzles = false;
 				bomberReachedPuzzles = false;
