@@ -68,10 +68,9 @@ namespace Monster.Gameplay.Weapons
             if (sprite != null)
             {
                 // Sprite index stays 0 for the first half of the reload and then runs through the
-                // frames in the second half; at ReloadLerp 1 it equals Count, one past the last
-                // frame.
-                int index = (int)(this.sprite.Count * Math.Max(0, Math.Min(1,
-                                  (this.ReloadLerp * 2 - 1))));
+                // frames in the second half; at ReloadLerp 1 it stays on the last frame.
+                int index = Math.Min(this.sprite.Count - 1, (int)(this.sprite.Count * Math.Max(0, Math.Min(1,
+                                  (this.ReloadLerp * 2 - 1)))));
                 var sprite = this.sprite[index];
                 
                 Color multichannelColor = new Color(0u);
