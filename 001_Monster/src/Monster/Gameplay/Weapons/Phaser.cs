@@ -243,13 +243,13 @@ class Phaser : Weapon
 		var normalized = aim.SafeNormalize();
 
 		muzzle = position;
-		weaponAim = aim;
+		weaponAim = normalized;
 		this.shooter = new(shooter);
 
 		// Aim, muzzle and shooter refresh on every call, but a charge only starts when none is
 		// running.
 		if (attack == 0)
-			oldBeamTarget = beamTarget = muzzle + aim * 1000;
+			oldBeamTarget = beamTarget = muzzle + normalized * 1000;
 
 		if (attack == 0)
 		{
