@@ -41,7 +41,7 @@ namespace Monster.Graphics
         public Sprite GetUnchecked(int i) { return sprites[i]; }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public Sprite GetUnchecked(uint i) { return sprites[(int)i]; }
-        public Sprite GetRandomSprite(EngineRandom r) { return sprites.GetRandom(r); }
+        public Sprite GetRandomSprite(EngineRandom r) { return sprites.GetRange(0, length).GetRandom(r); }
         public Sprite Sprite { get => last; }
         public int Count { get => length; }
         public bool IsReadOnly { get => isReadOnly; }
@@ -76,7 +76,9 @@ namespace Monster.Graphics
         {
             if (isReadOnly)
                 return this;
-            this.sprites.AddRange(otherCollection.sprites);
+            if (this.length < this.sprites.Count)
+                this.sprites.RemoveRange(this.length, this.sprites.Count - this.length);
+            this.sprites.AddRange(otherCollection.sprites.GetRange(0, otherCollection.length));
             this.length += otherCollection.length;
             return this;
         }
@@ -84,7 +86,10 @@ namespace Monster.Graphics
         {
             if (isReadOnly)
                 return this;
-            this.sprites.Add(s);
+            if (this.length < this.sprites.Count)
+                this.sprites[this.length] = s;
+            else
+                this.sprites.Add(s);
             this.length++;
             return this;
         }
@@ -111,7 +116,10 @@ namespace Monster.Graphics
         /// </summary>
         public SpriteCollection CloneLastFrame()
         {
-            sprites.Add(last);
+            if (length < sprites.Count)
+                sprites[length] = last;
+            else
+                sprites.Add(last);
             length++;
             return this;
         }
