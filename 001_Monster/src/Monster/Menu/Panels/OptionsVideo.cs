@@ -50,6 +50,7 @@ namespace Monster.Menu.Panels
 		{
 			settings.supressEvents = true;
 			settings.Discard();
+			base.DiscardSettings();
 			settings.supressEvents = false;
 		}
 
