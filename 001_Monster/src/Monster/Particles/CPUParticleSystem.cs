@@ -264,8 +264,9 @@ namespace Monster.Particles
             // curve is set.
             animations[i] = null;
 
-            // Rotation and acceleration randoms are not rerolled, so those slots keep whatever
-            // value the previous occupant left.
+            // Every per-particle random is rerolled for the new occupant of this slot.
+            rotationRandoms[i] = (float)system.Random.NextDouble();
+            accelerationRandoms[i] = (float)system.Random.NextDouble();
             lifeRandoms[i] = (float)system.Random.NextDouble();
             colorRandoms[i] = (float)system.Random.NextDouble();
             scaleRandoms[i] = (float)system.Random.NextDouble();
@@ -369,7 +370,8 @@ namespace Monster.Particles
 
             for (int i = 0; i < usedParticles; i++)
             {
-                lives[i] *= lifeMultipliers[i];
+                if (lifeCurve != null)
+                    lives[i] *= lifeMultipliers[i];
                 // Semi-implicit Euler: velocity changes first, then moves the position, both per
                 // update with no time step factor.
                 velocities[i] += accelerations[i];
