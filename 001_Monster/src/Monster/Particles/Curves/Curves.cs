@@ -132,10 +132,10 @@ namespace Monster.Particles.Curves
       }
       else
       {
-        // In reverse mode, scale * t above 1 makes the index negative; only the upper bound is
+        // In reverse mode, scale * t above 1 makes the raw index negative; both bounds are
         // clamped here.
         for (int i = 0; i < count; i++)
-          property[i] = sprites.GetUnchecked( Math.Min(spritesCount - 1, (int) (spritesCount * (1.0f - scale * normalizedTime[i]))) );
+          property[i] = sprites.GetUnchecked( Math.Max(0, Math.Min(spritesCount - 1, (int) (spritesCount * (1.0f - scale * normalizedTime[i])))) );
       }
     }
   }
