@@ -24,12 +24,14 @@ namespace Monster.Particles.Curves
             // slot or system trips the assert.
             AssertNull(tmpBuffer);
             tmpBuffer = new Color[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, Color[] property, float[] random, float[] normalizedTime, int count)
         {
             // Curve a writes straight into the output, and b uses scratch space. The two
-            // children's own SetupBuffers are not called from here.
+            // children's own SetupBuffers are called from SetupBuffers above.
             a.ComputeForAll(system, property, random, normalizedTime, count);
             b.ComputeForAll(system, tmpBuffer, random, normalizedTime, count);
             for (int i = 0; i < count; i++)
@@ -53,6 +55,8 @@ namespace Monster.Particles.Curves
         {
             AssertNull(tmpBuffer);
             tmpBuffer = new Vector2[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, Vector2[] property, float[] random, float[] normalizedTime, int count)
@@ -80,6 +84,8 @@ namespace Monster.Particles.Curves
         {
             AssertNull(tmpBuffer);
             tmpBuffer = new int[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, int[] property, float[] random, float[] normalizedTime, int count)
@@ -109,6 +115,8 @@ namespace Monster.Particles.Curves
         {
             AssertNull(tmpBuffer);
             tmpBuffer = new float[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, float[] property, float[] random, float[] normalizedTime, int count)
@@ -140,6 +148,8 @@ namespace Monster.Particles.Curves
         {
             AssertNull(tmpBuffer);
             tmpBuffer = new Color[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, Color[] property, float[] random, float[] normalizedTime, int count)
@@ -167,6 +177,8 @@ namespace Monster.Particles.Curves
         {
             AssertNull(tmpBuffer);
             tmpBuffer = new Vector2[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, Vector2[] property, float[] random, float[] normalizedTime, int count)
@@ -194,6 +206,8 @@ namespace Monster.Particles.Curves
         {
             AssertNull(tmpBuffer);
             tmpBuffer = new int[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, int[] property, float[] random, float[] normalizedTime, int count)
@@ -222,6 +236,8 @@ namespace Monster.Particles.Curves
         {
             AssertNull(tmpBuffer);
             tmpBuffer = new float[maxParticles];
+            a.SetupBuffers(maxParticles);
+            b.SetupBuffers(maxParticles);
         }
 
         public override void ComputeForAll(CPUParticleSystem system, float[] property, float[] random, float[] normalizedTime, int count)
