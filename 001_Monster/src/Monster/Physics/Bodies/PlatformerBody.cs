@@ -511,6 +511,10 @@ namespace Monster.Physics.Bodies
                     // Keeps the steepest floor normal X seen this step as the slope.
                     if (System.Math.Abs(otherNormal.X) > Math.Abs(_slope)) _slope = otherNormal.X;
                 }
+                else
+                {
+                    point.Y += _highestFloor - center._position.Y;
+                }
             }
 
             //If body was moving in the opposite direction of collision before solving collision we compute the best velocity for body y velocity management
