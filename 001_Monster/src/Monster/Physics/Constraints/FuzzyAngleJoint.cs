@@ -161,7 +161,7 @@ namespace Monster.Physics.Constraints
 
         public override void DrawDebug(float updateLerp, PixelBatch batch)
         {
-            Vector2 aPos = a.Interpolate(updateLerp);
+            Vector2 aPos = a?.Interpolate(updateLerp) ?? b.Interpolate(updateLerp);
             Vector2 bPos = b.Interpolate(updateLerp);
             Vector2 cPos = c.Interpolate(updateLerp);
 
