@@ -195,7 +195,7 @@ namespace Monster.Physics
             _velocity *= decay;
             
             if (_velocity.LengthSquared() > 2500f)
-                Vector2Extensions.Clamp(_velocity, 50f);
+                _velocity = Vector2Extensions.Clamp(_velocity, 50f);
 
             // The position changes by the whole velocity once per call, so values are per step,
             // not per second.
