@@ -575,6 +575,8 @@ namespace Monster.Physics
 							start = d.center._position;
 							end = d.center._position + d.center._velocity * (1f - value);
 							CalculateSupersamplingParameters(MathF.Sqrt(directedSqrSpeed), out iterations, out itStep);
+							value = 0f;
+							iter = 0;
 							bounce--;
 							continue;
 						}
