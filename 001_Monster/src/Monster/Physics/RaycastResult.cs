@@ -55,9 +55,9 @@ namespace Monster.Physics
 
         public bool Equals(RaycastResult other)
         {
-            // Calls Equals on body, so this throws when this result's body is null, as in a
-            // default result.
-            return point.Equals(other.point) && normal.Equals(other.normal) && sqrDistance.Equals(other.sqrDistance) && body.Equals(other.body);
+            // Compares body through object.Equals, so a null body, as in a default result, is
+            // handled.
+            return point.Equals(other.point) && normal.Equals(other.normal) && sqrDistance.Equals(other.sqrDistance) && object.Equals(body, other.body);
         }
     }
 }
