@@ -1325,10 +1325,10 @@ namespace Monster.Scene
 
 				int tileOffsetX = bucket.x << Level.tilesPerBucketBits;
 				int tileOffsetY = bucket.y << Level.tilesPerBucketBits;
-				// Tiles are clamped to the area, minus one. For a 10-wide area with 4-tile
-				// buckets, the bucket at x=2 covers tileOffsetX 8 and width min(1, 4) = 1.
-				int width = Math.Min(totalArea.Width - 1 - tileOffsetX, Level.tilesPerBucket);
-				int height = Math.Min(totalArea.Height - 1 - tileOffsetY, Level.tilesPerBucket);
+				// Tiles are clamped to the area. For a 10-wide area with 4-tile
+				// buckets, the bucket at x=2 covers tileOffsetX 8 and width min(2, 4) = 2.
+				int width = Math.Min(totalArea.Width - tileOffsetX, Level.tilesPerBucket);
+				int height = Math.Min(totalArea.Height - tileOffsetY, Level.tilesPerBucket);
 				int tileMapIndex = bucket.tile00Index;
 				for (int fy = 0; fy < height; fy++)
 				{
@@ -1485,8 +1485,8 @@ namespace Monster.Scene
 						parameters.mapY = h;
 
 						parameters.tileGID = data[index];
-						parameters.leftTileGID = (uint)(w - 1 > 0 ? (int)data[index - 1] : 0);
-						parameters.topTileGID = (uint)(h - 1 > 0 ? (int)data[index - line.totalWidth] : 0);
+						parameters.leftTileGID = (uint)(w > 0 ? (int)data[index - 1] : 0);
+						parameters.topTileGID = (uint)(h > 0 ? (int)data[index - line.totalWidth] : 0);
 						parameters.rightTileGID = (uint)(w + 1 < line.totalWidth ? (int)data[index + 1] : 0);
 						parameters.bottomTileGID = (uint)(h + 1 < line.totalHeight ? (int)data[index + line.totalWidth] : 0);
 
@@ -1764,7 +1764,7 @@ namespace Monster.Scene
 			int topIndex = index - totalArea.Width;
 			int bottomIndex = index + totalArea.Width;
 
-			isTop = tilePosY > 0 ? tiles[topIndex].canClimb : false;
+			isTop = tilePosY > 0 && tilePosY <= totalArea.Height ? tiles[topIndex].canClimb : false;
 			isBottom = tilePosY >= 0 && (tilePosY < totalArea.Height - 1) ? tiles[bottomIndex].canClimb : false;
 			isMiddle = tilePosY >= 0 && (tilePosY < totalArea.Height) ? tiles[index].canClimb : false;
 		}
