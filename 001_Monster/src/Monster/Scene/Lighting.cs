@@ -70,6 +70,7 @@ namespace Monster.Scene
                         // the "no cone" state, where all three directions are UnitX.
                         if(!isCastingShadows)
                         {
+                            pieAngle = 0.0f;
                             pieMid = pieStart = pieEnd = Vector2.UnitX;
                         }
                         if (!scheduleUpdate)
