@@ -446,8 +446,11 @@ namespace Monster.Scene
             var localContext = mainContext;
 
             layer.GetTileFromTilePosition(tileX, tileY, out var data);
-            data.filthCounter = 0;
-            data.material = default;
+            if (data != null)
+            {
+                data.filthCounter = 0;
+                data.material = default;
+            }
             GetTileTypeAndDistance(data, tileX, tileY, out var type, out var overlayType, out float distance);
 
             bool isOverlay = false;
@@ -575,22 +578,22 @@ namespace Monster.Scene
                     case TileType.PLATFORM_SLOPE_27_L_A:
                         // Marks the tile so neighbors and later passes see it as filled by an
                         // overlay.
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub27lSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub27lSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_27_R_A:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub27rSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub27rSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_45_L:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub45lSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub45lSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_45_R:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.stairsSub45rSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.stairsSub45rSprites;
                         break;
@@ -600,37 +603,37 @@ namespace Monster.Scene
                     case TileType.PLATFORM_MID:
                     case TileType.PLATFORM_LEFT:
                     case TileType.PLATFORM_RIGHT:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fenceSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fenceSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_27_L_A:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27laSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27laSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_27_L_B:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27lbSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27lbSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_27_R_A:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27raSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27raSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_27_R_B:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence27rbSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence27rbSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_45_L:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence45lSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence45lSprites;
                         break;
                     case TileType.PLATFORM_SLOPE_45_R:
-                        data.typeInt = (int)TileType.GENERATED;
+                        if (data != null) data.typeInt = (int)TileType.GENERATED;
                         overlay = mainContext.cacheEntry.fence45rSprites;
                         subOverlay = sameContext ? null : localContext.cacheEntry.fence45rSprites;
                         break;
