@@ -84,9 +84,9 @@ namespace Monster.Scene
 		{
 			float totalLength = 0;
 
-			// Starting at 1 keeps i - 1 in range. The last edge is left out of the sum because the
-			// loop stops at pathLength - 1.
-			for (int i = Math.Max(1, currentIndex); i < pathLength - 1; i++)
+			// Starting at 1 keeps i - 1 in range. The loop runs up to the last node, so the final
+			// edge is included in the sum.
+			for (int i = Math.Max(1, currentIndex); i < pathLength; i++)
 			{
 				totalLength += (path[i] - path[i - 1]).Length();
 			}
@@ -146,7 +146,7 @@ namespace Monster.Scene
 						minDistance = distance;
 						minDistanceSegment = segment;
 
-						previousIndex = currentIndex;
+						previousIndex = i;
 						currentIndex = i + 1;
 					}
 				}
@@ -234,9 +234,9 @@ namespace Monster.Scene
 
 		public void ClearObstacles()
 		{
-			// This assigns and does not OR, so an earlier pending recalculation is dropped when
+			// This ORs and does not assign, so an earlier pending recalculation is kept when
 			// there were no obstacles.
-			needsRecalculation = dynamicObstacles.Count != 0;
+			needsRecalculation |= dynamicObstacles.Count != 0;
 
 			dynamicObstacles.Clear();
 			dynamicObstaclesSet.Clear();
