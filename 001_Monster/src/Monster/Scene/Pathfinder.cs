@@ -406,7 +406,7 @@ namespace Monster.Scene
 					var neighbor = neighbors[i];
 					var weight = weights[i];
 					var neighborNode = pathfinder.lattice.GetNode(neighbor.X, neighbor.Y);
-					if (neighborNode.isDisabled)
+					if (neighborNode == null || neighborNode.isDisabled)
 					{
 						continue;
 					}
@@ -532,7 +532,7 @@ namespace Monster.Scene
 			{
 				current += 16 * direction;
 				var dist = Vector2.Dot(direction, (source - current));
-				if (dist < 0)
+				if (dist <= 0)
 				{
 					return source;
 				}
