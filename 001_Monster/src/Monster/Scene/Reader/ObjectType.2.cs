@@ -18,7 +18,7 @@ namespace Monster.Scene.Reader
         /// <summary>
         /// Depends on stringValue; a default-constructed property has a null stringValue.
         /// </summary>
-        public bool IsEmpty => stringValue.Length == 0;
+        public bool IsEmpty => string.IsNullOrEmpty(stringValue);
 
         public static Dictionary<string, TiledObjectProperty> TranslateProperties(List<RawTiledObjectProperty> properties)
         {
