@@ -34,6 +34,7 @@ namespace Monster.Scripting
         readonly string fileName;
         readonly string rootDirectory;
         readonly GraphSymbols symbols;
+        readonly ScriptContext initialContext;
         ScriptContext context;
 
         bool isLoaded;
@@ -60,6 +61,7 @@ namespace Monster.Scripting
             this.fileName = fileName;
             this.rootDirectory = rootDirectory;
             this.context = context;
+            this.initialContext = context;
             this.symbols = symbols;
             Out.Log("Loading scripts...");
             Reinitialize();
@@ -89,11 +91,12 @@ namespace Monster.Scripting
 
         void Reinitialize()
         {
+            this.context = initialContext;
             string scriptFilename = ScriptEnvironment.GetScriptFilename(rootDirectory, fileName);
 
             if (!File.Exists(scriptFilename))
             {
-                // The context is dropped on a failed load. Nothing in this class restores it.
+                // The context is dropped on a failed load. The next load restores it.
                 this.context = null;
                 string message = "File doesn't exist: " + scriptFilename;
                 this.errors.Add(new ScriptError(message, System.ConsoleColor.Red));
