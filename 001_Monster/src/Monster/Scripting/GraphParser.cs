@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 namespace Monster.Scripting
 {
@@ -275,6 +276,7 @@ namespace Monster.Scripting
             if (instructionPosition >= instructionLength)
             {
                 instructionLength = 0;
+                mode = ParserMode.INDENT;
                 return null;
             }
 
@@ -607,9 +609,9 @@ namespace Monster.Scripting
 
                 if (isFloat)
                 {
-                    // float.TryParse uses the current culture. Under a culture whose decimal
-                    // separator is not '.', "1.5" may not parse as expected.
-                    if (float.TryParse(new string(tmpBuffer, 0, tmpBufferLength), out float floatVal))
+                    // float.TryParse uses the invariant culture, so '.' is always the decimal
+                    // separator.
+                    if (float.TryParse(new string(tmpBuffer, 0, tmpBufferLength), NumberStyles.Float, CultureInfo.InvariantCulture, out float floatVal))
                     {
                         currentResolvableToValue = new GraphTree.FloatNode(floatVal);
                         return;
@@ -620,6 +622,7 @@ namespace Monster.Scripting
                     currentResolvableToValue = new GraphTree.IntNode(intVal);
                     return;
                 }
+                throw new GraphSyntaxError(Position, "Invalid number.");
             }
             // String literal
             else if (firstChar == '\"')
@@ -703,7 +706,7 @@ namespace Monster.Scripting
                 b = instruction[instructionPosition];
                 bool isDecimalPoint = (b == '.');
 
-                if (!(isDecimalPoint | (b >= '0' && b <= '9')))
+                if (!(isDecimalPoint | (b >= '0' && b <= '9') | (b == '-' && tmpBufferLength == 0)))
                     break;
 
                 // Any number of '.' marks the value as float. TryParse then rejects malformed text
@@ -744,9 +747,8 @@ namespace Monster.Scripting
                     isEscapeChar = false;
                 }
 
-                // Checked after each character, so an unterminated string throws. The first check
-                // inside TryMatchingChar still assumes at least one character follows the opening
-                // quote.
+                // Checked after each character, so an unterminated string throws. The first read
+                // still assumes at least one character follows the opening quote.
                 if (instructionPosition >= instructionLength)
                 {
                     throw GraphSyntaxError.CreateUnexpectedEndOfInstruction(Position);
@@ -798,12 +800,11 @@ namespace Monster.Scripting
         }
 
         /// <summary>
-        /// Does not check instructionLength. Callers rely on the buffer holding stale or zeroed
-        /// data past the end, so a match there can read beyond the current instruction.
+        /// Returns false at the end of the current instruction.
         /// </summary>
         private bool TryMatchingChar(char c)
         {
-            if (instruction[instructionPosition] != c)
+            if (instructionPosition >= instructionLength || instruction[instructionPosition] != c)
             {
                 return false;
             }
