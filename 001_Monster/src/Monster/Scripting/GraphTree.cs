@@ -855,7 +855,7 @@ namespace Monster.Scripting
 
         private static Node ConvertTypeToScript(object obj, ScriptPosition position)
         {
-            Type type = obj.GetType();
+            Type type = obj?.GetType();
 
             if (type == typeof(string))
             {
