@@ -521,7 +521,7 @@ namespace MonsterGenerated.Lua
 		/// <summary>
 		/// RenderResolution is registered without isType, unlike the other types here.
 		/// </summary>
-		private Monster.Engine.LuaApi.LuaMeta Generate_Monster_Engine_RenderTargetPool_RenderResolution(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
+		private unsafe Monster.Engine.LuaApi.LuaMeta Generate_Monster_Engine_RenderTargetPool_RenderResolution(string metaName, string shortName, Monster.Engine.LuaApi.LuaMeta genMeta = null, Monster.Engine.LuaApi.LuaMeta elementMeta = null, Monster.Engine.LuaApi.LuaMeta elementArrMeta = null)
 		{
 			Monster.Engine.LuaApi.LuaMeta metaObj = null;
 			
@@ -616,10 +616,10 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var obj_1 = api.CheckObj<Monster.Engine.RenderTargetPool.RenderResolution>(lua, 1);
-							// Assigns the field on the object returned by CheckObj. Scripts see
-							// the change only if that is the stored instance itself.
-							obj_1.width = (int)lua.CheckInteger(2);
+							var obj_1 = (Monster.Engine.RenderTargetPool.RenderResolution*)api.CheckVal(lua, 1);
+							// Assigns the field through a pointer to the stored value, so scripts
+							// see the change.
+							obj_1->width = (int)lua.CheckInteger(2);
 						}
 						catch(Exception ex)
 						{
@@ -657,8 +657,8 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var obj_1 = api.CheckObj<Monster.Engine.RenderTargetPool.RenderResolution>(lua, 1);
-							obj_1.height = (int)lua.CheckInteger(2);
+							var obj_1 = (Monster.Engine.RenderTargetPool.RenderResolution*)api.CheckVal(lua, 1);
+							obj_1->height = (int)lua.CheckInteger(2);
 						}
 						catch(Exception ex)
 						{
@@ -696,9 +696,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var obj_1 = api.CheckObj<Monster.Engine.RenderTargetPool.RenderResolution>(lua, 1);
+							var obj_1 = (Monster.Engine.RenderTargetPool.RenderResolution*)api.CheckVal(lua, 1);
 							// Uses Lua truthiness, so a missing argument sets the field to false.
-							obj_1.preserveContent = (bool)lua.ToBoolean(2);
+							obj_1->preserveContent = (bool)lua.ToBoolean(2);
 						}
 						catch(Exception ex)
 						{
