@@ -153,8 +153,8 @@ namespace MonsterGenerated.Lua
 				new LuaRegister{name = "PlatformLanguageToString",function = l=>{
 					try {
 						api.CheckMetaTable(l,1, out int meta);
-						// Index 1 is read both as the meta table and as the language value.
-						string str = Monster.Engine.Localization.PlatformLanguageToString(api.Check<Monster.Engine.LocalizationLanguage>(lua,1));
+						// Index 1 is read as the meta table and index 2 as the language value.
+						string str = Monster.Engine.Localization.PlatformLanguageToString(api.Check<Monster.Engine.LocalizationLanguage>(lua,2));
 						// The resulting string is pushed as a new object, and 1 is returned as the
 						// result count.
 						api.PushNewObject(l,-1, str, 0);
