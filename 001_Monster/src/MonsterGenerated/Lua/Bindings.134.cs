@@ -525,8 +525,8 @@ namespace MonsterGenerated.Lua {
       return metaObj;
     }
     /// <summary>
-    /// Registers jagged uint[][]. It also has create_0, which builds a two-dimensional array of
-    /// rows.
+    /// Registers jagged uint[][]. It also has create_0, which builds rows of a given column
+    /// count.
     /// </summary>
     private LuaMeta Generate_System_UInt32_Arr_Arr(string metaName, string shortName, LuaMeta genMeta = null, LuaMeta elementMeta = null, LuaMeta elementArrMeta = null) {
       LuaMeta metaObj = null;
@@ -593,12 +593,14 @@ namespace MonsterGenerated.Lua {
               var arrayMeta = api.CheckMeta (lua, 1, out var objIndex);
               var rows = (int) lua.CheckInteger (2);
               var columns = (int) lua.CheckInteger (3);
-              // A rectangular array of jagged rows: rows x columns slots, each holding a uint[]
-              // that starts null. For example rows 2 and columns 3 gives six null slots. The
-              // resulting object is a uint[,][], which is not the uint[][] this metatable
-              // registers, so Get, Set and isType on it depend on how the metatable's SetObj
-              // stores it.
-              arrayMeta.SetObj (objIndex, new System.UInt32[rows, columns][]);
+              // A jagged array of rows: rows outer slots, each holding a uint[] of columns
+              // elements that start at zero. For example rows 2 and columns 3 gives two rows of
+              // three zeros. The resulting object is the uint[][] this metatable registers.
+              var array = new System.UInt32[rows][];
+              for (var i = 0; i < rows; i++) {
+                array[i] = new System.UInt32[columns];
+              }
+              arrayMeta.SetObj (objIndex, array);
             } catch(Exception e) {
               HandleError(e);
             }
