@@ -330,9 +330,11 @@ namespace MonsterGenerated.Lua {
 					meta = api.CheckMeta(lua, 1, out n);
 					var rows = (int)lua.CheckInteger(2);
 					var cols = (int)lua.CheckInteger(3);
-					// This allocates a rectangular array whose elements are GenSpriteSheet arrays,
-					// so its runtime type is not the GenSpriteSheet[][] that isType checks for.
-					meta.SetObj(n, new Monster.Scene.GenSpriteSheet[rows, cols][]);
+					// This allocates rows inner GenSpriteSheet arrays of cols slots each, so its
+					// runtime type is the GenSpriteSheet[][] that isType checks for.
+					var arr_0 = new Monster.Scene.GenSpriteSheet[rows][];
+					for (int i = 0; i < rows; i++) arr_0[i] = new Monster.Scene.GenSpriteSheet[cols];
+					meta.SetObj(n, arr_0);
 				}
 				catch (Exception e) { HandleError(e); } return 0; })},
 				new LuaRegister(){ name = "__close", function = closeFunc },
