@@ -31,6 +31,7 @@ namespace MonsterGenerated.Lua {
                 // SentryDrone exposes only a constructor, readable fields, three writable fields
                 // and two statics. Scripts cannot call any SentryDrone method through this table.
                 api.RegisterMeta(lua, $"SentryDrone", out meta, out metaObj);
+                api.RegisterType<SentryDrone>(() => metaObj);
                 // Constructor pattern: the caller passes the metatable as argument 1, and the new
                 // object is bound through that metatable. The callback returns 0 because the
                 // object is not pushed as a separate result.
