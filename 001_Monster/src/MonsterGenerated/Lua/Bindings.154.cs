@@ -1666,7 +1666,7 @@ namespace MonsterGenerated.Lua
             meta = api.SetAsIndex(typeof(Monster.Engine.EngineObject), typeof(Monster.Engine.Components.CarrionComponent),index);
             meta = api.SetAsIndex(typeof(Monster.Engine.GameObject), typeof(Monster.Engine.Components.CarrionComponent),index);
             meta = api.SetAsIndex(typeof(Monster.Engine.EngineObject), typeof(Monster.Engine.Components.FMODComponent),index);
-            meta = api.SetAsIndex(typeof(Monster.Engine.Components.FMODComponent), typeof(Monster.Engine.Components.EngineComponent),index);
+            meta = api.SetAsIndex(typeof(Monster.Engine.Components.EngineComponent), typeof(Monster.Engine.Components.FMODComponent),index);
             // Fourth pass: enum values, controller flags and UI text keys, each exposed as a
             // getter with no arguments.
             index = api.PerformIndex((state) =>
