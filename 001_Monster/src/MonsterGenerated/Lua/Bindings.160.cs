@@ -592,7 +592,7 @@ namespace MonsterGenerated.Lua
             {
                 var self = (Microsoft.Xna.Framework.Matrix*) api.CheckVal(lua, 1);
                 var key = (int) lua.CheckInteger(2);
-                (*self)[key] = (float) lua.CheckNumber(2);
+                (*self)[key] = (float) lua.CheckNumber(3);
             }
             catch (Exception e)
             {
@@ -622,7 +622,7 @@ namespace MonsterGenerated.Lua
             {
                 var self = (Microsoft.Xna.Framework.Matrix*) api.CheckVal(lua, 1);
                 var key = (int) lua.CheckInteger(2);
-                (*self)[key] = (float) lua.CheckNumber(2);
+                (*self)[key] = (float) lua.CheckNumber(3);
             }
             catch (Exception e)
             {
