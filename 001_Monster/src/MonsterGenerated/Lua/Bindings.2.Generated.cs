@@ -294,7 +294,9 @@ namespace MonsterGenerated.Lua
 							// create_0 reads a second size from slot 3. Both sizes pass through
 							// the same unchecked Int32 cast, and a negative value throws.
 							var p2 = (System.Int32)lua.CheckInteger(3);
-							selfMeta.SetObj(selfRefIndex, new Monster.Engine.ButtonGlyphDefinition[p1, p2][]);
+							var arr = new Monster.Engine.ButtonGlyphDefinition[p1][];
+							for (int i = 0; i < p1; i++) arr[i] = new Monster.Engine.ButtonGlyphDefinition[p2];
+							selfMeta.SetObj(selfRefIndex, arr);
 							return 0;
 						}
 						catch (System.Exception ex) { 
