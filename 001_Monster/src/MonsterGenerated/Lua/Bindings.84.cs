@@ -1359,20 +1359,22 @@ lua.PushInteger((long)ret);
 										})},
 										new LuaRegister() { name = "QuadraticBezierCurve", function = new KeraLua.LuaFunction((state) => {
 											try {
-											 lua.CheckType(1,LuaType.Table);
+											 var argOffset = lua.Type(1) == LuaType.Table ? 1 : 0;
 System.Int32 pointCount;
-					// The table at argument 1 must already hold a numeric pointCount field, or the
-					// call throws before any other argument is read; the value read here is
-					// overwritten by the out parameter and is never returned to Lua.
+					// A table holding a numeric pointCount field may come first; when given, the
+					// value read here is overwritten by the out parameter, which is returned to Lua
+					// after the point table.
+					if(argOffset == 1) {
 					if(lua.GetField(1,"pointCount") == LuaType.Number) {
 						pointCount = (System.Int32)lua.ToNumber(-1);
 					} else {
 						throw new System.Exception("Missing pointCount for out variable");
 					}
 					lua.Pop(1);
-var start = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 2);
-var controlPoint = CheckEngineVector2(3);
-var end = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 4);
+					}
+var start = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 1 + argOffset);
+var controlPoint = CheckEngineVector2(2 + argOffset);
+var end = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 3 + argOffset);
 var points = Monster.Engine.EngineMath.QuadraticBezierCurve(out pointCount, start, controlPoint, end);
 lua.CreateTable(0, 0);
 var index1 = 0;
@@ -1382,28 +1384,31 @@ foreach (var item1 in points) {
     lua.SetTable(-3);
     index1++;
 }
+lua.PushInteger((long)pointCount);
 											} catch (System.Exception ex) {
 												HandleError(ex);
 											}
-											return 1;
+											return 2;
 										})},
 										new LuaRegister() { name = "CubicBezierCurve", function = new KeraLua.LuaFunction((state) => {
 											try {
-											 lua.CheckType(1,LuaType.Table);
+											 var argOffset = lua.Type(1) == LuaType.Table ? 1 : 0;
 System.Int32 pointCount;
-					// Same contract as QuadraticBezierCurve: argument 1 must be a table with a
-					// numeric pointCount, otherwise the call throws; the out value that comes back
-					// is not pushed, so only the point table reaches Lua.
+					// Same contract as QuadraticBezierCurve: an optional leading table with a
+					// numeric pointCount may be given; the out value that comes back is pushed
+					// after the point table.
+					if(argOffset == 1) {
 					if(lua.GetField(1,"pointCount") == LuaType.Number) {
 						pointCount = (System.Int32)lua.ToNumber(-1);
 					} else {
 						throw new System.Exception("Missing pointCount for out variable");
 					}
 					lua.Pop(1);
-var start = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 2);
-var startControlPoint = CheckEngineVector2(3);
-var endControlPoint = CheckEngineVector2(4);
-var end = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 5);
+					}
+var start = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 1 + argOffset);
+var startControlPoint = CheckEngineVector2(2 + argOffset);
+var endControlPoint = CheckEngineVector2(3 + argOffset);
+var end = api.CheckObj<Monster.Engine.Geometry.Primitives.Linef>(lua, 4 + argOffset);
 var points = Monster.Engine.EngineMath.CubicBezierCurve(out pointCount, start, startControlPoint, endControlPoint, end);
 lua.CreateTable(0, 0);
 var index2 = 0;
@@ -1413,10 +1418,11 @@ foreach (var item2 in points) {
     lua.SetTable(-3);
     index2++;
 }
+lua.PushInteger((long)pointCount);
 											} catch (System.Exception ex) {
 												HandleError(ex);
 											}
-											return 1;
+											return 2;
 										})},
 										new LuaRegister() { name = "GetSimpleRandRaw", function = new KeraLua.LuaFunction((state) => {
 											try {
