@@ -145,7 +145,7 @@ regs[0] =new KeraLua.LuaRegister()
     catch(Exception e) {
         HandleError(e);
     }
-    return 3;
+    return 2;
 }) };
 var added =api.AddGenType(typeof(Monster.Engine.Input.GamepadIdentification), metaName, regs, /* elementSize */ 0);
 metaObj=added;
