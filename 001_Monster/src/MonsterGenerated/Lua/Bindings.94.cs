@@ -163,6 +163,7 @@ api.CheckObj<Monster.Engine.Input.KeyCombinationEntryVariants>(lua, 1).entries =
 				new LuaRegister() { name = "__close", function = closeFunc },
 				new LuaRegister() { name="__gc", function = gcFunc },
 				new LuaRegister() { name = "free", function = closeFunc },
+				new LuaRegister() { name = null, function = null },
 			};
 				metaObj = api.AddGenType (typeof(Monster.Engine.Input.KeyCombinationEntryVariants), metaName, registers, 0);
 				metaObj.SetGlobal (shortName);
@@ -289,6 +290,7 @@ api.CheckObj<Monster.Engine.Input.KeyCombinationState>(lua, 1).code = (Monster.E
 				new LuaRegister() { name = "__close", function = closeFunc },
 				new LuaRegister() { name="__gc", function = gcFunc },
 				new LuaRegister() { name = "free", function = closeFunc },
+				new LuaRegister() { name = null, function = null },
 			};
 				metaObj = api.AddGenType (typeof(Monster.Engine.Input.KeyCombinationState), metaName, registers, 0);
 				metaObj.SetGlobal (shortName);
@@ -424,6 +426,7 @@ api.CheckObj<Monster.Engine.Input.KeyCombinationNode>(lua, 1).state = api.CheckO
 				new LuaRegister() { name = "__close", function = closeFunc },
 				new LuaRegister() { name="__gc", function = gcFunc },
 				new LuaRegister() { name = "free", function = closeFunc },
+				new LuaRegister() { name = null, function = null },
 			};
 				metaObj = api.AddGenType (typeof(Monster.Engine.Input.KeyCombinationNode), metaName, registers, 0);
 				metaObj.SetGlobal (shortName);
@@ -513,6 +516,7 @@ api.CheckObj<Monster.Engine.Input.CombinationNodePath>(lua, 1).level = (int32_t)
 				new LuaRegister() { name = "__close", function = closeFunc },
 				new LuaRegister() { name="__gc", function = gcFunc },
 				new LuaRegister() { name = "free", function = closeFunc },
+				new LuaRegister() { name = null, function = null },
 			};
 				metaObj = api.AddGenType (typeof(Monster.Engine.Input.CombinationNodePath), metaName, registers, 8);
 				metaObj.SetGlobal (shortName);
@@ -606,6 +610,7 @@ api.CheckObj<Monster.Engine.Input.CombinationNodePath>(lua, 1).level = (int32_t)
 				new LuaRegister() { name = "__close", function = closeFunc },
 				new LuaRegister() { name="__gc", function = gcFunc },
 				new LuaRegister() { name = "free", function = closeFunc },
+				new LuaRegister() { name = null, function = null },
 			};
 				metaObj = api.AddGenType (typeof(Monster.Engine.Input.KeyCombinationScheme), metaName, registers, 0);
 				metaObj.SetGlobal (shortName);
@@ -640,6 +645,7 @@ api.CheckObj<Monster.Engine.Input.CombinationNodePath>(lua, 1).level = (int32_t)
 				new LuaRegister() { name = "__close", function = closeFunc },
 				new LuaRegister() { name="__gc", function = gcFunc },
 				new LuaRegister() { name = "free", function = closeFunc },
+				new LuaRegister() { name = null, function = null },
 			};
 				metaObj = api.AddGenType (typeof(Monster.Engine.Input.MouseCaptureMode), metaName, registers, 4);
 				metaObj.SetGlobal (shortName);
@@ -679,6 +685,7 @@ api.CheckObj<Monster.Engine.Input.CombinationNodePath>(lua, 1).level = (int32_t)
 				new LuaRegister() { name = "__close", function = closeFunc },
 				new LuaRegister() { name="__gc", function = gcFunc },
 				new LuaRegister() { name = "free", function = closeFunc },
+				new LuaRegister() { name = null, function = null },
 			};
 				// Each member is exposed only through its own getter above, so a new enum member
 				// needs its own register and a larger array size.
