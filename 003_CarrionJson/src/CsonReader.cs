@@ -262,6 +262,10 @@ namespace CarrionJson
                 case 17:
                     bufferPosition++;
                     bytesToSkip = ReadInt();
+                    if (token == 17)
+                    {
+                        bytesToSkip <<= 2;
+                    }
                     bufferPosition += bytesToSkip;
                     break;
                 // object
@@ -560,6 +564,18 @@ namespace CarrionJson
                     objValue = true;
                     break;
                 }
+                case 0x05:
+                {
+                    bufferPosition++;
+                    if (typeCode == TypeCode.Decimal)
+                    {
+                        return ReadDecimal();
+                    }
+                    objValue = ReadDecimal();
+                    break;
+                }
+                default:
+                    throw JsonSyntaxError.CreateUnexpectedToken(this, token.ToString());
             }
             if (cachedType.isEnum)
             {
@@ -722,6 +738,17 @@ namespace CarrionJson
             {
                 bufferPosition += 8;
                 return *(double*)buf;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        private unsafe decimal ReadDecimal()
+        {
+            RequireBytes(16);
+            fixed(byte* buf = &buffer[bufferPosition])
+            {
+                bufferPosition += 16;
+                return *(decimal*)buf;
             }
         }
 
