@@ -19,6 +19,10 @@ namespace CarrionJson
 
         public int GetData(ref byte[] data)
         {
+            if (data.Length < bufferPosition)
+            {
+                Array.Resize(ref data, bufferPosition);
+            }
             Buffer.BlockCopy(dataBuffer, 0, data, 0, bufferPosition);
             return bufferPosition;
         }
