@@ -90,7 +90,7 @@ namespace CarrionJson
                 throw new ArgumentOutOfRangeException(nameof(length));
             }
             JsonUtils.EnsureSize(ref buffer, length);
-            fixed (byte* dataPtr = &data[0])
+            fixed (byte* dataPtr = data)
             {
                 var size = Size;
                 for (int i = 0, offset = 0; i < length; i++, offset += size)
@@ -110,7 +110,7 @@ namespace CarrionJson
             {
                 throw new ArgumentOutOfRangeException(nameof(length));
             }
-            fixed (byte* dataPtr = &data[0])
+            fixed (byte* dataPtr = data)
             {
                 var tmpBuf = (T[])obj;
                 var size = Size;
