@@ -60,6 +60,8 @@ namespace CarrionJson
                             state = last ? NumberParserStates.PARSE_END : NumberParserStates.BEFORE_DECIMAL_DIGITS;
                         else if (c == '.')
                             state = NumberParserStates.AFTER_DECIMAL_DIGITS;
+                        else if (c == 'E' || c == 'e')
+                            state = NumberParserStates.EXP_PLUS_MINUS;
                         else
                             return false;
 
@@ -94,6 +96,8 @@ namespace CarrionJson
                             state = NumberParserStates.AFTER_EXPONENT_DIGITS;
                         else if (c >= '0' && c <= '9')
                             state = last ? NumberParserStates.PARSE_END : NumberParserStates.AFTER_EXPONENT_DIGITS;
+                        else
+                            return false;
 
                         break;
                     case NumberParserStates.AFTER_EXPONENT_DIGITS:
