@@ -578,6 +578,9 @@ namespace CarrionJson
             int openings = 1;
             while (openings > 0)
             {
+                if (IsFinished)
+                    throw JsonSyntaxError.CreateUnexpectedEndOfStream(this);
+
                 if (currentCharacter == '"')
                 {
                     ReadStringEntity();
