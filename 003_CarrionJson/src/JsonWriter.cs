@@ -121,9 +121,7 @@ namespace CarrionJson
                     case TypeCode.Int32: writer.Write((int) value); break;
                     case TypeCode.Int64: writer.Write((long) value); break;
                     default:
-                        writer.Write('"');
-                        writer.Write(value);
-                        writer.Write('"');
+                        WriteString(JsonUtils.EscapeString(Convert.ToString(value, writer.FormatProvider)));
                         break;
                 }
             }
