@@ -174,14 +174,14 @@ static uint64_t folderBytes(const char *folder)
 #define SET_TEXT(field) Update *u = update(handle); if (!u || strlen(text) >= sizeof u->item.field) return false; strcpy(u->item.field, text); return true;
 
 API void *SteamAPI_SteamUGC_v014(void) { return &self; }
-API uint64_t SteamAPI_ISteamUGC_CreateItem(void *p, uint64_t app, int32_t type)
+API uint64_t SteamAPI_ISteamUGC_CreateItem(void *p, uint32_t app, int32_t type)
 {
 	if (!running || itemCount == 32) return 0;
 	items[itemCount] = (Item){ .id = 1000 + itemCount, .owner = user, .visibility = 2 };
 	CreateItemResult r = { OK, items[itemCount++].id, false };
 	return callResult(CREATE_ITEM, &r, sizeof r);
 }
-API uint64_t SteamAPI_ISteamUGC_StartItemUpdate(void *p, uint64_t app, uint64_t id)
+API uint64_t SteamAPI_ISteamUGC_StartItemUpdate(void *p, uint32_t app, uint64_t id)
 {
 	Item *it = item(id);
 	if (!running || !it || it->owner != user || updateCount == 8) return 0;

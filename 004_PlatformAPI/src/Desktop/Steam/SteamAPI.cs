@@ -285,14 +285,14 @@ namespace PlatformAPI.Desktop.Steam
 		/// GetAPICallResult or ManualDispatch_GetAPICallResult.
 		/// </summary>
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-		internal delegate ulong steamapi_createitem(IntPtr ugc, ulong consumerAppId, EWorkshopFileType fileType);
+		internal delegate ulong steamapi_createitem(IntPtr ugc, uint consumerAppId, EWorkshopFileType fileType);
 
 		/// <summary>
 		/// Returns an update handle that the SetItem calls and SubmitItemUpdate below take as their
 		/// handle argument.
 		/// </summary>
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-		internal delegate ulong steamapi_startitemupdate(IntPtr ugc, ulong consumerAppId, ulong publishedFileId);
+		internal delegate ulong steamapi_startitemupdate(IntPtr ugc, uint consumerAppId, ulong publishedFileId);
 
 		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -23,7 +23,7 @@ namespace PlatformAPI.Desktop.Steam
 
         private readonly PlatformDesktopSteam steam;
         private readonly IntPtr ugcPtr;
-        private const ulong appId = 0;
+        private const uint appId = 0;
         private const uint buildPathBufferSize = 2048;
 
         /// <summary>
