@@ -53,10 +53,10 @@ namespace PlatformAPI.Desktop.Steam
                 if(error != SteamAPICallFailure.None)
                 {
                     RaiseError(UGCError.CREATE_FAIL, Errors.steamAPICallFailed);
+                    return;
                 }
 
-                // This read still runs after a call-failure error above, since that branch does
-                // not return.
+                // This read runs only when the call itself did not fail.
                 CreateItemResult result = Marshal.PtrToStructure<CreateItemResult>(callbackData);
 
                 if(result.result != DetailedResult.OK)
@@ -101,6 +101,7 @@ namespace PlatformAPI.Desktop.Steam
                 if (error != SteamAPICallFailure.None)
                 {
                     RaiseError(UGCError.SUBMIT_FAIL, Errors.steamAPICallFailed);
+                    return;
                 }
 
                 SubmitItemUpdateResult result = Marshal.PtrToStructure<SubmitItemUpdateResult>(callbackData);
@@ -261,8 +262,8 @@ namespace PlatformAPI.Desktop.Steam
                         break;
                 }
 
-                // Decoded as ASCII, so bytes above 127 in the path become '?'.
-                modPaths.Add(Encoding.ASCII.GetString(pathBuffer, 0, (int)j));
+                // Decoded as UTF-8, the encoding Steam uses for paths.
+                modPaths.Add(Encoding.UTF8.GetString(pathBuffer, 0, (int)j));
             }
 
             return modPaths.ToArray();
