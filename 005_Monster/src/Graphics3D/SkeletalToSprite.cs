@@ -565,6 +565,7 @@ namespace Monster.Graphics3D
 			public void Reset()
 			{
 				totalFrames = 0;
+				position = Vector2.Zero;
 				newColumns.Clear();
 				columns.Clear();
 				columnIndex = 0;
