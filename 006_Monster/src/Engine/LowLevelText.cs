@@ -63,6 +63,10 @@ public static class LowLevelText {
 		if (integral != number) {
 			long multiplier = powersOfTen[places];
 			long fractional = Math.Abs((long)Math.Round((number - integral) * multiplier));
+			if (fractional >= multiplier) {
+				fractional -= multiplier;
+				integral += number < 0 ? -1 : 1;
+			}
 			// Trailing zeros of the fraction are dropped; for example, 1.5 with 3 places gives
 			// "1.5".
 			bool omitZeroes = true;
@@ -74,8 +78,10 @@ public static class LowLevelText {
 					omitZeroes = false;
 				}
 			}
-			characters[--index] = '.';
-			count++;
+			if (!omitZeroes) {
+				characters[--index] = '.';
+				count++;
+			}
 		}
 
 		ItoaBase(integral, 10, characters, ref index, ref count);
