@@ -187,10 +187,11 @@ public struct ArrangedSingleSpriteInfoEnumerator : IEnumerator<SingleSpriteFile>
 	private int x, y, index;
 
 	public ArrangedSingleSpriteInfoEnumerator(ArrangedSpritesFile arrangedSprites) {
-		x = -1;
-		y = 0;
-		// Starts one before trimStart, so the first MoveNext reaches trimStart. The yielded cell,
-		// however, always starts at the grid origin, whatever trimStart is.
+		int cols = arrangedSprites.colsRows.x;
+		x = cols != 0 ? arrangedSprites.trimStart % cols - 1 : -1;
+		y = cols != 0 ? arrangedSprites.trimStart / cols : 0;
+		// Starts one before trimStart, so the first MoveNext reaches trimStart. The grid position
+		// starts one cell before trimStart too, so the first yielded cell is the one at trimStart.
 		index = arrangedSprites.trimStart - 1;
 		// For example, a 4x3 grid with trimEnd 2 gives count 10, so iteration stops after index 9.
 		count = arrangedSprites.colsRows.x * arrangedSprites.colsRows.y - arrangedSprites.trimEnd;
@@ -405,7 +406,7 @@ public class SpritesheetFile {
 	}
 
 	public void SaveToJson(JsonSerializer serializer, string rootDirectory, string fileName) {
-		using FileStream fs = new FileStream(fileName, FileMode.Create);
+		using FileStream fs = new FileStream(Path.Combine(rootDirectory, fileName), FileMode.Create);
 		using StreamWriter sw = new StreamWriter(fs);
 		using JsonWriter jw = new JsonWriter(sw);
 		serializer.Serialize(this, jw);
