@@ -11,11 +11,10 @@ namespace Monster.Animation
         public float transitionTime = 0.25f;
         
         /// <summary>
-        /// Only the first clip is used; the base takes its duration. Note that the last two base
-        /// arguments both pass syncTimeOffsetWithPrevious.
+        /// Only the first clip is used; the base takes its duration.
         /// </summary>
         public Animation3DNode(GameSystem game, SkeletalAnimation skeletalAnimation, uint flags = 0, bool syncTimeScaleWithPrevious = false, bool syncTimeOffsetWithPrevious = false)
-            : base(game, skeletalAnimation.clips[0].duration, flags, syncTimeOffsetWithPrevious, syncTimeOffsetWithPrevious)
+            : base(game, skeletalAnimation.clips[0].duration, flags, syncTimeScaleWithPrevious, syncTimeOffsetWithPrevious)
         {
             this.clip = skeletalAnimation.clips[0];
         }
