@@ -86,10 +86,8 @@ namespace Monster.Engine.UI
             if (rightFrames > 0)
                 rightFrames--;
 
-            // Both buttons feed the same MOUSE_PRESSED bit. If either one is held, the bit is set
-            // in lowLevelNav.
             this.ProcessStroke(UINavigation.MOUSE_PRESSED, this.isMouseClick);
-            this.ProcessStroke(UINavigation.MOUSE_PRESSED, this.isAltMouseClick);
+            this.ProcessStroke(UINavigation.ALT_MOUSE_PRESSED, this.isAltMouseClick);
             this.ProcessStroke(UINavigation.ACTION, actionTriggered);
             this.ProcessStroke(UINavigation.BACK, scheme.uiBack.IsTriggered);
             
