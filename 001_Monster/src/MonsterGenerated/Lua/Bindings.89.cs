@@ -1178,7 +1178,7 @@ namespace MonsterGenerated.Lua {
 					new LuaRegister() { name = "get_MOUSE_PRESSED", function = (state) => {
 							try {
 								// Lua integers are 64-bit, so these small masks combine without
-								// overflow. The full set of distinct bits shown sums to 1023.
+								// overflow. The full set of distinct bits shown sums to 2047.
 								lua.PushInteger(512);
 							} catch (Exception e2) { HandleError(e2); }
 							return 1;
@@ -1186,9 +1186,7 @@ namespace MonsterGenerated.Lua {
 					},
 					new LuaRegister() { name = "get_ALT_MOUSE_PRESSED", function = (state) => {
 							try {
-								// This returns the same bit as MOUSE_PRESSED, so a mask test with
-								// either getter matches both.
-								lua.PushInteger(512);
+								lua.PushInteger(1024);
 							} catch (Exception e2) { HandleError(e2); }
 							return 1;
 						}
