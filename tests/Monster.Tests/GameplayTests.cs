@@ -2,6 +2,8 @@ using System;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
+using Monster.Animation;
+using Monster.Engine;
 using Monster.Engine.Input;
 using Monster.Gameplay;
 using Monster.Gameplay.AI;
@@ -152,6 +154,31 @@ namespace Monster.Tests
             Assert.True(Chase("guard", new[] { Keys.M }, e => e.CurrentSystem.AllParticles.Bullets.UsedParticles > 0, 30000));
             Assert.True(game.Do(e => e.CurrentSystem.AllParticles.Casings.UsedParticles > 0));
             Assert.True(game.Do(e => (bool)Get(Get(Human(e, "guard"), "aiController"), "isAlarmed")));
+        }
+
+        [Fact]
+        public void Animation_SetProgress_IsTheProgressReadBack_WhateverTheDuration()
+        {
+            // The turning and prop animations that take over a progress are not one second long.
+            var node = new AnimationNode(null, Color.White, 0.5f);
+            node.SetProgress(0.5);
+            Assert.Equal(0.5f, node.GetProgress());
+        }
+
+        [Fact]
+        public void CameraSweep_ANotifyStepAfterAHuman_HoldsTheCameraOnHim()
+        {
+            LoadLab();
+            var (target, human) = game.Do(e =>
+            {
+                var camera = World(e).Camera;
+                var sweep = new CameraSweep(e).Start(camera).SweepTo(Human(e, "scientist"), 1).SweepNotify(new CameraSweepEvent(), 1);
+                sweep.Sweep();
+                sweep.FastForward();
+                sweep.Upadate();
+                return (sweep.GetTarget(camera, 1), Human(e, "scientist")._Followable_Position(1));
+            });
+            Assert.Equal(human, target);
         }
     }
 }
