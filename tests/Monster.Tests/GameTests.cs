@@ -9,6 +9,7 @@ using Monster.Engine.Configuration;
 using Monster.Engine.Input;
 using Monster.Engine.UI;
 using Monster.Engine.UI.Popups;
+using Monster.GameConsole;
 using Monster.Gameplay;
 using Monster.Menu;
 using Monster.Menu.Controls;
@@ -104,6 +105,23 @@ namespace Monster.Tests
         {
             Assert.Contains("Unknown command: no_such_command", game.Console("no_such_command"));
             Assert.Contains("Command get_setting expects 1 arguments, got 0", game.Console("get_setting"));
+        }
+
+        [Fact]
+        public void Console_TextAfterALineBreak_StaysWhenMoreIsWrittenOnItsLine()
+        {
+            string line = game.Do(e =>
+            {
+                Out.consoleDisplay.Write("one" + Environment.NewLine + "two");
+                Out.consoleDisplay.Write(" three");
+                const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+                object current = typeof(ConsoleDisplay).GetField("currentLine", flags).GetValue(Out.consoleDisplay);
+                string text = "";
+                foreach (object part in (System.Collections.IEnumerable)current.GetType().GetField("parts", flags).GetValue(current))
+                    text += (string)part.GetType().GetField("text", flags).GetValue(part);
+                return text;
+            });
+            Assert.Equal("two three", line);
         }
 
         [Fact]
