@@ -24,6 +24,12 @@ namespace Monster.Tests
 
         public class Path { public Point start; public List<Point> points; }
 
+        public class Reading { public char mark; }
+
+        public class OldSave { public uint[] marks; public int level; }
+
+        public class NewSave { public int level; }
+
         public class PointFormatter : CustomJsonFormatter<Point>
         {
             public int saved, read;
@@ -68,6 +74,21 @@ namespace Monster.Tests
             var serializer = new JsonSerializer(JsonOptions.NONE);
             byte[] bytes = serializer.SerializeToBinary(Sample());
             AssertSame(Sample(), serializer.DeserializeFromBinary<Node>(bytes, bytes.Length));
+        }
+
+        [Fact]
+        public void Json_RoundTripsQuoteChar()
+        {
+            var serializer = new JsonSerializer();
+            Assert.Equal('"', serializer.Deserialize<Reading>(serializer.Serialize(new Reading { mark = '"' })).mark);
+        }
+
+        [Fact]
+        public void Cson_SkipsUnknownUintArrayMember()
+        {
+            var serializer = new JsonSerializer();
+            byte[] bytes = serializer.SerializeToBinary(new OldSave { marks = new uint[] { 1, 2, 3 }, level = 4 });
+            Assert.Equal(4, serializer.DeserializeFromBinary<NewSave>(bytes).level);
         }
 
         [Fact]
