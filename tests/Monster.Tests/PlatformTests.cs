@@ -148,6 +148,25 @@ namespace Monster.Tests
 		}
 
 		[Fact]
+		public void SteamWorkshopListsASubscribedItemInAnAccentedFolder()
+		{
+			UGC ugc = StartSteam(7).UGC;
+			ulong created = 0;
+			ugc.OnCreateItem += (item, agreement) => created = item;
+			string content = Directory.CreateDirectory(Path.Combine(dataHome, "José", "mod")).FullName;
+
+			ugc.CreateNewMod();
+			platform.Update();
+			ugc.StartModUpdate(created);
+			ugc.SetModContentDirectory(content);
+			ugc.SubmitModUpdate("first");
+			platform.Update();
+			SteamStandIn_Subscribe(created);
+
+			Assert.Contains(content, ugc.GetSubscribedMods());
+		}
+
+		[Fact]
 		public void AnotherSteamAccountRaisesOnUserChangeWithItsOwnSettings()
 		{
 			Platform steam = StartSteam(7);
