@@ -80,6 +80,13 @@ namespace Monster.Tests
         });
 
         [Fact]
+        public void ArrangedSprites_LeaveOutTrimmedCells()
+        {
+            var arranged = new ArrangedSpritesFile { rect = new SpriteRect { w = 64, h = 16 }, colsRows = new SpritePointInt { x = 4, y = 1 }, trimStart = 1 };
+            Assert.Equal(new[] { 16f, 32f, 48f }, arranged.Select(s => s.rect.x).ToArray());
+        }
+
+        [Fact]
         public void AnimationSuite_GivesTextureFramesAndEntries() => OnDevice(c =>
         {
             var suite = c.Load<AnimationSuite>("Animations/RegularMale");
