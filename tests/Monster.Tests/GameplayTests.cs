@@ -134,6 +134,37 @@ namespace Monster.Tests
         }
 
         [Fact]
+        public void Monster_AskedToShedMoreNodesThanItHas_KeepsItsLastNode()
+        {
+            LoadLab();
+            // Grown to its class's 5 nodes, then back to the class's 3 with at least 5 to go, as a
+            // script may ask: every node but one goes.
+            Assert.Equal(5, game.Do(e => { Player(e).ChangeSizeToClass(MonsterClass.INFILTRATOR, PlayerManager.NodeResource.HIVE, 0, Gameplay.Objects.Monster.MonsterSizeChange.MAX_OUT); return Player(e).allNodes.Count; }));
+            Assert.Equal(-4, game.Do(e => Player(e).ChangeSizeToClass(MonsterClass.INFILTRATOR, PlayerManager.NodeResource.HIVE, 5)));
+            Assert.Single(game.Do(e => Player(e).allNodes));
+        }
+
+        [Fact]
+        public void Monster_LosingItsCloakWhileCloaked_IsSeenAgain()
+        {
+            LoadLab();
+            // Once it rests on the floor, away from its fall's hurt, which uncloaks it anyway.
+            Assert.True(game.WaitUntil(e => World(e).SecondsSinceStart > 3 && Player(e).allNodes.Exists(n => n.IsTouchingWalls), 20000));
+            double start = game.Do(e =>
+            {
+                var skills = Player(e).SkillLevels;
+                skills.SetSkillLevel(SkillUpgradeType.INFILTRATOR_DEFENSIVE, 1);
+                skills.charge = 100;
+                Player(e).ClassSkills.GetSkillByType<Gameplay.Objects.Monster.LightBendingSkill>(SkillUpgradeType.INFILTRATOR_DEFENSIVE).Update(null, true, false);
+                // The upgrade is gone, as after a level reset, while the cloak is on.
+                skills.SetSkillLevel(SkillUpgradeType.INFILTRATOR_DEFENSIVE, 0);
+                return e.time;
+            });
+            Assert.True(game.WaitUntil(e => e.time > start + 1, 10000));
+            Assert.False(game.Do(e => Player(e).IsInvisible));
+        }
+
+        [Fact]
         public void Scientist_SeesTheMonster_Panics_AndRunsAway()
         {
             LoadLab();
