@@ -211,5 +211,15 @@ namespace Monster.Tests
             });
             Assert.Equal(human, target);
         }
+
+        [Fact]
+        public void SmoothNode_StartedOn_StaysOn_UntilItGetsAnInput()
+        {
+            LoadLab();
+            var smooth = game.Do(e => World(e).Circuit.Smooth(1f, 0.25f, 0.25f));
+            ulong end = game.Do(e => e.CurrentPhysicsFrame) + 30;
+            Assert.True(game.WaitUntil(e => e.CurrentPhysicsFrame >= end, 30000));
+            Assert.Equal(1f, game.Do(e => smooth.Value));
+        }
     }
 }
