@@ -177,6 +177,28 @@ namespace Monster.Tests
         }
 
         [Fact]
+        public void SmokePuffs_LetGoTogether_TurnBothWays()
+        {
+            LoadLab();
+            // Sixteen still puffs at one spot, all let go unturned: each takes its own random
+            // between the smoke's left and right turn, so some turn one way and some the other.
+            var spot = game.Do(e => Player(e).CurrentPosition + new Vector2(0.5f, -40.25f));
+            game.Do(e => { for (int i = 0; i < 16; i++) e.CurrentSystem.AllParticles.Smoke.AddParticle(spot, Vector2.Zero); });
+            Assert.True(game.WaitUntil(e =>
+            {
+                var smoke = e.CurrentSystem.AllParticles.Smoke;
+                bool left = false, right = false;
+                for (int i = 0; i < smoke.UsedParticles; i++)
+                    if (smoke.positions[i] == spot)
+                    {
+                        left |= smoke.directions[i].Y < 0;
+                        right |= smoke.directions[i].Y > 0;
+                    }
+                return left && right;
+            }, 10000));
+        }
+
+        [Fact]
         public void Guard_SeesTheMonster_AndFiresHisPistol()
         {
             LoadLab();
