@@ -256,8 +256,8 @@ api.SetObj(lua,3,(object)item);}catch(Exception e){HandleError(e);}return 0;})},
                 // As in every binding here, the getter defers reading metaObj until reserve is
                 // called.
                 LuaApi.LuaMeta metaObj = null; Func<LuaApi.LuaMeta> metaGetter = () => { return metaObj; };
-                // create_0 builds a two-dimensional array whose cells are String arrays, all null
-                // until assigned. Sizes 3 and 4 give 12 cells. The cast of each size to int drops
+                // create_0 builds size String arrays of size1 null strings each. Sizes 3 and 4 give
+                // 3 arrays of 4. The cast of each size to int drops
                 // the high bits of the Lua integer unless overflow checking is enabled, so
                 // 4294967298 becomes 2.
                 LuaRegister[] functions = new LuaRegister[]{
@@ -266,7 +266,7 @@ api.SetObj(lua,3,(object)item);}catch(Exception e){HandleError(e);}return 0;})},
                     new LuaRegister(){name="Get",function=new LuaFunction((state)=>{try{var collection=api.CheckObj<System.String[][]>(lua,1);var index=(int)lua.CheckInteger(2);var item=collection[index];api.SetObj(lua,3,item);}catch(Exception e){HandleError(e);}return 0;})},
                     new LuaRegister(){name="Set",function=new LuaFunction((state)=>{try{var collection=api.CheckObj<System.String[][]>(lua,1);var index=(int)lua.CheckInteger(2);var item=api.CheckObj<System.String[]>(lua,3);collection[index]=item;}catch(Exception e){HandleError(e);}return 0;})},
                     new LuaRegister(){name="create",function=new LuaFunction((state)=>{try{var meta=api.CheckMeta(lua,1,out var offset);var size=(int)lua.CheckInteger(2);meta.SetObj(offset,new System.String[size][]);;}catch(Exception e){HandleError(e);}return 0;})},
-                    new LuaRegister(){name="create_0",function=new LuaFunction((state)=>{try{var meta=api.CheckMeta(lua,1,out var offset);var size=(int)lua.CheckInteger(2);var size1=(int)lua.CheckInteger(3);meta.SetObj(offset,new System.String[size,size1][]);;}catch(Exception e){HandleError(e);}return 0;})},
+                    new LuaRegister(){name="create_0",function=new LuaFunction((state)=>{try{var meta=api.CheckMeta(lua,1,out var offset);var size=(int)lua.CheckInteger(2);var size1=(int)lua.CheckInteger(3);var array=new System.String[size][];for(var i=0;i<size;i++)array[i]=new System.String[size1];meta.SetObj(offset,array);;}catch(Exception e){HandleError(e);}return 0;})},
                     new LuaRegister(){name="__close",function=closeFunc},
                     new LuaRegister(){name="__gc",function=gcFunc},
                     new LuaRegister(){name="free",function=closeFunc},
@@ -289,15 +289,15 @@ api.SetObj(lua,3,(object)item);}catch(Exception e){HandleError(e);}return 0;})},
             ) {
                 // The getter is read only after AddGenType has assigned metaObj.
                 LuaApi.LuaMeta metaObj = null; Func<LuaApi.LuaMeta> metaGetter = () => { return metaObj; };
-                // Same layout as the String[][] binding. create_0 builds a two-dimensional grid of
-                // byte arrays, each cell null until set. Set accepts only a byte[] in argument 3.
+                // Same layout as the String[][] binding. create_0 builds size byte arrays of size1
+                // zeros each. Set accepts only a byte[] in argument 3.
                 LuaRegister[] functions = new LuaRegister[]{
                     new LuaRegister(){name="reserve",function=CreateReserve(metaGetter)},
                     new LuaRegister(){name="isType",function=CreateIsType<System.Byte[][]>()},
                     new LuaRegister(){name="Get",function=new LuaFunction((state)=>{try{var collection=api.CheckObj<System.Byte[][]>(lua,1);var index=(int)lua.CheckInteger(2);var item=collection[index];api.SetObj(lua,3,item);}catch(Exception e){HandleError(e);}return 0;})},
                     new LuaRegister(){name="Set",function=new LuaFunction((state)=>{try{var collection=api.CheckObj<System.Byte[][]>(lua,1);var index=(int)lua.CheckInteger(2);var item=api.CheckObj<byte[]>(lua,3);collection[index]=item;}catch(Exception e){HandleError(e);}return 0;})},
                     new LuaRegister(){name="create",function=new LuaFunction((state)=>{try{var meta=api.CheckMeta(lua,1,out var offset);var size=(int)lua.CheckInteger(2);meta.SetObj(offset,new System.Byte[size][]);;}catch(Exception e){HandleError(e);}return 0;})},
-                    new LuaRegister(){name="create_0",function=new LuaFunction((state)=>{try{var meta=api.CheckMeta(lua,1,out var offset);var size=(int)lua.CheckInteger(2);var size1=(int)lua.CheckInteger(3);meta.SetObj(offset,new System.Byte[size,size1][]);;}catch(Exception e){HandleError(e);}return 0;})},
+                    new LuaRegister(){name="create_0",function=new LuaFunction((state)=>{try{var meta=api.CheckMeta(lua,1,out var offset);var size=(int)lua.CheckInteger(2);var size1=(int)lua.CheckInteger(3);var array=new System.Byte[size][];for(var i=0;i<size;i++)array[i]=new System.Byte[size1];meta.SetObj(offset,array);;}catch(Exception e){HandleError(e);}return 0;})},
                     new LuaRegister(){name="__close",function=closeFunc},
                     new LuaRegister(){name="__gc",function=gcFunc},
                     new LuaRegister(){name="free",function=closeFunc},
