@@ -39,6 +39,23 @@ namespace Monster.Tests
                 Assert.True(game.WaitUntil(e => e.CurrentSystem != world && e.CurrentSystem is GameWorld && e.IsEditor && !e.IsNewGameModeScheduled, 30000));
                 Assert.Equal("lab", game.Do(e => e.CurrentSystem.Level.Name));
             }
+
+            [Fact]
+            public void HotReload_ScriptFixedAfterAFailedLoad_RunsAgain()
+            {
+                string folder = Directory.CreateTempSubdirectory().FullName;
+                File.WriteAllText(Path.Combine(folder, "fixed.cgs"), "NoSuchFunction(1);\n");
+                var script = game.Do(e => new GameScriptFile(new EngineScriptContext(e), folder, "fixed.cgs"));
+                Assert.False(script.IsLoaded);
+                File.WriteAllText(Path.Combine(folder, "fixed.cgs"), "SetTimeScale(0.5);\n");
+                game.Do(e =>
+                {
+                    script.Reload();
+                    Assert.True(script.IsLoaded);
+                    Assert.Equal(0.5, e.timeScale);
+                    e.timeScale = 1;
+                });
+            }
         }
 
         /// <summary>A game of its own, so that no level reload still pending from another test replaces the sandbox.</summary>
