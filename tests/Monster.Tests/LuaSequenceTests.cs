@@ -104,6 +104,19 @@ function drawUI() uis = uis + 1 end");
         }
 
         [Fact]
+        public void Bindings_SetAStoredValuesField_AndCreateAJaggedArrayWithItsRows()
+        {
+            game.Do(e =>
+            {
+                using var api = new LuaApi(e);
+                Assert.True(api.Init(@"
+local r = RenderTargetPool_RenderResolution.reserve() r:create(320, 180) r:set_width(640) width = r:get_width()
+local rows = UInt32_Arr_Arr.reserve() rows:create_0(2, 3) local row = UInt32_Arr.reserve() rows:Get(1, row) cell = row:Get(2)", "bindings"));
+                Assert.Equal((640.0, (object)0.0), ((double)Global(api, "width"), Global(api, "cell")));
+            });
+        }
+
+        [Fact]
         public void ScriptedSequence_RunsItsLuaHooks_WithTheGameObjects_FreshAndFromItsCheckpoint()
         {
             var errors = game.Do(e => (List<(string, Color)>)Field(e, "scriptErrorsToDisplay"));
