@@ -46,5 +46,18 @@ namespace Monster.Tests
                 "Turbine PalmScanner PalmReader").Split(' ').Except(built));
             Assert.IsType<Human>(game.Do(e => World(e).Level.FindObject("human_corpse")));
         }
+
+        [Fact]
+        public void NuclearGenerator_PlacedWithFuel_SwitchesOn()
+        {
+            Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
+            // Unpowered but fueled, as a level's InitState 0 and InitFuelState true: it needs no core.
+            Assert.True(game.Do(e =>
+            {
+                using var generator = new NuclearGenerator().Initialize(World(e), null, new Vector2(1648, 352), 0, true);
+                generator.Update();
+                return ((NuclearGenerator.GeneratorState)generator.CircuitNode).IsSpinningUp;
+            }));
+        }
     }
 }
