@@ -59,5 +59,19 @@ namespace Monster.Tests
                 return ((NuclearGenerator.GeneratorState)generator.CircuitNode).IsSpinningUp;
             }));
         }
+
+        [Fact]
+        public void Tree_WithoutACrown_RunsInItsChamber()
+        {
+            Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
+            game.Do(e =>
+            {
+                var settings = TreeSettings.defaultSettings;
+                var tree = new Tree().Initialize(World(e), new Vector2(120, 352), new Vector2(120, 300), ref settings);
+                tree.OnChamberActivate();
+                tree.Update();
+                tree.OnChamberDeactivate();
+            });
+        }
     }
 }
