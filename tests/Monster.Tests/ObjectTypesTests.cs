@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Monster.Gameplay;
 using Monster.Gameplay.Objects;
@@ -72,6 +73,24 @@ namespace Monster.Tests
                 tree.Update();
                 tree.OnChamberDeactivate();
             });
+        }
+
+        static object Get(object obj, string name) =>
+            obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+
+        [Fact]
+        public void VerletLampStrip_SwitchedOff_TurnsItsLampsOff()
+        {
+            Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
+            var lamps = game.Do(e =>
+            {
+                var strip = new VerletLampStrip().Initialize(World(e), true, new Vector2(240, 32), new Vector2(336, 32),
+                    Color.Red, Color.Green, Color.Blue, Color.Yellow, Color.White, Color.Orange);
+                strip.CircuitNode.SetState(0);
+                return (Lamp[])Get(strip, "lamps");
+            });
+            Assert.NotEmpty(lamps);
+            Assert.All(lamps, lamp => Assert.False(lamp.CircuitNode.IsOn));
         }
     }
 }
