@@ -3,6 +3,7 @@ using System.Reflection;
 using Microsoft.Xna.Framework;
 using Monster.Gameplay;
 using Monster.Gameplay.Objects;
+using Monster.Physics.Bodies;
 using Xunit;
 
 namespace Monster.Tests
@@ -91,6 +92,21 @@ namespace Monster.Tests
             });
             Assert.NotEmpty(lamps);
             Assert.All(lamps, lamp => Assert.False(lamp.CircuitNode.IsOn));
+        }
+
+        [Fact]
+        public void PlainDoor_OpenedAndClosedAgain_IsAsBeforeItWasOpened()
+        {
+            Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
+            var door = game.Do(e => (PlainDoor)World(e).Level.FindObject("plain_door"));
+            var wing = game.Do(e => (SinglePointBody[])Get(door, "closeDetectTriggers"));
+            var closed = game.Do(e => wing.Select(body => body.collisionFlags).ToArray());
+            // Fully open, through the middle band, then shut: a wall again, and no more an AI obscurer than before.
+            game.Do(e => door.Open(null, 1f));
+            Assert.True(game.WaitUntil(e => (wing[0].collisionFlags & CollisionMask.OBJECT) == 0, 10000));
+            game.Do(e => door.Close(null, 1f, false));
+            Assert.True(game.WaitUntil(e => door.CanInteract && (wing[0].collisionFlags & CollisionMask.OBJECT) != 0, 10000));
+            Assert.Equal(closed, game.Do(e => wing.Select(body => body.collisionFlags).ToArray()));
         }
     }
 }
