@@ -2,6 +2,7 @@ using System;
 using CarrionJson.Reflection;
 using System.Text;
 using System.Runtime.CompilerServices;
+using static CarrionJson.JsonBinaryTokens;
 
 namespace CarrionJson
 {
@@ -76,15 +77,15 @@ namespace CarrionJson
         {
             if (index <= sbyte.MaxValue)
             {
-                Write(0x01, (sbyte)index);
+                Write(i8Token, (sbyte)index);
             }
             else if (index <= short.MaxValue)
             {
-                Write(0x02, (short)index);
+                Write(i16Token, (short)index);
             }
             else
             {
-                Write(0x03, index);
+                Write(i32Token, index);
             }
         }
 
@@ -92,21 +93,21 @@ namespace CarrionJson
         {
             if (length < tmpBufferSize)
             {
-                Write(0x40, (byte)length);
+                Write(binaryArrayBegin8, (byte)length);
             }
             else if (length < 65536)
             {
-                Write(0x41, (ushort)length);
+                Write(binaryArrayBegin16, (ushort)length);
             }
             else
             {
-                Write(0x42, length);
+                Write(binaryArrayBegin32, length);
             }
         }
 
         public override void BeginObject(bool startWithNewline, bool endWithNewline)
         {
-            Write((byte)0x44);
+            Write(binaryObjectBegin);
         }
 
         public override void EndArray(bool isSpace, bool isNewline, bool writeComma)
@@ -115,7 +116,7 @@ namespace CarrionJson
 
         public override void EndObject(bool writeComma, bool wasNewlined)
         {
-            Write((byte)0x45);
+            Write(binaryObjectEnd);
         }
 
         public override void Flush()
@@ -133,11 +134,11 @@ namespace CarrionJson
 
         public override void WriteType(object value, ReflectionCache.CachedType type, bool writeComma, bool isMinified)
         {
-            Write((byte)0x0c);
+            Write(typeToken);
             switch (type.typeCode)
             {
                 case TypeCode.Int32:
-                    Write(0x03, (int)value);
+                    Write(i32Token, (int)value);
                     break;
                 case TypeCode.String:
                     WriteUTF8String((string)value);
@@ -163,20 +164,20 @@ namespace CarrionJson
             if (elementTypeCode == TypeCode.Byte)
             {
                 var arrData = (byte[])value;
-                Write(0x10, arrData.Length);
+                Write(byteDataToken, arrData.Length);
                 WriteBuffer(arrData, arrData.Length);
             }
             else if (elementTypeCode == TypeCode.UInt32)
             {
                 var arrData = (uint[])value;
-                Write(0x11, arrData.Length);
+                Write(uintDataToken, arrData.Length);
                 WriteBuffer(arrData, arrData.Length << 2);
             }
         }
 
         public override void WriteCustomData(byte[] bytes, int count, bool writeComma)
         {
-            Write((byte)0x0d);
+            Write(customToken);
             WriteBuffer(bytes, count);
         }
 
@@ -184,43 +185,43 @@ namespace CarrionJson
         {
             if (value == null)
             {
-                Write((byte)0x00);
+                Write(nullToken);
                 return;
             }
             switch (type.typeCode)
             {
                 case TypeCode.Byte:
-                    Write(0x08, (byte)value);
+                    Write(ui8Token, (byte)value);
                     break;
                 case TypeCode.SByte:
-                    Write(0x01, (sbyte)value);
+                    Write(i8Token, (sbyte)value);
                     break;
                 case TypeCode.UInt16:
-                    Write(0x09, (ushort)value);
+                    Write(ui16Token, (ushort)value);
                     break;
                 case TypeCode.UInt32:
-                    Write(0x0a, (uint)value);
+                    Write(ui32Token, (uint)value);
                     break;
                 case TypeCode.UInt64:
-                    Write(0x0b, (ulong)value);
+                    Write(ui64Token, (ulong)value);
                     break;
                 case TypeCode.Int16:
-                    Write(0x02, (short)value);
+                    Write(i16Token, (short)value);
                     break;
                 case TypeCode.Int32:
-                    Write(0x03, (int)value);
+                    Write(i32Token, (int)value);
                     break;
                 case TypeCode.Int64:
-                    Write(0x04, (long)value);
+                    Write(i64Token, (long)value);
                     break;
                 case TypeCode.Single:
-                    Write(0x06, (float)value);
+                    Write(f32Token, (float)value);
                     break;
                 case TypeCode.Double:
-                    Write(0x07, (double)value);
+                    Write(f64Token, (double)value);
                     break;
                 case TypeCode.Boolean:
-                    Write((bool)value ? (byte)0x31 : (byte)0x30);
+                    Write((bool)value ? boolTrueToken : boolFalseToken);
                     break;
                 case TypeCode.String:
                     CacheOrWriteString(value);
@@ -236,7 +237,7 @@ namespace CarrionJson
             var str = (string)value;
             if (str.Length <= cachedStringLength)
             {
-                Write(0x46, cache.CacheString(str));
+                Write(cachedString, cache.CacheString(str));
             }
             else
             {
@@ -268,11 +269,11 @@ namespace CarrionJson
         private void BeginUTF8String(int valueLength)
         {
             if (valueLength <= byte.MaxValue)
-                Write(0x20, (byte)valueLength);
+                Write(stringToken8b, (byte)valueLength);
             else if (valueLength <= ushort.MaxValue)
-                Write(0x21, (ushort)valueLength);
+                Write(stringToken16b, (ushort)valueLength);
             else
-                Write(0x22, valueLength);
+                Write(stringToken32b, valueLength);
             RequireSpace(valueLength);
         }
 
