@@ -3,6 +3,7 @@ using CarrionJson.Reflection;
 using System.Globalization;
 using System.Text;
 using System.Runtime.CompilerServices;
+using static CarrionJson.JsonBinaryTokens;
 
 namespace CarrionJson
 {
@@ -67,13 +68,13 @@ namespace CarrionJson
         {
             switch (buffer[bufferPosition])
             {
-                case 0x01:
+                case i8Token:
                     bufferPosition++;
                     return ReadSByte();
-                case 0x02:
+                case i16Token:
                     bufferPosition++;
                     return ReadShort();
-                case 0x03:
+                case i32Token:
                     bufferPosition++;
                     return ReadInt();
                 default:
@@ -83,7 +84,7 @@ namespace CarrionJson
 
         public override void EndObject()
         {
-            ReadExpectToken(0x45);
+            ReadExpectToken(binaryObjectEnd);
         }
 
         public override string GetAdjacentCodeForError()
@@ -98,26 +99,26 @@ namespace CarrionJson
 
         public override bool NextObjectValue()
         {
-            return !(buffer[bufferPosition] == 0x45);
+            return !(buffer[bufferPosition] == binaryObjectEnd);
         }
 
         public override bool NullCheckBeginArray(out int length)
         {
             switch (buffer[bufferPosition])
             {
-                case 0x40:
+                case binaryArrayBegin8:
                     bufferPosition++;
                     length = ReadByte();
                     return false;
-                case 0x41:
+                case binaryArrayBegin16:
                     bufferPosition++;
                     length = ReadUShort();
                     return false;
-                case 0x42:
+                case binaryArrayBegin32:
                     bufferPosition++;
                     length = ReadInt();
                     return false;
-                case 0x00:
+                case nullToken:
                     bufferPosition++;
                     length = -1;
                     return true;
@@ -129,12 +130,12 @@ namespace CarrionJson
         public override bool NullCheckBeginObject()
         {
             var token = buffer[bufferPosition];
-            if (token == 0x00)
+            if (token == nullToken)
             {
                 bufferPosition++;
                 return true;
             }
-            if (token != 0x44)
+            if (token != binaryObjectBegin)
             {
                 throw JsonSyntaxError.CreateUnexpectedToken(this, token.ToString());
             }
@@ -150,7 +151,7 @@ namespace CarrionJson
 
         public override object ReadDictionaryKey(ReflectionCache.CachedType cachedType, ReflectionCache cache)
         {
-            ExpectTokenType(0x20);
+            ExpectTokenType(stringToken);
             return ReadValue(cachedType, cache);
         }
 
@@ -162,30 +163,30 @@ namespace CarrionJson
         public override string ReadStringEntity(bool unescape = true)
         {
             var token = buffer[bufferPosition];
-            if (token == 0x46)
+            if (token == cachedString)
             {
                 bufferPosition++;
                 var memberCacheIndex = ReadInt();
                 return cache.GetString(memberCacheIndex);
             }
-            if (token == 0x20)
+            if (token == stringToken8b)
             {
                 bufferPosition++;
                 return ReadUTF8String8();
             }
-            if (token == 0x21)
+            if (token == stringToken16b)
             {
                 bufferPosition++;
                 return ReadUTF8String16();
             }
-            ReadExpectToken(0x22);
+            ReadExpectToken(stringToken32b);
             return ReadUTF8String32();
         }
 
         public override bool ReadObjectsType(out string memberName, out string typeName, out int typeNumber)
         {
             memberName = null;
-            if (buffer[bufferPosition] == 0x0c)
+            if (buffer[bufferPosition] == typeToken)
             {
                 bufferPosition++;
                 ReadTypeName(out typeName, out typeNumber);
@@ -200,16 +201,16 @@ namespace CarrionJson
         private void ReadTypeName(out string typeName, out int typeNumber)
         {
             var token = buffer[bufferPosition];
-            if ((token & 0xF0) == 0x20)
+            if ((token & tokenMask) == stringToken)
             {
                 bufferPosition++;
                 typeNumber = 0;
-                if (token == 0x20)
+                if (token == stringToken8b)
                 {
                     typeName = ReadUTF8String8();
                     return;
                 }
-                if (token == 0x21)
+                if (token == stringToken16b)
                 {
                     typeName = ReadUTF8String16();
                     return;
@@ -217,7 +218,7 @@ namespace CarrionJson
                 typeName = ReadUTF8String32();
                 return;
             }
-            ReadExpectToken(0x03);
+            ReadExpectToken(i32Token);
             typeNumber = ReadInt();
             typeName = null;
         }
@@ -229,49 +230,49 @@ namespace CarrionJson
             switch (token)
             {
                 // str, array
-                case 32:
-                case 64:
+                case stringToken8b:
+                case binaryArrayBegin8:
                     bufferPosition++;
                     bytesToSkip = ReadByte();
                     bufferPosition += bytesToSkip;
                     break;
                 //strBig, arrayBig
-                case 33:
-                case 65:
+                case stringToken16b:
+                case binaryArrayBegin16:
                     bufferPosition++;
                     bytesToSkip = ReadUShort();
                     bufferPosition += bytesToSkip;
                     break;
                 //strHuge, arrayHuge
-                case 34:
-                case 66:
+                case stringToken32b:
+                case binaryArrayBegin32:
                     bufferPosition++;
                     bytesToSkip = ReadInt();
                     bufferPosition += bytesToSkip;
                     break;
                 //strInterned
-                case 70:
+                case cachedString:
                     bufferPosition += 5;
                     break;
                 case 67:
-                case 69:
+                case binaryObjectEnd:
                     SkipField();
                     break;
                 // primitive array
-                case 16:
-                case 17:
+                case byteDataToken:
+                case uintDataToken:
                     bufferPosition++;
                     bytesToSkip = ReadInt();
-                    if (token == 17)
+                    if (token == uintDataToken)
                     {
                         bytesToSkip <<= 2;
                     }
                     bufferPosition += bytesToSkip;
                     break;
                 // object
-                case 68:
+                case binaryObjectBegin:
                     bufferPosition++;
-                    SkipObj(0x44, 0x45);
+                    SkipObj(binaryObjectBegin, binaryObjectEnd);
                     break;
                 default:
                     SkipField();
@@ -308,29 +309,29 @@ namespace CarrionJson
             switch (token)
             {
                 // Skip decimal
-                case 5:
+                case d128Token:
                     bufferPosition += 17;
                     break;
                 // Skip double, float
-                case 4:
-                case 7:
-                case 11:
+                case i64Token:
+                case f64Token:
+                case ui64Token:
                     bufferPosition += 9;
                     break;
                 // Skip int32
-                case 3:
-                case 6:
-                case 10:
+                case i32Token:
+                case f32Token:
+                case ui32Token:
                     bufferPosition += 5;
                     break;
                 // Skip int16
-                case 2:
-                case 9:
+                case i16Token:
+                case ui16Token:
                     bufferPosition += 3;
                     break;
                 // Skip boolean, byte, sbyte
-                case 1:
-                case 8:
+                case i8Token:
+                case ui8Token:
                     bufferPosition += 2;
                     break;
                 default:
@@ -341,12 +342,12 @@ namespace CarrionJson
 
         public override bool IsPrimitiveArray()
         {
-            return (buffer[bufferPosition] & 0xF0) == 0x10;
+            return (buffer[bufferPosition] & tokenMask) == dataToken;
         }
 
         public override Array ReadPrimitiveArray()
         {
-            var isByteArray = ReadByte() == 0x10;
+            var isByteArray = ReadByte() == byteDataToken;
             var len = ReadInt();
             if (isByteArray)
             {
@@ -364,12 +365,12 @@ namespace CarrionJson
 
         public override byte[] ReadCustomData(int size)
         {
-            if (buffer[bufferPosition] == 0x00)
+            if (buffer[bufferPosition] == nullToken)
             {
                 bufferPosition++;
                 return null;
             }
-            ReadExpectToken(0x0d);
+            ReadExpectToken(customToken);
             var output = new byte[size];
             Buffer.BlockCopy(buffer, bufferPosition, output, 0, size);
             bufferPosition += size;
@@ -387,7 +388,7 @@ namespace CarrionJson
 
         public override bool TryEndObject()
         {
-            return buffer[bufferPosition] == 0x45;
+            return buffer[bufferPosition] == binaryObjectEnd;
         }
 
         public override object ReadValue(ReflectionCache.CachedType cachedType, ReflectionCache cache)
@@ -397,12 +398,12 @@ namespace CarrionJson
             var token = buffer[bufferPosition];
             switch (token)
             {
-                case 0x00:
+                case nullToken:
                 {
                     bufferPosition++;
                     return null;
                 }
-                case 0x46:
+                case cachedString:
                 {
                     bufferPosition++;
                     var memberCacheIndex = ReadInt();
@@ -414,7 +415,7 @@ namespace CarrionJson
                     objValue = valStr;
                     break;
                 }
-                case 0x20:
+                case stringToken8b:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.String)
@@ -424,7 +425,7 @@ namespace CarrionJson
                     objValue = ReadUTF8String8();
                     break;
                 }
-                case 0x21:
+                case stringToken16b:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.String)
@@ -434,7 +435,7 @@ namespace CarrionJson
                     objValue = ReadUTF8String16();
                     break;
                 }
-                case 0x22:
+                case stringToken32b:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.String)
@@ -444,7 +445,7 @@ namespace CarrionJson
                     objValue = ReadUTF8String32();
                     break;
                 }
-                case 0x06:
+                case f32Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Single)
@@ -454,7 +455,7 @@ namespace CarrionJson
                     objValue = ReadFloat();
                     break;
                 }
-                case 0x07:
+                case f64Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Double)
@@ -464,7 +465,7 @@ namespace CarrionJson
                     objValue = ReadDouble();
                     break;
                 }
-                case 0x08:
+                case ui8Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Byte)
@@ -474,7 +475,7 @@ namespace CarrionJson
                     objValue = ReadByte();
                     break;
                 }
-                case 0x01:
+                case i8Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.SByte)
@@ -484,7 +485,7 @@ namespace CarrionJson
                     objValue = ReadSByte();
                     break;
                 }
-                case 0x09:
+                case ui16Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.UInt16)
@@ -494,7 +495,7 @@ namespace CarrionJson
                     objValue = ReadUShort();
                     break;
                 }
-                case 0x02:
+                case i16Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Int16)
@@ -504,7 +505,7 @@ namespace CarrionJson
                     objValue = ReadShort();
                     break;
                 }
-                case 0x0a:
+                case ui32Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.UInt32)
@@ -514,7 +515,7 @@ namespace CarrionJson
                     objValue = ReadUInt();
                     break;
                 }
-                case 0x03:
+                case i32Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Int32)
@@ -524,7 +525,7 @@ namespace CarrionJson
                     objValue = ReadInt();
                     break;
                 }
-                case 0x0b:
+                case ui64Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.UInt64)
@@ -534,7 +535,7 @@ namespace CarrionJson
                     objValue = ReadULong();
                     break;
                 }
-                case 0x04:
+                case i64Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Int64)
@@ -544,7 +545,7 @@ namespace CarrionJson
                     objValue = ReadLong();
                     break;
                 }
-                case 0x30:
+                case boolFalseToken:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Boolean)
@@ -554,7 +555,7 @@ namespace CarrionJson
                     objValue = false;
                     break;
                 }
-                case 0x31:
+                case boolTrueToken:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Boolean)
@@ -564,7 +565,7 @@ namespace CarrionJson
                     objValue = true;
                     break;
                 }
-                case 0x05:
+                case d128Token:
                 {
                     bufferPosition++;
                     if (typeCode == TypeCode.Decimal)
@@ -780,7 +781,7 @@ namespace CarrionJson
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void ExpectTokenType(byte tokenMask)
         {
-            if ((buffer[bufferPosition] & 0xF0) != tokenMask)
+            if ((buffer[bufferPosition] & JsonBinaryTokens.tokenMask) != tokenMask)
             {
                 throw JsonSyntaxError.CreateUnexpectedToken(this, buffer[bufferPosition].ToString());
             }
