@@ -34,7 +34,7 @@ namespace Monster._Main
             // Lookup tables are built before the engine is created, which may already use them.
             EngineMath.InitLookupTables();
             Platform.Init(this, bundle);
-            _game = new EngineSystem(this as AndroidGameActivity);
+            _game = new EngineSystem(this);
             // The view comes from the game's service container, so it only exists after
             // EngineSystem is constructed.
             _view = _game.Services.GetService(typeof(View)) as View;
