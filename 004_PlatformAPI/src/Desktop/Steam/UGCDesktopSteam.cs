@@ -163,7 +163,7 @@ namespace PlatformAPI.Desktop.Steam
 		{
             // ItemVisibility values 0 to 3 are cast by number onto the Steam visibility enum, so
             // both enums must keep the same order.
-            bool result = SteamAPI.SteamUGC_SetItemVisibility(ugcPtr, uploadHandle, (ERemoteStoragePublishedFileVisibility)(int)visibility);
+            bool result = SteamAPI.SteamUGC_SetItemVisibility(ugcPtr, uploadHandle, (ERemoteStoragePublishedFileVisibility)visibility);
             if (!result)
 			{
 				RaiseError(UGCError.UPDATE_FAIL, string.Format(Errors.invalidHandleOrPropertyError, "Visibility"));
@@ -244,7 +244,7 @@ namespace PlatformAPI.Desktop.Steam
 
             SteamAPI.SteamUGC_GetSubscribedItems(ugcPtr, subscribedItems, subscribedCount);
 
-            for (ulong i = 0; i < (ulong)subscribedCount; i++)
+            for (ulong i = 0; i < subscribedCount; i++)
             {
                 bool result = SteamAPI.SteamUGC_GetItemInstallInfo(ugcPtr, subscribedItems[i], ref timestamp, pathBuffer, buildPathBufferSize, ref pathSize);
                 // Items not yet installed fail this call and are left out of the result.
