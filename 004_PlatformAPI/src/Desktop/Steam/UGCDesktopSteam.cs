@@ -239,14 +239,14 @@ namespace PlatformAPI.Desktop.Steam
             byte[] pathBuffer = new byte[buildPathBufferSize];
             List<string> modPaths = new List<string>(16);
 
-            UInt64 timestamp = 0;
-            UInt32 pathSize = 0;
+            UInt64 sizeOnDisk = 0;
+            UInt32 timestamp = 0;
 
             SteamAPI.SteamUGC_GetSubscribedItems(ugcPtr, subscribedItems, subscribedCount);
 
             for (ulong i = 0; i < subscribedCount; i++)
             {
-                bool result = SteamAPI.SteamUGC_GetItemInstallInfo(ugcPtr, subscribedItems[i], ref timestamp, pathBuffer, buildPathBufferSize, ref pathSize);
+                bool result = SteamAPI.SteamUGC_GetItemInstallInfo(ugcPtr, subscribedItems[i], ref sizeOnDisk, pathBuffer, buildPathBufferSize, ref timestamp);
                 // Items not yet installed fail this call and are left out of the result.
                 if (!result)
                     continue;
