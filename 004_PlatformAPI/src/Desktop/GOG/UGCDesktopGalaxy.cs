@@ -44,7 +44,7 @@ namespace PlatformAPI.Desktop.GOG
             throw new NotImplementedException();
         }
 
-        public override void SetModMetadata(string bytes)
+        public override void SetModMetadata(string data)
         {
             throw new NotImplementedException();
         }
