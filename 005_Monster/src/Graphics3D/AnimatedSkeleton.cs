@@ -18,8 +18,7 @@ namespace Monster.Graphics3D;
 public class AnimatedSkeleton
 {
     /// <summary>
-    /// Pass as meshIndex to draw or measure all meshes together. Draw tests the same value as a
-    /// literal -1.
+    /// Pass as meshIndex to draw or measure all meshes together.
     /// </summary>
     public const int ALL_MESHES_INDEX = -1;
     
@@ -332,7 +331,7 @@ public class AnimatedSkeleton
 
     public void Draw(int meshIndex, Matrix projection, Vector3 position, Quaternion rotation, Color color)
     {
-        if (meshIndex == -1)
+        if (meshIndex == ALL_MESHES_INDEX)
         {
             model.Draw(position, rotation, projection, color, skeleton);
         }
