@@ -20,8 +20,8 @@ public class AnimationConfig
     /// <summary>
     /// Degrees, in the convention of the FACE_* constants. Both default to FACE_RIGHT.
     /// </summary>
-    public float angleA = 90.0f;
-    public float angleB = 90.0f;
+    public float angleA = FACE_RIGHT;
+    public float angleB = FACE_RIGHT;
     public float duration = 1.0f;
 
     public readonly string meshPart = "";
