@@ -136,7 +136,7 @@ public class GeneratorTextureFile
             }
         }
 
-        for (int i = 0, c = 134; i < c; ++i)
+        for (int i = 0, c = (int)TileType.MAX; i < c; ++i)
         {
             entry.platformTypes[i] = new GenSpriteSheet();
             TileType type = (TileType)i;

@@ -31,10 +31,10 @@ public class LookGeneratorCacheEntry
     /// </summary>
     public GenSpriteSheet[][] pipeBlockSprites = new GenSpriteSheet[4][];
     /// <summary>
-    /// One sheet per TileType value, indexed by its integer value. The 134 must match the loops in
-    /// ToBinary, FromBinary and GeneratorTextureFile.AddTexture.
+    /// One sheet per TileType value, indexed by its integer value, up to TileType.MAX, as in the
+    /// loops in ToBinary, FromBinary and GeneratorTextureFile.AddTexture.
     /// </summary>
-    public GenSpriteSheet[] platformTypes = new GenSpriteSheet[134];
+    public GenSpriteSheet[] platformTypes = new GenSpriteSheet[(int)TileType.MAX];
 
     public const BindingFlags publicBinding = BindingFlags.Public | BindingFlags.Instance | BindingFlags.FlattenHierarchy;
 
@@ -62,14 +62,14 @@ public class LookGeneratorCacheEntry
         {
             GenSpriteSheet[] pipes = pipeBlockSprites[i];
             // Pipe arrays carry their own length. Platform types have no count and rely on the
-            // fixed 134.
+            // fixed TileType.MAX.
             writer.Write(pipes.Length);
             for (int j = 0; j < pipes.Length; ++j)
             {
                 pipes[j].ToBinary(writer);
             }
         }
-        for (int i = 0; i < 134; ++i)
+        for (int i = 0; i < (int)TileType.MAX; ++i)
         {
             platformTypes[i].ToBinary(writer);
         }
@@ -100,7 +100,7 @@ public class LookGeneratorCacheEntry
             }
             entry.pipeBlockSprites[i] = pipes;
         }
-        for (int i = 0; i < 134; ++i)
+        for (int i = 0; i < (int)TileType.MAX; ++i)
         {
             entry.platformTypes[i] = GenSpriteSheet.FromBinary(reader);
         }
