@@ -64,7 +64,7 @@ public class LocaleEntry
                 // Only the first char of a parameter slot is read, and it is clamped to 0..4; an
                 // empty string here throws.
                 if (indexOfIndex < parts.Length && k < indices.Length)
-                    indices[k++] = (byte)Math.Max(Math.Min(4, parts[indexOfIndex][0] - '0'), 0);
+                    indices[k++] = (byte)Math.Max(Math.Min(Localization.maxFormatParams, parts[indexOfIndex][0] - '0'), 0);
             }
 
             var stringsArray = tmpparts.ToArray();
