@@ -367,8 +367,7 @@ public class Localization : IEnumerable<string>
             return;
         }
 
-        var str = currentLocale;
-        str.GetParts(key.index, out var parts, out var indices);
+        currentLocale.GetParts(key.index, out var parts, out var indices);
         if (parts.Length != 0)
         {
             int nextIndex = 0;
@@ -395,8 +394,7 @@ public class Localization : IEnumerable<string>
             return;
         }
 
-        var s = currentLocale;
-        s.GetParts(key.index, out var parts, out var indices);
+        currentLocale.GetParts(key.index, out var parts, out var indices);
         if (parts.Length != 0)
         {
             int nextIndex = 0;
@@ -426,8 +424,7 @@ public class Localization : IEnumerable<string>
             return;
         }
 
-        var s = currentLocale;
-        s.GetParts(key.index, out var parts, out var indices);
+        currentLocale.GetParts(key.index, out var parts, out var indices);
         if (parts.Length != 0)
         {
             int nextIndex = 0;
