@@ -159,11 +159,11 @@ public struct AABB : IEquatable<AABB>
     /// </summary>
     public void Update(FloatRect rect, Vector2 direction, Vector2 origin, bool originIsAbsolute = false)
     {
-        Vector2 size = rect.size * 0.5f;
+        Vector2 halfSize = rect.size * 0.5f;
         // a and b are two corners relative to the centre; the other two are their negatives, so
         // rotating these two gives the half extents on both axes.
-        Vector2 a = new Vector2(rect.size.X - size.X, -size.Y);
-        Vector2 b = new Vector2(rect.size.X - size.X, rect.size.Y - size.Y);
+        Vector2 a = new Vector2(rect.size.X - halfSize.X, -halfSize.Y);
+        Vector2 b = new Vector2(rect.size.X - halfSize.X, rect.size.Y - halfSize.Y);
         a = a.ComplexMul(direction);
         b = b.ComplexMul(direction);
         // Example: a 4x2 rect with direction (0,1) gives a=(1,-1), b=(1,1), both rotated to (1,1)
@@ -171,11 +171,11 @@ public struct AABB : IEquatable<AABB>
         // and max with the full corners.
         float extentX = Math.Max(Math.Abs(a.X), Math.Abs(b.X));
         float extentY = Math.Max(Math.Abs(a.Y), Math.Abs(b.Y));
-        Vector2 dir = originIsAbsolute ? origin : rect.position + (size - rect.size * origin).ComplexMul(direction);
-        minX = dir.X - extentX;
-        maxX = dir.X + extentX;
-        minY = dir.Y - extentY;
-        maxY = dir.Y + extentY;
+        Vector2 center = originIsAbsolute ? origin : rect.position + (halfSize - rect.size * origin).ComplexMul(direction);
+        minX = center.X - extentX;
+        maxX = center.X + extentX;
+        minY = center.Y - extentY;
+        maxY = center.Y + extentY;
     }
 
     /// <summary>
