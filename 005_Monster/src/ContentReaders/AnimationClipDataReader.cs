@@ -21,10 +21,10 @@ public class AnimationClipDataReader : ContentTypeReader<AnimationClipData>
         var bones = input.ReadInt32();
         for (int i = 0; i < bones; ++i)
         {
-            var v = new AnimationClipData.BoneReference();
-            newObject.bones.Add(v);
+            var bone = new AnimationClipData.BoneReference();
+            newObject.bones.Add(bone);
 
-            v.name = input.ReadString();
+            bone.name = input.ReadString();
             var keyframes = input.ReadInt32();
             for (int j = 0; j < keyframes; ++j)
             {
@@ -35,7 +35,7 @@ public class AnimationClipDataReader : ContentTypeReader<AnimationClipData>
                     translation = input.ReadVector3(),
                 };
 
-                v.keyframes.Add(keyframe);
+                bone.keyframes.Add(keyframe);
             }
         }
 
