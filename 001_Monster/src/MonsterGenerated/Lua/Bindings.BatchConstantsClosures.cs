@@ -24,7 +24,7 @@ internal partial class Bindings
             try {
                  // The argument is passed to ToRange01 and the float result is widened back to a
                  // double for Lua.
-                 float obj1 = X.ToRange01((float)(float)dzr.lua.CheckNumber(1));
+                 float obj1 = X.ToRange01((float)dzr.lua.CheckNumber(1));
                  dzr.lua.PushNumber((double)obj1);
             } catch(Exception ex) {
                 dzr.HandleError(ex);

@@ -783,7 +783,7 @@ namespace MonsterGenerated.Lua {
                         try {
                             var ud = api.CheckObj<Monster.Physics.Bodies.Body>(lua, 1);
 
-                            lua.PushInteger((int)(int)ud.grabImportance);
+                            lua.PushInteger((int)ud.grabImportance);
                         }
                         catch (Exception err) {
                             HandleError(err);

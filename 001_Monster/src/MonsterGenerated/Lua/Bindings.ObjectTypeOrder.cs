@@ -30,7 +30,7 @@ namespace MonsterGenerated.Lua
       { 
         // Enum members cross into Lua as plain integers, because PushInteger takes a 64-bit Lua
         // integer. Scripts therefore compare these values numerically, not by name.
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.NONE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.NONE));
       }
       catch(Exception ex)
       {
@@ -42,7 +42,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_CHAMBER_DECAL", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.CHAMBER_DECAL));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.CHAMBER_DECAL));
       }
       catch(Exception ex)
       {
@@ -53,7 +53,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_EXIT_SIGN", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.EXIT_SIGN));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.EXIT_SIGN));
       }
       catch(Exception ex)
       {
@@ -64,7 +64,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_GENERIC_INTERACTION", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.GENERIC_INTERACTION));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.GENERIC_INTERACTION));
       }
       catch(Exception ex)
       {
@@ -75,7 +75,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_GLASS_WALL_UPDATE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.GLASS_WALL_UPDATE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.GLASS_WALL_UPDATE));
       }
       catch(Exception ex)
       {
@@ -86,7 +86,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SEQUENCE_CODE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SEQUENCE_CODE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SEQUENCE_CODE));
       }
       catch(Exception ex)
       {
@@ -97,7 +97,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_CHAMBER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.CHAMBER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.CHAMBER));
       }
       catch(Exception ex)
       {
@@ -108,7 +108,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_LIGHTNING_BOLT", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.LIGHTNING_BOLT));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.LIGHTNING_BOLT));
       }
       catch(Exception ex)
       {
@@ -119,7 +119,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_REVERB_ZONE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.REVERB_ZONE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.REVERB_ZONE));
       }
       catch(Exception ex)
       {
@@ -130,7 +130,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_AMBIENT_SOUND", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.AMBIENT_SOUND));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.AMBIENT_SOUND));
       }
       catch(Exception ex)
       {
@@ -141,7 +141,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_PARALLAX", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.PARALLAX));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.PARALLAX));
       }
       catch(Exception ex)
       {
@@ -152,7 +152,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_LIGHT", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.LIGHT));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.LIGHT));
       }
       catch(Exception ex)
       {
@@ -163,7 +163,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_MARKER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.MARKER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.MARKER));
       }
       catch(Exception ex)
       {
@@ -174,7 +174,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_TILEMAP_MORPH", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.TILEMAP_MORPH));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.TILEMAP_MORPH));
       }
       catch(Exception ex)
       {
@@ -185,7 +185,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_LEVEL_SUMMARY", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.LEVEL_SUMMARY));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.LEVEL_SUMMARY));
       }
       catch(Exception ex)
       {
@@ -196,7 +196,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_GROWING_TENTACLE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.GROWING_TENTACLE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.GROWING_TENTACLE));
       }
       catch(Exception ex)
       {
@@ -207,7 +207,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_MORPH_MASK", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.MORPH_MASK));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.MORPH_MASK));
       }
       catch(Exception ex)
       {
@@ -218,7 +218,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_BLOCK_DOOR", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.BLOCK_DOOR));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.BLOCK_DOOR));
       }
       catch(Exception ex)
       {
@@ -229,7 +229,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_JAMMER_RECEIVER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.JAMMER_RECEIVER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.JAMMER_RECEIVER));
       }
       catch(Exception ex)
       {
@@ -240,7 +240,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_PORTAL", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.PORTAL));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.PORTAL));
       }
       catch(Exception ex)
       {
@@ -251,7 +251,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SEQUENCE_ENTRANCE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SEQUENCE_ENTRANCE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SEQUENCE_ENTRANCE));
       }
       catch(Exception ex)
       {
@@ -262,7 +262,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_C4", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.C4));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.C4));
       }
       catch(Exception ex)
       {
@@ -273,7 +273,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_DOT_MATRIX_DISPLAY", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.DOT_MATRIX_DISPLAY));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.DOT_MATRIX_DISPLAY));
       }
       catch(Exception ex)
       {
@@ -284,7 +284,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_ELEVATOR_RAILS", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.ELEVATOR_RAILS));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.ELEVATOR_RAILS));
       }
       catch(Exception ex)
       {
@@ -295,7 +295,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SENTRY_SEATING", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SENTRY_SEATING));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SENTRY_SEATING));
       }
       catch(Exception ex)
       {
@@ -306,7 +306,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_GOAL", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.GOAL));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.GOAL));
       }
       catch(Exception ex)
       {
@@ -317,7 +317,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_HIVE_PLACE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.HIVE_PLACE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.HIVE_PLACE));
       }
       catch(Exception ex)
       {
@@ -328,7 +328,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_COCOON", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.COCOON));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.COCOON));
       }
       catch(Exception ex)
       {
@@ -339,7 +339,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_TREE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.TREE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.TREE));
       }
       catch(Exception ex)
       {
@@ -350,7 +350,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_DESTRUCTIBLE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.DESTRUCTIBLE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.DESTRUCTIBLE));
       }
       catch(Exception ex)
       {
@@ -361,7 +361,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_PALM_SCANNER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.PALM_SCANNER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.PALM_SCANNER));
       }
       catch(Exception ex)
       {
@@ -372,7 +372,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_PALM_READER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.PALM_READER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.PALM_READER));
       }
       catch(Exception ex)
       {
@@ -383,7 +383,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_OBSTACLE_DESTRUCTIBLE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.OBSTACLE_DESTRUCTIBLE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.OBSTACLE_DESTRUCTIBLE));
       }
       catch(Exception ex)
       {
@@ -394,7 +394,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_PLAIN_DOOR", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.PLAIN_DOOR));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.PLAIN_DOOR));
       }
       catch(Exception ex)
       {
@@ -405,7 +405,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_LASER_BEAM", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.LASER_BEAM));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.LASER_BEAM));
       }
       catch(Exception ex)
       {
@@ -416,7 +416,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SWITCH", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SWITCH));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SWITCH));
       }
       catch(Exception ex)
       {
@@ -427,7 +427,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_POWER_NODE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.POWER_NODE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.POWER_NODE));
       }
       catch(Exception ex)
       {
@@ -438,7 +438,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_NUCLEAR_GENERATOR", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.NUCLEAR_GENERATOR));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.NUCLEAR_GENERATOR));
       }
       catch(Exception ex)
       {
@@ -449,7 +449,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_NUCLEAR_CORE_DISPENSER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.NUCLEAR_CORE_DISPENSER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.NUCLEAR_CORE_DISPENSER));
       }
       catch(Exception ex)
       {
@@ -460,7 +460,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_UPGRADE_CONTAINER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.UPGRADE_CONTAINER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.UPGRADE_CONTAINER));
       }
       catch(Exception ex)
       {
@@ -471,7 +471,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_LAMP", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.LAMP));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.LAMP));
       }
       catch(Exception ex)
       {
@@ -482,7 +482,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_OBSTACLE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.OBSTACLE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.OBSTACLE));
       }
       catch(Exception ex)
       {
@@ -493,7 +493,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_JAMMER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.JAMMER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.JAMMER));
       }
       catch(Exception ex)
       {
@@ -504,7 +504,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_GLASS_WALL", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.GLASS_WALL));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.GLASS_WALL));
       }
       catch(Exception ex)
       {
@@ -515,7 +515,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_RIVET", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.RIVET));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.RIVET));
       }
       catch(Exception ex)
       {
@@ -526,7 +526,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_MINECART", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.MINECART));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.MINECART));
       }
       catch(Exception ex)
       {
@@ -537,7 +537,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_DOOR", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.DOOR));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.DOOR));
       }
       catch(Exception ex)
       {
@@ -548,7 +548,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_FLOODGATE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.FLOODGATE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.FLOODGATE));
       }
       catch(Exception ex)
       {
@@ -559,7 +559,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_NUCLEAR_CORE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.NUCLEAR_CORE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.NUCLEAR_CORE));
       }
       catch(Exception ex)
       {
@@ -570,7 +570,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_TURRET", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.TURRET));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.TURRET));
       }
       catch(Exception ex)
       {
@@ -581,7 +581,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_STICKY_BOMB", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.STICKY_BOMB));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.STICKY_BOMB));
       }
       catch(Exception ex)
       {
@@ -592,7 +592,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_MECH", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.MECH));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.MECH));
       }
       catch(Exception ex)
       {
@@ -603,7 +603,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_MISSILE_TANK", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.MISSILE_TANK));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.MISSILE_TANK));
       }
       catch(Exception ex)
       {
@@ -614,7 +614,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_MONSTER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.MONSTER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.MONSTER));
       }
       catch(Exception ex)
       {
@@ -625,7 +625,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_HUMAN", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.HUMAN));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.HUMAN));
       }
       catch(Exception ex)
       {
@@ -636,7 +636,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_HUMAN_CORPSE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.HUMAN_CORPSE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.HUMAN_CORPSE));
       }
       catch(Exception ex)
       {
@@ -647,7 +647,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_ELEVATOR", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.ELEVATOR));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.ELEVATOR));
       }
       catch(Exception ex)
       {
@@ -658,7 +658,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_VERLET", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.VERLET));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.VERLET));
       }
       catch(Exception ex)
       {
@@ -669,7 +669,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_VERLET_PLANT", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.VERLET_PLANT));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.VERLET_PLANT));
       }
       catch(Exception ex)
       {
@@ -680,7 +680,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SIMPLE_PLANT", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SIMPLE_PLANT));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SIMPLE_PLANT));
       }
       catch(Exception ex)
       {
@@ -691,7 +691,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SENTRY_DRONE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SENTRY_DRONE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SENTRY_DRONE));
       }
       catch(Exception ex)
       {
@@ -702,7 +702,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SCOUT_DRONE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SCOUT_DRONE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SCOUT_DRONE));
       }
       catch(Exception ex)
       {
@@ -713,7 +713,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_PLAIN_DOOR_FOREGROUND", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.PLAIN_DOOR_FOREGROUND));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.PLAIN_DOOR_FOREGROUND));
       }
       catch(Exception ex)
       {
@@ -724,7 +724,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_DOOR_FOREGROUND", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.DOOR_FOREGROUND));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.DOOR_FOREGROUND));
       }
       catch(Exception ex)
       {
@@ -735,7 +735,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_TURBINE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.TURBINE));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.TURBINE));
       }
       catch(Exception ex)
       {
@@ -746,7 +746,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_WATER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.WATER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.WATER));
       }
       catch(Exception ex)
       {
@@ -757,7 +757,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_RAIN_SPLASHES", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.RAIN_SPLASHES));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.RAIN_SPLASHES));
       }
       catch(Exception ex)
       {
@@ -768,7 +768,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_FOG", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.FOG));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.FOG));
       }
       catch(Exception ex)
       {
@@ -779,7 +779,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_PORTAL_FOREGROUND", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.PORTAL_FOREGROUND));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.PORTAL_FOREGROUND));
       }
       catch(Exception ex)
       {
@@ -790,7 +790,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_ETERNAL_FOG", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.ETERNAL_FOG));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.ETERNAL_FOG));
       }
       catch(Exception ex)
       {
@@ -801,7 +801,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_TOOLTIP_TRIGGER", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.TOOLTIP_TRIGGER));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.TOOLTIP_TRIGGER));
       }
       catch(Exception ex)
       {
@@ -812,7 +812,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_GENERIC_INTERACTION_ZOOMED_IN", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.GENERIC_INTERACTION_ZOOMED_IN));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.GENERIC_INTERACTION_ZOOMED_IN));
       }
       catch(Exception ex)
       {
@@ -823,7 +823,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SCRIPTED_OBJECT", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.SCRIPTED_OBJECT));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.SCRIPTED_OBJECT));
       }
       catch(Exception ex)
       {
@@ -834,7 +834,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_INSTAKILL_GRID", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.INSTAKILL_GRID));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.INSTAKILL_GRID));
       }
       catch(Exception ex)
       {
@@ -845,7 +845,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_VERLET_LAMP_STRIP", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ObjectTypeOrder.VERLET_LAMP_STRIP));
+        lua.PushInteger((long)(int)(ObjectTypeOrder.VERLET_LAMP_STRIP));
       }
       catch(Exception ex)
       {
@@ -909,7 +909,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_INVALID", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ParallaxType.INVALID));
+        lua.PushInteger((long)(int)(ParallaxType.INVALID));
       }
       catch(Exception ex)
       {
@@ -920,7 +920,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_NONE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ParallaxType.NONE));
+        lua.PushInteger((long)(int)(ParallaxType.NONE));
       }
       catch(Exception ex)
       {
@@ -931,7 +931,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_SINGLE", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ParallaxType.SINGLE));
+        lua.PushInteger((long)(int)(ParallaxType.SINGLE));
       }
       catch(Exception ex)
       {
@@ -942,7 +942,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_REPEAT_X", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ParallaxType.REPEAT_X));
+        lua.PushInteger((long)(int)(ParallaxType.REPEAT_X));
       }
       catch(Exception ex)
       {
@@ -953,7 +953,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_REPEAT_Y", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ParallaxType.REPEAT_Y));
+        lua.PushInteger((long)(int)(ParallaxType.REPEAT_Y));
       }
       catch(Exception ex)
       {
@@ -964,7 +964,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_REPEAT", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        lua.PushInteger((long)(int)(int)(ParallaxType.REPEAT));
+        lua.PushInteger((long)(int)(ParallaxType.REPEAT));
       }
       catch(Exception ex)
       {
@@ -1082,7 +1082,7 @@ namespace MonsterGenerated.Lua
         ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
         // The enum is widened to a Lua integer, so scripts compare it against the numbers returned
         // by the ParallaxType get_ constants.
-        lua.PushInteger((long)(int)(int)(selfValue.ParallaxType));
+        lua.PushInteger((long)(int)(selfValue.ParallaxType));
       }
       catch(Exception ex)
       {
