@@ -58,7 +58,7 @@ namespace MonsterGenerated.Lua
                             var realObj_this = api.CheckObj<Monster.Animation.Animation3DSystem>(lua, 1);
                             // Read as a full double with no narrowing, unlike the float arguments
                             // elsewhere.
-                            var arg0 = (double)lua.CheckNumber(2);
+                            var arg0 = lua.CheckNumber(2);
                             realObj_this.SetAnimationStartTime(arg0);
                             
                         }

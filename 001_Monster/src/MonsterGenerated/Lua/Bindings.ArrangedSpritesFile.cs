@@ -596,7 +596,7 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             var p0 = api.CheckObj<Monster.Engine.GarbageFreeString>(lua, 1);
-                            var p1 = (double)lua.CheckNumber(2);
+                            var p1 = lua.CheckNumber(2);
                             var p2 = (int)lua.CheckInteger(3);
                             var result = p0.Append(p1, p2);
                             api.SetObj(lua, 4, result);

@@ -845,7 +845,7 @@ namespace MonsterGenerated.Lua {
 						try
 						{
 							Monster.Graphics.BatchManager obj = api.CheckObj<Monster.Graphics.BatchManager>(lua, 1);
-							double value = (double)lua.CheckNumber(2);
+							double value = lua.CheckNumber(2);
 							obj.time = value;
 						}
 						catch (Exception ex)

@@ -162,8 +162,8 @@ namespace MonsterGenerated.Lua
 							var obj_1 = api.CheckObj<Monster.Engine.Comparers.DefaultBoolComparer>(lua, 1);
 							// ToBoolean never raises an error. nil, false or a missing argument
 							// read as false, and any other value, including 0, reads as true.
-							var arg0_1 = (bool)lua.ToBoolean(2);
-							var arg1_1 = (bool)lua.ToBoolean(3);
+							var arg0_1 = lua.ToBoolean(2);
+							var arg1_1 = lua.ToBoolean(3);
 							var __ret = obj_1.Compare(arg0_1, arg1_1);
 							
 							lua.PushInteger(__ret);
@@ -698,7 +698,7 @@ namespace MonsterGenerated.Lua
 						{
 							var obj_1 = (Monster.Engine.RenderTargetPool.RenderResolution*)api.CheckVal(lua, 1);
 							// Uses Lua truthiness, so a missing argument sets the field to false.
-							obj_1->preserveContent = (bool)lua.ToBoolean(2);
+							obj_1->preserveContent = lua.ToBoolean(2);
 						}
 						catch(Exception ex)
 						{
@@ -997,7 +997,7 @@ namespace MonsterGenerated.Lua
 							var arg1_1 = (int)lua.CheckInteger(3);
 							var arg2_1 = (int)lua.CheckInteger(4);
 							// A missing fifth argument means false.
-							var arg3_1 = (bool)lua.ToBoolean(5);
+							var arg3_1 = lua.ToBoolean(5);
 							newMeta.SetObj(idx, new Monster.Engine.RenderTargetPool.InnerPool(arg0_1, arg1_1, arg2_1, arg3_1));
 						}
 						catch(Exception ex)

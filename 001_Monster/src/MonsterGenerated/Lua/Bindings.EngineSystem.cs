@@ -968,7 +968,7 @@ namespace MonsterGenerated.Lua
 						var _this = api.CheckObj<Monster.EngineSystem>(lua, 1);
 						// CheckNumber yields a double; the cast is the identity and the value is
 						// stored unchanged.
-						var v = (double)lua.CheckNumber(2);
+						var v = lua.CheckNumber(2);
 						_this.time = v;
 					}
 					catch (Exception exc)
@@ -993,7 +993,7 @@ namespace MonsterGenerated.Lua
 					try
 					{
 						var _this = api.CheckObj<Monster.EngineSystem>(lua, 1);
-						var v = (double)lua.CheckNumber(2);
+						var v = lua.CheckNumber(2);
 						_this.timeScale = v;
 					}
 					catch (Exception exc)

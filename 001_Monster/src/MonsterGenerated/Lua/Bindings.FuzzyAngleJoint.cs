@@ -958,7 +958,7 @@ namespace MonsterGenerated.Lua
                             var self = api.CheckObj<Physics.Constraints.StretchableJoint>(lua, 1);
                             // unbreakableUntil is kept as a double, unlike the float settings, so
                             // the Lua number is stored without narrowing.
-                            self.unbreakableUntil = (double)lua.CheckNumber(2);
+                            self.unbreakableUntil = lua.CheckNumber(2);
                         }
                         catch (Exception e)
                         {

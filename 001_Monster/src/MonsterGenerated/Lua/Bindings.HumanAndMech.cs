@@ -24,7 +24,7 @@ namespace MonsterGenerated.Lua
                 // ToBoolean follows Lua truthiness: only nil and false give false, and any other
                 // value, including 0, gives true. A missing argument therefore sets IsScientist to
                 // false.
-                obj.IsScientist= (bool)lua.ToBoolean(2);
+                obj.IsScientist= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -406,7 +406,7 @@ namespace MonsterGenerated.Lua
                 Human obj = api.CheckObj<Human>(lua,1);
                 // With Lua truthiness, passing 0 or an empty string still sets isArmored to true.
                 // Only nil or false clear it.
-                obj.isArmored= (bool)lua.ToBoolean(2);
+                obj.isArmored= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -444,7 +444,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.aiWantsToShoot= (bool)lua.ToBoolean(2);
+                obj.aiWantsToShoot= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -462,7 +462,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.canClimb= (bool)lua.ToBoolean(2);
+                obj.canClimb= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -480,7 +480,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isNearWallOnRight= (bool)lua.ToBoolean(2);
+                obj.isNearWallOnRight= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -498,7 +498,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isNearWallOnLeft= (bool)lua.ToBoolean(2);
+                obj.isNearWallOnLeft= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -516,7 +516,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isAboveHuman= (bool)lua.ToBoolean(2);
+                obj.isAboveHuman= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -534,7 +534,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isBelowHuman= (bool)lua.ToBoolean(2);
+                obj.isBelowHuman= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -552,7 +552,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isOnRightEdge= (bool)lua.ToBoolean(2);
+                obj.isOnRightEdge= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -570,7 +570,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isOnLeftEdge= (bool)lua.ToBoolean(2);
+                obj.isOnLeftEdge= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -588,7 +588,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isOnTopOfLadder= (bool)lua.ToBoolean(2);
+                obj.isOnTopOfLadder= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }
@@ -606,7 +606,7 @@ namespace MonsterGenerated.Lua
             try
             {
                 Human obj = api.CheckObj<Human>(lua,1);
-                obj.isAtBottomOfLadder= (bool)lua.ToBoolean(2);
+                obj.isAtBottomOfLadder= lua.ToBoolean(2);
             } catch (System.Exception e) { HandleError(e); }
             return 0;
         }

@@ -54,7 +54,7 @@ namespace MonsterGenerated.Lua
 						var _index = (int)lua.CheckInteger(2);
 						// The value in slot 3 must pass CheckObj as an InstakillGrid before the
 						// array is touched. The same index rules as in Get apply.
-						var _v = (Monster.Gameplay.Objects.InstakillGrid)api.CheckObj<Monster.Gameplay.Objects.InstakillGrid>(lua, 3);
+						var _v = api.CheckObj<Monster.Gameplay.Objects.InstakillGrid>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -113,7 +113,7 @@ namespace MonsterGenerated.Lua
 						var a = api.CheckObj<Monster.Gameplay.Objects.StickyBomb[]>(lua, 1);
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 must hold a StickyBomb, and this check runs before the store.
-						var _v = (Monster.Gameplay.Objects.StickyBomb)api.CheckObj<Monster.Gameplay.Objects.StickyBomb>(lua, 3);
+						var _v = api.CheckObj<Monster.Gameplay.Objects.StickyBomb>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -167,7 +167,7 @@ namespace MonsterGenerated.Lua
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 is checked as a PassengerHandle before the store. An out-of-range
 						// index throws into HandleError.
-						var _v = (Monster.Gameplay.Objects.BaseObjects.PassengerHandle)api.CheckObj<Monster.Gameplay.Objects.BaseObjects.PassengerHandle>(lua, 3);
+						var _v = api.CheckObj<Monster.Gameplay.Objects.BaseObjects.PassengerHandle>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -218,7 +218,7 @@ namespace MonsterGenerated.Lua
 						var a = api.CheckObj<Monster.Gameplay.Logic.CircuitNode[]>(lua, 1);
 						var _index = (int)lua.CheckInteger(2);
 						// Only a value that passes CheckObj as a CircuitNode reaches the array.
-						var _v = (Monster.Gameplay.Logic.CircuitNode)api.CheckObj<Monster.Gameplay.Logic.CircuitNode>(lua, 3);
+						var _v = api.CheckObj<Monster.Gameplay.Logic.CircuitNode>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -269,7 +269,7 @@ namespace MonsterGenerated.Lua
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 must pass CheckObj as a SweepPoint. An out-of-range index throws
 						// into HandleError.
-						var _v = (Monster.Engine.CameraSweep.SweepPoint)api.CheckObj<Monster.Engine.CameraSweep.SweepPoint>(lua, 3);
+						var _v = api.CheckObj<Monster.Engine.CameraSweep.SweepPoint>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -322,7 +322,7 @@ namespace MonsterGenerated.Lua
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 must be a PostprocessingEffect, and it is checked before the
 						// store.
-						var _v = (Monster.Postprocessing.PostprocessingEffect)api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 3);
+						var _v = api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -371,7 +371,7 @@ namespace MonsterGenerated.Lua
 						var a = api.CheckObj<Monster.Engine.UI.UIControl[]>(lua, 1);
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 must pass CheckObj as a UIControl before it is stored.
-						var _v = (Monster.Engine.UI.UIControl)api.CheckObj<Monster.Engine.UI.UIControl>(lua, 3);
+						var _v = api.CheckObj<Monster.Engine.UI.UIControl>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -422,7 +422,7 @@ namespace MonsterGenerated.Lua
 						var a = api.CheckObj<Monster.Engine.UI.Selectable[]>(lua, 1);
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 must pass CheckObj as a Selectable.
-						var _v = (Monster.Engine.UI.Selectable)api.CheckObj<Monster.Engine.UI.Selectable>(lua, 3);
+						var _v = api.CheckObj<Monster.Engine.UI.Selectable>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -473,7 +473,7 @@ namespace MonsterGenerated.Lua
 						var a = api.CheckObj<Monster.Engine.Input.RawInputState[]>(lua, 1);
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 must pass CheckObj as a RawInputState before the store.
-						var _v = (Monster.Engine.Input.RawInputState)api.CheckObj<Monster.Engine.Input.RawInputState>(lua, 3);
+						var _v = api.CheckObj<Monster.Engine.Input.RawInputState>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;
@@ -523,7 +523,7 @@ namespace MonsterGenerated.Lua
 						var a = api.CheckObj<Monster.Engine.Input.KeyCombinationNode[]>(lua, 1);
 						var _index = (int)lua.CheckInteger(2);
 						// Slot 3 must pass CheckObj as a KeyCombinationNode.
-						var _v = (Monster.Engine.Input.KeyCombinationNode)api.CheckObj<Monster.Engine.Input.KeyCombinationNode>(lua, 3);
+						var _v = api.CheckObj<Monster.Engine.Input.KeyCombinationNode>(lua, 3);
 						a[_index] = _v;
 					} catch (Exception e) { HandleError(e); }
 					return 0;

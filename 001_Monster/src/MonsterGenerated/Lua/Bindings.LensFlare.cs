@@ -37,7 +37,7 @@ namespace MonsterGenerated.Lua
                             Monster.Postprocessing.LensFlare instance;
                             // Stack slot 1 is the receiver, as with method-call syntax in Lua.
                             // Every instance handler in this file follows that layout.
-                            instance = (Monster.Postprocessing.LensFlare) api.CheckObj<Monster.Postprocessing.LensFlare>(lua, 1);
+                            instance = api.CheckObj<Monster.Postprocessing.LensFlare>(lua, 1);
 
                             // The pointer is dereferenced once and the Vector2 is copied into a
                             // local, so later changes to the Lua-side value do not reach this
@@ -61,7 +61,7 @@ namespace MonsterGenerated.Lua
                         {
 
                             Monster.Postprocessing.LensFlare instance;
-                            instance = (Monster.Postprocessing.LensFlare) api.CheckObj<Monster.Postprocessing.LensFlare>(lua, 1);
+                            instance = api.CheckObj<Monster.Postprocessing.LensFlare>(lua, 1);
 
                             // CheckNumber yields a double, and the cast narrows it to float.
                             // Values beyond float range become infinity.
@@ -87,7 +87,7 @@ namespace MonsterGenerated.Lua
                             // thisPos reports where the object slot lives, so SetObj below can
                             // fill it in.
                             var metaObj = api.CheckMeta(lua, 1, out thisPos);
-                            var system = (Monster.EngineSystem)api.CheckObj<Monster.EngineSystem>(lua, 2);
+                            var system = api.CheckObj<Monster.EngineSystem>(lua, 2);
 
                             metaObj.SetObj(thisPos, new Monster.Postprocessing.LensFlare(system));
                         }
@@ -115,7 +115,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Postprocessing.LensFlare) api.CheckObj<Monster.Postprocessing.LensFlare>(lua, 1);
+                            var instance =api.CheckObj<Monster.Postprocessing.LensFlare>(lua, 1);
                             lua.PushBoolean(instance.IsActive);
                         }catch(System.Exception err) {  HandleError(err);  }
                         // One boolean is reported to Lua.
@@ -160,7 +160,7 @@ namespace MonsterGenerated.Lua
                         {
 
                             Monster.Postprocessing.LUT instance;
-                            instance = (Monster.Postprocessing.LUT) api.CheckObj<Monster.Postprocessing.LUT>(lua, 1);
+                            instance = api.CheckObj<Monster.Postprocessing.LUT>(lua, 1);
 
                             // CheckInteger returns a 64-bit value, and the cast keeps only the low
                             // 32 bits. An out-of-range width wraps around instead of failing.
@@ -185,7 +185,7 @@ namespace MonsterGenerated.Lua
                         {
                             int thisPos;
                             var metaObj = api.CheckMeta(lua, 1, out thisPos);
-                            var system = (Monster.EngineSystem)api.CheckObj<Monster.EngineSystem>(lua, 2);
+                            var system = api.CheckObj<Monster.EngineSystem>(lua, 2);
 
                             // The LUT is built from the EngineSystem in slot 2 and stored into the
                             // slot that CheckMeta reported.
@@ -214,7 +214,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Postprocessing.LUT) api.CheckObj<Monster.Postprocessing.LUT>(lua, 1);
+                            var instance =api.CheckObj<Monster.Postprocessing.LUT>(lua, 1);
                             lua.PushBoolean(instance.IsActive);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 1;
@@ -393,10 +393,10 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Postprocessing.PostprocessingEffect instance;
-                            instance = (Monster.Postprocessing.PostprocessingEffect) api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 1);
+                            instance = api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 1);
 
                             Monster.Postprocessing.PostprocessingEffect other;
-                            other = (Monster.Postprocessing.PostprocessingEffect) api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 2);
+                            other = api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 2);
 
                             // This calls the type's own Equals, which may compare values rather
                             // than references. Scripts should use this, not ==, on wrapped
@@ -428,7 +428,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Postprocessing.PostprocessingEffect) api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 1);
+                            var instance =api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 1);
                             lua.PushBoolean(instance.IsActive);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 1;
@@ -453,7 +453,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Postprocessing.PostprocessingEffect) api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 1);
+                            var instance =api.CheckObj<Monster.Postprocessing.PostprocessingEffect>(lua, 1);
                             // The order comes back as a raw integer, matching the values pushed by
                             // the PostprocessingOrder getters.
                             lua.PushInteger((long)instance.order);
@@ -496,7 +496,7 @@ namespace MonsterGenerated.Lua
                         {
 
                             Monster.Postprocessing.ScreenFreezeEffect instance;
-                            instance = (Monster.Postprocessing.ScreenFreezeEffect) api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
+                            instance = api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
 
                             // This takes no arguments beyond the receiver, so the resolutions come
                             // from the effect's own state.
@@ -515,7 +515,7 @@ namespace MonsterGenerated.Lua
                         {
 
                             Monster.Postprocessing.ScreenFreezeEffect instance;
-                            instance = (Monster.Postprocessing.ScreenFreezeEffect) api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
+                            instance = api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
 
                             // This takes no arguments beyond the receiver. Whether a capture
                             // happens is left to the effect itself.
@@ -534,12 +534,12 @@ namespace MonsterGenerated.Lua
                         {
 
                             Monster.Postprocessing.ScreenFreezeEffect instance;
-                            instance = (Monster.Postprocessing.ScreenFreezeEffect) api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
+                            instance = api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
 
                             // The BatchManager in slot 2 must already be a wrapped engine object,
                             // because CheckObj rejects other values.
                             Monster.Graphics.BatchManager batchManager;
-                            batchManager = (Monster.Graphics.BatchManager) api.CheckObj<Monster.Graphics.BatchManager>(lua, 2);
+                            batchManager = api.CheckObj<Monster.Graphics.BatchManager>(lua, 2);
 
                             // The Color is copied out of the pointer at this point, so it lives in
                             // slot 3 after the BatchManager.
@@ -560,7 +560,7 @@ namespace MonsterGenerated.Lua
                         {
                             int thisPos;
                             var metaObj = api.CheckMeta(lua, 1, out thisPos);
-                            var system = (Monster.EngineSystem)api.CheckObj<Monster.EngineSystem>(lua, 2);
+                            var system = api.CheckObj<Monster.EngineSystem>(lua, 2);
 
                             // Construction mirrors LensFlare and LUT: an EngineSystem in slot 2
                             // and the result stored at thisPos.
@@ -587,7 +587,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Postprocessing.ScreenFreezeEffect) api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
+                            var instance =api.CheckObj<Monster.Postprocessing.ScreenFreezeEffect>(lua, 1);
                             lua.PushBoolean(instance.IsActive);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 1;
@@ -648,10 +648,10 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Engine.BodyObjectHandle instance;
-                            instance = (Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
+                            instance = api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
 
                             Monster.Engine.BodyObjectHandle other;
-                            other = (Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 2);
+                            other = api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 2);
 
                             // This compares against another BodyObjectHandle in slot 2.
                             var result = instance.Equals(other);
@@ -669,10 +669,10 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Engine.BodyObjectHandle instance;
-                            instance = (Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
+                            instance = api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
 
                             Monster.Engine.Handle other;
-                            other = (Monster.Engine.Handle) api.CheckObj<Monster.Engine.Handle>(lua, 2);
+                            other = api.CheckObj<Monster.Engine.Handle>(lua, 2);
 
                             // This resolves to the Equals overload that accepts a Handle, so the
                             // comparison semantics may differ from Equals.
@@ -694,7 +694,7 @@ namespace MonsterGenerated.Lua
                             var metaObj = api.CheckMeta(lua, 1, out thisPos);
                             // The handle wraps the Body in slot 2, which must be a wrapped Body
                             // object.
-                            var body = (Monster.Physics.Bodies.Body)api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
+                            var body = api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
 
                             metaObj.SetObj(thisPos, new Monster.Engine.BodyObjectHandle(body));
                         }
@@ -708,7 +708,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
+                            var instance =api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
                             // The result is written into stack slot 2 through SetObj instead of
                             // being pushed. That is why this handler returns 0, and the caller
                             // must provide that slot.
@@ -723,7 +723,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
+                            var instance =api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
                             // As with get_Object, the value goes into slot 2 rather than onto the
                             // top of the stack.
                             api.SetObj(lua, 2,(object)instance.Body);
@@ -737,7 +737,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Engine.BodyObjectHandle) api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
+                            var instance =api.CheckObj<Monster.Engine.BodyObjectHandle>(lua, 1);
                             // BaseValue is stored as an object, so a value type is boxed before
                             // SetObj.
                             api.SetObj(lua, 2,(object)instance.BaseValue);
@@ -791,10 +791,10 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Physics.BucketSpan instance;
-                            instance = (Monster.Physics.BucketSpan) api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
+                            instance = api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
 
                             Monster.Physics.BucketSpan other;
-                            other = (Monster.Physics.BucketSpan) api.CheckObj<Monster.Physics.BucketSpan>(lua, 2);
+                            other = api.CheckObj<Monster.Physics.BucketSpan>(lua, 2);
 
                             var result = instance.Equals(other);
                             lua.PushBoolean(result);
@@ -811,7 +811,7 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Physics.BucketSpan instance;
-                            instance = (Monster.Physics.BucketSpan) api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
+                            instance = api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
 
                             var result = instance.GetHashCode();
                             // The 32-bit hash widens losslessly to a Lua integer.
@@ -841,7 +841,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Physics.BucketSpan) api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
+                            var instance =api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
                             lua.PushInteger((long)instance.minX);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 1;
@@ -865,7 +865,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Physics.BucketSpan) api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
+                            var instance =api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
                             lua.PushInteger((long)instance.maxX);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 1;
@@ -890,7 +890,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Physics.BucketSpan) api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
+                            var instance =api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
                             lua.PushInteger((long)instance.minY);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 1;
@@ -914,7 +914,7 @@ namespace MonsterGenerated.Lua
                     {
                         try
                         {
-                            var instance =(Monster.Physics.BucketSpan) api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
+                            var instance =api.CheckObj<Monster.Physics.BucketSpan>(lua, 1);
                             lua.PushInteger((long)instance.maxY);
                         }catch(System.Exception err) {  HandleError(err);  }
                         return 1;

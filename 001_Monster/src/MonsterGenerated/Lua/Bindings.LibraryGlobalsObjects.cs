@@ -349,7 +349,7 @@ namespace MonsterGenerated.Lua
             {
                 try
                 {
-                    var seed = (double)lua.CheckNumber(1);
+                    var seed = lua.CheckNumber(1);
 
                     var result = Monster.Engine.EngineMath.GetSimpleRandRaw((double)seed);
                     lua.PushInteger(result);
@@ -1429,7 +1429,7 @@ namespace MonsterGenerated.Lua
                         var _object = api.CheckObj<Monster.Engine.UI.UITextBox>(lua, 1);
                         // ToBoolean does not type-check. Any value other than nil or false sets
                         // ShouldUse to true.
-                        _object.ShouldUse = (bool)lua.ToBoolean(2);
+                        _object.ShouldUse = lua.ToBoolean(2);
                     }
                     catch (Exception e)
                     {

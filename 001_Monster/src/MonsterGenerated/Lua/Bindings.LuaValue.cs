@@ -59,7 +59,7 @@ namespace MonsterGenerated.Lua
                     try {
                         // Overload chosen through the "_1" suffix. An integer argument is accepted
                         // and widened to double by CheckNumber.
-                        var res = LuaValue.Create((double)lua.CheckNumber(1 + 0));
+                        var res = LuaValue.Create(lua.CheckNumber(1 + 0));
                         *(LuaValue*)api.CheckVal(lua, 2 + 0) = res;
                     } catch (Exception e) {
                         HandleError(e);
@@ -131,7 +131,7 @@ namespace MonsterGenerated.Lua
                         var self = (LuaValue*)api.CheckVal(lua, 1 + 0);
                         // Only the payload field is written; the tag must be set separately with
                         // set_type.
-                        self->_number = (double)lua.CheckNumber(2 + 0);
+                        self->_number = lua.CheckNumber(2 + 0);
                     } catch (Exception e) {
                         HandleError(e);
                     }
@@ -300,7 +300,7 @@ namespace MonsterGenerated.Lua
                         var self = api.CheckObj<PerformanceGraph>(lua, 1 + 0);
                         // The argument is read as double and passed on unchanged; no range is
                         // enforced here.
-                        double time = (double)lua.CheckNumber(2 + 0);
+                        double time = lua.CheckNumber(2 + 0);
                         self.SetUpdateTime(time);
                     } catch (Exception e) {
                         HandleError(e);
@@ -313,7 +313,7 @@ namespace MonsterGenerated.Lua
                 function = (IntPtr state) =>  {
                     try {
                         var self = api.CheckObj<PerformanceGraph>(lua, 1 + 0);
-                        double time = (double)lua.CheckNumber(2 + 0);
+                        double time = lua.CheckNumber(2 + 0);
                         self.SetRenderTime(time);
                     } catch (Exception e) {
                         HandleError(e);
@@ -326,7 +326,7 @@ namespace MonsterGenerated.Lua
                 function = (IntPtr state) =>  {
                     try {
                         var self = api.CheckObj<PerformanceGraph>(lua, 1 + 0);
-                        double time = (double)lua.CheckNumber(2 + 0);
+                        double time = lua.CheckNumber(2 + 0);
                         self.SetTotalTime(time);
                     } catch (Exception e) {
                         HandleError(e);
@@ -680,7 +680,7 @@ namespace MonsterGenerated.Lua
                     try {
                     // Lua numbers are doubles; narrowing to float loses precision for large or
                     // finely scaled inputs. Example: 0.1 becomes roughly 0.100000001.
-                    var res = api.CheckObj<PIDController>(lua, 1 + 0).Update((float)(double)lua.CheckNumber(2 + 0));
+                    var res = api.CheckObj<PIDController>(lua, 1 + 0).Update((float)lua.CheckNumber(2 + 0));
                     // The float result is widened back to double when pushed.
                     lua.PushNumber(res);
                     } catch (Exception e) {
@@ -698,7 +698,7 @@ namespace MonsterGenerated.Lua
                         // The three gains at arguments 2 to 4 are each narrowed to float, in the
                         // order the constructor expects them. All three are required, because
                         // CheckNumber raises an error on a missing value.
-                        self.SetObj(objIndex, new PIDController((float)(double)lua.CheckNumber(2 + 0),(float)(double)lua.CheckNumber(3 + 0),(float)(double)lua.CheckNumber(4 + 0)));
+                        self.SetObj(objIndex, new PIDController((float)lua.CheckNumber(2 + 0),(float)lua.CheckNumber(3 + 0),(float)lua.CheckNumber(4 + 0)));
                     } catch (Exception e) {
                         HandleError(e);
                     }

@@ -543,7 +543,7 @@ namespace MonsterGenerated.Lua
                         Monster.Engine.Input.ControllerVendorCode controlVendor = (Monster.Engine.Input.ControllerVendorCode)(int)lua.CheckInteger(4);
                         // The outer cast repeats the type that CheckObj already returns, so it has
                         // no effect at run time.
-                        Monster.Engine.UI.KeyPromptCloseEvent closeEvent = (Monster.Engine.UI.KeyPromptCloseEvent)api.CheckObj<Monster.Engine.UI.KeyPromptCloseEvent>(lua, 5);
+                        Monster.Engine.UI.KeyPromptCloseEvent closeEvent = api.CheckObj<Monster.Engine.UI.KeyPromptCloseEvent>(lua, 5);
 
                         obj.ShowKeyPrompt(message, inputType, controlVendor, closeEvent);
                     }

@@ -44,11 +44,11 @@ namespace MonsterGenerated.Lua
                             // Stack slot 1 is always the receiver, as with a method call using ':'
                             // in Lua. CheckObj rejects a value that is not this type.
                             Monster.Gameplay.Objects.Monster.ImpersonationSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.ImpersonationSkill>(lua, 1);
-                            Monster.Engine.Controller _controller = (Monster.Engine.Controller)api.CheckObj<Monster.Engine.Controller>(lua, 2);
+                            Monster.Engine.Controller _controller = api.CheckObj<Monster.Engine.Controller>(lua, 2);
                             // ToBoolean follows Lua truthiness. nil, false and a missing argument
                             // all become false, and every other value becomes true, including 0.
-                            bool _allowMovement = (bool)lua.ToBoolean(3);
-                            bool _allowInputDuringHitStop = (bool)lua.ToBoolean(4);
+                            bool _allowMovement = lua.ToBoolean(3);
+                            bool _allowInputDuringHitStop = lua.ToBoolean(4);
                             // Arguments are read in slot order 2, 3, 4 to match the C# parameter
                             // order. Reordering the reads without reordering the slots would swap
                             // the meanings.
@@ -96,8 +96,8 @@ namespace MonsterGenerated.Lua
                             Monster.Gameplay.Objects.Monster.ImpersonationSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.ImpersonationSkill>(lua, 1);
                             // The controller and batch must be wrapped objects of exactly these
                             // types. A plain Lua table in slot 2 or 3 fails CheckObj.
-                            Monster.Engine.Controller _controller = (Monster.Engine.Controller)api.CheckObj<Monster.Engine.Controller>(lua, 2);
-                            Monster.Graphics.BatchManager batch = (Monster.Graphics.BatchManager)api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
+                            Monster.Engine.Controller _controller = api.CheckObj<Monster.Engine.Controller>(lua, 2);
+                            Monster.Graphics.BatchManager batch = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
                             _this.Draw(_controller, batch);
                         }
                         catch (Exception ex) { HandleError(ex); }
@@ -112,8 +112,8 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Gameplay.Objects.Monster.ImpersonationSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.ImpersonationSkill>(lua, 1);
-                            Monster.Engine.Controller _controller = (Monster.Engine.Controller)api.CheckObj<Monster.Engine.Controller>(lua, 2);
-                            Monster.Graphics.BatchManager batch = (Monster.Graphics.BatchManager)api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
+                            Monster.Engine.Controller _controller = api.CheckObj<Monster.Engine.Controller>(lua, 2);
+                            Monster.Graphics.BatchManager batch = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
                             _this.DrawUI(_controller, batch);
                         }
                         catch (Exception ex) { HandleError(ex); }
@@ -148,8 +148,8 @@ namespace MonsterGenerated.Lua
                             // it), not an instance. This is why the constructor arguments start at
                             // slot 2.
                             Monster.Engine.LuaApi.LuaMeta currentMeta = api.CheckMeta(lua, 1, out objIndex);
-                            Monster.Engine.GameSystem _game_system = (Monster.Engine.GameSystem)api.CheckObj<Monster.Engine.GameSystem>(lua, 2);
-                            Monster.Gameplay.Objects.Monster _monster = (Monster.Gameplay.Objects.Monster)api.CheckObj<Monster.Gameplay.Objects.Monster>(lua, 3);
+                            Monster.Engine.GameSystem _game_system = api.CheckObj<Monster.Engine.GameSystem>(lua, 2);
+                            Monster.Gameplay.Objects.Monster _monster = api.CheckObj<Monster.Gameplay.Objects.Monster>(lua, 3);
                             // The instance is stored into the reserved slot rather than pushed.
                             // That is why create returns 0 even though it produces an object.
                             currentMeta.SetObj(objIndex, new Monster.Gameplay.Objects.Monster.ImpersonationSkill(_game_system, _monster));
@@ -279,11 +279,11 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Gameplay.Objects.Monster.MonsterSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.MonsterSkill>(lua, 1);
-                            Monster.Engine.Controller _controller = (Monster.Engine.Controller)api.CheckObj<Monster.Engine.Controller>(lua, 2);
+                            Monster.Engine.Controller _controller = api.CheckObj<Monster.Engine.Controller>(lua, 2);
                             // As in ImpersonationSkill.Update, a missing flag reads as false
                             // rather than raising an error.
-                            bool _allowMovement = (bool)lua.ToBoolean(3);
-                            bool _allowInputDuringHitStop = (bool)lua.ToBoolean(4);
+                            bool _allowMovement = lua.ToBoolean(3);
+                            bool _allowInputDuringHitStop = lua.ToBoolean(4);
                             _this.Update(_controller, _allowMovement, _allowInputDuringHitStop);
                         }
                         catch (Exception ex) { HandleError(ex); }
@@ -298,8 +298,8 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Gameplay.Objects.Monster.MonsterSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.MonsterSkill>(lua, 1);
-                            Monster.Engine.Controller _controller = (Monster.Engine.Controller)api.CheckObj<Monster.Engine.Controller>(lua, 2);
-                            Monster.Graphics.BatchManager batch = (Monster.Graphics.BatchManager)api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
+                            Monster.Engine.Controller _controller = api.CheckObj<Monster.Engine.Controller>(lua, 2);
+                            Monster.Graphics.BatchManager batch = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
                             _this.Draw(_controller, batch);
                         }
                         catch (Exception ex) { HandleError(ex); }
@@ -346,8 +346,8 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Gameplay.Objects.Monster.MonsterSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.MonsterSkill>(lua, 1);
-                            Monster.Engine.Controller _controller = (Monster.Engine.Controller)api.CheckObj<Monster.Engine.Controller>(lua, 2);
-                            Monster.Graphics.BatchManager batch = (Monster.Graphics.BatchManager)api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
+                            Monster.Engine.Controller _controller = api.CheckObj<Monster.Engine.Controller>(lua, 2);
+                            Monster.Graphics.BatchManager batch = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
                             _this.DrawUI(_controller, batch);
                         }
                         catch (Exception ex) { HandleError(ex); }
@@ -364,8 +364,8 @@ namespace MonsterGenerated.Lua
                             Monster.Gameplay.Objects.Monster.MonsterSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.MonsterSkill>(lua, 1);
                             // The order matters: slot 2 is the other body and slot 3 is the cause
                             // body. Both must be Body objects.
-                            Monster.Physics.Bodies.Body _otherBody = (Monster.Physics.Bodies.Body)api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
-                            Monster.Physics.Bodies.Body _causeBody = (Monster.Physics.Bodies.Body)api.CheckObj<Monster.Physics.Bodies.Body>(lua, 3);
+                            Monster.Physics.Bodies.Body _otherBody = api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
+                            Monster.Physics.Bodies.Body _causeBody = api.CheckObj<Monster.Physics.Bodies.Body>(lua, 3);
                             _this.OnBodyCollision(_otherBody, _causeBody);
                         }
                         catch (Exception ex) { HandleError(ex); }
@@ -380,10 +380,10 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Gameplay.Objects.Monster.MonsterSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.MonsterSkill>(lua, 1);
-                            Monster.Physics.Bodies.Body _monsterBody = (Monster.Physics.Bodies.Body)api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
+                            Monster.Physics.Bodies.Body _monsterBody = api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
                             // The wall collision is passed as a wrapped object from slot 3, not as
                             // separate numbers.
-                            Monster.Physics.Bodies.WallCollision wallCollision = (Monster.Physics.Bodies.WallCollision)api.CheckObj<Monster.Physics.Bodies.WallCollision>(lua, 3);
+                            Monster.Physics.Bodies.WallCollision wallCollision = api.CheckObj<Monster.Physics.Bodies.WallCollision>(lua, 3);
                             _this.OnWallCollision(_monsterBody, wallCollision);
                         }
                         catch (Exception ex) { HandleError(ex); }
@@ -400,7 +400,7 @@ namespace MonsterGenerated.Lua
                             Monster.Gameplay.Objects.Monster.MonsterSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.MonsterSkill>(lua, 1);
                             // Takes any GameObject, not only a Body, so the caller can ask about
                             // an object before knowing its concrete type.
-                            Monster.Engine.GameObject _potentialBody = (Monster.Engine.GameObject)api.CheckObj<Monster.Engine.GameObject>(lua, 2);
+                            Monster.Engine.GameObject _potentialBody = api.CheckObj<Monster.Engine.GameObject>(lua, 2);
                             // The C# result is pushed as a Lua boolean, and the 1 returned below
                             // tells Lua to read it.
                             bool _result = _this.IsHeld(_potentialBody);
@@ -418,7 +418,7 @@ namespace MonsterGenerated.Lua
                         try
                         {
                             Monster.Gameplay.Objects.Monster.MonsterSkill _this = api.CheckObj<Monster.Gameplay.Objects.Monster.MonsterSkill>(lua, 1);
-                            Monster.Physics.Bodies.Body enemyBody = (Monster.Physics.Bodies.Body)api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
+                            Monster.Physics.Bodies.Body enemyBody = api.CheckObj<Monster.Physics.Bodies.Body>(lua, 2);
                             bool _result = _this.IsBodyManipulatedBySkill(enemyBody);
                             lua.PushBoolean(_result);
                         }
@@ -861,7 +861,7 @@ namespace MonsterGenerated.Lua
                             Monster.Gameplay.Objects.MonsterJointPool.JointWrapper _this = api.CheckObj<Monster.Gameplay.Objects.MonsterJointPool.JointWrapper>(lua, 1);
                             // The argument must itself be a JointWrapper. Passing any other value
                             // raises through CheckObj instead of returning false.
-                            Monster.Gameplay.Objects.MonsterJointPool.JointWrapper _obj = (Monster.Gameplay.Objects.MonsterJointPool.JointWrapper)api.CheckObj<Monster.Gameplay.Objects.MonsterJointPool.JointWrapper>(lua, 2);
+                            Monster.Gameplay.Objects.MonsterJointPool.JointWrapper _obj = api.CheckObj<Monster.Gameplay.Objects.MonsterJointPool.JointWrapper>(lua, 2);
                             // Calls the C# Equals. This is distinct from Lua's == on the userdata,
                             // which this table does not define.
                             bool _result = _this.Equals(_obj);
@@ -880,8 +880,8 @@ namespace MonsterGenerated.Lua
                         {
                             int objIndex = 0;
                             Monster.Engine.LuaApi.LuaMeta currentMeta = api.CheckMeta(lua, 1, out objIndex);
-                            Monster.Engine.GameSystem _game_system = (Monster.Engine.GameSystem)api.CheckObj<Monster.Engine.GameSystem>(lua, 2);
-                            Monster.Gameplay.Objects.MonsterJointPool _pool = (Monster.Gameplay.Objects.MonsterJointPool)api.CheckObj<Monster.Gameplay.Objects.MonsterJointPool>(lua, 3);
+                            Monster.Engine.GameSystem _game_system = api.CheckObj<Monster.Engine.GameSystem>(lua, 2);
+                            Monster.Gameplay.Objects.MonsterJointPool _pool = api.CheckObj<Monster.Gameplay.Objects.MonsterJointPool>(lua, 3);
                             // The wrapper is constructed with the pool passed in slot 3, so a
                             // script creates it against a specific MonsterJointPool instance.
                             currentMeta.SetObj(objIndex, new Monster.Gameplay.Objects.MonsterJointPool.JointWrapper(_game_system, _pool));
@@ -930,7 +930,7 @@ namespace MonsterGenerated.Lua
                             Monster.Gameplay.Objects.MonsterJointPool.JointWrapper _this = api.CheckObj<Monster.Gameplay.Objects.MonsterJointPool.JointWrapper>(lua, 1);
                             // Replaces the wrapped joint with a StretchableJoint from slot 2. Any
                             // other object type fails CheckObj.
-                            _this.joint = (Monster.Physics.Constraints.StretchableJoint)api.CheckObj<Monster.Physics.Constraints.StretchableJoint>(lua, 2);
+                            _this.joint = api.CheckObj<Monster.Physics.Constraints.StretchableJoint>(lua, 2);
                         }
                         catch (Exception ex) { HandleError(ex); }
                         return 0;

@@ -303,7 +303,7 @@ namespace MonsterGenerated.Lua
                         1);
                         // impalementTime is a double, so unlike the float fields it round-trips a
                         // Lua number without loss.
-                        classObjRef.@impalementTime=(double) lua.CheckNumber(2);
+                        classObjRef.@impalementTime=lua.CheckNumber(2);
                         return 0;
                     }
                     catch (Exception e) 

@@ -946,7 +946,7 @@ namespace MonsterGenerated.Lua
 						new LuaRegister { name = "set_lastSkillUsedUnsuccessfully", function = (state) =>
 						{
 							try {
-								(api.CheckObj<Monster.Gameplay.Objects.Monster>(lua, 1)).lastSkillUsedUnsuccessfully = (double)lua.CheckNumber(2);
+								(api.CheckObj<Monster.Gameplay.Objects.Monster>(lua, 1)).lastSkillUsedUnsuccessfully = lua.CheckNumber(2);
 							} catch(System.Exception e) { HandleError(e); } 
 							return 0;
 						}},
@@ -1029,7 +1029,7 @@ namespace MonsterGenerated.Lua
 						new LuaRegister { name = "set_lastBounceSoundTime", function = (state) =>
 						{
 							try {
-								(api.CheckObj<Monster.Gameplay.Objects.Monster>(lua, 1)).lastBounceSoundTime = (double)lua.CheckNumber(2);
+								(api.CheckObj<Monster.Gameplay.Objects.Monster>(lua, 1)).lastBounceSoundTime = lua.CheckNumber(2);
 							} catch(System.Exception e) { HandleError(e); } 
 							return 0;
 						}},

@@ -301,7 +301,7 @@ internal partial class Bindings {
 						var arg2 = (Monster.Gameplay.Objects.MonsterNode.ConnectType)(byte)lua.CheckInteger(4);
 						// ToBoolean performs no type check. nil or a missing argument gives false,
 						// and any other value, including 0, gives true.
-						var arg3 = (bool)lua.ToBoolean(5);
+						var arg3 = lua.ToBoolean(5);
 						var arg4 = (float)(lua.CheckNumber(6));
 						// PushMonoType reports its own count of pushed values, and the binding
 						// returns that count directly.
@@ -443,7 +443,7 @@ internal partial class Bindings {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
 						var arg0 = (Monster.Physics.Bodies.CollisionMask)(UInt64)lua.CheckInteger(2);
-						var arg1 = (bool)lua.ToBoolean(3);
+						var arg1 = lua.ToBoolean(3);
 						var arg2 = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 4);
 					// The bool read from slot 3 does not validate its argument, whereas the node
 					// in slot 4 must be a MonsterNode.
@@ -587,7 +587,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 						var arg1 = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
 					uw.DrawMovementTentaclesBackground((bool)arg0, arg1);
 					}
@@ -600,7 +600,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 						var arg1 = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
 					uw.DrawTentacles((bool)arg0, arg1);
 					}
@@ -613,7 +613,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 						var arg1 = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
 					uw.Draw((bool)arg0, arg1);
 					}
@@ -626,7 +626,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 						var arg1 = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
 					uw.DrawAdditive((bool)arg0, arg1);
 					}
@@ -664,7 +664,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 						var arg1 = api.CheckObj<Monster.Graphics.BatchManager>(lua, 3);
 					uw.DrawConnectionBody((bool)arg0, arg1);
 					}
@@ -677,7 +677,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 						var arg1 = (float)(lua.CheckNumber(3));
 						var arg2 = api.CheckObj<Monster.Graphics.BatchManager>(lua, 4);
 					uw.DrawLerpConnectionBody((bool)arg0, (float)arg1, arg2);
@@ -691,8 +691,8 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
-						var arg1 = (bool)lua.ToBoolean(3);
+						var arg0 = lua.ToBoolean(2);
+						var arg1 = lua.ToBoolean(3);
 						var arg2 = api.CheckObj<Monster.Graphics.BatchManager>(lua, 4);
 					uw.DrawCocoonBody((bool)arg0, (bool)arg1, arg2);
 					}
@@ -734,7 +734,7 @@ internal partial class Bindings {
 						var arg1 = (int)(lua.CheckInteger(3));
 						var arg2 = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 4);
 						var arg3 = api.CheckObj<Monster.Engine.FComponent>(lua, 5);
-						var arg4 = (bool)lua.ToBoolean(6);
+						var arg4 = lua.ToBoolean(6);
 						return PushMonoType(uw._Hurtable_AbsorbsDamage(arg0, (int)arg1, arg2, arg3, (bool)arg4));
 					}
 					catch (Exception e) { HandleError(e);}
@@ -753,7 +753,7 @@ internal partial class Bindings {
 						var arg2 = (int)(lua.CheckInteger(4));
 						var arg3 = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 5);
 						var arg4 = api.CheckObj<Monster.Engine.FComponent>(lua, 6);
-						var arg5 = (bool)lua.ToBoolean(7);
+						var arg5 = lua.ToBoolean(7);
 						uw._Hurtable_Hurt(arg0, arg1, (int)arg2, arg3, arg4, (bool)arg5);
 					}
 					catch (Exception e) { HandleError(e);}
@@ -882,7 +882,7 @@ internal partial class Bindings {
 						// The constructor order is node, flag, ObjectReference, then Monster. Slot
 						// 3 is read with ToBoolean, so omitting it passes false.
 						var arg1 = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 2);
-						var arg2 = (bool)lua.ToBoolean(3);
+						var arg2 = lua.ToBoolean(3);
 						var arg3 = api.CheckObj<Monster.Engine.ObjectReference>(lua, 4);
 						var arg4 = api.CheckObj<Monster.Gameplay.Objects.Monster>(lua, 5);
 						meta.SetObj(arg0, new Monster.Gameplay.Objects.MonsterNode(arg1, (bool)arg2, arg3, arg4));
@@ -1224,7 +1224,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 					uw.dashClawsRandom = (bool)arg0;
 					}
 					catch (Exception e) { HandleError(e);}
@@ -1271,7 +1271,7 @@ internal partial class Bindings {
 				function = (IntPtr state) => {
 					try {
 						var uw = api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(lua, 1);
-						var arg0 = (bool)lua.ToBoolean(2);
+						var arg0 = lua.ToBoolean(2);
 					uw.dashing = (bool)arg0;
 					}
 					catch (Exception e) { HandleError(e);}

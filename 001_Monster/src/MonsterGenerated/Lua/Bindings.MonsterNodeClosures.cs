@@ -192,7 +192,7 @@ namespace MonsterGenerated.Lua
 					var hm__Object = hur.api.CheckObj<Monster.Gameplay.Objects.MonsterNode>(hur.lua, 1);
 					// The time stays a double end to end, with no narrowing to float. This keeps
 					// precision for large absolute times.
-					var time = (double)hur.lua.CheckNumber(2);
+					var time = hur.lua.CheckNumber(2);
 					hm__Object.MakeUnbreakableUntil((double)time);
 					
 					

@@ -542,7 +542,7 @@ namespace MonsterGenerated.Lua {
 		{
 			try {
 
-				float returnValue = EngineMath.QuickCos((double)lua.CheckNumber(1));
+				float returnValue = EngineMath.QuickCos(lua.CheckNumber(1));
 				lua.PushNumber(returnValue);
 			} catch (Exception ex) { HandleError(ex); }
 			return 1;
@@ -556,7 +556,7 @@ namespace MonsterGenerated.Lua {
 		{
 			try {
 
-				float returnValue = EngineMath.QuickSin((double)lua.CheckNumber(1));
+				float returnValue = EngineMath.QuickSin(lua.CheckNumber(1));
 				lua.PushNumber(returnValue);
 			} catch (Exception ex) { HandleError(ex); }
 			return 1;
@@ -753,7 +753,7 @@ namespace MonsterGenerated.Lua {
 		{
 			try {
 
-				bool returnValue = EngineMath.IsFinite((double)lua.CheckNumber(1));
+				bool returnValue = EngineMath.IsFinite(lua.CheckNumber(1));
 				lua.PushBoolean(returnValue);
 			} catch (Exception ex) { HandleError(ex); }
 			return 1;
@@ -827,9 +827,9 @@ namespace MonsterGenerated.Lua {
 		{
 			try {
 
-				double value = (double)lua.CheckNumber(1);
-				double lowerBound = (double)lua.CheckNumber(2);
-				double upperBound = (double)lua.CheckNumber(3);
+				double value = lua.CheckNumber(1);
+				double lowerBound = lua.CheckNumber(2);
+				double upperBound = lua.CheckNumber(3);
 				double returnValue = EngineMath.Clamp(value, lowerBound, upperBound);
 				lua.PushNumber(returnValue);
 			} catch (Exception ex) { HandleError(ex); }
@@ -1118,7 +1118,7 @@ namespace MonsterGenerated.Lua {
 		{
 			try {
 
-				double angle = (double)lua.CheckNumber(1);
+				double angle = lua.CheckNumber(1);
 				Vector2 returnValue = EngineMath.AngleToVector2(angle);
 				*(Vector2*)api.CheckVal(lua, 2) = returnValue;
 			} catch (Exception ex) { HandleError(ex); }

@@ -878,7 +878,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "IsSavedAsProgress", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        byte isSavedAsProgress = ((bool)api.CheckObj<bool>(lua, 1)) ? (byte)1 : (byte)0; //Get check type of GENERIC and try to get primitive value;
+        byte isSavedAsProgress = (api.CheckObj<bool>(lua, 1)) ? (byte)1 : (byte)0; //Get check type of GENERIC and try to get primitive value;
         // Argument 1 is read as a Lua integer and cast straight to ObjectTypeOrder with no range
         // test. A number that matches no member still reaches IsSavedAsProgress as an undefined
         // enum value.
@@ -996,8 +996,8 @@ namespace MonsterGenerated.Lua
         try
       { 
         // Self comes first and the GameSystem second, matching the order a script passes them.
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
-        GameSystem gameSys = (GameSystem)api.CheckObj<GameSystem>(lua, 2); //Get primitive value or check the type of a custom type;
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        GameSystem gameSys = api.CheckObj<GameSystem>(lua, 2); //Get primitive value or check the type of a custom type;
         selfValue.InitializeForLoad((GameSystem)gameSys);
       }
       catch(Exception ex)
@@ -1010,7 +1010,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "SetTransition", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
         // The Lua number is a double and is narrowed to float here, so values beyond float
         // precision are rounded before SetTransition sees them.
         float alpha = ((float)lua.CheckNumber(2)); //Get check type of FLOAT and try to get primitive value;
@@ -1025,7 +1025,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "OnChamberActivate", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
         selfValue.OnChamberActivate();
       }
       catch(Exception ex)
@@ -1037,7 +1037,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "OnChamberDeactivate", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
         selfValue.OnChamberDeactivate();
       }
       catch(Exception ex)
@@ -1049,9 +1049,9 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "Draw", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
-        Chamber chamberObj = (Chamber)api.CheckObj<Chamber>(lua, 2); //Get primitive value or check the type of a custom type;
-        BatchManager batchObj = (BatchManager)api.CheckObj<BatchManager>(lua, 3); //Get primitive value or check the type of a custom type;
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        Chamber chamberObj = api.CheckObj<Chamber>(lua, 2); //Get primitive value or check the type of a custom type;
+        BatchManager batchObj = api.CheckObj<BatchManager>(lua, 3); //Get primitive value or check the type of a custom type;
         float alpha = ((float)lua.CheckNumber(4)); //Get check type of FLOAT and try to get primitive value;
         // The Lua argument order is self, chamber, batch manager, alpha; a script that reorders
         // them fails the type checks.
@@ -1079,7 +1079,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_ParallaxType", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
         // The enum is widened to a Lua integer, so scripts compare it against the numbers returned
         // by the ParallaxType get_ constants.
         lua.PushInteger((long)(int)(selfValue.ParallaxType));
@@ -1093,7 +1093,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "set_n", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
         // CheckInteger yields a 64-bit value and the cast to int keeps only the low 32 bits in an
         // unchecked context. For example, 4294967301 (2^32 + 5) is stored as 5.
         selfValue.n = ((int)lua.CheckInteger(2)); //Get check type of INT and try to get primitive value;
@@ -1107,7 +1107,7 @@ namespace MonsterGenerated.Lua
                 new LuaRegister() { name = "get_n", function  = new LuaFunction((IntPtr state) => { //State parameter is the pointer to the LUA state object
         try
       { 
-        ParallaxLayer selfValue = (ParallaxLayer)api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
+        ParallaxLayer selfValue = api.CheckObj<ParallaxLayer>(lua, 1); //Get check the self instance
         // n is an int, so the value always fits the Lua integer it is pushed as.
         lua.PushInteger((long)(int)(selfValue.n));
       }

@@ -147,7 +147,7 @@ internal partial class Bindings {
                     // CheckInteger raises an error for a value that is neither an integer nor a
                     // float with an exact integer value; the cast to int then drops the high bits,
                     // so 4294967297 becomes 1.
-                    ct1.maxHealth = (int)(long)lua.CheckInteger(2);
+                    ct1.maxHealth = (int)lua.CheckInteger(2);
                 }
                 catch (Exception e)
                 {
@@ -172,7 +172,7 @@ internal partial class Bindings {
                     Monster.Gameplay.Objects.ObstacleConfig ct1 = api.CheckObj<Monster.Gameplay.Objects.ObstacleConfig>(lua, 1);
                     // Only the low byte is kept before it becomes the enum, so 257 is stored as 1.
                     // Values that no enum member defines are still accepted.
-                    ct1.destructionParticle = (Monster.Gameplay.Objects.ObstacleDestructionParticle)(byte)(long)lua.CheckInteger(2);
+                    ct1.destructionParticle = (Monster.Gameplay.Objects.ObstacleDestructionParticle)(byte)lua.CheckInteger(2);
                 }
                 catch (Exception e)
                 {
@@ -198,7 +198,7 @@ internal partial class Bindings {
                     Monster.Gameplay.Objects.ObstacleConfig ct1 = api.CheckObj<Monster.Gameplay.Objects.ObstacleConfig>(lua, 1);
                     // Truncated to int like maxHealth. The margin fields and spacing are taken as
                     // given, so a negative value is allowed.
-                    ct1.marginSizeX = (int)(long)lua.CheckInteger(2);
+                    ct1.marginSizeX = (int)lua.CheckInteger(2);
                 }
                 catch (Exception e)
                 {
@@ -220,7 +220,7 @@ internal partial class Bindings {
             new LuaRegister { name = "set_marginSizeY", function = (state) => {
                 try {
                     Monster.Gameplay.Objects.ObstacleConfig ct1 = api.CheckObj<Monster.Gameplay.Objects.ObstacleConfig>(lua, 1);
-                    ct1.marginSizeY = (int)(long)lua.CheckInteger(2);
+                    ct1.marginSizeY = (int)lua.CheckInteger(2);
                 }
                 catch (Exception e)
                 {
@@ -242,7 +242,7 @@ internal partial class Bindings {
             new LuaRegister { name = "set_spacing", function = (state) => {
                 try {
                     Monster.Gameplay.Objects.ObstacleConfig ct1 = api.CheckObj<Monster.Gameplay.Objects.ObstacleConfig>(lua, 1);
-                    ct1.spacing = (int)(long)lua.CheckInteger(2);
+                    ct1.spacing = (int)lua.CheckInteger(2);
                 }
                 catch (Exception e)
                 {
@@ -446,7 +446,7 @@ internal partial class Bindings {
                     Monster.Gameplay.Objects.ObstacleConfig ct1 = api.CheckObj<Monster.Gameplay.Objects.ObstacleConfig>(lua, 1);
                     // spriteVariant is a plain int with no range check here; any index limit is
                     // left to the code that reads it.
-                    ct1.spriteVariant = (int)(long)lua.CheckInteger(2);
+                    ct1.spriteVariant = (int)lua.CheckInteger(2);
                 }
                 catch (Exception e)
                 {

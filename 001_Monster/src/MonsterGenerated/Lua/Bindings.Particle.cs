@@ -328,7 +328,7 @@ namespace MonsterGenerated.Lua
                         var obj = api.CheckObj<Monster.Particles.Particle>(lua, 1);
                         // timeStart and life are doubles, so they round-trip through Lua numbers
                         // without loss.
-                        obj.timeStart = (double)lua.CheckNumber(2);
+                        obj.timeStart = lua.CheckNumber(2);
                     }
                     catch (Exception e)
                     {
@@ -354,7 +354,7 @@ namespace MonsterGenerated.Lua
                     try 
                     {
                         var obj = api.CheckObj<Monster.Particles.Particle>(lua, 1);
-                        obj.life = (double)lua.CheckNumber(2);
+                        obj.life = lua.CheckNumber(2);
                     }
                     catch (Exception e)
                     {

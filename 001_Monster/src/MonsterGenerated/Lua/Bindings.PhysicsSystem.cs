@@ -391,7 +391,7 @@ namespace MonsterGenerated.Lua
 						var obj = api.CheckObj<Monster.Physics.PhysicsSystem>(lua, 1);
 						// The Lua number is stored as a double with no range check. Negative or
 						// NaN values pass straight into the physics timing.
-						obj.time = (double)lua.CheckNumber(2);
+						obj.time = lua.CheckNumber(2);
 					} catch (Exception ex) { HandleError(ex); }
 					return 0;
 				}) },
@@ -405,7 +405,7 @@ namespace MonsterGenerated.Lua
 				new LuaRegister() { name = "set_collisionLogicMS", function = new LuaFunction((state) => {
 					try {
 						var obj = api.CheckObj<Monster.Physics.PhysicsSystem>(lua, 1);
-						obj.collisionLogicMS = (double)lua.CheckNumber(2);
+						obj.collisionLogicMS = lua.CheckNumber(2);
 					} catch (Exception ex) { HandleError(ex); }
 					return 0;
 				}) },

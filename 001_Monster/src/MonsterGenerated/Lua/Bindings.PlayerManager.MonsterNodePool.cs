@@ -765,8 +765,8 @@ namespace MonsterGenerated.Lua {
                         Monster.Engine.Comparers.DefaultDoubleComparer obj = api.CheckObj<Monster.Engine.Comparers.DefaultDoubleComparer>(lua, 1);
                         // The cast is a no-op because Lua numbers are already doubles, so the full
                         // precision reaches Compare.
-                        double a = (double) lua.CheckNumber(2);
-                        double b = (double) lua.CheckNumber(3);
+                        double a = lua.CheckNumber(2);
+                        double b = lua.CheckNumber(3);
                         int result = obj.Compare( a, b );
                         lua.PushInteger(result);
                     }

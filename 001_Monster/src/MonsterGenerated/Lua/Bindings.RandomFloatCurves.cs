@@ -43,7 +43,7 @@ namespace MonsterGenerated.Lua
 						{
 							// Stack slot 1 is the receiver when a script uses colon syntax, so the
 							// declared arguments start at slot 2.
-							var self = (Monster.Particles.Curves.RandomFloatCurves)api.CheckObj<Monster.Particles.Curves.RandomFloatCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.RandomFloatCurves>(lua, 1);
 
 							// CheckInteger yields a 64-bit Lua integer, and the cast to int keeps
 							// only the low 32 bits. For example, 4294967297 becomes 1 and
@@ -72,9 +72,9 @@ namespace MonsterGenerated.Lua
 							// computedCurveLerps and markAsChanged. The Color, Vector2 and int
 							// types instead take values at slot 3. Scripts shared across these
 							// types must pass arguments in the order their type expects.
-							var self = (Monster.Particles.Curves.RandomFloatCurves)api.CheckObj<Monster.Particles.Curves.RandomFloatCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.RandomFloatCurves>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 3);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 4);
 							var markAsChanged = (float[])api.CheckObj<float[]>(lua, 5);
@@ -142,7 +142,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpColorCurves)api.CheckObj<Monster.Particles.Curves.LerpColorCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpColorCurves>(lua, 1);
 
 							var bufferSize = (int)lua.CheckInteger(2);
 							self.SetupBuffers(bufferSize);
@@ -162,9 +162,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpColorCurves)api.CheckObj<Monster.Particles.Curves.LerpColorCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpColorCurves>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var values = (Microsoft.Xna.Framework.Color[])api.CheckObj<Microsoft.Xna.Framework.Color[]>(lua, 3);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 4);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 5);
@@ -248,7 +248,7 @@ namespace MonsterGenerated.Lua
 						{
 							var self = (Monster.Particles.Curves.LerpVector2Curves)api.CheckObj<Monster.Particles.Curves.LerpVector2Curves>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var values = (Microsoft.Xna.Framework.Vector2[])api.CheckObj<Microsoft.Xna.Framework.Vector2[]>(lua, 3);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 4);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 5);
@@ -304,7 +304,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpIntCurves)api.CheckObj<Monster.Particles.Curves.LerpIntCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpIntCurves>(lua, 1);
 
 							var bufferSize = (int)lua.CheckInteger(2);
 							self.SetupBuffers(bufferSize);
@@ -324,9 +324,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpIntCurves)api.CheckObj<Monster.Particles.Curves.LerpIntCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpIntCurves>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var values = (int[])api.CheckObj<int[]>(lua, 3);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 4);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 5);
@@ -383,7 +383,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpFloatCurves)api.CheckObj<Monster.Particles.Curves.LerpFloatCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpFloatCurves>(lua, 1);
 
 							var bufferSize = (int)lua.CheckInteger(2);
 							self.SetupBuffers(bufferSize);
@@ -403,9 +403,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpFloatCurves)api.CheckObj<Monster.Particles.Curves.LerpFloatCurves>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpFloatCurves>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 3);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 4);
 							var markAsChanged = (float[])api.CheckObj<float[]>(lua, 5);
@@ -461,9 +461,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpColor)api.CheckObj<Monster.Particles.Curves.LerpColor>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpColor>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var values = (Microsoft.Xna.Framework.Color[])api.CheckObj<Microsoft.Xna.Framework.Color[]>(lua, 3);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 4);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 5);
@@ -557,7 +557,7 @@ namespace MonsterGenerated.Lua
 						{
 							var self = (Monster.Particles.Curves.LerpVector2)api.CheckObj<Monster.Particles.Curves.LerpVector2>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var values = (Microsoft.Xna.Framework.Vector2[])api.CheckObj<Microsoft.Xna.Framework.Vector2[]>(lua, 3);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 4);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 5);
@@ -637,9 +637,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.LerpFloat)api.CheckObj<Monster.Particles.Curves.LerpFloat>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.LerpFloat>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 3);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 4);
 							var markAsChanged = (float[])api.CheckObj<float[]>(lua, 5);
@@ -724,9 +724,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.RandomColor)api.CheckObj<Monster.Particles.Curves.RandomColor>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.RandomColor>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var values = (Microsoft.Xna.Framework.Color[])api.CheckObj<Microsoft.Xna.Framework.Color[]>(lua, 3);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 4);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 5);
@@ -809,7 +809,7 @@ namespace MonsterGenerated.Lua
 						{
 							var self = (Monster.Particles.Curves.RandomVector2)api.CheckObj<Monster.Particles.Curves.RandomVector2>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var values = (Microsoft.Xna.Framework.Vector2[])api.CheckObj<Microsoft.Xna.Framework.Vector2[]>(lua, 3);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 4);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 5);
@@ -888,9 +888,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							var self = (Monster.Particles.Curves.RandomFloat)api.CheckObj<Monster.Particles.Curves.RandomFloat>(lua, 1);
+							var self = api.CheckObj<Monster.Particles.Curves.RandomFloat>(lua, 1);
 
-							var system = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
+							var system = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua, 2);
 							var remainingLife = (float[])api.CheckObj<float[]>(lua, 3);
 							var computedCurveLerps = (float[])api.CheckObj<float[]>(lua, 4);
 							var markAsChanged = (float[])api.CheckObj<float[]>(lua, 5);

@@ -336,8 +336,8 @@ lua.PushBoolean(result);
 
 }catch(Exception ex){ HandleError(ex);} return 1; }) },
 new KeraLua.LuaRegister{ name = "CompareTo", function = new KeraLua.LuaFunction((state)=>{try{
-    var _self = (double)lua.CheckNumber(1);
-var value = (double)lua.CheckNumber(2);
+    var _self = lua.CheckNumber(1);
+var value = lua.CheckNumber(2);
 
 var result = (_self).CompareTo(value);
 // Casting to int is lossless because CompareTo already returns an int.
@@ -346,8 +346,8 @@ lua.PushInteger((int)result);
 
 }catch(Exception ex){ HandleError(ex);} return 1; }) },
 new KeraLua.LuaRegister{ name = "Equals", function = new KeraLua.LuaFunction((state)=>{try{
-    var _self = (double)lua.CheckNumber(1);
-var obj = (double)lua.CheckNumber(2);
+    var _self = lua.CheckNumber(1);
+var obj = lua.CheckNumber(2);
 
 var result = (_self).Equals(obj);
 lua.PushBoolean(result);
@@ -355,7 +355,7 @@ lua.PushBoolean(result);
 
 }catch(Exception ex){ HandleError(ex);} return 1; }) },
 new KeraLua.LuaRegister{ name = "GetHashCode", function = new KeraLua.LuaFunction((state)=>{try{
-    var _self = (double)lua.CheckNumber(1);
+    var _self = lua.CheckNumber(1);
 
 var result = (_self).GetHashCode();
 // Double hash codes differ from the float hashes for the same number, so the two must not be mixed
@@ -365,7 +365,7 @@ lua.PushInteger((int)result);
 
 }catch(Exception ex){ HandleError(ex);} return 1; }) },
 new KeraLua.LuaRegister{ name = "ToString", function = new KeraLua.LuaFunction((state)=>{try{
-    var _self = (double)lua.CheckNumber(1);
+    var _self = lua.CheckNumber(1);
 
 var result = (_self).ToString();
 lua.PushString(result);
@@ -373,7 +373,7 @@ lua.PushString(result);
 
 }catch(Exception ex){ HandleError(ex);} return 1; }) },
 new KeraLua.LuaRegister{ name = "ToString_0", function = new KeraLua.LuaFunction((state)=>{try{
-    var _self = (double)lua.CheckNumber(1);
+    var _self = lua.CheckNumber(1);
 var format = lua.CheckString(2);
 
 var result = (_self).ToString(format);
@@ -399,7 +399,7 @@ lua.PushNumber((double)result);
 
 }catch(Exception ex){ HandleError(ex);} return 1; }) },
 new KeraLua.LuaRegister{ name = "GetTypeCode", function = new KeraLua.LuaFunction((state)=>{try{
-    var _self = (double)lua.CheckNumber(1);
+    var _self = lua.CheckNumber(1);
 
 var result = (_self).GetTypeCode();
 lua.PushInteger((long)result);

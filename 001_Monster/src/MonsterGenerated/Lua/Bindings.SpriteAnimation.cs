@@ -51,8 +51,8 @@ namespace MonsterGenerated.Lua
 							// With a colon call from script, index 1 is the receiver and the real
 							// arguments start at index 2. The six arguments are read in stack
 							// order, so reordering these reads changes the script-side signature.
-							Monster.Particles.Curves.SpriteAnimation parent = (Monster.Particles.Curves.SpriteAnimation)api.CheckObj<Monster.Particles.Curves.SpriteAnimation>(lua,1);
-							Monster.Particles.CPUParticleSystem particleSystem = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
+							Monster.Particles.Curves.SpriteAnimation parent = api.CheckObj<Monster.Particles.Curves.SpriteAnimation>(lua,1);
+							Monster.Particles.CPUParticleSystem particleSystem = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
 							Monster.Graphics.Sprite[] sprites = (Monster.Graphics.Sprite[])api.CheckObj<Monster.Graphics.Sprite[]>(lua,3);
 							float[] lifeArr = (float[])api.CheckObj<float[]>(lua,4);
 							float[] initialLifeArr = (float[])api.CheckObj<float[]>(lua,5);
@@ -83,7 +83,7 @@ namespace MonsterGenerated.Lua
 							// Index 1 holds the reserved slot rather than a finished object.
 							// CheckMeta yields the key under which the new instance is stored.
 							Monster.Engine.LuaApi.LuaMeta lmetaObj = api.CheckMeta(lua, 1, out objKey);
-							Monster.Graphics.SpriteCollection spriteCollection = (Monster.Graphics.SpriteCollection)api.CheckObj<Monster.Graphics.SpriteCollection>(lua,2);
+							Monster.Graphics.SpriteCollection spriteCollection = api.CheckObj<Monster.Graphics.SpriteCollection>(lua,2);
 							// Casting an integer to an enum never checks that the value is a
 							// defined member, so any integer reaches the constructor.
 							Monster.Animation.Curves.SpriteCurveMode curveMode = (Monster.Animation.Curves.SpriteCurveMode)(int)lua.CheckInteger(3);
@@ -157,8 +157,8 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.SpriteAnimationScaled parent = (Monster.Particles.Curves.SpriteAnimationScaled)api.CheckObj<Monster.Particles.Curves.SpriteAnimationScaled>(lua,1);
-							Monster.Particles.CPUParticleSystem particleSystem = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
+							Monster.Particles.Curves.SpriteAnimationScaled parent = api.CheckObj<Monster.Particles.Curves.SpriteAnimationScaled>(lua,1);
+							Monster.Particles.CPUParticleSystem particleSystem = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
 							Monster.Graphics.Sprite[] sprites = (Monster.Graphics.Sprite[])api.CheckObj<Monster.Graphics.Sprite[]>(lua,3);
 							float[] lifeArr = (float[])api.CheckObj<float[]>(lua,4);
 							float[] initialLifeArr = (float[])api.CheckObj<float[]>(lua,5);
@@ -182,13 +182,13 @@ namespace MonsterGenerated.Lua
 						{
 							int objKey;
 							Monster.Engine.LuaApi.LuaMeta lmetaObj = api.CheckMeta(lua, 1, out objKey);
-							Monster.Graphics.SpriteCollection spriteCollection = (Monster.Graphics.SpriteCollection)api.CheckObj<Monster.Graphics.SpriteCollection>(lua,2);
+							Monster.Graphics.SpriteCollection spriteCollection = api.CheckObj<Monster.Graphics.SpriteCollection>(lua,2);
 							// The cast does not validate that the integer is a defined
 							// SpriteCurveMode member.
 							Monster.Animation.Curves.SpriteCurveMode curveMode = (Monster.Animation.Curves.SpriteCurveMode)(int)lua.CheckInteger(3);
 							// Lua numbers are doubles, and narrowing to float rounds to about 7
 							// significant digits. For example, 0.1 becomes 0.100000001490116.
-							float animationSpeed = (float)(double)lua.CheckNumber(4);
+							float animationSpeed = (float)lua.CheckNumber(4);
 							// The speed is passed after the collection and mode, mirroring stack
 							// indexes 2, 3 and 4.
 							lmetaObj.SetObj(objKey,new Monster.Particles.Curves.SpriteAnimationScaled(spriteCollection, curveMode, (float)animationSpeed));
@@ -254,8 +254,8 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.RandomSprites parent = (Monster.Particles.Curves.RandomSprites)api.CheckObj<Monster.Particles.Curves.RandomSprites>(lua,1);
-							Monster.Particles.CPUParticleSystem particleSystem = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
+							Monster.Particles.Curves.RandomSprites parent = api.CheckObj<Monster.Particles.Curves.RandomSprites>(lua,1);
+							Monster.Particles.CPUParticleSystem particleSystem = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
 							Monster.Graphics.Sprite[] sprites = (Monster.Graphics.Sprite[])api.CheckObj<Monster.Graphics.Sprite[]>(lua,3);
 							float[] lifeArr = (float[])api.CheckObj<float[]>(lua,4);
 							float[] initialLifeArr = (float[])api.CheckObj<float[]>(lua,5);
@@ -278,7 +278,7 @@ namespace MonsterGenerated.Lua
 						{
 							int objKey;
 							Monster.Engine.LuaApi.LuaMeta lmetaObj = api.CheckMeta(lua, 1, out objKey);
-							Monster.Graphics.SpriteCollection spriteCollection = (Monster.Graphics.SpriteCollection)api.CheckObj<Monster.Graphics.SpriteCollection>(lua,2);
+							Monster.Graphics.SpriteCollection spriteCollection = api.CheckObj<Monster.Graphics.SpriteCollection>(lua,2);
 							// Construction happens only after the collection argument passes its
 							// type check.
 							lmetaObj.SetObj(objKey,new Monster.Particles.Curves.RandomSprites(spriteCollection));
@@ -343,8 +343,8 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.RandomSpriteCollections parent = (Monster.Particles.Curves.RandomSpriteCollections)api.CheckObj<Monster.Particles.Curves.RandomSpriteCollections>(lua,1);
-							Monster.Particles.CPUParticleSystem particleSystem = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
+							Monster.Particles.Curves.RandomSpriteCollections parent = api.CheckObj<Monster.Particles.Curves.RandomSpriteCollections>(lua,1);
+							Monster.Particles.CPUParticleSystem particleSystem = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
 							Monster.Graphics.Sprite[] sprites = (Monster.Graphics.Sprite[])api.CheckObj<Monster.Graphics.Sprite[]>(lua,3);
 							float[] lifeArr = (float[])api.CheckObj<float[]>(lua,4);
 							float[] initialLifeArr = (float[])api.CheckObj<float[]>(lua,5);
@@ -432,8 +432,8 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.Rotation parent = (Monster.Particles.Curves.Rotation)api.CheckObj<Monster.Particles.Curves.Rotation>(lua,1);
-							Monster.Particles.CPUParticleSystem particleSystem = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
+							Monster.Particles.Curves.Rotation parent = api.CheckObj<Monster.Particles.Curves.Rotation>(lua,1);
+							Monster.Particles.CPUParticleSystem particleSystem = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
 							// Index 3 must be a wrapped int[]. Passing a Sprite[] or float[] fails
 							// the type check.
 							int[] rotationArr = (int[])api.CheckObj<int[]>(lua,3);
@@ -460,7 +460,7 @@ namespace MonsterGenerated.Lua
 							Monster.Engine.LuaApi.LuaMeta lmetaObj = api.CheckMeta(lua, 1, out objKey);
 							// Narrowed from double to float before construction. The outer cast on
 							// the next line is redundant but harmless.
-							float range = (float)(double)lua.CheckNumber(2);
+							float range = (float)lua.CheckNumber(2);
 							lmetaObj.SetObj(objKey,new Monster.Particles.Curves.Rotation((float)range));
 						}
 						catch (Exception e)
@@ -523,8 +523,8 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityDirection parent = (Monster.Particles.Curves.VelocityDirection)api.CheckObj<Monster.Particles.Curves.VelocityDirection>(lua,1);
-							Monster.Particles.CPUParticleSystem particleSystem = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
+							Monster.Particles.Curves.VelocityDirection parent = api.CheckObj<Monster.Particles.Curves.VelocityDirection>(lua,1);
+							Monster.Particles.CPUParticleSystem particleSystem = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
 							// Index 3 must be a wrapped Vector2[].
 							Vector2[] velocityArr = (Vector2[])api.CheckObj<Vector2[]>(lua,3);
 							float[] lifeArr = (float[])api.CheckObj<float[]>(lua,4);
@@ -612,8 +612,8 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale parent = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
-							Monster.Particles.CPUParticleSystem particleSystem = (Monster.Particles.CPUParticleSystem)api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
+							Monster.Particles.Curves.VelocityScale parent = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.CPUParticleSystem particleSystem = api.CheckObj<Monster.Particles.CPUParticleSystem>(lua,2);
 							// Index 3 must be a wrapped Vector2[].
 							Vector2[] scaleArr = (Vector2[])api.CheckObj<Vector2[]>(lua,3);
 							float[] lifeArr = (float[])api.CheckObj<float[]>(lua,4);
@@ -640,11 +640,11 @@ namespace MonsterGenerated.Lua
 							// The five constructor values are read from indexes 2 through 6 in
 							// this order. Swapping two reads silently swaps their meaning for
 							// every script.
-							float startWidth = (float)(double)lua.CheckNumber(2);
-							float endWidth = (float)(double)lua.CheckNumber(3);
-							float startScale = (float)(double)lua.CheckNumber(4);
-							float endScale = (float)(double)lua.CheckNumber(5);
-							float startScale2 = (float)(double)lua.CheckNumber(6);
+							float startWidth = (float)lua.CheckNumber(2);
+							float endWidth = (float)lua.CheckNumber(3);
+							float startScale = (float)lua.CheckNumber(4);
+							float endScale = (float)lua.CheckNumber(5);
+							float startScale2 = (float)lua.CheckNumber(6);
 							// Each value has already been narrowed to float, so the casts here
 							// change nothing.
 							lmetaObj.SetObj(objKey,new Monster.Particles.Curves.VelocityScale((float)startWidth, (float)endWidth, (float)startScale, (float)endScale, (float)startScale2));
@@ -663,10 +663,10 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Setters write straight into the field with no range check. The value
 							// is rounded to float precision.
-							obj.invWidth = (float)(double)lua.CheckNumber(2);
+							obj.invWidth = (float)lua.CheckNumber(2);
 						}
 						catch (Exception e)
 						{
@@ -681,7 +681,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Getters report one result, the field widened back to a double.
 							lua.PushNumber((double)obj.invWidth);
 						}
@@ -698,9 +698,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Stores the value rounded to float precision, without a range check.
-							obj.scale = (float)(double)lua.CheckNumber(2);
+							obj.scale = (float)lua.CheckNumber(2);
 						}
 						catch (Exception e)
 						{
@@ -715,7 +715,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Pushes one value, the field widened to a double.
 							lua.PushNumber((double)obj.scale);
 						}
@@ -732,9 +732,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Stores the value rounded to float precision, without a range check.
-							obj.scale2 = (float)(double)lua.CheckNumber(2);
+							obj.scale2 = (float)lua.CheckNumber(2);
 						}
 						catch (Exception e)
 						{
@@ -749,7 +749,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Pushes one value, the field widened to a double.
 							lua.PushNumber((double)obj.scale2);
 						}
@@ -766,9 +766,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Stores the value rounded to float precision, without a range check.
-							obj.yScale = (float)(double)lua.CheckNumber(2);
+							obj.yScale = (float)lua.CheckNumber(2);
 						}
 						catch (Exception e)
 						{
@@ -783,7 +783,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Pushes one value, the field widened to a double.
 							lua.PushNumber((double)obj.yScale);
 						}
@@ -800,9 +800,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Stores the value rounded to float precision, without a range check.
-							obj.endYScale = (float)(double)lua.CheckNumber(2);
+							obj.endYScale = (float)lua.CheckNumber(2);
 						}
 						catch (Exception e)
 						{
@@ -817,7 +817,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Pushes one value, the field widened to a double.
 							lua.PushNumber((double)obj.endYScale);
 						}
@@ -834,9 +834,9 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Stores the value rounded to float precision, without a range check.
-							obj.startDistance = (float)(double)lua.CheckNumber(2);
+							obj.startDistance = (float)lua.CheckNumber(2);
 						}
 						catch (Exception e)
 						{
@@ -851,7 +851,7 @@ namespace MonsterGenerated.Lua
 					{
 						try
 						{
-							Monster.Particles.Curves.VelocityScale obj = (Monster.Particles.Curves.VelocityScale)api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
+							Monster.Particles.Curves.VelocityScale obj = api.CheckObj<Monster.Particles.Curves.VelocityScale>(lua,1);
 							// Pushes one value, the field widened to a double.
 							lua.PushNumber((double)obj.startDistance);
 						}

@@ -79,7 +79,7 @@ namespace MonsterGenerated.Lua
             var obj = (Monster.Engine.UI.UIContainer)api.CheckObj<UIContainer>(lua, 1);
             // ToBoolean never fails. nil, a missing argument or false gives false, and every other
             // value, including 0 and an empty string, gives true.
-            var target0 =  (bool)lua.ToBoolean(2);
+            var target0 =  lua.ToBoolean(2);
             obj.ReloadLocale(target0);
           }
           catch (Exception e)
@@ -93,7 +93,7 @@ namespace MonsterGenerated.Lua
             var obj = (Monster.Engine.UI.UIContainer)api.CheckObj<UIContainer>(lua, 1);
             // A missing or wrong-typed stylesheet is rejected by CheckObj, so SetStylesheet is
             // never reached with a value of another type.
-            var target0 =  (Monster.Engine.UI.Stylesheet)api.CheckObj<Monster.Engine.UI.Stylesheet>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Engine.UI.Stylesheet>(lua, 2);
             obj.SetStylesheet(target0);
           }
           catch (Exception e)
@@ -106,7 +106,7 @@ namespace MonsterGenerated.Lua
           {
             var obj = (Monster.Engine.UI.UIContainer)api.CheckObj<UIContainer>(lua, 1);
             // The child must be a UIControl userdata. A UIContainer is passed here the same way.
-            var target0 =  (Monster.Engine.UI.UIControl)api.CheckObj<Monster.Engine.UI.UIControl>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Engine.UI.UIControl>(lua, 2);
             obj.RemoveChild(target0);
           }
           catch (Exception e)
@@ -120,7 +120,7 @@ namespace MonsterGenerated.Lua
             var obj = (Monster.Engine.UI.UIContainer)api.CheckObj<UIContainer>(lua, 1);
             // Update takes the input snapshot as an explicit argument, so a script can drive a
             // frame with an InputState it built or stored itself.
-            var target0 =  (Monster.Engine.UI.InputState)api.CheckObj<Monster.Engine.UI.InputState>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Engine.UI.InputState>(lua, 2);
             obj.Update(target0);
           }
           catch (Exception e)
@@ -155,7 +155,7 @@ namespace MonsterGenerated.Lua
           {
             var obj = (Monster.Engine.UI.UIContainer)api.CheckObj<UIContainer>(lua, 1);
             // OnDraw needs the caller's BatchManager, unlike Draw above, which takes no arguments.
-            var target0 =  (Monster.Graphics.BatchManager)api.CheckObj<Monster.Graphics.BatchManager>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Graphics.BatchManager>(lua, 2);
             obj.OnDraw(target0);
           }
           catch (Exception e)
@@ -256,7 +256,7 @@ namespace MonsterGenerated.Lua
           try
           {
             var obj = (Monster.Engine.UI.UIControl)api.CheckObj<UIControl>(lua, 1);
-            var target0 =  (Monster.Engine.UI.InputState)api.CheckObj<Monster.Engine.UI.InputState>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Engine.UI.InputState>(lua, 2);
             obj.Update(target0);
           }
           catch (Exception e)
@@ -280,7 +280,7 @@ namespace MonsterGenerated.Lua
           {
             var obj = (Monster.Engine.UI.UIControl)api.CheckObj<UIControl>(lua, 1);
             // Same truthiness as elsewhere: only nil and false turn into false.
-            var target0 =  (bool)lua.ToBoolean(2);
+            var target0 =  lua.ToBoolean(2);
             obj.ReloadLocale(target0);
           }
           catch (Exception e)
@@ -292,7 +292,7 @@ namespace MonsterGenerated.Lua
           try
           {
             var obj = (Monster.Engine.UI.UIControl)api.CheckObj<UIControl>(lua, 1);
-            var target0 =  (Monster.Engine.UI.Stylesheet)api.CheckObj<Monster.Engine.UI.Stylesheet>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Engine.UI.Stylesheet>(lua, 2);
             obj.SetStylesheet(target0);
           }
           catch (Exception e)
@@ -326,7 +326,7 @@ namespace MonsterGenerated.Lua
           try
           {
             var obj = (Monster.Engine.UI.UIControl)api.CheckObj<UIControl>(lua, 1);
-            var target0 =  (Monster.Graphics.BatchManager)api.CheckObj<Monster.Graphics.BatchManager>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Graphics.BatchManager>(lua, 2);
             obj.OnDraw(target0);
           }
           catch (Exception e)
@@ -352,7 +352,7 @@ namespace MonsterGenerated.Lua
             var obj = (Monster.Engine.UI.UIControl)api.CheckObj<UIControl>(lua, 1);
             // Slot 2 must be a UIControl userdata. A plain Lua value raises an argument error
             // instead of returning false.
-            var target0 =  (Monster.Engine.UI.UIControl)api.CheckObj<Monster.Engine.UI.UIControl>(lua, 2);
+            var target0 =  api.CheckObj<Monster.Engine.UI.UIControl>(lua, 2);
             var retValue =  obj.Equals(target0);
             lua.PushBoolean(retValue);
           }
@@ -780,8 +780,8 @@ namespace MonsterGenerated.Lua
             // Invoke takes the sender control in slot 2 and the event data in slot 3. Both are
             // type-checked before the handler runs, so a wrong type stops the call before any
             // handler code executes.
-            var target0 =  (Monster.Engine.UI.UIControl)api.CheckObj<Monster.Engine.UI.UIControl>(lua, 2);
-            var target1 =  (Monster.Engine.UI.UIEventArgs)api.CheckObj<Monster.Engine.UI.UIEventArgs>(lua, 3);
+            var target0 =  api.CheckObj<Monster.Engine.UI.UIControl>(lua, 2);
+            var target1 =  api.CheckObj<Monster.Engine.UI.UIEventArgs>(lua, 3);
             obj.Invoke(target0,target1);
           }
           catch (Exception e)

@@ -434,7 +434,7 @@ namespace MonsterGenerated.Lua
 				Monster.Gameplay.Objects.Corpse.Part obj = api.CheckObj<Monster.Gameplay.Objects.Corpse.Part>(this.lua, 1);
 				// ToBoolean does not check its argument, unlike the Check* calls. A missing or nil
 				// argument 5 reads as false, and any non-nil, non-false value reads as true.
-				bool hold = (bool)this.lua.ToBoolean(2);
+				bool hold = this.lua.ToBoolean(2);
 				Microsoft.Xna.Framework.Vector2 position = *(Microsoft.Xna.Framework.Vector2*)api.CheckVal(this.lua, 3);
 				Monster.Engine.IWalkableEnvironment environment = api.CheckObj<Monster.Engine.IWalkableEnvironment>(this.lua, 4);
 				// Argument 5 must be a script function reference. It is captured by the adapter
@@ -785,7 +785,7 @@ namespace MonsterGenerated.Lua
 				Monster.Gameplay.Objects.HumanAnimationClass.SpriteSkinConfig* self = (Monster.Gameplay.Objects.HumanAnimationClass.SpriteSkinConfig*)api.CheckVal(this.lua, 1);
 				int skin = (int)this.lua.CheckInteger(2);
 				// A missing hflip argument counts as false.
-				bool hflip = (bool)this.lua.ToBoolean(3);
+				bool hflip = this.lua.ToBoolean(3);
 				(*self).SetSkin(skin, hflip);
 			}
 			catch (Exception e)
@@ -800,7 +800,7 @@ namespace MonsterGenerated.Lua
 				try
 				{
 					Monster.Gameplay.Objects.HumanAnimationClass.SpriteSkinConfig* self = (Monster.Gameplay.Objects.HumanAnimationClass.SpriteSkinConfig*)api.CheckVal(this.lua, 1);
-					bool hflip = (bool)this.lua.ToBoolean(2);
+					bool hflip = this.lua.ToBoolean(2);
 					int RESULT = (*self).GetSkin(hflip);
 					this.lua.PushInteger(RESULT);
 				}

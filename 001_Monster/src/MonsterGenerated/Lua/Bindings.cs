@@ -186,17 +186,17 @@ private LuaApi.LuaMeta Generate_System_Array(string metaName, string shortName, 
                         // The count stays a long, which selects the long overload of Array.Copy.
                         // The "_1" and "_2" names keep these overloads apart from the int versions
                         // in the same table.
-                        var __arg2 = ((long) lua.CheckInteger(3));
+                        var __arg2 = (lua.CheckInteger(3));
                         System.Array.Copy(__arg0, __arg1, __arg2);
                     } catch (Exception e) { HandleError(e); }
                     return 0;
                     })},
                 new LuaRegister { name = "Copy_2", function = new LuaFunction(state => {try {
                         var __arg0 = api.CheckObj<System.Array>(lua, 1);
-                        var __arg1 = ((long) lua.CheckInteger(2));
+                        var __arg1 = (lua.CheckInteger(2));
                         var __arg2 = api.CheckObj<System.Array>(lua, 3);
-                        var __arg3 = ((long) lua.CheckInteger(4));
-                        var __arg4 = ((long) lua.CheckInteger(5));
+                        var __arg3 = (lua.CheckInteger(4));
+                        var __arg4 = (lua.CheckInteger(5));
                         System.Array.Copy(__arg0, __arg1, __arg2, __arg3, __arg4);
                     } catch (Exception e) { HandleError(e); }
                     return 0;
