@@ -840,13 +840,13 @@ namespace Monster.Gameplay.Objects
             // the nearest wins, unless the nearest node overall has clear line of sight to the
             // nearest direct node.
             float smallestDistance = float.PositiveInfinity, smallestDirectDistance = float.PositiveInfinity;
-            bool mustPreferDirect = true;
+            bool bestLineBlocked = true;
             MonsterNode minDist = null, minDirect = null;
-            bool isDirect = false;
+            bool isLineBlocked = false;
             for (int i = 0, count = allNodes.Count; i < count; i++)
             {
                 MonsterNode node = allNodes[i];
-                float dist = node.GetSqrDistanceFromPos(aimPos, preferDirect, out isDirect);
+                float dist = node.GetSqrDistanceFromPos(aimPos, preferDirect, out isLineBlocked);
                 if (dist < smallestDistance)
                 {
                     smallestDistance = dist;
@@ -854,9 +854,9 @@ namespace Monster.Gameplay.Objects
                 }
                 if (preferDirect)
                 {
-                    if (mustPreferDirect == isDirect && dist < smallestDirectDistance || (mustPreferDirect && !isDirect))
+                    if (bestLineBlocked == isLineBlocked && dist < smallestDirectDistance || (bestLineBlocked && !isLineBlocked))
                     {
-                        mustPreferDirect = isDirect;
+                        bestLineBlocked = isLineBlocked;
                         smallestDirectDistance = dist;
                         minDirect = node;
                     }
@@ -876,18 +876,18 @@ namespace Monster.Gameplay.Objects
 		private MonsterNode GetGrabbingNode(Vector2 aimPos, bool performRaycast)
 		{
 			float smallestDistance = float.PositiveInfinity;
-			bool mustPreferDirect = true;
+			bool bestLineBlocked = true;
 			MonsterNode minDist = null;
-			bool isDirect = false;
+			bool isLineBlocked = false;
 			for (int i = 0, count = allNodes.Count; i < count; i++)
 			{
 				MonsterNode node = allNodes[i];
-				float dist = node.GetSqrDistanceFromPos(aimPos, performRaycast, out isDirect);
+				float dist = node.GetSqrDistanceFromPos(aimPos, performRaycast, out isLineBlocked);
 				// The first non-direct node is taken only while no direct node has been seen. Once
 				// a direct node is found, only closer direct nodes replace it.
-				if ((mustPreferDirect == isDirect && dist < smallestDistance) || (mustPreferDirect && !isDirect))
+				if ((bestLineBlocked == isLineBlocked && dist < smallestDistance) || (bestLineBlocked && !isLineBlocked))
 				{
-					mustPreferDirect = isDirect;
+					bestLineBlocked = isLineBlocked;
 					smallestDistance = dist;
 					minDist = node;
 				}
