@@ -883,8 +883,9 @@ namespace Monster.Gameplay.Objects
 			{
 				MonsterNode node = allNodes[i];
 				float dist = node.GetSqrDistanceFromPos(aimPos, performRaycast, out isLineBlocked);
-				// The first non-direct node is taken only while no direct node has been seen. Once
-				// a direct node is found, only closer direct nodes replace it.
+				// A node with a clear line to the aim replaces any blocked one. Blocked nodes are
+				// taken, nearest first, only while no clear node has been seen. Once a clear node
+				// is found, only closer clear nodes replace it.
 				if ((bestLineBlocked == isLineBlocked && dist < smallestDistance) || (bestLineBlocked && !isLineBlocked))
 				{
 					bestLineBlocked = isLineBlocked;
