@@ -139,8 +139,8 @@ namespace Monster.Tests
             LoadLab();
             // Grown to its class's 5 nodes, then back to the class's 3 with at least 5 to go, as a
             // script may ask: every node but one goes.
-            Assert.Equal(5, game.Do(e => { Player(e).ChangeSizeToClass(MonsterClass.INFILTRATOR, PlayerManager.NodeResource.HIVE, 0, Gameplay.Objects.Monster.MonsterSizeChange.MAX_OUT); return Player(e).allNodes.Count; }));
-            Assert.Equal(-4, game.Do(e => Player(e).ChangeSizeToClass(MonsterClass.INFILTRATOR, PlayerManager.NodeResource.HIVE, 5)));
+            Assert.Equal(5, game.Do(e => { World(e).Physics.SynchronizeWithMainThread(); Player(e).ChangeSizeToClass(MonsterClass.INFILTRATOR, PlayerManager.NodeResource.HIVE, 0, Gameplay.Objects.Monster.MonsterSizeChange.MAX_OUT); return Player(e).allNodes.Count; }));
+            Assert.Equal(-4, game.Do(e => { World(e).Physics.SynchronizeWithMainThread(); return Player(e).ChangeSizeToClass(MonsterClass.INFILTRATOR, PlayerManager.NodeResource.HIVE, 5); }));
             Assert.Single(game.Do(e => Player(e).allNodes));
         }
 
@@ -152,6 +152,7 @@ namespace Monster.Tests
             Assert.True(game.WaitUntil(e => World(e).SecondsSinceStart > 3 && Player(e).allNodes.Exists(n => n.IsTouchingWalls), 20000));
             double start = game.Do(e =>
             {
+                World(e).Physics.SynchronizeWithMainThread();
                 var skills = Player(e).SkillLevels;
                 skills.SetSkillLevel(SkillUpgradeType.INFILTRATOR_DEFENSIVE, 1);
                 skills.charge = 100;
