@@ -56,6 +56,7 @@ namespace Monster.Tests
             // Unpowered but fueled, as a level's InitState 0 and InitFuelState true: it needs no core.
             Assert.True(game.Do(e =>
             {
+                World(e).Physics.SynchronizeWithMainThread();
                 using var generator = new NuclearGenerator().Initialize(World(e), null, new Vector2(1648, 352), 0, true);
                 generator.Update();
                 return ((NuclearGenerator.GeneratorState)generator.CircuitNode).IsSpinningUp;
@@ -68,6 +69,7 @@ namespace Monster.Tests
             Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
             game.Do(e =>
             {
+                World(e).Physics.SynchronizeWithMainThread();
                 var settings = TreeSettings.defaultSettings;
                 var tree = new Tree().Initialize(World(e), new Vector2(120, 352), new Vector2(120, 300), ref settings);
                 tree.OnChamberActivate();
@@ -85,6 +87,7 @@ namespace Monster.Tests
             Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
             var lamps = game.Do(e =>
             {
+                World(e).Physics.SynchronizeWithMainThread();
                 var strip = new VerletLampStrip().Initialize(World(e), true, new Vector2(240, 32), new Vector2(336, 32),
                     Color.Red, Color.Green, Color.Blue, Color.Yellow, Color.White, Color.Orange);
                 strip.CircuitNode.SetState(0);
