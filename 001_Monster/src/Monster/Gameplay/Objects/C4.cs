@@ -286,7 +286,7 @@ namespace Monster.Gameplay.Objects
 
           x++;
           i++;
-          bPosCurrent += (x & ((1 << Level.tilesPerBucketBits) - 1)) == 0 ? 1 : 0;
+          bPosCurrent += (x & (Level.tilesPerBucket - 1)) == 0 ? 1 : 0;
         }
         // Each row that touched the polygon contributes at most one entry.
         if (notSkipping)
@@ -295,7 +295,7 @@ namespace Monster.Gameplay.Objects
         }
 
         i0 += width;
-        bPos += ((y + 1) & ((1 << Level.tilesPerBucketBits) - 1)) == 0 ? foreground.bucketsW : 0;
+        bPos += ((y + 1) & (Level.tilesPerBucket - 1)) == 0 ? foreground.bucketsW : 0;
       }
 
       // Shadow casters inside the blast box must be rebuilt because the terrain under them
