@@ -1062,10 +1062,10 @@ namespace Monster.Gameplay.Objects
 			        Vector2 rotation = angles[i];
 			        float scaleX = scaleHoriz[i];
 			        float scaleY = scaleVert[i];
-			        Vector2 vector2 = positions[i];
-			        vector2.X += positionOffsetX;
-			        vector2.Y += positionOffsetY;
-			        sprite.DrawPart(vector2, rotation, Color.White, scaleX, scaleY, part);
+			        Vector2 position = positions[i];
+			        position.X += positionOffsetX;
+			        position.Y += positionOffsetY;
+			        sprite.DrawPart(position, rotation, Color.White, scaleX, scaleY, part);
 			        i++;
 		        }
 	        }
@@ -1083,22 +1083,22 @@ namespace Monster.Gameplay.Objects
 			        float scaleX = scaleHoriz[i];
 			        float scaleY = scaleVert[i];
 			        var perpendicularTL = new Vector2(-rotation.Y, rotation.X);
-			        Vector2 vector2 = positions[i];
+			        Vector2 position = positions[i];
 			        marginPartH.position = new Vector2(partX, 0f);
-			        vector2.X += positionOffsetX;
-			        vector2.Y += positionOffsetY;
-			        sprite.DrawPart(vector2 - perpendicularTL * edgeOffsetY, rotation, Color.White, scaleX, scaleY, marginPartH);
+			        position.X += positionOffsetX;
+			        position.Y += positionOffsetY;
+			        sprite.DrawPart(position - perpendicularTL * edgeOffsetY, rotation, Color.White, scaleX, scaleY, marginPartH);
 
 			        int bottom = i + theOtherVerticalEdge;
 			        rotation = angles[bottom];
 			        scaleX = scaleHoriz[bottom];
 			        scaleY = scaleVert[bottom];
 			        perpendicularTL = new Vector2(-rotation.Y, rotation.X);
-			        vector2 = positions[bottom];
+			        position = positions[bottom];
 			        marginPartH.position = new Vector2(partX, sprite.Height - marginSizeY);
-			        vector2.X += positionOffsetX;
-			        vector2.Y += positionOffsetY;
-			        sprite.DrawPart(vector2 + perpendicularTL * edgeOffsetY, rotation, Color.White, scaleX, scaleY, marginPartH);
+			        position.X += positionOffsetX;
+			        position.Y += positionOffsetY;
+			        sprite.DrawPart(position + perpendicularTL * edgeOffsetY, rotation, Color.White, scaleX, scaleY, marginPartH);
 			        i++;
 		        }
 

@@ -19,26 +19,26 @@ namespace Monster.Gameplay.Overworld
 		{
 			get
 			{
-				int num = 0;
-				int num2 = 0;
+				int percentSum = 0;
+				int categoryCount = 0;
 				if (goalsCount != 0)
 				{
-					num += goalsOpened * 100 / goalsCount;
-					num2++;
+					percentSum += goalsOpened * 100 / goalsCount;
+					categoryCount++;
 				}
 				if (jarsCount != 0)
 				{
-					num += jarsSolved * 100 / jarsCount;
-					num2++;
+					percentSum += jarsSolved * 100 / jarsCount;
+					categoryCount++;
 				}
 				if (optionalsCount != 0)
 				{
-					num += optionalsSolved * 100 / optionalsCount;
-					num2++;
+					percentSum += optionalsSolved * 100 / optionalsCount;
+					categoryCount++;
 				}
-				if (num2 != 0)
+				if (categoryCount != 0)
 				{
-					return num / num2;
+					return percentSum / categoryCount;
 				}
 				return 0;
 			}

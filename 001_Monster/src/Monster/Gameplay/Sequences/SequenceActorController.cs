@@ -179,16 +179,16 @@ namespace Monster.Gameplay.Sequences
 			Vector2 position = target.Position;
 			// Takes the longer of path length and straight distance, so a short straight gap
 			// behind a wall still counts as far.
-			float num = Math.Max(path.GetTotalLength(), (position - targetPosition).Length());
+			float distance = Math.Max(path.GetTotalLength(), (position - targetPosition).Length());
 			// The 1.25 factor adds hysteresis: a moving actor stops at minDist, but a standing one
 			// waits until 1.25 times that before starting again.
-			bool num2 = isMoving ? num < minDist : num < minDist * 1.25f;
+			bool isCloseEnough = isMoving ? distance < minDist : distance < minDist * 1.25f;
 			Vector2 pathPoint = path.Update(target.Position, targetPosition, 16f, 24f);
 
 			// While the follow delay runs, the actor is treated as close enough and stays put.
 			if (!followTimer.IsFinished)
 			{
-				num2 = true;
+				isCloseEnough = true;
 			}
 
 			Vector2 vector = pathPoint - target.Position;
@@ -197,14 +197,14 @@ namespace Monster.Gameplay.Sequences
 			// Beyond 1.5 times minDist the line-of-sight raycast is skipped and the actor keeps
 			// moving.
 			var isEarlyOut = (target.Position - targetPosition).LengthSquared() >= minDist * minDist * 1.5f * 1.5f;
-			bool num6 = isEarlyOut || game.Physics.Raycast(new Segment(target.Position, targetPosition), pathMask, out _);
-			if (!num2 && num6)
+			bool isBlockedOrFar = isEarlyOut || game.Physics.Raycast(new Segment(target.Position, targetPosition), pathMask, out _);
+			if (!isCloseEnough && isBlockedOrFar)
 			{
 				target.UpdateAISensors();
 				bool canMoveVertically = (vector.Y > 0 && target.isBelowHuman) ||
 											(vector.Y < 0 && target.isAboveHuman) ||
 											(!target.isBelowHuman && !target.isAboveHuman);
-				bool flag3 = false;
+				bool forceClimb = false;
 				// Horizontal input changes only for a clear offset; otherwise the previous input
 				// is kept.
 				var horizontalMove = Math.Abs(vector.X) > 8f || (Math.Abs(vector.Y) > 16f && Math.Abs(vector.X) > 1f) ? Math.Sign(vector.X) : this.x;
@@ -232,7 +232,7 @@ namespace Monster.Gameplay.Sequences
 					if (!target.isOnTopOfLadder && !target.isAtBottomOfLadder)
 					{
 						this.x = 0f;
-						flag3 = true;
+						forceClimb = true;
 					}
 					else if (Math.Abs(vector.X) > 8f)
 					{
@@ -240,9 +240,9 @@ namespace Monster.Gameplay.Sequences
 					}
 				}
 
-				int num13 = (Math.Abs(vector.Y) > 16f || flag3) && canMoveVertically ? Math.Sign(vector.Y) : 0;
+				int verticalMove = (Math.Abs(vector.Y) > 16f || forceClimb) && canMoveVertically ? Math.Sign(vector.Y) : 0;
 				// Vertical input uses the same 4-frame confirmation as turning.
-				if (num13 != y)
+				if (verticalMove != y)
 				{
 					if (target.canClimb)
 					{
@@ -252,7 +252,7 @@ namespace Monster.Gameplay.Sequences
 					if (climbingFrames >= 4)
 					{
 						climbingFrames = 0;
-						y = num13;
+						y = verticalMove;
 					}
 				}
 				else
@@ -266,11 +266,11 @@ namespace Monster.Gameplay.Sequences
 				}
 				// Running starts only past about 250 units (offset by minDist minus 32); each Set
 				// call restarts the 1-second cooldown that suppresses it.
-				if (!isRunning && vector.Y < 16f && num > 250f + (minDist - 32f))
+				if (!isRunning && vector.Y < 16f && distance > 250f + (minDist - 32f))
 				{
 					isRunning = canRun;
 				}
-				if (num < 200f + (minDist - 32f) || target.IsClimbing)
+				if (distance < 200f + (minDist - 32f) || target.IsClimbing)
 				{
 					runningCooldown.Set();
 				}
@@ -291,11 +291,11 @@ namespace Monster.Gameplay.Sequences
 			isRunning = false;
 			// Reaching a point with a clear line of sight restarts the follow delay, so the actor
 			// pauses before it chases again.
-			if (!num6)
+			if (!isBlockedOrFar)
 			{
 				followTimer.Set();
 			}
-			return !num6;
+			return !isBlockedOrFar;
 		}
 
 		public void DoUtility()
