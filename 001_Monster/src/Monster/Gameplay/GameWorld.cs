@@ -480,11 +480,11 @@ namespace Monster.Gameplay
 
         /// <summary>
         /// Returns 1 (muffled) when the sound lies in a different chamber from the camera's current
-        /// chamber, otherwise 0. The object casts force a reference comparison.
+        /// chamber, otherwise 0.
         /// </summary>
         float MuffleTest(Vector2 muffledListenerPosition, Vector2 gameWorldSoundPosition)
         {
-            return (object)level.GetNewOrCurrentChamber(gameWorldSoundPosition) != (object)camera.CurrentChamber ? 1 : 0;
+            return level.GetNewOrCurrentChamber(gameWorldSoundPosition) != camera.CurrentChamber ? 1 : 0;
         }
 
         /// <summary>
@@ -1011,13 +1011,13 @@ namespace Monster.Gameplay
                 batches.BeginText();
                 engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("game logic [ms] = ").Append(engineSystem.Meter.GameplayTime, 14));
                 engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("physics [ms] = ").Append(engineSystem.Meter.PhysicsTime, 14));
-                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("physics collision [ms] = ").Append((double)physics.collisionLogicMS, 14));
-                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("collisions = ").Append((long)physics.Collisions, 10));
-                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("raycasts = ").Append((long)physics.Raycasts, 10));
-                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("monsters = ").Append((long)level.Players.AliveCount, 10).Append("/").Append((long)level.Players.Count, 10).Append("/").Append((long)level.Players.Allocated, 10));
-                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("humans = ").Append((long)level.Humans.Count, 10).Append("/").Append((long)level.Humans.Allocated, 10));
-                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("sounds = ").Append((long)engineSystem.SoundSystem.ActiveSounds, 10).Append("/").Append((long)engineSystem.SoundSystem.AllocatedSounds, 10));
-                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("sublayers = ").Append((long)batches.layers.MaxSublayersInFrame, 10).Append("/").Append((long)batches.layers.MaxSublayers, 10));
+                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("physics collision [ms] = ").Append(physics.collisionLogicMS, 14));
+                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("collisions = ").Append(physics.Collisions, 10));
+                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("raycasts = ").Append(physics.Raycasts, 10));
+                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("monsters = ").Append(level.Players.AliveCount, 10).Append("/").Append(level.Players.Count, 10).Append("/").Append(level.Players.Allocated, 10));
+                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("humans = ").Append(level.Humans.Count, 10).Append("/").Append(level.Humans.Allocated, 10));
+                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("sounds = ").Append(engineSystem.SoundSystem.ActiveSounds, 10).Append("/").Append(engineSystem.SoundSystem.AllocatedSounds, 10));
+                engineSystem.DrawDebugInfoLine(batches, s.Clear().Append("sublayers = ").Append(batches.layers.MaxSublayersInFrame, 10).Append("/").Append(batches.layers.MaxSublayers, 10));
                 if (scriptErrors.Count > 0)
                 {
                     for (int i = 0, c = scriptErrors.Count; i < c; ++i)

@@ -398,7 +398,7 @@ namespace Monster.Gameplay
 					var targetDir = (targetPosition - position).SafeNormalize();
 					// The root bolt bends from its jittered direction toward the target as i runs
 					// from 0 to length - 1. A length of 1 divides 0 by 0 here.
-					trajectory = Vector2.Lerp( direction, targetDir, ((float)i / (float)(length - 1)) );
+					trajectory = Vector2.Lerp( direction, targetDir, ((float)i / (length - 1)) );
 				} else
 					trajectory = direction;
 
@@ -732,7 +732,7 @@ namespace Monster.Gameplay
 					EngineMath.SimpleRand( ref flameSeed );
 
 					// flameSeed mapped to [0, 1): about 10% of child flame spawns also emit smoke.
-					if ( (float)flameSeed * (1.0f / 4294967296.0f) > 0.9f )
+					if ( flameSeed * (1.0f / 4294967296.0f) > 0.9f )
 						smoke.AddParticle( flamePilots.positions[i], flamePilots.velocities[i] * 0.1f, game.Random.NextFloatRange( 0.0f, 2.0f * (float)Math.PI ), flamePilots.userData[i].Value );
 				}
 
@@ -793,7 +793,7 @@ namespace Monster.Gameplay
 						flamesSmoke[i] = true;
 						EngineMath.SimpleRand( ref flameSeed );
 
-						if ( (float)flameSeed * (1.0f / 4294967296.0f) > 0.9 ) {
+						if ( flameSeed * (1.0f / 4294967296.0f) > 0.9 ) {
 							var angle = game.Random.NextFloatRange( 0.0f, 2.0f * (float)Math.PI );
 							smoke.AddParticle( flames.positions[i], flames.velocities[i] * 0.1f, angle, flames.userData[i].Value, 1.0f );
 						}

@@ -1775,7 +1775,7 @@ namespace Monster.Scene
 		{
 			if (x >= 0 && x < totalArea.Width && y >= 0 && y < totalArea.Height)
 			{
-				int i = (y * (int)totalArea.Width + x);
+				int i = (y * totalArea.Width + x);
 
 				data = tiles[i];
 				return true;

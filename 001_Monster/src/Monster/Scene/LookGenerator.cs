@@ -389,7 +389,7 @@ namespace Monster.Scene
                     }
                     else if (newColor.A > 0 && overlayColor.A > 0)
                     {
-                        newColor = Color.Lerp(newColor, overlayColor, (float)overlayColor.A / 255f);
+                        newColor = Color.Lerp(newColor, overlayColor, overlayColor.A / 255f);
                         newColor.A = 255;
                     }
                 }

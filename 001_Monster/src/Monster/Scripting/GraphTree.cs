@@ -844,7 +844,7 @@ namespace Monster.Scripting
                 // is turned back into a real null.
                 value = obj.BoxedValue;
 
-                if (value == (object)NULL)
+                if (value == NULL)
                 {
                     value = null;
                 }
@@ -948,7 +948,7 @@ namespace Monster.Scripting
 
         public bool Equals(ConnectionTuple other)
         {
-            return (object)other.a == (object)this.a && (object)other.b == (object)this.b;
+            return other.a == this.a && other.b == this.b;
         }
 
         public override int GetHashCode()

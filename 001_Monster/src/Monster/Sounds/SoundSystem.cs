@@ -166,7 +166,7 @@ namespace Monster.Sounds
                 }
             }
 
-            return (float)totalBanksLoaded / (float)totalBanks;
+            return (float)totalBanksLoaded / totalBanks;
         }
 
         public int ActiveSounds
@@ -532,8 +532,8 @@ namespace Monster.Sounds
             listenerPosition = newListenerPosition;
 
             var loc = listenerPosition;
-            listenerAttributes.position.x = (float)(loc.X) * SoundSystem.pixelsToMeters;
-            listenerAttributes.position.y = (float)(loc.Y) * SoundSystem.pixelsToMeters;
+            listenerAttributes.position.x = loc.X * SoundSystem.pixelsToMeters;
+            listenerAttributes.position.y = loc.Y * SoundSystem.pixelsToMeters;
             listenerAttributes.position.z = SoundSystem.listenerZPosition;
             listenerAttributes.velocity.x = dt.X * physicsVelocityToSoundSystemVelocity;
             listenerAttributes.velocity.y = dt.Y * physicsVelocityToSoundSystemVelocity;

@@ -223,7 +223,7 @@ namespace Monster.Gameplay.Objects
 
                 // Only bodies whose user data has every HOLDABLE bit set count as handled by this
                 // skill.
-                if (b.userData == null || (b.userData.interfaces & (uint)Interface.HOLDABLE) != (uint)Interface.HOLDABLE)
+                if (b.userData == null || (b.userData.interfaces & Interface.HOLDABLE) != Interface.HOLDABLE)
                     return false;
 
                 return IsHeld(b.userData);
@@ -581,7 +581,7 @@ namespace Monster.Gameplay.Objects
                         continue;
 
                     var obj = handle.Object;
-                    bool isHurtable = (obj.interfaces & (uint)Interface.HURTABLE) == (uint)Interface.HURTABLE;
+                    bool isHurtable = (obj.interfaces & Interface.HURTABLE) == Interface.HURTABLE;
 
                     var body = handle.Body;
                     if (body != null)
@@ -661,7 +661,7 @@ namespace Monster.Gameplay.Objects
                             {
                                 hurtFeedback.Set();
                                 if (b.userData != null
-                                    && (b.userData.interfaces&(uint)Interface.CHARACTER) != 0)
+                                    && (b.userData.interfaces&Interface.CHARACTER) != 0)
                                         hurtingObject = new Handle(b.userData);
                                 hurtingPosition = b.center.Position;
                                 parent.ShieldHurt(b.center.Position, eatingNode.Value.Position);
@@ -671,9 +671,9 @@ namespace Monster.Gameplay.Objects
                                 hurtFeedback.Set();
                                 if (b.userData != null)
                                 {
-                                    if ((b.userData.interfaces&(uint)Interface.CHARACTER) != 0)
+                                    if ((b.userData.interfaces&Interface.CHARACTER) != 0)
                                         hurtingObject = new Handle(b.userData);
-                                    if ((b.userData.interfaces & (uint)Interface.HURTABLE) != 0)
+                                    if ((b.userData.interfaces & Interface.HURTABLE) != 0)
                                         b.userData._Hurtable_Hurt(HurtType.GRAB_HURT, eatingNode.Value, 2, Vector2.Zero, b.center.Position, null);
                                 }
                                 hurtingPosition = b.center.Position;

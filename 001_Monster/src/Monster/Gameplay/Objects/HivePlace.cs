@@ -470,7 +470,7 @@ namespace Monster.Gameplay.Objects
 					// is crossed over 4 seconds. With 9 frames (lastIndex 8) at time 3.0, floor(8
 					// * 1.0 * 0.25) = 2. The clamp stops one short of the last frame, which is
 					// only reached when the breach finishes.
-					var index = EngineMath.Clamp((int)Math.Floor(lastIndex * ((time - coverPunchTimeStart) * invCoverBreachDuration)), 0, (int)lastIndex - 1);
+					var index = EngineMath.Clamp((int)Math.Floor(lastIndex * ((time - coverPunchTimeStart) * invCoverBreachDuration)), 0, lastIndex - 1);
 					// Each change of frame counts as one punch, so the sparks, smoke, shake and
 					// pound sound fire once per frame rather than every update.
 					if (overworldProgress != index)
@@ -1014,7 +1014,7 @@ namespace Monster.Gameplay.Objects
 					// Tendrils reach the wall they hit, but never fall short of four segment
 					// lengths, even when the wall is closer than that.
 					if ((geometryHit.point - start).LengthSquared() > verletSetting.segmentLength * 4) end = geometryHit.point;
-					else end = start + fanDir * (float)(verletSetting.segmentLength) * 4;
+					else end = start + fanDir * verletSetting.segmentLength * 4;
 				}
 
 				var verlet = new VerletObject().Initialize(game, start, end, ref verletSetting);

@@ -909,7 +909,7 @@ namespace Monster.Gameplay.Objects
 					// muzzle uses the same formula as GetWeaponPosition.
 					weaponOffset = currentNode.GetSkinData(8).offsetCurve.GetValue(ref currentState, 0f, progress);
 				}
-				Vector2 muzzlePosition = new Vector2(updateCenterPosition.X + weaponOffset.X * (float)direction + GetCenterOfGravityOffset(), updateCenterPosition.Y + weaponOffset.Y + 2f * GetStepSwing());
+				Vector2 muzzlePosition = new Vector2(updateCenterPosition.X + weaponOffset.X * direction + GetCenterOfGravityOffset(), updateCenterPosition.Y + weaponOffset.Y + 2f * GetStepSwing());
 				if (seatsOccupied > 0)
 				{
 					weapon.Shoot(passengers[0].BaseValue, muzzlePosition, zeroedAim.SafeNormalize(), WeaponBehaviorMode.DEFAULT);
@@ -935,7 +935,7 @@ namespace Monster.Gameplay.Objects
 			{
 				weapon.Update();
 				Vector2 launchPoint = walkerBody.center.Position + new Vector2(-22 * direction, stepSwing.current + fallSwing.current - 2f);
-				antenna.Update(launchPoint, new Vector2(-0.4f * (float)direction, -1f).SafeNormalize());
+				antenna.Update(launchPoint, new Vector2(-0.4f * direction, -1f).SafeNormalize());
 			}
 			bool isGrounded = walkerBody.IsGrounded > 0;
 			// Landing kicks the step and fall swings and shakes the camera only if the mech is
@@ -975,7 +975,7 @@ namespace Monster.Gameplay.Objects
 			}
 			else if (Math.Abs(hit.normal.Y) >= 1e-20f)
 			{
-				rightEdgeElevation = MathHelper.Lerp(rightEdgeElevation, (float)(-direction) * 6f * hit.normal.X / hit.normal.Y, 0.1f);
+				rightEdgeElevation = MathHelper.Lerp(rightEdgeElevation, -direction * 6f * hit.normal.X / hit.normal.Y, 0.1f);
 			}
 			if (!game.Physics.Raycast(new Segment(position - footProbe, position + new Vector2(0f - footProbe.X, 48f)), CollisionMask.LEVEL_ALL, out hit))
 			{
@@ -983,7 +983,7 @@ namespace Monster.Gameplay.Objects
 			}
 			else if (Math.Abs(hit.normal.Y) >= 1e-20f)
 			{
-				leftEdgeElevation = MathHelper.Lerp(leftEdgeElevation, (float)direction * 6f * hit.normal.X / hit.normal.Y, 0.1f);
+				leftEdgeElevation = MathHelper.Lerp(leftEdgeElevation, direction * 6f * hit.normal.X / hit.normal.Y, 0.1f);
 			}
 		}
 
@@ -1035,8 +1035,8 @@ namespace Monster.Gameplay.Objects
 			}
 			float smoothSwing = GetStepSwing();
 			float footSpread = rotation.current * 5f;
-			Vector2 bgFootPosition = new Vector2(centerPosition.X + (bgFootOffset.X - footSpread) * (float)direction, centerPosition.Y + bgFootOffset.Y).ReturnRound();
-			Vector2 fgFootPosition = new Vector2(centerPosition.X + (fgFootOffset.X + footSpread) * (float)direction, centerPosition.Y + fgFootOffset.Y).ReturnRound();
+			Vector2 bgFootPosition = new Vector2(centerPosition.X + (bgFootOffset.X - footSpread) * direction, centerPosition.Y + bgFootOffset.Y).ReturnRound();
+			Vector2 fgFootPosition = new Vector2(centerPosition.X + (fgFootOffset.X + footSpread) * direction, centerPosition.Y + fgFootOffset.Y).ReturnRound();
 			Vector2 weaponOffset = Vector2.Zero;
 			Vector2 footOffset = Vector2.Zero;
 			AnimationState currentState = animation.CurrentState;
@@ -1055,7 +1055,7 @@ namespace Monster.Gameplay.Objects
 			frameDirection = new Vector2(1f, -(float)direction * (elevationDelta - stepSwing.current * 6f + interaction.X * 2f) * 0.015f).SafeNormalize();
 			centerOfGravityOffset += interaction.X * 0.2f;
 			weaponPosition = GetWeaponPosition(centerPosition, smoothSwing, weaponOffset, centerOfGravityOffset).ReturnRound();
-			Vector2 legPosition = new Vector2(centerPosition.X + (mechLegOffset.X + weaponOffset.X) * (float)direction, centerPosition.Y + fallSwing.current * 4f + footOffset.Y * 0.5f + mechLegOffset.Y).ReturnRound();
+			Vector2 legPosition = new Vector2(centerPosition.X + (mechLegOffset.X + weaponOffset.X) * direction, centerPosition.Y + fallSwing.current * 4f + footOffset.Y * 0.5f + mechLegOffset.Y).ReturnRound();
 			// Skin indices follow the AddSkin order in CreateAnimation: 0 and 1 are the background
 			// foot, 2 and 3 the foreground foot, then 4 frame, 5 upper frame, 6 side armour, 7
 			// front armour.
@@ -1096,7 +1096,7 @@ namespace Monster.Gameplay.Objects
 
 		private Vector2 GetWeaponPosition(Vector2 centerPosition, float smoothSwing, Vector2 weaponOffset, float centerOfGravityOffset)
 		{
-			return new Vector2(centerPosition.X + weaponOffset.X * (float)direction + centerOfGravityOffset, centerPosition.Y + weaponOffset.Y + 2f * smoothSwing);
+			return new Vector2(centerPosition.X + weaponOffset.X * direction + centerOfGravityOffset, centerPosition.Y + weaponOffset.Y + 2f * smoothSwing);
 		}
 
 		public void DrawAdditive(BatchManager batches)
@@ -1117,7 +1117,7 @@ namespace Monster.Gameplay.Objects
 			Vector2 aimTarget = Vector2.Lerp(oldTarget, target, batches.lerp);
 			Vector2 aimDirection = (aimTarget - centerPosition).SafeNormalize();
 			// The lens sits 8 units along the aim and 6 across it, the side chosen by facing.
-			Vector2 lensPosition = weaponPosition + aimDirection * 8f + new Vector2(0f - aimDirection.Y, aimDirection.X) * (float)direction * 6f;
+			Vector2 lensPosition = weaponPosition + aimDirection * 8f + new Vector2(0f - aimDirection.Y, aimDirection.X) * direction * 6f;
 			float colorStrength = 0.5f + 0.5f * flicker;
 			float haloStrength = 0.8f + 0.2f * flicker;
 			spotLight.Position = aimTarget;
@@ -1136,7 +1136,7 @@ namespace Monster.Gameplay.Objects
 			// the quarter-rate counter divides by 11 or 27, giving an irregular glitch.
 			Vector2 channelSplit = new Vector2(2 + ((slowFrame % 11 == 0L || slowFrame % 27 == 0L) ? 4 : 0), 0f);
 			Vector2 lineEnd = aimTarget + new Vector2(jitterX, jitterY);
-			double spinAngle = batches.time * 3.0 + (double)timeRandom;
+			double spinAngle = batches.time * 3.0 + timeRandom;
 			Vector2 spin = new Vector2((float)EngineMath.QuickCos(spinAngle), (float)EngineMath.QuickSin(spinAngle));
 			aimVisual.DrawRotated(aimTarget - channelSplit, spin, red);
 			batches.pixelBatch.PutLine(lensPosition, lineEnd - channelSplit, red * 0.5f, Color.Black);
@@ -1182,7 +1182,7 @@ namespace Monster.Gameplay.Objects
 		{
 			// The body leans toward the lower foot, capped at 5 pixels either way. Example:
 			// elevations 4 and 0 facing right give 6, clamped to 5.
-			return MathHelper.Clamp((leftEdgeElevation - rightEdgeElevation) * 1.5f * (float)direction, -5f, 5f);
+			return MathHelper.Clamp((leftEdgeElevation - rightEdgeElevation) * 1.5f * direction, -5f, 5f);
 		}
 
 		public override void _Interactive_OnStartInteraction(MonsterNode node, Body own)
@@ -1208,7 +1208,7 @@ namespace Monster.Gameplay.Objects
 			// the grab moves to its upper body.
 			if (isFrontArmorDestroyed && isSideArmorDestroyed && isUpperFrameDestroyed)
 			{
-				if (force.Length() > (float)releaseThreshold && seatsOccupied > 0)
+				if (force.Length() > releaseThreshold && seatsOccupied > 0)
 				{
 					GameObject driver = passengers[0].BaseValue;
 					Unmount(driver);
@@ -1232,7 +1232,7 @@ namespace Monster.Gameplay.Objects
 			// armour body.
 			if (own == frameBody || own == walkerBody)
 			{
-				if (force.Length() > (float)releaseThreshold)
+				if (force.Length() > releaseThreshold)
 				{
 					if (!isSideArmorDestroyed)
 					{
@@ -1252,7 +1252,7 @@ namespace Monster.Gameplay.Objects
 			// grab stays on an active part.
 			if (own == frontArmorBody)
 			{
-				if (force.Length() > (float)releaseThreshold && !isFrontArmorDestroyed)
+				if (force.Length() > releaseThreshold && !isFrontArmorDestroyed)
 				{
 					return DestroyFrontArmor(force);
 				}

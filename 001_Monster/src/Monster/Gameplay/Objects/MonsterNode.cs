@@ -2235,7 +2235,7 @@ namespace Monster.Gameplay.Objects{
                 wormDirection.ProcessAsymptotic();
                 currentWormDirection = wormDirection.current.SafeNormalize();
                 var m = MonsterNode.maxSponge * scale;
-                underwaterWorms[sprite2Offset].DrawRotated(displayPos, currentWormDirection, new Color(color.R >> 1, color.G >> 1, color.B >> 1, (int)color.A), (1 - waterScale * 1.1f) * m, (1.0f - waterScale) * m);
+                underwaterWorms[sprite2Offset].DrawRotated(displayPos, currentWormDirection, new Color(color.R >> 1, color.G >> 1, color.B >> 1, color.A), (1 - waterScale * 1.1f) * m, (1.0f - waterScale) * m);
             }
 
             if(waterScale > 0.0f) {

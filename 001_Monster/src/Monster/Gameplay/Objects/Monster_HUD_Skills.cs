@@ -41,18 +41,18 @@ namespace Monster.Gameplay.Objects
 				for (int i = 0; i < mid; ++i)
 				{
 					node[1].Draw(position, color);
-					node[0].Draw(position, Color.Multiply(color, EngineMath.Clamp(current - (float)i + 1f, 0f, 1f)));
+					node[0].Draw(position, Color.Multiply(color, EngineMath.Clamp(current - i + 1f, 0f, 1f)));
 					position.X += node[0].Width;
 				}
 				// position is passed by ref and ends past the last cell, so callers can keep
 				// drawing after the bar.
 				defaultNode[1].Draw(position, color);
-				defaultNode[0].Draw(position, Color.Multiply(color, EngineMath.Clamp(current - (float)mid + 1f, 0f, 1f)));
+				defaultNode[0].Draw(position, Color.Multiply(color, EngineMath.Clamp(current - mid + 1f, 0f, 1f)));
 				position.X += defaultNode[0].Width;
 				for (int i = mid+1; i <= max; ++i)
 				{
 					node[1].Draw(position, color);
-					node[0].Draw(position, Color.Multiply(color, EngineMath.Clamp(current - (float)i + 1f, 0f, 1f)));
+					node[0].Draw(position, Color.Multiply(color, EngineMath.Clamp(current - i + 1f, 0f, 1f)));
 					position.X += node[0].Width;
 				}
 			}

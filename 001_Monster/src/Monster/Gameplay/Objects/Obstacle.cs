@@ -860,7 +860,7 @@ namespace Monster.Gameplay.Objects
             // destroys the pieces.
             if (isDestroyed && hurtTracker.IsFinished)
             {
-                DamageTornOff((int)hurtLife);
+                DamageTornOff(hurtLife);
             }
         }
 

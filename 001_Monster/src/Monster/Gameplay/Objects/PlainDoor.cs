@@ -309,7 +309,7 @@ namespace Monster.Gameplay.Objects
         // the door within the last second.
         if ((wingOffset.current > 0.1f) && (wingOffset.current < 0.9f) && aiTimer.IsFinished)
         {
-          var gameObject = other.userData as GameObject;
+          var gameObject = other.userData;
           if (gameObject != null)
           {
             if ((gameObject.interfaces & 0x8) == 0x8)

@@ -161,7 +161,7 @@ namespace Monster.Gameplay.Objects
             var segment = new Segment(collision.a.center.Position, collision.b.center.Position);
             // Contacts with sentry guns are ignored, so a released drone inside the detector
             // radius never sets off its own seating.
-            if ((collision.b.userData.interfaces & (uint)Interface.DONT_TRIGGER_DRONES) == (uint)Interface.DONT_TRIGGER_DRONES) return;
+            if ((collision.b.userData.interfaces & Interface.DONT_TRIGGER_DRONES) == Interface.DONT_TRIGGER_DRONES) return;
             // Detection counts only when the segment between the two bodies hits nothing, which
             // means a clear line of sight.
             if (!game.Physics.Raycast(segment, out _))

@@ -491,7 +491,7 @@ namespace Monster.Gameplay.Objects
                 {
                     // Angle joints stiffen toward the root. At i = 0 hardness is 1.3875 *
                     // hardness, falling toward 0.7625 * hardness at the tip.
-                    float massiness = 1.0f - (float)i / (float)bodies.Length;
+                    float massiness = 1.0f - (float)i / bodies.Length;
 
                     // The first angle joint has no previous point and receives null.
                     PhysicalPoint pi = i == 0 ? null : bodies[i - 1].center;

@@ -202,7 +202,7 @@ namespace Monster.Gameplay.Objects
 			// texture width gives how many times the texture repeats across it. For example, 64
 			// points on a 128 px texture gives 2.0.
 			float texCoordY = ( body.wavePoints.Length * 4 ) / (float)lightEffects.Asset.Width;
-			float normalY = initHeight / (float)lightEffects.Asset.Height;
+			float normalY = initHeight / lightEffects.Asset.Height;
 			//Top
 			waterPoints[0].Position = new Vector3( initPosition.X, initPosition.Y + initHeight, 0 );
 			waterPoints[0].Normal = new Vector3( 0, normalY, 0 );
@@ -536,7 +536,7 @@ namespace Monster.Gameplay.Objects
 			// Only texture coordinates are rebuilt here. Draw updates the surface positions each
 			// frame from the rectangle.
 			float texCoordY = ( body.wavePoints.Length * 4 ) / (float)lightEffects.Asset.Width;
-			float normalY = rect.size.Y / (float)lightEffects.Asset.Height;
+			float normalY = rect.size.Y / lightEffects.Asset.Height;
 			//Top
 			waterPoints[0].Normal = new Vector3( 0, normalY, 0 );
 			waterPoints[0].TextureCoordinate = new Vector2( 0, normalY );
@@ -589,7 +589,7 @@ namespace Monster.Gameplay.Objects
 			colorHighlightParameter.SetValue( new Vector4( 0.5f, 0.55f, 0.60f, 0.4f ) );
 			timeParameter.SetValue( (float)( batches.time * 0.02 ) );
 
-			textureParameter.SetValue( (Texture)lightEffects.Asset );
+			textureParameter.SetValue( lightEffects.Asset );
 
 			graphicsDevice.RasterizerState = rasterizerState;
 			graphicsDevice.BlendState = BlendState.AlphaBlend;

@@ -99,7 +99,7 @@ namespace Monster.Scene.Reader
             template = level.templates.LoadTemplate(rawObject.template);
 
             // The raw id wins over the template's; the cast is needed because the id is nullable.
-            id = (uint) (rawObject.id ?? template.id);
+            id = rawObject.id ?? template.id;
             name = rawObject.name ?? template.name;
             type = rawObject.type != null ? level.objectTypes.GetType(rawObject.type) : template.type;
 

@@ -34,7 +34,7 @@ namespace Monster.Gameplay.Objects.BaseObjects
         /// Every vehicle is a passenger holder and can be followed, on top of the subclass
         /// interfaces.
         /// </summary>
-        protected Vehicle(int maxPassengers, uint interfaces) : base((uint)(Interface.HAS_PASSENGERS | Interface.FOLLOWABLE) | interfaces)
+        protected Vehicle(int maxPassengers, uint interfaces) : base((Interface.HAS_PASSENGERS | Interface.FOLLOWABLE) | interfaces)
         {
             this.maxPassengers = maxPassengers;
             passengers = new List<PassengerHandle>(maxPassengers);
