@@ -368,7 +368,7 @@ namespace Monster.Gameplay
                     }
                     
                     // Accept only objects with a brain
-                    if ((enemy.interfaces & 128u) != 128u)
+                    if ((enemy.interfaces & Interface.HAS_BRAIN) != Interface.HAS_BRAIN)
                     {
                         continue;
                     }
@@ -448,7 +448,7 @@ namespace Monster.Gameplay
                         }
 
                         // Skip dead enemies
-                        if ((enemy.interfaces & 2u) != 0 && enemy._Hurtable_IsDead)
+                        if ((enemy.interfaces & Interface.HURTABLE) != 0 && enemy._Hurtable_IsDead)
                         {
                             continue;
                         }

@@ -772,8 +772,8 @@ namespace Monster.Scene {
 
 		public Gameplay.Logic.CircuitNode FindNode(string name) {
 			GameObject obj;
-			// Bit 1024 of interfaces marks objects that have a circuit node.
-			if (this.namedObjects.TryGetValue(name, out obj) && (obj.interfaces & 1024u) == 1024u) {
+			// The CIRCUIT_OBJECT interface bit marks objects that have a circuit node.
+			if (this.namedObjects.TryGetValue(name, out obj) && (obj.interfaces & Interface.CIRCUIT_OBJECT) == Interface.CIRCUIT_OBJECT) {
 				return obj.CircuitNode;
 			}
 			return null;

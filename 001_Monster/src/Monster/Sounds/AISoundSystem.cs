@@ -88,9 +88,9 @@ namespace Monster.Sounds {
                     continue;
                 }
 
-                // Bodies whose user data lacks the 8u interface bit are skipped; bodies with null
+                // Bodies whose user data lacks the CAN_HEAR_SOUNDS interface bit are skipped; bodies with null
                 // user data pass this test and are rejected by the handle check below.
-                if(body.userData != null && (body.userData.interfaces & 8u) == 0) {
+                if(body.userData != null && (body.userData.interfaces & Interface.CAN_HEAR_SOUNDS) == 0) {
                     continue;
                 }
                 if(soundSieve != null && !soundSieve.CanObjectHearSound(body.userData)) {

@@ -58,7 +58,7 @@ namespace Monster.Gameplay.Objects
 			}
 		}
 
-		public DotMatrixDisplay() : base(1024u) {
+		public DotMatrixDisplay() : base(Interface.CIRCUIT_OBJECT) {
 		}
 		public void InitializeForLoad(GameSystem system) {
 			InitializeCore(system);

@@ -112,7 +112,7 @@ public class Elevator  : GameObject, ISaveable {
     // Floor state
     private State state;
     
-    public Elevator() : base(1024u) { }
+    public Elevator() : base(Interface.CIRCUIT_OBJECT) { }
 
     public override ObjectSystem CreateParentObjectSystem(GameSystem game, uint subtype = 0u) {
         ElevatorSystem system = new ElevatorSystem();

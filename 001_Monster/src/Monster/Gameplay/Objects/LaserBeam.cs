@@ -278,7 +278,7 @@ namespace Monster.Gameplay.Objects
 					}
 
 					var gameObject = result.body.userData;
-					if (gameObject != null && (gameObject.interfaces & 8192u) == 8192u && !gameObject._Camouflage_IsInvisible)
+					if (gameObject != null && (gameObject.interfaces & Interface.CAMOUFLAGE) == Interface.CAMOUFLAGE && !gameObject._Camouflage_IsInvisible)
 					{
 						var beamStopPositionSeenFromControl = result.point - offset;
 

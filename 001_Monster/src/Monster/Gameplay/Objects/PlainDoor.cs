@@ -312,7 +312,7 @@ namespace Monster.Gameplay.Objects
           var gameObject = other.userData;
           if (gameObject != null)
           {
-            if ((gameObject.interfaces & 0x8) == 0x8)
+            if ((gameObject.interfaces & Interface.CAN_HEAR_SOUNDS) == Interface.CAN_HEAR_SOUNDS)
             {
               if (soundSieve.CanObjectHearSound(gameObject))
               {

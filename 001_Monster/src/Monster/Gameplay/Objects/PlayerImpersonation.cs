@@ -149,7 +149,7 @@ namespace Monster.Gameplay.Objects
 
             // A target without a custom brain must carry this interface flag; otherwise the call
             // returns here, after any previous brain has already been ended.
-            if (customBrain == null && (target.interfaces & 128u) != 128u)
+            if (customBrain == null && (target.interfaces & Interface.HAS_BRAIN) != Interface.HAS_BRAIN)
             {
                 return;
             }

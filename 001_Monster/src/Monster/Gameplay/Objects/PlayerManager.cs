@@ -593,7 +593,7 @@ namespace Monster.Gameplay.Objects
             var go = brainyObject.Value;
             if (go != null && playerController != null)
             {
-                if ((go.interfaces & 128u) != 128u)
+                if ((go.interfaces & Interface.HAS_BRAIN) != Interface.HAS_BRAIN)
                 {
                     return;
                 }

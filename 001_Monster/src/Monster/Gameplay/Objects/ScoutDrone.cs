@@ -315,7 +315,7 @@ namespace Monster.Gameplay.Objects
                 && bc.b.userData != null
                 && Affiliations.CanInflictDamage(Affiliation, bc.b.userData.Affiliation)
                 && bc.b.userData != null
-                && (bc.b.userData.interfaces & 2u) == 2u
+                && (bc.b.userData.interfaces & Interface.HURTABLE) == Interface.HURTABLE
                 && bc.b.userData._Hurtable_AbsorbsDamage(HurtType.SAW_BLADES)) {
                 // dir points from the victim back toward the drone with length 5. The victim is
                 // pushed away along -dir.

@@ -2163,7 +2163,7 @@ namespace Monster.Gameplay.Sequences {
 		public class DummyFollowable : GameObject {
 			public Vector2 position;
 
-			public DummyFollowable() : base(32u) {
+			public DummyFollowable() : base(Interface.FOLLOWABLE) {
 			}
 			public override AABB _Followable_AABB {
 				get {

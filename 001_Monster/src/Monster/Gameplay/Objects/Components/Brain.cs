@@ -73,13 +73,13 @@
 			}
 
 			protected Brain(GameObject parent, float cameraOffset, ControlsVariant controlsVariant)
-				: base(32u)
+				: base(Interface.FOLLOWABLE)
 			{
-				// The owner must carry interface bit 128, the same interface that provides
+				// The owner must carry the HAS_BRAIN interface bit, the same interface that provides
 				// _HasBrain_AI read below.
-				if ((parent.interfaces & 128u) != 128u)
+				if ((parent.interfaces & Interface.HAS_BRAIN) != Interface.HAS_BRAIN)
 				{
-					throw new System.Exception($"Brain owner needs to implement {128u}");
+					throw new System.Exception($"Brain owner needs to implement {Interface.HAS_BRAIN}");
 				}
 
 				this.parent = parent;

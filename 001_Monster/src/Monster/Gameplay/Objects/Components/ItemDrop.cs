@@ -30,7 +30,7 @@
 			{
 				// Only objects with interface bit 2048 are stored; others are ignored and the held
 				// item stays as it was.
-				if ((gameObject.interfaces & 2048u) == 2048u)
+				if ((gameObject.interfaces & Interface.DROPPABLE) == Interface.DROPPABLE)
 				{
 					gameObject._Droppable_BeforeStore();
 					item = new Handle(gameObject);
