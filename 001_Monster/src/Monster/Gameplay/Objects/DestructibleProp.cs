@@ -256,7 +256,7 @@ namespace Monster.Gameplay.Objects {
       }
     }
     private SoundDescription? destructionSound;
-    public void Destroy(Vector2 vel, Vector2 pointOfDesruction) {
+    public void Destroy(Vector2 vel, Vector2 pointOfDestruction) {
       // The state is captured before SetDestroyed overwrites it. The obstacle release and the
       // propagation to stacked props happen only on the first destruction. The sound, blueprint
       // hook, particles and sound stop below run on every call.
@@ -269,7 +269,7 @@ namespace Monster.Gameplay.Objects {
           obstacle!.OnChamberActivate();
           // Debris is thrown with 40 times the incoming velocity. It is detached at the body
           // closest to the point of destruction, so it flies off from where the prop was hit.
-          obstacle.Unattach(vel * 40.0f, obstacle.GetClosestBody(pointOfDesruction), 6.0f, 1.2f);
+          obstacle.Unattach(vel * 40.0f, obstacle.GetClosestBody(pointOfDestruction), 6.0f, 1.2f);
           chamber!.AddObject(obstacle, ObjectSystemAssignMode.SORT_IMMEDIATELY);
         }
         // Propagation comes after SetDestroyed. A stacked prop that points back at this one then

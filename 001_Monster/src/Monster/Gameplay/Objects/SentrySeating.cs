@@ -220,7 +220,7 @@ namespace Monster.Gameplay.Objects
                 .AddSkin(railLeftSprite, null, railGuidesClosedLeft)
                 .AddSkin(railRightSprite, null, railGuidesClosedRight);
 
-            var neutraizedState = new AnimationNode(game, Color.White, 0, 0, false, false)
+            var neutralizedState = new AnimationNode(game, Color.White, 0, 0, false, false)
                 .AddSkin(doorLeftOpened, null, null)
                 .AddSkin(doorRightOpened, null, null)
                 .AddSkin(doorPinsLeft[0], null, null)
@@ -289,21 +289,21 @@ namespace Monster.Gameplay.Objects
             // This and the later connections decide which of a node's rules fires first.
             // Reordering them can change which way the doors go when lock and release are both on.
             neutralizedOnState.AddConnection(AnimationConnection.ProceedTo(struggleState, s => s.cycles >= 1 && lockState.IsOn));
-            struggleState.AddConnection(AnimationConnection.ProceedTo(neutraizedState));
-            neutraizedState.AddConnection(AnimationConnection.ProceedTo(openedState, s => lockState.IsOn == false));
+            struggleState.AddConnection(AnimationConnection.ProceedTo(neutralizedState));
+            neutralizedState.AddConnection(AnimationConnection.ProceedTo(openedState, s => lockState.IsOn == false));
             openedState.AddConnection(AnimationConnection.ProceedTo(closedState));
             closedState.AddConnection(AnimationConnection.ProceedTo(boostedState, s => state.IsOn));
             boostedState.AddConnection(AnimationConnection.ProceedTo(neutralizedOnState, s => s.cycles >= 1 && state.IsOn == false));
             neutralizedOnState.AddConnection(AnimationConnection.ProceedTo(closedState));
 
-            neutraizedState.AddConnection(AnimationConnection.ProceedTo(idleOnState, s => state.IsOn));
+            neutralizedState.AddConnection(AnimationConnection.ProceedTo(idleOnState, s => state.IsOn));
             // These idle and rotated transitions apply only while the drone has not been released.
             // The ruinedCounter limit of 3 keeps a locked seating from rattling forever.
             idleOnState.AddConnection(AnimationConnection.ProceedTo(idleOffState, s => s.cycles >= 1 && state.IsOn == false && hasBeenReleased == false));
             idleOnState.AddConnection(AnimationConnection.ProceedTo(rotatedState, s => s.cycles >= 1 && state.IsOn == true && hasBeenReleased == false && ruinedCounter < 3));
             rotatedState.AddConnection(AnimationConnection.ProceedTo(idleOffState, s => s.cycles >= 1 && ruinedCounter < 3));
             rotatedState.AddConnection(AnimationConnection.ProceedTo(idleOnState, s => s.cycles >= 1 && ruinedCounter >= 3));
-            idleOffState.AddConnection(AnimationConnection.ProceedTo(neutraizedState));
+            idleOffState.AddConnection(AnimationConnection.ProceedTo(neutralizedState));
 
             rotatedState.SetProcess(StruggleOpenProcess);
             boostedState.SetProcess(OpenProcess);
@@ -314,7 +314,7 @@ namespace Monster.Gameplay.Objects
             AnimationNode preInitState = boostedState;
             if (lockState.IsOn)
             {
-                preInitState = neutraizedState;
+                preInitState = neutralizedState;
             }
             else
             {

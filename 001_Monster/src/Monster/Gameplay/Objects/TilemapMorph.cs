@@ -664,7 +664,7 @@ namespace Monster.Gameplay.Objects
 			}
 
 			if (CanDrawSkin ()) {
-				UpdatePolygondSkin (batches);
+				UpdatePolygonSkin (batches);
 				this.DrawPolygonSkin (tentacleSprites, skinQuadExtrusion, batches, Color.White, true);
 				this.DrawPolygonSkin (lightSprites, maskSkinQuadExtrusion, batches, new Color (0.03f, 0, 0),
 				                      false);
@@ -735,7 +735,7 @@ namespace Monster.Gameplay.Objects
 			return (this.step != 0 && this.skinQuadVertices.Length >= 2);
 		}
 
-		void UpdatePolygondSkin (BatchManager batches)
+		void UpdatePolygonSkin (BatchManager batches)
 		{
 			float t = GetCurrentStepTime ();
 			Vector2 polygonMiddle = this.polygonMiddle * Level.tileSize;
