@@ -497,9 +497,9 @@ namespace Monster.Gameplay
             // Vibration strength is min(1, 100 / (distance + 10)): full up to a distance of 90,
             // and 0.5 at 190.
             engineSystem.Input.PlayVibration(VibrationCurves.explosion, 0.1f, 0, System.Math.Min(1, 100 / (distance + 10)));
-            if (body.userData is Obstacle obsta)
+            if (body.userData is Obstacle obstacle)
             {
-                obsta.Unattach(force, body);
+                obstacle.Unattach(force, body);
             }
             if (body.userData is UpgradeContainer container)
             {

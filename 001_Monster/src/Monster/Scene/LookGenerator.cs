@@ -343,10 +343,10 @@ namespace Monster.Scene
                         simplexComputed = true;
                         // Noise in 0..1 picks a sprite index, e.g. 0.6 with 5 sprites gives 3; the
                         // clamp covers noise outside that range.
-                        GenSprite sprit = directSpriteSheet[EngineMath.Clamp((int)(simplex * directSpriteSheet.Count), 0, directSpriteSheet.Count - 1)];
-                        int localX2 = (px + state.offsetX) & (sprit.width - 1);
-                        int localY2 = (offsetedPy + state.offsetY) & (sprit.height - 1);
-                        newColor = sprit.data[localX2 + (localY2 << sprit.widthBits)];
+                        GenSprite noiseSprite = directSpriteSheet[EngineMath.Clamp((int)(simplex * directSpriteSheet.Count), 0, directSpriteSheet.Count - 1)];
+                        int localX2 = (px + state.offsetX) & (noiseSprite.width - 1);
+                        int localY2 = (offsetedPy + state.offsetY) & (noiseSprite.height - 1);
+                        newColor = noiseSprite.data[localX2 + (localY2 << noiseSprite.widthBits)];
                         break;
                 }
                 // Any drawn pixel becomes solid in the mask.
@@ -363,12 +363,12 @@ namespace Monster.Scene
                     }
                     // Solid pixels without a tile sprite take the fill texture of whichever
                     // context won this pixel.
-                    GenSprite sprit = directContext.cacheEntry.textureSprites[EngineMath.Clamp((int)(simplex * directContext.cacheEntry.textureSprites.Count), 0, directContext.cacheEntry.textureSprites.Count - 1)];
+                    GenSprite noiseSprite = directContext.cacheEntry.textureSprites[EngineMath.Clamp((int)(simplex * directContext.cacheEntry.textureSprites.Count), 0, directContext.cacheEntry.textureSprites.Count - 1)];
                     // The variation shifts the fill texture per 4x4 tile group so large fills do
                     // not repeat visibly.
-                    int localX2 = (px + directTextureVariation) & (sprit.width - 1);
-                    int localY2 = (offsetedPy + directTextureVariation) & (sprit.height - 1);
-                    newColor = sprit.data[localX2 + (localY2 << sprit.widthBits)];
+                    int localX2 = (px + directTextureVariation) & (noiseSprite.width - 1);
+                    int localY2 = (offsetedPy + directTextureVariation) & (noiseSprite.height - 1);
+                    newColor = noiseSprite.data[localX2 + (localY2 << noiseSprite.widthBits)];
                 }
                 if (isOverlay && overlaySpritesheet != null)
                 {
@@ -376,10 +376,10 @@ namespace Monster.Scene
                     {
                         simplex = float.IsNaN(simplex) ? ComputeSimplex(ref cachedSimplexContext, px, offsetedPy) : simplex;
                     }
-                    GenSprite sprit = overlaySpritesheet[EngineMath.Clamp((int)(simplex * overlaySpritesheet.Count), 0, overlaySpritesheet.Count - 1)];
-                    int localX2 = (px + state.offsetX) & (sprit.width - 1);
-                    int localY2 = (offsetedPy + state.offsetY) & (sprit.height - 1);
-                    var overlayColor = sprit.data[localX2 + (localY2 << sprit.widthBits)];
+                    GenSprite noiseSprite = overlaySpritesheet[EngineMath.Clamp((int)(simplex * overlaySpritesheet.Count), 0, overlaySpritesheet.Count - 1)];
+                    int localX2 = (px + state.offsetX) & (noiseSprite.width - 1);
+                    int localY2 = (offsetedPy + state.offsetY) & (noiseSprite.height - 1);
+                    var overlayColor = noiseSprite.data[localX2 + (localY2 << noiseSprite.widthBits)];
                     // Opaque overlay pixels replace the base and become solid; partial ones only
                     // tint pixels already drawn and force them opaque.
                     if (overlayColor.A == 255)

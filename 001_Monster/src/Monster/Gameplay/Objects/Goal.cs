@@ -317,11 +317,11 @@ namespace Monster.Gameplay.Objects
                     // frames 29, 37, 58, 74, 87.
                     if (checkSystem % 29 == 0 || checkSystem % 37 == 0)
                     {
-                        var idxa = shutterOffsetsOpen[i];
-                        var idxb = shutterOffsetsClosed[i];
+                        var openOffset = shutterOffsetsOpen[i];
+                        var closedOffset = shutterOffsetsClosed[i];
 
-                        var fracc = Vector2.Lerp(idxa, idxb, game.Random.NextFloat());
-                        game.AllParticles.Sparks.Explode(spritePosition + fracc, 4, 4f, Vector2.Zero, new Color(1f, 0.8f, 0.2f));
+                        var sparkOffset = Vector2.Lerp(openOffset, closedOffset, game.Random.NextFloat());
+                        game.AllParticles.Sparks.Explode(spritePosition + sparkOffset, 4, 4f, Vector2.Zero, new Color(1f, 0.8f, 0.2f));
                     }
                 }
             }
@@ -415,17 +415,17 @@ namespace Monster.Gameplay.Objects
 
                     // Only the newest activated wing grows in: scale reaches 1 after 0.5 s, while
                     // its distance starts 8 units further out.
-                    float mulerTripler = i == activatedMatchingCheckpoints - 1 ? Math.Min(1.0f, (float)(batches.time - lastActivationTime) * 2) : 1f;
-                    forwards += 8 * (1 - mulerTripler);
+                    float wingGrowth = i == activatedMatchingCheckpoints - 1 ? Math.Min(1.0f, (float)(batches.time - lastActivationTime) * 2) : 1f;
+                    forwards += 8 * (1 - wingGrowth);
 
                     // Each wing and tentacle uses a different frame stride so neighbouring
                     // tentacles do not animate in step.
                     tentacles[frame + (uint)i * 7].DrawRotated(spritePosition + norm * forwards + tangent * yMod, -norm,
-                        Color.White, (1.25f - 0.5f * soffset) * (1 - oprog) * mulerTripler, mulerTripler);
-                    tentacles[frame + 5 + (uint)i * 23].DrawRotated(spritePosition + norm * forwards - tangent * mul, -norm, Color.White, (1.25f - 0.5f * (1 - soffset)) * (1 - oprog) * mulerTripler, mulerTripler);
+                        Color.White, (1.25f - 0.5f * soffset) * (1 - oprog) * wingGrowth, wingGrowth);
+                    tentacles[frame + 5 + (uint)i * 23].DrawRotated(spritePosition + norm * forwards - tangent * mul, -norm, Color.White, (1.25f - 0.5f * (1 - soffset)) * (1 - oprog) * wingGrowth, wingGrowth);
                     tentacles[frame + 7 + (uint)i * 13].DrawRotated(spritePosition + norm * forwards - tangent * yMod * 2, -norm,
-                        Color.White, (0.85f - 0.25f * soffset) * (1 - oprog) * mulerTripler, mulerTripler);
-                    tentacles[frame + 3 + (uint)i * 29].DrawRotated(spritePosition + norm * forwards + tangent * mul * 2, -norm, Color.White, (0.85f - 0.25f * (1 - soffset)) * (1 - oprog) * mulerTripler, mulerTripler);
+                        Color.White, (0.85f - 0.25f * soffset) * (1 - oprog) * wingGrowth, wingGrowth);
+                    tentacles[frame + 3 + (uint)i * 29].DrawRotated(spritePosition + norm * forwards + tangent * mul * 2, -norm, Color.White, (0.85f - 0.25f * (1 - soffset)) * (1 - oprog) * wingGrowth, wingGrowth);
                 }
             }
 

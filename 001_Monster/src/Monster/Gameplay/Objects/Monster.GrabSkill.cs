@@ -629,11 +629,11 @@ namespace Monster.Gameplay.Objects
                                         item._Hurtable_Hurt(HurtType.MELEE, eatingNode.Value, 1000, Vector2.Zero, body.center.Position, body);
                                     }
                                 }
-                                else if (objHandle.Object is MonsterNode efis && efis.parent.IsVulnerable)
+                                else if (objHandle.Object is MonsterNode monsterNode && monsterNode.parent.IsVulnerable)
                                 {
                                     game.AISoundSystem.PlayOneShot(body.center.Position, 1f, 0.2f, eatingHumanSound, AISoundType.ENVIRONMENT);
-                                    efis._Hurtable_ForceVulnerability();
-                                    efis._Hurtable_Hurt(HurtType.MELEE, eatingNode.Value, 1000, Vector2.Zero, body.center.Position, body);
+                                    monsterNode._Hurtable_ForceVulnerability();
+                                    monsterNode._Hurtable_Hurt(HurtType.MELEE, eatingNode.Value, 1000, Vector2.Zero, body.center.Position, body);
                                     foodValue = 2;
                                     eats = true;
                                 }

@@ -968,14 +968,14 @@ namespace Monster.Gameplay.Objects{
                     sp = tentacleLargeSprite.Sprite;
                 }
                 var v = next - start;
-                var lenv = v.LengthSquared();
+                var length = v.LengthSquared();
 					
-                if(lenv > 0) {
-                    lenv = (float)Math.Sqrt(lenv);
-                    v/= lenv;
+                if(length > 0) {
+                    length = (float)Math.Sqrt(length);
+                    v/= length;
                     // Thickness tapers from full at the root to half at the tip. The fat flag adds
                     // 20%.
-                    sp.DrawRotated(start, v, color, new Vector2(lenv, sp.Height * ((isFat?1.2f:1.0f) - 0.5f * k)));
+                    sp.DrawRotated(start, v, color, new Vector2(length, sp.Height * ((isFat?1.2f:1.0f) - 0.5f * k)));
                 }
             }
 

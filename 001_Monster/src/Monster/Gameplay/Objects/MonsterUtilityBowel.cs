@@ -367,12 +367,12 @@ namespace Monster.Gameplay.Objects
 			float segmentsInv = 1f / segments;
 
 			float lengthSumInit = lengthSum;
-			float slspsl = mag * segmentsInv;
+			float pieceLength = mag * segmentsInv;
 			for (int i = 1; i <= segments; i++)
 			{
 				float lerp = i * segmentsInv;
 				Vector2 c = Vector2.Lerp(Vector2.Lerp(a, halfpoint, lerp), b, lerp);
-				if (DrawTentaclePiece(batches, a, c, invTotalLength, slspsl, ref lengthSumInit, ref targetPosition, ref spriteCounter, ref normal, ref normal90))
+				if (DrawTentaclePiece(batches, a, c, invTotalLength, pieceLength, ref lengthSumInit, ref targetPosition, ref spriteCounter, ref normal, ref normal90))
 					return true;
 
 				a = c;

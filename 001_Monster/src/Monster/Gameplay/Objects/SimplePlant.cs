@@ -422,8 +422,8 @@ namespace Monster.Gameplay.Objects
             private static void Wind(float timePeriod, float timePeriod2, float wind, float multiplier, ref Vector2 position, ref Vector2 velocity)
             {
                 wind *= 1f + 0.2f * EngineMath.QuickCos(timePeriod2 + position.X * 0.003f);
-                float Tmod = (0.5f + 0.5f * EngineMath.QuickCos(timePeriod + position.X * 0.037f + position.Y * 0.011f)) * wind * multiplier;
-                velocity.X += Tmod * 200f;
+                float windPush = (0.5f + 0.5f * EngineMath.QuickCos(timePeriod + position.X * 0.037f + position.Y * 0.011f)) * wind * multiplier;
+                velocity.X += windPush * 200f;
             }
 
             public void Draw(BatchManager batches)
