@@ -229,7 +229,7 @@ namespace Monster.Tests
                 var sweep = new CameraSweep(e).Start(camera).SweepTo(Human(e, "scientist"), 1).SweepNotify(new CameraSweepEvent(), 1);
                 sweep.Sweep();
                 sweep.FastForward();
-                sweep.Upadate();
+                sweep.Update();
                 return (sweep.GetTarget(camera, 1), Human(e, "scientist")._Followable_Position(1));
             });
             Assert.Equal(human, target);

@@ -212,7 +212,7 @@ namespace Monster.Engine {
             Next();
         }
 
-        public bool Upadate() {
+        public bool Update() {
             if(isSweeping && timeTracker.IsFinished) {
                 Next();
             }
@@ -529,7 +529,7 @@ namespace Monster.Engine {
                     // While a chamber change is pending, the sweep is paused but still counts as
                     // handling the frame, which keeps the follow logic out.
                     if(nextChamber == null || nextChamber == currentChamber) {
-                        processed = this.sweep.Upadate();
+                        processed = this.sweep.Update();
                     } else {
                         processed = true;
                     }

@@ -406,7 +406,7 @@ _this.Sweep();
  } catch (Exception ex) { HandleError(ex); } return 0;} ) },
 				new LuaRegister() { name = "Upadate", function = new LuaFunction( ( state ) => { try {
 CameraSweep _this = api.CheckObj<  CameraSweep>(lua, 1);
-bool _ret = _this.Upadate();
+bool _ret = _this.Update();
 lua.PushBoolean(_ret);
  } catch (Exception ex) { HandleError(ex); } return 1;} ) },
 				new LuaRegister() { name = "create", function = new LuaFunction( ( state ) => { try {
