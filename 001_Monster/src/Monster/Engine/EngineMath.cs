@@ -26,7 +26,7 @@ namespace Monster.Engine
 
 		private static readonly float[] cosTable	= new float[256];
 		private static readonly float[] sinTable	= new float[256];
-		private static readonly float[] smootFunction	= new float[1024];
+		private static readonly float[] smoothFunction	= new float[1024];
 		private const  int maxCosSin		= 1024 / 4;
 		private const  int maxSmoothFunction	= 1024;
 
@@ -55,7 +55,7 @@ namespace Monster.Engine
 
 				// This maps tanh over [-3, 3] to near [0, 1]. k, slightly above 1, pushes the end
 				// entries closer to 0 and 1.
-				smootFunction[i] = (float)(((Math.Exp(x) - Math.Exp(-x)) / (Math.Exp(x) + Math.Exp(-x))) * 0.5 * k + 0.5);
+				smoothFunction[i] = (float)(((Math.Exp(x) - Math.Exp(-x)) / (Math.Exp(x) + Math.Exp(-x))) * 0.5 * k + 0.5);
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace Monster.Engine
 		/// For example, 0.5 gives index 512, where x = 0, so the result is 0.5. Inputs outside [0,
 		/// 1] are held at the end entries.
 		/// </summary>
-		public static float Smooth01(float x) { return smootFunction[Clamp((int)(x * maxSmoothFunction), 0, maxSmoothFunction - 1)]; }
+		public static float Smooth01(float x) { return smoothFunction[Clamp((int)(x * maxSmoothFunction), 0, maxSmoothFunction - 1)]; }
 
 		/// <summary>
 		/// i &amp; 7 wraps any index, so -1 gives entry 7. The diagonal vectors have length sqrt(2)

@@ -51,10 +51,10 @@ namespace Monster.Engine.Input
 			// A playing sweep is replaced only by an equal-or-higher priority, or strictly higher
 			// when overtakeSamePriority is false; note lower numbers win. A finished sweep is
 			// always replaced.
-			var okToOvexrwrite = (setting.priority <= currentPriority && setting.overtakeSamePriority) 
+			var okToOverwrite = (setting.priority <= currentPriority && setting.overtakeSamePriority) 
 				                  || (setting.priority < currentPriority && !setting.overtakeSamePriority);
 
-			if (!completed && !okToOvexrwrite)
+			if (!completed && !okToOverwrite)
 				return;
 
 			float timingScale = 1;
