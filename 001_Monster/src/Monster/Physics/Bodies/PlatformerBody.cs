@@ -404,7 +404,7 @@ namespace Monster.Physics.Bodies
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void ProcessCorner(ref Vector2 point, ref Vector2 normal, ref StaticWallCollider wall, Segment horizontal, Segment vertical, float x, float y, ref bool horizontalFlag, ref bool verticalFlag, ref int counterX, ref int counterY)
         {
-            Vector2 tmp1;
+            Vector2 intersection;
             Vector2 h = x * Vector2.UnitX;
             Vector2 v = y * Vector2.UnitY;
 
@@ -413,25 +413,25 @@ namespace Monster.Physics.Bodies
             horizontal.end.X += x * 4;
 
             // Only walls facing against the probe direction count, so back faces are ignored.
-            if (EngineMath.SegmentIntersection(horizontal, wall.Segment, out tmp1) && wall.Normal.X * x < 0)
+            if (EngineMath.SegmentIntersection(horizontal, wall.Segment, out intersection) && wall.Normal.X * x < 0)
             {
-                ProcessHorizontalCollision(ref normal, ref point, ref horizontalFlag, ref counterX, Vector2.Zero, wall.Normal, x, tmp1, h);
+                ProcessHorizontalCollision(ref normal, ref point, ref horizontalFlag, ref counterX, Vector2.Zero, wall.Normal, x, intersection, h);
             }
 
-            if (EngineMath.SegmentIntersection(vertical, wall.Segment, out tmp1) && wall.Normal.Y * y < 0)
+            if (EngineMath.SegmentIntersection(vertical, wall.Segment, out intersection) && wall.Normal.Y * y < 0)
             {
-                ProcessVerticalCollision(ref normal, ref point, ref verticalFlag, ref counterY, Vector2.Zero, wall.Normal, y, tmp1, v);
+                ProcessVerticalCollision(ref normal, ref point, ref verticalFlag, ref counterY, Vector2.Zero, wall.Normal, y, intersection, v);
             }
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void ProcessPlatform(ref Vector2 point, ref Vector2 normal, ref StaticWallCollider wall, Segment vertical, float y, ref bool verticalFlag, ref int counterY)
         {
-            Vector2 tmp1;
+            Vector2 intersection;
             Vector2 v = y * Vector2.UnitY;
-            if (EngineMath.SegmentIntersection(vertical, wall.Segment, out tmp1) && wall.Normal.Y * y < 0)
+            if (EngineMath.SegmentIntersection(vertical, wall.Segment, out intersection) && wall.Normal.Y * y < 0)
             {
-                ProcessVerticalCollision(ref normal, ref point, ref verticalFlag, ref counterY, Vector2.Zero, wall.Normal, y, tmp1, v);
+                ProcessVerticalCollision(ref normal, ref point, ref verticalFlag, ref counterY, Vector2.Zero, wall.Normal, y, intersection, v);
             }
         }
 
