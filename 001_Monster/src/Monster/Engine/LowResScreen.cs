@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Monster.Graphics;
 using Monster.Postprocessing;
-using F = System.Math;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -265,7 +264,7 @@ namespace Monster.Engine
         {
             // The time uniform advances in steps of 0.5 every 1/50 second, e.g. time 1.234 gives
             // Floor(61.7) * 0.5 = 30.5. Only the pre-filter receives it.
-            preTimeVariable.SetValue((float)(F.Floor(system.time * 50) * 0.5));
+            preTimeVariable.SetValue((float)(Math.Floor(system.time * 50) * 0.5));
             switch (scalingMode)
             {
                 case PixelScalingMode.STRETCHED_PIXELS:
@@ -359,13 +358,13 @@ namespace Monster.Engine
             {
                 origWidth = winWidth;
                 origHeight = pixelWidth;
-                imageHeight = (int)F.Ceiling(imageWidth / pixelRatio);
+                imageHeight = (int)Math.Ceiling(imageWidth / pixelRatio);
             }
             else
             {
                 origWidth = winHeight;
                 origHeight = pixelHeight;
-                imageWidth = (int)F.Ceiling(imageHeight * pixelRatio);
+                imageWidth = (int)Math.Ceiling(imageHeight * pixelRatio);
             }
             double origWH = (double)origWidth / origHeight;
 
@@ -382,7 +381,7 @@ namespace Monster.Engine
                     metaTarget = new RenderTarget2D(device, metaTargetRect.Width, metaTargetRect.Height, false, SurfaceFormat.Color, DepthFormat.None);
                     // The intermediate CRT target is capped at twice the game resolution and at
                     // the fitted image size.
-                    outTargetRect = new Rectangle(0, 0, F.Min(pixelWidth * 2, imageWidth), F.Min(pixelHeight * 2, imageHeight));
+                    outTargetRect = new Rectangle(0, 0, Math.Min(pixelWidth * 2, imageWidth), Math.Min(pixelHeight * 2, imageHeight));
                     outTarget = new RenderTarget2D(device, outTargetRect.Width, outTargetRect.Height, false, SurfaceFormat.Color, DepthFormat.None);
                     break;
                 case PixelScalingMode.STRETCHED_PIXELS:
