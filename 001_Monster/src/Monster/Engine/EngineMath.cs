@@ -24,9 +24,9 @@ namespace Monster.Engine
 		public const float degToRad		= (float)(TAU / 360.0);
 		public const float radToDeg		= (float)(360.0 / TAU);
 
-		private static readonly float[] cosTable	= new float[256];
-		private static readonly float[] sinTable	= new float[256];
-		private static readonly float[] smoothFunction	= new float[1024];
+		private static readonly float[] cosTable	= new float[maxCosSin];
+		private static readonly float[] sinTable	= new float[maxCosSin];
+		private static readonly float[] smoothFunction	= new float[maxSmoothFunction];
 		private const  int maxCosSin		= 1024 / 4;
 		private const  int maxSmoothFunction	= 1024;
 

@@ -75,26 +75,26 @@ public class CellsEffect : PostprocessingEffect
         cellsAnimation.sweepSpeed = speed;
     }
 
-    private readonly Vector2[] pCells1 = new Vector2[8];
-    private readonly Vector2[] pCells2 = new Vector2[8];
-    private readonly Vector2[] pCells3 = new Vector2[8];
-    private readonly Vector2[] pCells4 = new Vector2[8];
-    private readonly Vector2[] pCells5 = new Vector2[8];
-    private readonly Vector2[] pCells6 = new Vector2[8];
-    private readonly Vector2[] pTargetCells1 = new Vector2[8];
-    private readonly Vector2[] pTargetCells2 = new Vector2[8];
-    private readonly Vector2[] pTargetCells3 = new Vector2[8];
-    private readonly Vector2[] pTargetCells4 = new Vector2[8];
-    private readonly Vector2[] pTargetCells5 = new Vector2[8];
-    private readonly Vector2[] pTargetCells6 = new Vector2[8];
-    private readonly Vector2[] pVelocities1 = new Vector2[8];
+    private readonly Vector2[] pCells1 = new Vector2[maxCells];
+    private readonly Vector2[] pCells2 = new Vector2[maxCells];
+    private readonly Vector2[] pCells3 = new Vector2[maxCells];
+    private readonly Vector2[] pCells4 = new Vector2[maxCells];
+    private readonly Vector2[] pCells5 = new Vector2[maxCells];
+    private readonly Vector2[] pCells6 = new Vector2[maxCells];
+    private readonly Vector2[] pTargetCells1 = new Vector2[maxCells];
+    private readonly Vector2[] pTargetCells2 = new Vector2[maxCells];
+    private readonly Vector2[] pTargetCells3 = new Vector2[maxCells];
+    private readonly Vector2[] pTargetCells4 = new Vector2[maxCells];
+    private readonly Vector2[] pTargetCells5 = new Vector2[maxCells];
+    private readonly Vector2[] pTargetCells6 = new Vector2[maxCells];
+    private readonly Vector2[] pVelocities1 = new Vector2[maxCells];
 
-    private readonly Vector2[] pVelocities2 = new Vector2[8];
-    private readonly Vector2[] pVelocities3 = new Vector2[8];
-    private readonly Vector2[] pVelocities4 = new Vector2[8];
-    private readonly Vector2[] pVelocities5 = new Vector2[8];
+    private readonly Vector2[] pVelocities2 = new Vector2[maxCells];
+    private readonly Vector2[] pVelocities3 = new Vector2[maxCells];
+    private readonly Vector2[] pVelocities4 = new Vector2[maxCells];
+    private readonly Vector2[] pVelocities5 = new Vector2[maxCells];
 
-    private readonly Vector2[] pVelocities6 = new Vector2[8];
+    private readonly Vector2[] pVelocities6 = new Vector2[maxCells];
 
     public CellsEffect(EngineSystem engine)
     {

@@ -17,9 +17,9 @@ namespace Monster.Menu.Panels
 
 		private readonly SaveFileItem quickSaveItem;
 		private readonly SaveFileItem backupSaveItem;
-		private readonly SaveFileItem[] saveItems = new SaveFileItem[8];
+		private readonly SaveFileItem[] saveItems = new SaveFileItem[maxItems];
 
-		private readonly SaveFileInfo[] tmpFileNames = new SaveFileInfo[8];
+		private readonly SaveFileInfo[] tmpFileNames = new SaveFileInfo[maxItems];
 		private SaveFileItem loadItemSelected;
 		private readonly ModalCloseEvent modalClosedHandler;
 		private bool isReady;
@@ -32,7 +32,7 @@ namespace Monster.Menu.Panels
 			quickSaveItem = AddChild(new SaveFileItem(manager, LoadGameState, SaveStateType.CHECKPOINT, 0));
 			backupSaveItem = AddChild(new SaveFileItem(manager, LoadGameState, SaveStateType.BACKUP, 0));
 			AddChild(new MenuLabel(manager, UILocalization.MENU_LOAD_LABEL));
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < maxItems; i++)
 			{
 				saveItems[i] = AddChild(new SaveFileItem(manager, LoadGameState, SaveStateType.SAVE, i));
 			}
@@ -60,7 +60,7 @@ namespace Monster.Menu.Panels
 			quickSaveItem.IsDisabled = true;
 			backupSaveItem.SetInitializing();
 			backupSaveItem.IsDisabled = true;
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < maxItems; i++)
 			{
 				saveItems[i].SetInitializing();
 				saveItems[i].IsDisabled = true;
@@ -108,7 +108,7 @@ namespace Monster.Menu.Panels
 			backupSaveItem.SetSave(tmpFileNames[0]);
 			// Reads all save slots, and assumes the list fills at least the eight entries shown.
 			manager.Engine.Save.GetSaveFileList(SaveStateType.SAVE, tmpFileNames);
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < maxItems; i++)
 			{
 				saveItems[i].IsDisabled = false;
 				saveItems[i].SetSave(tmpFileNames[i]);
