@@ -22,7 +22,7 @@ namespace Monster
         public void SetSeed(int seed)
         {
             // splitmix64 spreads the seed over both state words; the state must not be all zero.
-            ulong z = (ulong)(uint)seed;
+            ulong z = (uint)seed;
             s0 = SplitMix(ref z);
             s1 = SplitMix(ref z);
             if ((s0 | s1) == 0)

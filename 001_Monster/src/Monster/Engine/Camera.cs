@@ -56,7 +56,7 @@ namespace Monster.Engine {
                     return camera.sweepInitPosition;
                 }
                 if(hasTarget) {
-                    var go = dynamicTarget.BaseValue as GameObject;
+                    var go = dynamicTarget.BaseValue;
                     // A target object that is gone falls back to the stored fixed position.
                     if(go == null) { return target; }
                     return go._Followable_Position(lerp);
@@ -78,7 +78,7 @@ namespace Monster.Engine {
                 }
 
                 if(hasTarget) {
-                    var go = dynamicTarget.BaseValue as GameObject;
+                    var go = dynamicTarget.BaseValue;
                     if(go != null) {
                         aabb = go._Followable_AABB;
                         return go._Followable_ChamberPosition;

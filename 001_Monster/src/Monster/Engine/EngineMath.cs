@@ -41,8 +41,8 @@ namespace Monster.Engine
 				// Entry i holds the angle i/256 of a turn. InitLookupTables must run before any
 				// Quick or Smooth call, or they read zeros.
 				float f = i * fTAU / 256.0f;
-				cosTable[i] = (float)System.MathF.Cos(f);
-				sinTable[i] = (float)System.MathF.Sin(f);
+				cosTable[i] = System.MathF.Cos(f);
+				sinTable[i] = System.MathF.Sin(f);
 			}
 			//  e^x - e^-x
 			// ------------ * k

@@ -75,11 +75,11 @@ namespace Monster.GameConsole
             // Dark colours scale each channel bit to 0x80; for example DarkRed (4) gives rgb 0x1,
             // shifted by 7 to 0x80 in red.
             if (colorIndex < 7)
-                return new Color((uint)(0xff000000 | (rgb << 7)));
+                return new Color(0xff000000 | (rgb << 7));
             // Bright colours multiply each channel by 255; for example Red (12) gives rgb 0x1 *
             // 255 = 0xFF in red.
             if (colorIndex > 8)
-                return new Color((uint)(0xff000000 | (rgb * 255)));
+                return new Color(0xff000000 | (rgb * 255));
 
             // 7
             if (colorIndex == 7)

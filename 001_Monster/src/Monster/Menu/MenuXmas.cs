@@ -134,16 +134,16 @@ namespace Monster.Menu
 			// scroll is filled.
 			for (int i = -1; i < cloudsCount - 1; i++)
 			{
-				cloudsSprite.Draw(center + new Vector2(cloudsOffsetSlow + (float)skyOffset + i * (float)cloudsSprite.Width, -110f), new Color(1f, 1f, 1f, 0.5f));
+				cloudsSprite.Draw(center + new Vector2(cloudsOffsetSlow + skyOffset + i * (float)cloudsSprite.Width, -110f), new Color(1f, 1f, 1f, 0.5f));
 			}
 			for (int j = 0; j < cloudsCount; j++)
 			{
 				// This layer starts at 0, which pairs with its -1 horizontal scale.
-				cloudsSprite.Draw(center + new Vector2(cloudsOffsetMid + (float)skyOffset + j * (float)cloudsSprite.Width, -140f), new Color(1f, 1f, 1f, 0.5f), -1f, 1f);
+				cloudsSprite.Draw(center + new Vector2(cloudsOffsetMid + skyOffset + j * (float)cloudsSprite.Width, -140f), new Color(1f, 1f, 1f, 0.5f), -1f, 1f);
 			}
 			for (int k = -1; k < cloudsCount - 1; k++)
 			{
-				cloudsSprite.Draw(center + new Vector2(cloudsOffsetFast + (float)skyOffset + k * (float)cloudsSprite.Width, -180f), new Color(1f, 1f, 1f, 0.7f));
+				cloudsSprite.Draw(center + new Vector2(cloudsOffsetFast + skyOffset + k * (float)cloudsSprite.Width, -180f), new Color(1f, 1f, 1f, 0.7f));
 			}
 			batches.EndFastSprite();
 			// Towers and ground use point sampling for crisp pixels; the clouds above use linear
@@ -201,7 +201,7 @@ namespace Monster.Menu
 			float cycle = (float)(time % (double)snowCycle) / snowCycle;
 			for (int i = 0; i < 5; i++)
 			{
-				float tt = ((float)i / 5f + cycle) % 1f;
+				float tt = (i / 5f + cycle) % 1f;
 				float alpha = EngineMath.QuickSin(tt * (float)Math.PI);
 				for (int j = -2; j <= 2; j++)
 				{

@@ -348,7 +348,7 @@ namespace Monster.Particles
         /// </summary>
         public void KillParticle(int index)
         {
-            ticks[index] = uint.MaxValue - (uint)maxAllowedDeltaTicks;
+            ticks[index] = uint.MaxValue - maxAllowedDeltaTicks;
         }
 
         public void Update()
