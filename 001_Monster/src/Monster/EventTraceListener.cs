@@ -3,7 +3,7 @@ using System.Diagnostics;
 
 namespace Monster
 {
-	public class List : TraceListener
+	public class EventTraceListener : TraceListener
 	{
 		public event Action<string> OnWrite;
 		public event Action<string> OnWriteLine;
