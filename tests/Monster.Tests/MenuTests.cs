@@ -285,6 +285,20 @@ namespace Monster.Tests
                     ForgetCredits(game);
                 }
             }
+
+            [Fact]
+            public void Event_HandledByAMenuItem_DoesNotBubbleToTheMenu()
+            {
+                Assert.False(game.Do(e =>
+                {
+                    bool reached = false;
+                    Button item = Items(e)[0];
+                    item.Events.AddListener("handled_test", (sender, args) => args.isEventHandled = true);
+                    e.UIManager.States.State.Events.AddListener("handled_test", (sender, args) => reached = true);
+                    item.Events.Raise("handled_test");
+                    return reached;
+                }));
+            }
         }
 
         [Collection("Game thread")]

@@ -3,10 +3,9 @@ using Monster.Engine.Input;
 namespace Monster.Engine.UI
 {
     /// <summary>
-    /// A struct, so a handler receives a copy. Flags a handler sets are only seen by the caller if
-    /// the value is passed back by reference or returned.
+    /// A class, so a handler receives the same instance. Flags a handler sets are seen by the caller.
     /// </summary>
-    public struct UIEventArgs
+    public class UIEventArgs
     {
         /// <summary>
         /// Name of the event being reported.

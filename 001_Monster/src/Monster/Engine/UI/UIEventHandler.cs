@@ -1,7 +1,7 @@
 namespace Monster.Engine.UI
 {
     /// <summary>
-    /// UIEventArgs is passed by value, so changes made inside the handler stay local to it.
+    /// UIEventArgs is a class, so changes made inside the handler reach the caller.
     /// </summary>
     public delegate void UIEventHandler(UIControl sender, UIEventArgs e);
 }
