@@ -7,6 +7,7 @@ using Microsoft.Xna.Framework.Input;
 using Monster.Engine;
 using Monster.Engine.UI;
 using Monster.Engine.UI.BasicControls;
+using Monster.Engine.UI.Popups;
 using Monster.Gameplay;
 using Monster.Gameplay.Sequences;
 using Monster.Gameplay.Sequences.Credits;
@@ -298,6 +299,17 @@ namespace Monster.Tests
                     item.Events.Raise("handled_test");
                     return reached;
                 }));
+            }
+
+            [Fact]
+            public void ModalPopup_OpenedByTheCloseHandlerOfAnother_DeliversItsResult()
+            {
+                ModalPopupResult second = ModalPopupResult.NONE;
+                game.Do(e => e.UIManager.ShowModalPopup(PopupType.INFORMATION, "first", ButtonsType.OK_CANCEL,
+                    result => e.UIManager.ShowModalPopup(PopupType.INFORMATION, "second", ButtonsType.OK_CANCEL, r => second = r)));
+                Press(game, Keys.Enter);
+                Press(game, Keys.Enter);
+                Assert.True(game.WaitUntil(e => second == ModalPopupResult.OK, 5000));
             }
         }
 

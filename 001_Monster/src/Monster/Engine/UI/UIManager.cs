@@ -393,12 +393,13 @@ namespace Monster.Engine.UI
         private void TestModalResult()
         {
             // The handler runs after isModalShown is cleared, so it may open a new popup.
-            // Afterwards the old handler reference is released.
+            // The old handler reference is released before the call, so a new popup's handler is kept.
             if (this.modalPopup.Result != ModalPopupResult.NONE)
             {
                 this.isModalShown = false;
-                this.modalResultHandler?.Invoke(this.modalPopup.Result);
+                ModalCloseEvent handler = this.modalResultHandler;
                 this.modalResultHandler = null;
+                handler?.Invoke(this.modalPopup.Result);
             }
         }
 
