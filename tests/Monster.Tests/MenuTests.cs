@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Microsoft.Xna.Framework.Input;
 using Monster.Engine;
+using Monster.Engine.Input;
 using Monster.Engine.UI;
 using Monster.Engine.UI.BasicControls;
 using Monster.Engine.UI.Popups;
@@ -310,6 +311,18 @@ namespace Monster.Tests
                 Press(game, Keys.Enter);
                 Press(game, Keys.Enter);
                 Assert.True(game.WaitUntil(e => second == ModalPopupResult.OK, 5000));
+            }
+
+            [Fact]
+            public void KeyPrompt_OpenedByTheCloseHandlerOfAnother_DeliversItsResult()
+            {
+                KeyPromptState second = KeyPromptState.INIT;
+                game.Do(e => e.UIManager.ShowKeyPrompt(LocToken.EMPTY, InputType.KEYBOARD, ControllerVendorCode.XBOX,
+                    (state, keys) => e.UIManager.ShowKeyPrompt(LocToken.EMPTY, InputType.KEYBOARD, ControllerVendorCode.XBOX, (s, k) => second = s)));
+                Frames(game, 5);
+                Press(game, Keys.K);
+                Press(game, Keys.K);
+                Assert.True(game.WaitUntil(e => second == KeyPromptState.FINISHED, 5000));
             }
         }
 

@@ -380,14 +380,15 @@ namespace Monster.Engine.UI
         }
         private void TestKeyPromptState()
         {
-            // The shown flag and the handler are cleared around the invoke. That way a handler
+            // The shown flag and the handler are cleared before the invoke. That way a handler
             // that opens another prompt gets one that stays open; its new handler is not dropped.
             if (this.keyPrompt.State == KeyPromptState.FINISHED ||
                 this.keyPrompt.State == KeyPromptState.INTERRUPTED)
             {
                 this.isKeyPromptShown = false;
-                this.keyPromptHandler?.Invoke(this.keyPrompt.State, this.keyPrompt.KeyCombination);
+                KeyPromptCloseEvent handler = this.keyPromptHandler;
                 this.keyPromptHandler = null;
+                handler?.Invoke(this.keyPrompt.State, this.keyPrompt.KeyCombination);
             }
         }
         private void TestModalResult()
