@@ -324,6 +324,14 @@ namespace Monster.Tests
                 Press(game, Keys.K);
                 Assert.True(game.WaitUntil(e => second == KeyPromptState.FINISHED, 5000));
             }
+
+            [Fact]
+            public void HorizTable_WithTenthMargins_IsCentredInTheParent()
+            {
+                var rect = new Microsoft.Xna.Framework.Rectangle();
+                StyleRect.CreateHorizTable(0.1f, 0.1f, 20).ComputeRect(ref rect, new Microsoft.Xna.Framework.Rectangle(0, 0, 200, 100));
+                Assert.Equal((100, 40), (rect.X, rect.Y));
+            }
         }
 
         [Collection("Game thread")]

@@ -72,7 +72,7 @@ namespace Monster.Engine.UI
             return new StyleRect
             {
                 left = StyleValue.Create(leftMarginRatio, StyleUnit.RATIO),
-                right = StyleValue.Create(1 - rightMarginRatio, StyleUnit.RATIO),
+                right = StyleValue.Create(rightMarginRatio, StyleUnit.RATIO),
                 height = StyleValue.Create(height, StyleUnit.PIXELS),
                 align = alignMode
             };
