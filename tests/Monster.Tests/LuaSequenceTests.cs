@@ -117,6 +117,18 @@ local rows = UInt32_Arr_Arr.reserve() rows:create_0(2, 3) local row = UInt32_Arr
         }
 
         [Fact]
+        public void Vector4Transform0_WritesTheTransformedVectorIntoTheResultSlot()
+        {
+            game.Do(e =>
+            {
+                using var api = new LuaApi(e);
+                Assert.True(api.Init(@"
+local v = Vector4.reserve() v:create_0(2) local r = Vector4.reserve() r:create_0(5) Vector4.Transform_0(v, nil, r) x = r:get_X()", "transform"));
+                Assert.Equal(0.0, Global(api, "x"));
+            });
+        }
+
+        [Fact]
         public void ScriptedSequence_RunsItsLuaHooks_WithTheGameObjects_FreshAndFromItsCheckpoint()
         {
             var errors = game.Do(e => (List<(string, Color)>)Field(e, "scriptErrorsToDisplay"));
