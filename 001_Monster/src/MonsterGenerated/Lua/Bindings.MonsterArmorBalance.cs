@@ -187,11 +187,11 @@ internal partial class Bindings {
 						// becomes 0 and -1 becomes 65535.
 						var arg0 = (ushort)(lua.CheckInteger(2));
 						Microsoft.Xna.Framework.Vector2[] arg1 = api.CheckMonoType<Microsoft.Xna.Framework.Vector2[]>(lua, 3);
-						// The array elements are pushed before the method runs, so Lua receives
-						// the values as they were on entry, not any values the call writes back.
+						uw._Followable_JammerPosition(arg0, arg1);
+						// The array elements are pushed after the method runs, so Lua receives
+						// the values the call wrote into the array.
 						for (int i = 0;i < (arg1).Length;i++)
 							PushMonoType((arg1)[i]);
-						uw._Followable_JammerPosition(arg0, arg1);
 						// The return count equals the array length. An empty array returns nothing
 						// to Lua.
 						return arg1.Length;
