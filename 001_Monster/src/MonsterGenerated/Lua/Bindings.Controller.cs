@@ -1008,9 +1008,10 @@ System.Single? s;
 System.Single? distance;
 Monster.Engine.Maths.Vector2? normal;
 var ret = Monster.Engine.EngineMath.BeamSegmentDistTest(beamStart, beamEnd, epsilon, segmentStart, segmentEnd, out doIntersect, out s, out distance, out normal);
+lua.PushNumber(ret);
 lua.PushBoolean(doIntersect);
 	// The three nullable outputs each take a result slot in the same order, pushed as nil when
-	// absent, so a script can always unpack doIntersect, s, distance, normal positionally.
+	// absent, so a script can always unpack ret, doIntersect, s, distance, normal positionally.
 	if(s != null) {
 	lua.PushNumber((System.Single)s);
 } else {
@@ -1029,11 +1030,11 @@ lua.PushBoolean(doIntersect);
 											} catch (System.Exception ex) {
 												HandleError(ex);
 											}
-											// Four results are always declared, but if an
+											// Five results are always declared, but if an
 											// exception is caught partway through, fewer values
 											// may have been pushed, so a script can receive stale
 											// stack slots in place of some results.
-											return 4;
+											return 5;
 										})},
 										new LuaRegister() { name = "IntLog2", function = new KeraLua.LuaFunction((state) => {
 											try {
