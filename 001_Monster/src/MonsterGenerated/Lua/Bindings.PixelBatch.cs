@@ -300,7 +300,7 @@ private unsafe Monster.Engine.LuaApi.LuaMeta Generate_Monster_Graphics_Sprite(st
 					var uv = *(Vector2*)api.CheckVal(lua, 2);
 					 // The result is written as userdata into slot 3, which the caller provides,
 					 // rather than pushed onto the stack.
-					 api._SetUserData(lua, 3, h.GetMultichannelColor(uv), metaName);
+					 api._SetUserData(lua, 3, h.GetMultichannelColor(uv), "Microsoft_Xna_Framework_Color");
 				} catch(Exception e) { HandleError(e); };
 				return 0;})},
 			new LuaRegister() { name = "GetData", function = (state =>{
