@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Input.Touch;
 using Monster.Engine;
 using Monster.Engine.Configuration;
 using Monster.Engine.Input;
@@ -340,6 +341,27 @@ namespace Monster.Tests
                 pad.Axis(VirtualPad.LeftTrigger, -1);
             }
             Assert.True(game.WaitUntil(e => !e.PlayerControls.interactionTrigger && !e.PlayerControls.utilityAction, 5000));
+        }
+
+        [Fact]
+        public void TouchAim_SwappedControls_LeftFingerLifted_AimStickReturnsToRest()
+        {
+            var touch = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.Static | BindingFlags.NonPublic, new[] { typeof(int), typeof(TouchLocationState), typeof(Microsoft.Xna.Framework.Vector2) });
+            var aim = game.Do(e =>
+            {
+                var pad = new VirtualGamepad(e, e.Input) { Game = e.CurrentSystem, SwapControls = true };
+                // A drag to the right on the left half, away from the buttons, then the finger lifts.
+                float y = e.Window.ClientBounds.Height / 2f;
+                foreach (var (state, x) in new[] { (TouchLocationState.Pressed, 100f), (TouchLocationState.Moved, 160f), (TouchLocationState.Released, 160f) })
+                {
+                    touch.Invoke(null, new object[] { 1, state, new Microsoft.Xna.Framework.Vector2(x, y) });
+                    pad.Update();
+                }
+                for (int i = 0; i < 20; i++)
+                    pad.Update();
+                return pad.VirtualRightStick;
+            });
+            Assert.True(aim.Length() < 0.01f, "aim stick " + aim);
         }
 
         [Fact]

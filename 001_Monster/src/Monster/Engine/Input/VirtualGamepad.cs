@@ -531,15 +531,16 @@ public class VirtualGamepad
                 // The anchor ends when its touch is released or is no longer in the collection.
                 leftAnchorTouch.Invalidate();
             }
-
-            // A lerp factor of 1 assigns directly, so movement follows the finger at once. A
-            // factor of 0.5 halves the gap each frame to smooth aiming. With SwapControls the left
-            // touch drives the aim stick and keeps that smoothing.
-            if (!SwapControls)
-                VirtualLeftStick = Vector2.Lerp(VirtualLeftStick, stickVec, 1f);
-            else
-                VirtualRightStick = Vector2.Lerp(VirtualRightStick, stickVec, 0.5f);
         }
+
+        // A lerp factor of 1 assigns directly, so movement follows the finger at once. A factor of
+        // 0.5 halves the gap each frame to smooth aiming. With SwapControls the left touch drives
+        // the aim stick and keeps that smoothing. Like the right side, this runs even with no left
+        // anchor, so the aim stick returns to zero after the finger lifts.
+        if (!SwapControls)
+            VirtualLeftStick = Vector2.Lerp(VirtualLeftStick, stickVec, 1f);
+        else
+            VirtualRightStick = Vector2.Lerp(VirtualRightStick, stickVec, 0.5f);
 
         stickVec = Vector2.Zero;
         if (rightAnchorTouch.IsValid)
