@@ -103,6 +103,22 @@ namespace Monster.Tests
             }
         }
 
+        [Fact]
+        public void Vibration_LowerPriorityPlayForAnotherPad_IsRejected_TheSweepStaysOnItsPad()
+        {
+            VibrationSetting Setting(int priority) => new(priority, Microsoft.Xna.Framework.Vector3.One, Microsoft.Xna.Framework.Vector3.One, new Microsoft.Xna.Framework.Vector2(1, 2), new Microsoft.Xna.Framework.Vector2(1, 2));
+            int pad = game.Do(e =>
+            {
+                var sweep = new VibrationSweep(e);
+                // The first Update ends the sweep it starts with; lower numbers win.
+                sweep.Update();
+                sweep.Play(0, Setting(0), 0, 0, 1);
+                sweep.Play(1, Setting(5), 0, 0, 1);
+                return sweep.gamepad;
+            });
+            Assert.Equal(0, pad);
+        }
+
         static bool PromptShown(EngineSystem e) => (bool)Get(e.UIManager, "isKeyPromptShown");
 
         /// <summary>Options → Controls → that page, as its menu items lead there.</summary>

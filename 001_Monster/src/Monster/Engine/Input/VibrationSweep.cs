@@ -35,6 +35,15 @@ namespace Monster.Engine.Input
 
 		public void Play(int gamepad, VibrationSetting setting, float timeScaleDistribution, float intensityDistribution, float intensityMultiplier)
 		{
+			// A playing sweep is replaced only by an equal-or-higher priority, or strictly higher
+			// when overtakeSamePriority is false; note lower numbers win. A finished sweep is
+			// always replaced. A rejected request leaves the pad as it is.
+			var okToOverwrite = (setting.priority <= currentPriority && setting.overtakeSamePriority) 
+				                  || (setting.priority < currentPriority && !setting.overtakeSamePriority);
+
+			if (!completed && !okToOverwrite)
+				return;
+
 			// Switching pads silences the old one first, since Update only ever drives the current
 			// pad.
 			if (this.gamepad != gamepad)
@@ -46,15 +55,6 @@ namespace Monster.Engine.Input
 			}
 
 			if (gamepad < 0)
-				return;
-
-			// A playing sweep is replaced only by an equal-or-higher priority, or strictly higher
-			// when overtakeSamePriority is false; note lower numbers win. A finished sweep is
-			// always replaced.
-			var okToOverwrite = (setting.priority <= currentPriority && setting.overtakeSamePriority) 
-				                  || (setting.priority < currentPriority && !setting.overtakeSamePriority);
-
-			if (!completed && !okToOverwrite)
 				return;
 
 			float timingScale = 1;
