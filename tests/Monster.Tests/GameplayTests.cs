@@ -8,6 +8,10 @@ using Monster.Engine.Input;
 using Monster.Gameplay;
 using Monster.Gameplay.AI;
 using Monster.Gameplay.Objects;
+using Monster.Graphics;
+using Monster.Physics;
+using Monster.Physics.Bodies;
+using Monster.Physics.Constraints;
 using Xunit;
 
 namespace Monster.Tests
@@ -208,6 +212,25 @@ namespace Monster.Tests
             Assert.True(Chase("guard", new[] { Keys.M }, e => e.CurrentSystem.AllParticles.Bullets.UsedParticles > 0, 30000));
             Assert.True(game.Do(e => e.CurrentSystem.AllParticles.Casings.UsedParticles > 0));
             Assert.True(game.Do(e => (bool)Get(Get(Human(e, "guard"), "aiController"), "isAlarmed")));
+        }
+
+        /// <summary>Runs once inside the physics loop: sets the body static, then dynamic again.</summary>
+        sealed class StaticThenDynamic : Constraint
+        {
+            readonly Body body;
+            public StaticThenDynamic(PhysicsSystem physics, Body body) : base(physics) => this.body = body;
+            public override void Update() { body.IsDynamic = false; body.IsDynamic = true; Deactivate(); }
+            public override void DrawDebug(float updateLerp, PixelBatch batch) { }
+        }
+
+        [Fact]
+        public void Body_SetStaticThenDynamicInsideThePhysicsLoop_StaysDynamic()
+        {
+            LoadLab();
+            var body = game.Do(e => { World(e).Physics.SynchronizeWithMainThread(); var b = Human(e, "scientist").GetTargetBody(); new StaticThenDynamic(World(e).Physics, b); return b; });
+            ulong end = game.Do(e => e.CurrentPhysicsFrame) + 5;
+            Assert.True(game.WaitUntil(e => e.CurrentPhysicsFrame >= end, 30000));
+            Assert.True(game.Do(e => body.IsDynamic));
         }
 
         [Fact]

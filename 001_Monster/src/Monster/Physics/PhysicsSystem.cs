@@ -207,6 +207,11 @@ namespace Monster.Physics
 			bodiesToDeactivate.Add(body);
 		}
 
+		public void CancelDelayRemoveDynamicBody(Body body)
+		{
+			bodiesToDeactivate.Remove(body);
+		}
+
 		public void DelayRemoveConstraint(Constraint constraint)
         {
 	        constraintsToDeactivate.Add(constraint);

@@ -722,12 +722,17 @@ namespace Monster.Physics.Bodies {
             set {
                 // Switching to static is ignored while a switch is still pending, which stops the
                 // same body being queued twice for removal.
-                if (isPendingStatic || value == isDynamic)
+                if (isPendingStatic ? !value : value == isDynamic)
                     return;
 
                 PhysicalPoint.Assert(false, center._isInThread);
 
                 if (value) {
+                    // Switching back to dynamic while a switch to static is pending cancels it.
+                    if (isPendingStatic) {
+                        isPendingStatic = false;
+                        parentSystem.CancelDelayRemoveDynamicBody(this);
+                    }
                     // An index already kept from a pending or earlier state is reused, so the body
                     // is not added twice.
                     if (dynamicIndex == -1) {
