@@ -243,6 +243,14 @@ namespace Monster.Tests
         }
 
         [Fact]
+        public void FixedPoint64_ComparedWithAWholeNumber_ComparesTheValue()
+        {
+            var half = (FixedPoint64)0.5f;
+            Assert.False(half > 5);
+            Assert.True(half < 5);
+        }
+
+        [Fact]
         public void CameraSweep_ANotifyStepAfterAHuman_HoldsTheCameraOnHim()
         {
             LoadLab();

@@ -223,14 +223,15 @@ namespace Monster.Engine
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static bool operator >(FixedPoint64 a, int b)
         {
-            // Compares against the raw value, not b shifted to 32.32, so b is in raw units here.
-            return a.rawValue > b;
+            // The int is shifted to 32.32 form before comparing; widened first, since an int
+            // shift by 32 would not move it.
+            return a.rawValue > ((long)b << precisionBits);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static bool operator <(FixedPoint64 a, int b)
         {
-            return a.rawValue < b;
+            return a.rawValue < ((long)b << precisionBits);
         }
 
         /// <summary>
