@@ -170,6 +170,24 @@ namespace Monster.Tests
         }
 
         [Fact]
+        public void DelayChooseClosestPlayer_WhenItFires_ChoosesTheOtherMonster()
+        {
+            LoadLab();
+            var (other, chosen) = game.Do(e =>
+            {
+                World(e).Physics.SynchronizeWithMainThread();
+                var players = World(e).Level.Players;
+                var other = players.SpawnMonster(3, Player(e).CurrentPosition, false);
+                players.DelayChooseClosestPlayer();
+                var timeout = (Common.Timeout<Gameplay.Objects.Monster>)Get(players, "nextPlayerTimeout");
+                timeout.FastForward();
+                timeout.Update();
+                return (other, players.Player);
+            });
+            Assert.Same(other, chosen);
+        }
+
+        [Fact]
         public void Scientist_SeesTheMonster_Panics_AndRunsAway()
         {
             LoadLab();

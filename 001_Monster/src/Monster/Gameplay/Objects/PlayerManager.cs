@@ -1329,7 +1329,7 @@ namespace Monster.Gameplay.Objects
                     nextPlayer = monster;
                 }
             }
-            var previousPlayer = player;
+            var previousPlayer = player ?? oldPlayer;
             this.Player = nextPlayer;
             player.SetAim(previousPlayer);
         }
@@ -1339,8 +1339,8 @@ namespace Monster.Gameplay.Objects
         /// </summary>
         public void DelayChooseClosestPlayer()
         {
-            this.Player = null;
             nextPlayerTimeout.Schedule(2, this.Player);
+            this.Player = null;
         }
 
         /// <summary>
