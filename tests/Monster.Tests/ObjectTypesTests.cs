@@ -98,6 +98,20 @@ namespace Monster.Tests
         }
 
         [Fact]
+        public void Turbine_PlacedTallerThan32_HasItsKillerEdges32Apart()
+        {
+            Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));
+            var (a, b) = game.Do(e =>
+            {
+                World(e).Physics.SynchronizeWithMainThread();
+                var turbine = new Turbine().Initialize(World(e), new Vector2(1632, 160), new Vector2(64, 48), new Vector2(1, 0), true);
+                turbine.Update();
+                return (((SegmentBody)Get(turbine, "killerBladeA")).center.Position, ((SegmentBody)Get(turbine, "killerBladeB")).center.Position);
+            });
+            Assert.Equal(32f, Vector2.Distance(a, b));
+        }
+
+        [Fact]
         public void PlainDoor_OpenedAndClosedAgain_IsAsBeforeItWasOpened()
         {
             Assert.True(game.WaitUntil(e => e.CurrentSystem is GameWorld && !e.IsNewGameModeScheduled, 60000));

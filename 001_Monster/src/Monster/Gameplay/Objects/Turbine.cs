@@ -147,7 +147,7 @@ namespace Monster.Gameplay.Objects
         {
             this.position = position;
             this.size = size;
-            size.Y = 32;
+            this.size.Y = 32;
             this.orientation = orientation;
             this.state = game.Circuit.State(initState);
 
