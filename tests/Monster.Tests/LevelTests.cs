@@ -11,6 +11,7 @@ using Monster.Engine.Input;
 using Monster.Gameplay;
 using Monster.Graphics3D;
 using Monster.Menu;
+using Monster.Scene;
 using Monster.SaveState;
 using Monster.Scripting;
 using Monster.Sounds;
@@ -247,6 +248,24 @@ namespace Monster.Tests
                 Assert.Equal(("lab", nodes), game.Do(e => (loaded.Level.Name, loaded.Level.Players.Player.allNodes.Count)));
                 Frames(5, e => { });
                 Assert.InRange(Vector2.Distance(saved, game.Do(PlayerPosition)), 0, 50);
+            }
+
+            [Fact]
+            public void AmbientSound_WithOcclusion_IsLoadedBackWithItFromACheckpoint()
+            {
+                var world = LoadLab();
+                // Waits out the checkpoint that lab's entrance saves as the level starts.
+                Frames(30, e => { });
+                Assert.True(game.WaitUntil(e => e.Save.CanSaveGame, 30000));
+                Assert.True(game.Do(e =>
+                {
+                    world.Physics.SynchronizeWithMainThread();
+                    world.Level.chambers[0].ambientSounds.Add(new AmbientSound().Initialize(world, "test", new Vector3(100, 100, 0), 1, 100, 0.25f, 0.5f, 0));
+                    return e.Save.SaveCheckpoint(world, false);
+                }));
+                Assert.True(game.WaitUntil(e => e.Save.CanSaveGame, 30000));
+                var loaded = NewWorld(() => Assert.True(game.Do(e => e.Save.LoadCheckpointIfExistsSync())));
+                Assert.Equal(0.5f, game.Do(e => (float)Get(loaded.Level.chambers[0].ambientSounds.Single(), "occlusion")));
             }
 
             [Fact]

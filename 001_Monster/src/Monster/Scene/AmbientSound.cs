@@ -132,6 +132,8 @@ namespace Monster.Scene
             public float minDistanceRatio;
             [BindData(DataBindMode.PRE_INIT, "", false, LevelObjectSaveMode.ANY, 13)]
             public string soundPath;
+            [BindData(DataBindMode.PRE_INIT, "", false, LevelObjectSaveMode.ANY, 14)]
+            public float occlusion;
 
             public override void OnSave(DataInstances instances, AmbientSound sound)
             {
