@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.OS;
 using Android.Views;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using AndroidHost;
 using Monster._Main;
@@ -22,6 +23,8 @@ namespace Monster.Tests
     /// disposed crashes the process). Classes using it share the collection "Game thread".
     /// The game keeps graphics states in static fields, and MonoGame binds a state to the first
     /// device that uses it, so before each turn they are unbound from the last game's device.
+    /// The last game's window, which stays, is made windowed first: while it is full screen, SDL
+    /// leaves the next game's window at its size when that one goes full screen.
     /// </summary>
     public static class GameThread
     {
@@ -30,11 +33,17 @@ namespace Monster.Tests
         static readonly FieldInfo[] states = typeof(EngineSystem).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
             .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Where(f => stateTypes.Contains(f.FieldType)).ToArray();
         static readonly FieldInfo device = typeof(GraphicsResource).GetField("graphicsDevice", BindingFlags.Instance | BindingFlags.NonPublic);
+        static readonly PropertyInfo lastGame = typeof(Game).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
 
         static GameThread() => new Thread(() =>
         {
             foreach (var action in work.GetConsumingEnumerable())
             {
+                if ((lastGame.GetValue(null) as Game)?.Services.GetService(typeof(IGraphicsDeviceManager)) is GraphicsDeviceManager { IsFullScreen: true } graphics)
+                {
+                    graphics.IsFullScreen = false;
+                    graphics.ApplyChanges();
+                }
                 foreach (var state in states)
                     if (state.GetValue(null) is { } value)
                         device.SetValue(value, null);

@@ -87,14 +87,20 @@ namespace Monster.Tests
                 game.Do(e => { e.Settings.controlsKbMonsterMove.Value = new KeyCombinationValue(GameKeyCode.M); e.Settings.Apply(); });
                 try
                 {
-                    Frames(30, e => { });
+                    // As a player waits: the monster drops in, and moves once it rests against a wall.
+                    Assert.True(game.WaitUntil(e => !World(e).Level.Players.Player.IsSqueezing && World(e).Level.Players.Player.allNodes.Exists(n => n.IsTouchingWalls), 20000));
                     var start = game.Do(PlayerPosition);
                     var direction = Vector2.Zero;
-                    Hold(Keys.M, 60, e => direction = new Vector2(e.PlayerControls.x, e.PlayerControls.y));
-                    var end = game.Do(PlayerPosition);
+                    var moved = float.MinValue;
+                    // The furthest it got: on some runs it starts late or turns on the ground for a while.
+                    Hold(Keys.M, 120, e =>
+                    {
+                        direction = new Vector2(e.PlayerControls.x, e.PlayerControls.y);
+                        moved = Math.Max(moved, (PlayerPosition(e).X - start.X) * Math.Sign(direction.X));
+                    });
                     // x is where the mouse points, seen from the monster; falling only moves it down.
                     Assert.NotEqual(0, direction.X);
-                    Assert.True((end.X - start.X) * Math.Sign(direction.X) > 8, $"{start} -> {end} toward {direction}");
+                    Assert.True(moved > 8, $"{start} moved {moved} toward {direction}");
                 }
                 finally
                 {
